@@ -1,0 +1,23 @@
+using UnityEngine;
+using System;
+using DefineGamePlay; // 영웅 모두 사용 
+
+[AddComponentMenu ("BS/Object/ComBSGOGeneral")]
+public class ComBSGOGeneral : ComBSGameObject
+{
+	private void Awake()
+	{	
+		// ID Number -------------------------------------
+		this.bsOBType = (UInt32)(DefineGamePlay.BS_OBJECT_TYPE.GPOBJECT_GENERAL);
+
+		OnAwake();
+	}
+
+	private void Start()
+	{
+		OnStart();
+		
+		// 데이터베이스에서 데이터 초기화 ---------------------------------
+		OnResetData();
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[AddComponentMenu("BS/Object/ComBSRewardGameObjectMgr")]
+public class ComBSRewardGameObjectMgr : MonoBehaviour
+{
+	public ComBSRewardGameObjectMgr()
+	{
+	}
+}

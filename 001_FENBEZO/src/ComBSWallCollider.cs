@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ComBSWallCollider : MonoBehaviour {
+
+	void Awake() {
+	}
+}

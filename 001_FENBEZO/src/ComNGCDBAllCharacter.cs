@@ -1,0 +1,6 @@
+using UnityEngine;
+
+[AddComponentMenu ("BS/SystemDataNG/All/Character")]
+public class ComNGCDBAllCharacter : MonoBehaviour
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[AddComponentMenu ("BS/SystemDataNG/All/JinnPvP")]
+public class ComNGCDBAllJinnPvP : MonoBehaviour
+{
+	//エフェクト
+	public FLComEffectList oldEffectSystemData;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+[AddComponentMenu ("BS/SystemDataNG/All/LoadData")]
+public class ComNGCDBAllLoadData : MonoBehaviour
+{
+}

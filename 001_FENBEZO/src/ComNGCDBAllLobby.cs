@@ -1,0 +1,6 @@
+using UnityEngine;
+
+[AddComponentMenu ("BS/SystemDataNG/All/Lobby")]
+public class ComNGCDBAllLobby : MonoBehaviour
+{
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+[AddComponentMenu ("BS/SystemDataNG/All/Login")]
+public class ComNGCDBAllLogin : MonoBehaviour
+{
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+
+public class ComNGCResourceDataChaBase : MonoBehaviour 
+{
+    public string[] assetNameList = new string[1];
+}

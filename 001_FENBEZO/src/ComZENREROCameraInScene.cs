@@ -1,0 +1,16 @@
+using UnityEngine;
+
+[AddComponentMenu("BS/Camera/ComZENREROCameraInScene")]
+public class ComZENREROCameraInScene : MonoBehaviour
+{
+	void Awake()
+	{
+		if( camera != null )
+		{
+			camera.enabled = false;
+			if ( ComZENREROApp.root != null ) ComZENREROApp.root.CameraList.AddCamera( camera, true );
+			Destroy( this ); 
+		}	
+	}
+
+}

@@ -1,0 +1,11 @@
+using System;
+
+public class NGCChatJsonParser
+{
+    public NGCChatJsonParser()
+    {
+    }
+
+    public byte Type { get; set; }
+    public byte SubType { get; set; }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class NGCDBItemEnchanStone
+{
+	public int ID;
+	public int MAX_COUNT;
+	public int NAME_TEXT_ID;
+	public string ICON_TEXT_ID;
+}

@@ -1,0 +1,10 @@
+public class NGCItemEnchantStone : NGCItem
+{
+	NGCWCFWebItemEtcVo	webDBEtc;
+	
+	DBMaterial	dbMaterial;
+	
+	public NGCItemEnchantStone ()
+	{		
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class NGCUITimeOverAniEvent : MonoBehaviour {
+    public void RMAAniEnd()
+    {
+        NGCPvPMgr.Instance.InGame.TaskEndUI();
+    }
+}

@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using SolriRel;
+
+public class NGCWCFWebGuild_Invite : FLWCFWeb
+{
+	string	m_strName;
+
+	public NGCWCFWebGuild_Invite(string strName)
+	{
+		m_strName		= strName;
+	}
+
+	protected	override	bool OnProcessFormData(Dictionary<string, object> form)
+	{
+		form.Add("Name", m_strName);
+
+		return	true;
+	}
+
+	protected	override	void OnSuccess(string resultText)
+	{
+		NGCWCFWebResultDefault	result	= null;
+
+		if (NGCWCFWebResult<NGCWCFWebResultDefault>.GetData(resultText, out result))
+		{
+			if (result.ErrorCode == 0)
+			{
+				LobbyMgr.root.UI_Guild.UI_Main.UI_Menu.BN_Close_Invite();
+				BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(212910011, new object[] { m_strName }), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+			}
+			else
+			{
+				NGCErrorCodeMgr.Instance.Process(result.ErrorCode, this);
+			}
+		}
+		else
+		{
+			NGCErrorCodeMgr.Instance.Process(99000001, this);
+		}
+	}
+
+	protected	override	void OnFail(string err)
+	{
+		return;
+	}
+}

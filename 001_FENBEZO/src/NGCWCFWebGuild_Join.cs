@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+using SolriRel;
+
+public class NGCWCFWebGuild_Join : FLWCFWeb
+{
+	NGCWCFWebDataGuild_Info	m_info;
+
+	public NGCWCFWebGuild_Join(NGCWCFWebDataGuild_Info info)
+	{
+		m_info		= info;
+	}
+
+	protected	override	bool OnProcessFormData(Dictionary<string, object> form)
+	{
+		form.Add("GuildUID", m_info.UID);
+
+		return	true;
+	}
+
+	protected	override	void OnSuccess(string resultText)
+	{
+		NGCWCFWebResultDefault	result	= null;
+
+		if (NGCWCFWebResult<NGCWCFWebResultDefault>.GetData(resultText, out result))
+		{
+			if (result.ErrorCode == 0)
+			{
+				NGCStatisticsMgr.Instance.Send_Social_Guild(DefineStatistics.Social_Guild_Parameter.Join_Try_number_Sum);
+				if (LobbyMgr.root != null && LobbyMgr.root.UI_Guild != null && LobbyMgr.root.UI_Guild.UI_Info != null)
+					LobbyMgr.root.UI_Guild.UI_Info.BN_Close();
+				if (UI_ChaInfo.root != null && UI_ChaInfo.root.guildInfoWindow != null)
+					UI_ChaInfo.root.guildInfoWindow.BN_Close();
+				BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(212910019, new object[] { m_info.Name }), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+			}
+			else
+			{
+				NGCErrorCodeMgr.Instance.Process(result.ErrorCode, this);
+			}
+		}
+		else
+		{
+			NGCErrorCodeMgr.Instance.Process(99000001, this);
+		}
+	}
+
+	protected	override	void OnFail(string err)
+	{
+		return;
+	}
+}

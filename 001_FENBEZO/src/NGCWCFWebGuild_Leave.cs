@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+using SolriRel;
+
+public class NGCWCFWebGuild_Leave : FLWCFWeb
+{
+	DefineNGCGamePlay.WCFWEB_PROTOCOL_ID	m_eWebID;
+
+	public NGCWCFWebGuild_Leave(DefineNGCGamePlay.WCFWEB_PROTOCOL_ID eWebID)
+	{
+		m_eWebID = eWebID;
+	}
+
+	protected	override	bool OnProcessFormData(Dictionary<string, object> form)
+	{
+		if (m_eWebID == DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.GUILD_DISBAND)
+		{
+			form.Add("GuildUID", NGCCharacterMgr.Instance.ChaInfo.GuildUID);
+		}
+
+		return	true;
+	}
+
+	protected	override	void OnSuccess(string resultText)
+	{
+		NGCWCFWebResultDefault	result	= null;
+
+		if (NGCWCFWebResult<NGCWCFWebResultDefault>.GetData(resultText, out result))
+		{
+			if (result.ErrorCode == 0)
+			{
+				NGCStatisticsMgr.Instance.Send_Social_Guild(DefineStatistics.Social_Guild_Parameter.Join_Exit_number_Sum);
+				LobbyMgr.root.UI_Guild.UI_Main.UI_Menu.BN_Close();
+				LobbyMgr.root.UI_Guild.UI_Main.BN_Close();
+				LobbyMgr.root.UI_Guild.BN_Close();
+				NGCCharacterMgr.Instance.Guild_Delete();
+				BSModalDlgMgr.root.ShowDlg(212910021, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+			}
+			else
+			{
+				NGCErrorCodeMgr.Instance.Process(result.ErrorCode, this);
+			}
+		}
+		else
+		{
+			NGCErrorCodeMgr.Instance.Process(99000001, this);
+		}
+	}
+
+	protected	override	void OnFail(string err)
+	{
+		return;
+	}
+}

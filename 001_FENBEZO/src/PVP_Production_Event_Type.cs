@@ -1,0 +1,6 @@
+public enum PVP_Production_Event_Type
+{
+    Recovery,
+    Damage,
+	All,
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+using SolriRel;
+
+public class PVP_Production_KeyFrame_Sound : PVP_Production_KeyFrame
+{
+    public override void init(PVP_Production_Data_KeyFrame data_)
+    {
+        base.init(data_);
+    }
+
+    public override bool play(float processTime_)
+    {
+        if(base.play(processTime_) == false)
+        {
+            return false;
+        }
+
+        PVP_Production_Mgr.Instance.playSound(data.resourceFileName);
+        Action = false;
+
+        return true;
+    }
+}

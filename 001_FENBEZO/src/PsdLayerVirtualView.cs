@@ -1,0 +1,19 @@
+using UI2D;
+using UnityEngine;
+
+
+public enum PsdLayerVirtualViewScrollDirection
+{
+	None,
+	Vertical,
+	Horizontal,
+	Free
+}
+
+public enum PsdLayerVirtualViewScrollEffect
+{
+	None,
+	Momentum,
+	MomentumAndSpring,
+	Magnet
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class RegisterBloomEffectToOptionBuff : MonoBehaviour
+{
+	#region Constructor
+	public RegisterBloomEffectToOptionBuff()
+	{
+	}
+	#endregion
+
+
+	#region Helper
+	void Start()
+	{
+	}
+	#endregion
+}

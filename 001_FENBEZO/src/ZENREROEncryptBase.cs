@@ -1,0 +1,7 @@
+public class ZENREROEncryptBase
+{
+	public virtual string GetEncrpytSignature( string key )
+	{
+		return string.Empty;
+	}
+}

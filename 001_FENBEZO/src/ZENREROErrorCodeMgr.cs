@@ -1,0 +1,165 @@
+using UnityEngine;
+
+public class ZENREROErrorCodeMgr : SolriRel.FLErrorCodeMgr
+{
+	private ZENREROErrorCodeMgr() {}
+
+	private static volatile ZENREROErrorCodeMgr instance;
+
+	public static ZENREROErrorCodeMgr	Instance
+	{
+		get
+		{
+			if( instance == null )
+			{
+				instance = new ZENREROErrorCodeMgr();
+			}
+			return instance;
+		}
+	}
+
+	#region implement
+	protected override bool OnInit()
+	{
+		return true;
+	}
+
+	protected override void OnRetry( SolriRel.FLDBErrorCode dbErr, object args )
+	{
+		ComZENREROApp.root.CameraList.EnableOnModalCamera( true );
+	}
+
+	protected override void OnRetryWeb( SolriRel.FLDBErrorCode dbErr, SolriRel.FLWCFWeb web, object args )
+	{
+		if( web != null )
+		{
+			ComZENREROApp.root.CameraList.EnableOnModalCamera( true );
+			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( dbErr.TextID ), BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc( web.Retry ), null, 1005002, 1005001 );
+		}
+	}
+	
+	protected override void OnSync( SolriRel.FLDBErrorCode dbErr, BSModalDlgMgr.DelegateFunc syncFunc, object args )
+	{
+		BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( dbErr.TextID ), BSModalDlgMgr.TYPE.OK, syncFunc, null, 1005002, 1005001 );
+	}
+	
+	protected override void OnNotice( SolriRel.FLDBErrorCode dbErr, object args )
+	{
+		ComZENREROApp.root.CameraList.EnableOnModalCamera( true );
+		
+		SolriRel.FLErrorArgs errArgs = args as SolriRel.FLErrorArgs;
+
+		int argsCnt = 0;
+		if( errArgs != null )
+		{
+			argsCnt = errArgs.args.Count;
+		}
+		
+		switch( argsCnt )
+		{
+		case 0:
+			Notice( dbErr, string.Empty );
+			break;
+		case 1:
+			Notice( dbErr, errArgs.args[0] );
+			break;
+		case 2:
+			Notice( dbErr, errArgs.args[0], errArgs.args[1] );
+			break;
+		case 3:
+			Notice( dbErr, errArgs.args[0], errArgs.args[1], errArgs.args[2] );
+			break;
+		}
+	}
+
+	private void Notice( SolriRel.FLDBErrorCode dbErr, params object[] args )
+	{
+		string errorCodeText = string.Empty;
+		
+		if( ComZENREROApp.root.showErrorCodeOnPopup )
+		{
+			errorCodeText = string.Format( "\n ({0})", dbErr.ErrorCode );
+		}
+		
+		if( dbErr.ShowPopup )
+		{
+			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( dbErr.TextID, args ) + errorCodeText, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
+		}
+	}
+	
+	protected override void OnExit( SolriRel.FLDBErrorCode dbErr, object args )
+	{
+		ComZENREROApp.root.CameraList.EnableOnModalCamera( true );
+		if( dbErr.ShowPopup )
+		{
+			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( dbErr.TextID ), BSModalDlgMgr.TYPE.OK, new BSModalDlgMgr.DelegateFunc( ComZENREROApp.root.Terminate ), null, 1005002, 1005001 );
+		}
+		else
+		{
+			ComZENREROApp.root.Terminate();
+		}
+	}
+	
+	protected override void OnRestart( SolriRel.FLDBErrorCode dbErr, object args )
+	{
+		ComZENREROApp.root.CameraList.EnableOnModalCamera( true );
+		if( dbErr.ShowPopup )
+		{
+			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( dbErr.TextID ), BSModalDlgMgr.TYPE.OK, new BSModalDlgMgr.DelegateFunc( GoToLoginScene ), null, 1005002, 1005001 );
+		}
+		else
+		{
+			GoToLoginScene();
+		}
+	}
+
+	private void GoToLoginScene()
+	{	
+		ZENREROGameDocument.Instance.SID = string.Empty;
+
+		BSModalDlgMgr.root.screenLockPanel.UnLock();
+		
+		if( ComZENREROApp.root.useWELVIVIK )
+		{
+			NPAccountMgr.Instance.UnlockProcess();
+		}
+
+		if( ComZENRERONetIFLobbyChatRoot.root != null )
+		{
+			GameObject.Destroy( ComZENRERONetIFLobbyChatRoot.root );
+		}
+
+		ZENREROResMgr.Instance.LoadSet( ZENREROResMgr.PROC_SET_TYPE.SCENE_LOGIN, ComZENREROSceneLogin.LoadResultScene, true, true );
+	}
+
+	protected override void OnSendServer( SolriRel.FLDBErrorCode dbErr, SolriRel.FLErrorInformation info, object args )
+	{
+
+	}
+
+	
+	protected override void OnSendServerWithoutErrCode( int errorNo, SolriRel.FLErrorInformation info, object args )
+	{
+		
+	}
+
+	protected override void OnNotFoundErrorNo( int errorNo, string stackTrace, object args )
+	{
+		ComZENREROApp.root.CameraList.EnableOnModalCamera( true );
+		BSModalDlgMgr.root.ShowDlg( errorNo.ToString(), BSModalDlgMgr.TYPE.OK, new BSModalDlgMgr.DelegateFunc( ComZENREROApp.root.Terminate ), null, 1005002, 1005001 );
+	}
+
+	protected override void OnRegisterSyncFunc()
+	{
+		AddSysnFunc( (int)ZENRERO_ERROR_SYNC_FUNC_ID.SUMMON_INVEN_LIST,		UI_Summon_Board.UpdateSummonInvenList );
+		AddSysnFunc( (int)ZENRERO_ERROR_SYNC_FUNC_ID.BOARD_LIST,			UI_Summon_Board.UpdateCooperationBoard );
+		AddSysnFunc( (int)ZENRERO_ERROR_SYNC_FUNC_ID.POSTBOX_LIST,			UI_Postbox.Renew );
+		AddSysnFunc( (int)ZENRERO_ERROR_SYNC_FUNC_ID.RENEW_SEASON,			UI_Card_BT.NewSeason );
+	}
+
+	protected override void OnSendServerUnhandledException( SolriRel.FLErrorInformation info, bool isCrashReport )
+	{
+
+	}
+	#endregion
+}

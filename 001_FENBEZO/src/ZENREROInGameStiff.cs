@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class ZENREROInGameStiff
+{
+    public ZENREROInGameStiff() { }
+
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ZENREROMapSoundt
+{
+    public int type;
+    public int soundId;
+}

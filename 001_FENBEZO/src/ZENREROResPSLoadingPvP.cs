@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class ZENREROResPSLoadingPvP : ZENREROResProcSet
+{
+    //Public Interface
+    public ZENREROResPSLoadingPvP() { }
+
+    //Member Function
+    public override bool OnInitialize()
+    {
+        m_SceneID = DefineSystem.ZENRERO_SCENE_ID.PVP_LOADING;
+        m_LoadID = DefineSystem.ZENRERO_RESOURCE_LOAD_ID.SCENE_PVP_LOADING;
+        m_TextGroudID = (int)m_LoadID;
+
+        return true;
+    }
+
+    public override bool OnRegisterProcElem()
+    {
+        ZENREROResProcElem procElem0 = ZENREROResMgr.Instance.ProcElemList.Get((int)ZENREROResMgr.PROC_ELEM_ID.INTRO_IMAGE);
+        if (procElem0 == null)
+        {
+            return false;
+        }
+
+        ZENREROResProcElem procElem1 = ZENREROResMgr.Instance.ProcElemList.Get((int)ZENREROResMgr.PROC_ELEM_ID.PVP_LOADING_IMG);
+        if (procElem1 == null)
+        {
+            return false;
+        }
+
+        AddProcElem(new ZENREROResProcElemInfo(procElem1, true));
+        AddProcElem(new ZENREROResProcElemInfo(procElem0, true));
+
+        return true;
+    }
+
+    public override void OnSetProgressWeight()
+    {
+
+    }
+}

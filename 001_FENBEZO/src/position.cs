@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class position : MonoBehaviour 
+{
+	public Vector3 vec;
+
+	void Update()
+	{
+		vec = transform.position;
+	}
+}

@@ -1,0 +1,6 @@
+namespace Fun {
+public enum MulticastMessageType {
+  chat = 8,
+}
+
+}  // namespace Fun
