@@ -9,7 +9,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using DefineSystem;
+using static DefineSystem;
 
 /// <summary>
 ///  AssetBundle Loader Class.

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using DefineGamePlay;
+using static DefineGamePlay;
 
 [System.Serializable]
 public class BSAnimationClip

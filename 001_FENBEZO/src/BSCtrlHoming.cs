@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using DefineGamePlay;
+using static DefineGamePlay;
 using SolriRel;
 
 public class BSCtrlHoming

@@ -171,7 +171,7 @@ public class BSCtrlLinkAttack
 		}
 		else if( m_MyFSM.Fsm.CurState.ID == (int)EBS.STATE_IDLE || m_MyFSM.Fsm.CurState.ID == (int)EBS.STATE_MOVE || m_MyFSM.Fsm.CurState.ID == (int)EBS.STATE_ON_COMBO )
 		{
-			if( m_NextSkill != null && m_NextSkill == m_InputSkillLink && m_NextSkill.DBSkillLink.Skill_Type == DefineZENREROGamePlay.SKILL_TYPE.NORMAL )
+			if( m_NextSkill != null && m_NextSkill == m_InputSkillLink && m_NextSkill.DBSkillLink.Skill_Type == DefineNGCGamePlay.SKILL_TYPE.NORMAL )
 			{
 				NextOnAttack();
 			}
@@ -203,7 +203,7 @@ public class BSCtrlLinkAttack
 			m_IsRealInput = false;
 
 		if( IsAutoCombo == false || 
-			( IsAutoCombo && m_InputSkillLink != null && m_InputSkillLink.DBSkillLink.Skill_Type != DefineZENREROGamePlay.SKILL_TYPE.ACTIVE ) )
+			( IsAutoCombo && m_InputSkillLink != null && m_InputSkillLink.DBSkillLink.Skill_Type != DefineNGCGamePlay.SKILL_TYPE.ACTIVE ) )
 		m_InputSkillLink = null;
 	}
 
@@ -216,7 +216,7 @@ public class BSCtrlLinkAttack
 			m_IsRealInput = false;
 
 		if( IsAutoCombo == false || 
-			( IsAutoCombo && m_InputSkillLink != null && m_InputSkillLink.DBSkillLink.Skill_Type != DefineZENREROGamePlay.SKILL_TYPE.ACTIVE ) )
+			( IsAutoCombo && m_InputSkillLink != null && m_InputSkillLink.DBSkillLink.Skill_Type != DefineNGCGamePlay.SKILL_TYPE.ACTIVE ) )
 		m_InputSkillLink = null;
 	}
 
@@ -229,7 +229,7 @@ public class BSCtrlLinkAttack
 		{
 			if( m_MyFSM.Fsm.CurState.ID == (int)EBS.STATE_IDLE || m_MyFSM.Fsm.CurState.ID == (int)EBS.STATE_MOVE || m_MyFSM.Fsm.CurState.ID == (int)EBS.STATE_ON_COMBO )
 			{
-				if( m_NextSkill != null && m_NextSkill.DBSkillLink.Skill_Type == DefineZENREROGamePlay.SKILL_TYPE.NORMAL )
+				if( m_NextSkill != null && m_NextSkill.DBSkillLink.Skill_Type == DefineNGCGamePlay.SKILL_TYPE.NORMAL )
 				{
 					return NextOnAttack();
 				}
@@ -265,9 +265,9 @@ public class BSCtrlLinkAttack
 	{
 		if( isShow )
 		{
-			if( m_ApplySkillLink != null && m_ApplySkillLink.DBSkillLink.Skill_Type == DefineZENREROGamePlay.SKILL_TYPE.ACTIVE )
+			if( m_ApplySkillLink != null && m_ApplySkillLink.DBSkillLink.Skill_Type == DefineNGCGamePlay.SKILL_TYPE.ACTIVE )
 			{
-				if( m_ApplySkillLink == ZENREROCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink( 0 ) )
+				if( m_ApplySkillLink == NGCCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink( 0 ) )
 				{
 					for( int inc = 0; inc < NGCUIInGamePanelPlay.root.activeSkillCombo_1.Length; inc++ )
 					{
@@ -296,7 +296,7 @@ public class BSCtrlLinkAttack
 		// Show가 되어 있는 상태에서 조건에 맞게 끔만 보주어야 함
 		if( isShow && m_IsAutoCombo )
 		{
-			if( sl == ZENREROCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink( 0 ) || sl == ZENREROCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink( 1 ) )
+			if( sl == NGCCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink( 0 ) || sl == NGCCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink( 1 ) )
 			{
 				for( int inc = 0; inc < 6; inc++ )
 				{
@@ -306,7 +306,7 @@ public class BSCtrlLinkAttack
 					NGCUIInGamePanelPlay.root.autoComboDisabledBtn.setActive( (DefineTutorial.SKILL_BTN_LIST)inc, true ); // 버튼 클릭 불가 상태로
 				}
 
-				if( sl == ZENREROCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink( 0 ) ) {
+				if( sl == NGCCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink( 0 ) ) {
 					NGCUIInGamePanelPlay.root.activeAutoSkill[0].Reset();
 					NGCUIInGamePanelPlay.root.autoComboDisabledBtn.setActive(  DefineTutorial.SKILL_BTN_LIST.SKILL1, false ); // 버튼 클릭 가능 상태로
 				}else {
@@ -336,7 +336,7 @@ public class BSCtrlLinkAttack
 	/// </summary>
 	private BSSkillLinkItem GetSkillCombo( BSSkillLink skillLink, int inc )
 	{
-		if( skillLink.DBSkillLink.Skill_Type == DefineZENREROGamePlay.SKILL_TYPE.NORMAL )
+		if( skillLink.DBSkillLink.Skill_Type == DefineNGCGamePlay.SKILL_TYPE.NORMAL )
 		{
 			return skillLink.Find( inc, true );
 		}
@@ -345,7 +345,7 @@ public class BSCtrlLinkAttack
 			BSSkillLinkItem skillLinkItem = skillLink.Find( inc, true );
 			if( skillLinkItem != null )
 			{
-				if( ZENREROCharacterMgr.Instance.ChaSkillTree.IsCoolTimeingOnActiveSkillLink( skillLink ) == false )
+				if( NGCCharacterMgr.Instance.ChaSkillTree.IsCoolTimeingOnActiveSkillLink( skillLink ) == false )
 				{
 					return skillLinkItem;
 				}
@@ -364,7 +364,7 @@ public class BSCtrlLinkAttack
 		m_IsAllowKey = false;
 
 		// 오토 콤보 연계 공격
-		if( IsAutoCombo && m_ApplySkillLink != null && m_ApplySkillLink.DBSkillLink.Skill_Type == DefineZENREROGamePlay.SKILL_TYPE.ACTIVE )
+		if( IsAutoCombo && m_ApplySkillLink != null && m_ApplySkillLink.DBSkillLink.Skill_Type == DefineNGCGamePlay.SKILL_TYPE.ACTIVE )
 		{
 			if( m_CurCombo >= LAST_COMBO )
 			{
@@ -385,7 +385,7 @@ public class BSCtrlLinkAttack
 
 						m_NextSkill = null;
 						// 기존 스킬 숨김 처리
-						if( m_ApplySkillLink == ZENREROCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink( 0 ) )
+						if( m_ApplySkillLink == NGCCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink( 0 ) )
 						{
 							for( int inc = 0; inc < NGCUIInGamePanelPlay.root.activeSkillCombo_1.Length; inc++)
 							{
@@ -503,7 +503,7 @@ public class BSCtrlLinkAttack
 			ComBSMainPlayer.root.BSCharacter.AutoHunt.CancelAttackInputAction();
 		}
 
-		ZENREROCharacterMgr.Instance.ChaSkillTree.SetCoolTimeToActive( skillLink, inc );
+		NGCCharacterMgr.Instance.ChaSkillTree.SetCoolTimeToActive( skillLink, inc );
 	}
 
 	public void End()
@@ -528,7 +528,7 @@ public class BSCtrlLinkAttack
 			m_ApplySkillLink = null;
         }
 
-		if( m_InputSkillLink != null && m_InputSkillLink.DBSkillLink.Skill_Type == DefineZENREROGamePlay.SKILL_TYPE.ACTIVE )
+		if( m_InputSkillLink != null && m_InputSkillLink.DBSkillLink.Skill_Type == DefineNGCGamePlay.SKILL_TYPE.ACTIVE )
 		{
 			m_CurCombo = -1; // 콤보를 리셋하기 위해
 		}

@@ -26,7 +26,7 @@ public abstract class BSFSMActionMP : FENBEZO.MyFSMAction
 
 
 	#region delegate
-	protected ZENRERODelegateFsmInfo		m_DelegateFsmInfo = null;
+	protected NGCDelegateFsmInfo		m_DelegateFsmInfo = null;
 	#endregion
 
 
@@ -53,7 +53,7 @@ public abstract class BSFSMActionMP : FENBEZO.MyFSMAction
 	{
 		if( m_DelegateFsmInfo == null )
 		{
-			m_DelegateFsmInfo = new ZENRERODelegateFsmInfo();
+			m_DelegateFsmInfo = new NGCDelegateFsmInfo();
 			SetDelegateInFsm();
 		}
 
@@ -124,9 +124,9 @@ public abstract class BSFSMActionMP : FENBEZO.MyFSMAction
 
 	private void SetDelegateInFsm()
 	{
-		if( DefineZENREROGamePlay.IS_PVP() )
+		if( DefineNGCGamePlay.IS_PVP() )
 		{
-			if( DefineZENREROGamePlay.IS_MAIN_PLAYER( oneself ) )
+			if( DefineNGCGamePlay.IS_MAIN_PLAYER( oneself ) )
 			{
 				m_DelegateFsmInfo.dfEnter		= EnterPvPMain;
 				m_DelegateFsmInfo.dfUpdate		= UpdatePvPMain;

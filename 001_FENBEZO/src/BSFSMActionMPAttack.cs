@@ -9,7 +9,7 @@ public class BSFSMActionMPAttack : BSFSMActionMP
 	private bool								isAllowMove;
 	private bool								isAutoAttackCheck;
 	private bool								isSkipAniOnLastGenAttk;
-	private ZENREROArgsStateStiff					m_StiffArgs;
+	private NGCArgsStateStiff					m_StiffArgs;
 	private PVP_MOVE_TYPE						m_PvPMoveType;
 	private ComBSPvPSendMove					m_ComPvPSendMove;
 	#endregion
@@ -125,7 +125,7 @@ public class BSFSMActionMPAttack : BSFSMActionMP
 
 	private void SetCommonValueOnEnter( object args )
 	{
-		m_StiffArgs = args as ZENREROArgsStateStiff;
+		m_StiffArgs = args as NGCArgsStateStiff;
 
 		BSControlMgr.Instance.IsMoveWhenAttack					= false;
 		BSControlMgr.Instance.IsChangeMoveStateWhenAttack		= false;
@@ -213,11 +213,11 @@ public class BSFSMActionMPAttack : BSFSMActionMP
 
 		OnEnterSingle( args );	
 
-		ComZENRERONetIFPvPRoot.root.SendUseSkillReq( comGeneral.Oneself.UnitSkill.CurSkill, comGeneral.Oneself.transform.rotation, new Vector2( comGeneral.Oneself.transform.forward.x, comGeneral.Oneself.transform.forward.z ) );
+		ComNGCNetIFPvPRoot.root.SendUseSkillReq( comGeneral.Oneself.UnitSkill.CurSkill, comGeneral.Oneself.transform.rotation, new Vector2( comGeneral.Oneself.transform.forward.x, comGeneral.Oneself.transform.forward.z ) );
 
 		m_PvPMoveType			= PVP_MOVE_TYPE.NONE;
 
-		if( DefineZENREROGamePlay.IS_BUFF_SKILL( comGeneral.Oneself.BSAnimation ) )
+		if( DefineNGCGamePlay.IS_BUFF_SKILL( comGeneral.Oneself.BSAnimation ) )
 		{
 			m_PvPMoveType		= PVP_MOVE_TYPE.BUFF;
 		}
@@ -265,7 +265,7 @@ public class BSFSMActionMPAttack : BSFSMActionMP
 	{
 		BSControlMgr.Instance.CtrlLinkAttack.EndNotAttack();
 		
-		if( comGeneral.Oneself.Stiff.StiffStateType != DefineZENREROGamePlay.STIFF_STATE_TYPE.APPLY )
+		if( comGeneral.Oneself.Stiff.StiffStateType != DefineNGCGamePlay.STIFF_STATE_TYPE.APPLY )
 		{
 			comGeneral.Oneself.ClearEffect();
 			
@@ -385,7 +385,7 @@ public class BSFSMActionMPAttack : BSFSMActionMP
 				
 				if( BSControlMgr.Instance.IsAutoCombo ) // 다음 공격 명령을 받았다.
 				{
-					if( BSControlMgr.Instance.IsMove() && !BSControlMgr.Instance.CtrlLinkAttack.IsRealInput && BSControlMgr.Instance.CtrlLinkAttack.CurSkill != null && BSControlMgr.Instance.CtrlLinkAttack.CurSkill.DBSkillLink.Skill_Type != DefineZENREROGamePlay.SKILL_TYPE.ACTIVE ) // 조이스틱을 조작 중 이다면
+					if( BSControlMgr.Instance.IsMove() && !BSControlMgr.Instance.CtrlLinkAttack.IsRealInput && BSControlMgr.Instance.CtrlLinkAttack.CurSkill != null && BSControlMgr.Instance.CtrlLinkAttack.CurSkill.DBSkillLink.Skill_Type != DefineNGCGamePlay.SKILL_TYPE.ACTIVE ) // 조이스틱을 조작 중 이다면
 					{
 						state.Fsm.ChangeState( (int)eStateID.RUN ); // 계속 뛰어준다.
 					

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using DefineGamePlay = DefineZENREROGamePlay;
+using DefineGamePlay = DefineNGCGamePlay;
 
 public class BSJudge
 {
@@ -27,16 +27,16 @@ public class BSJudge
                     // 같은 팀이 아니고, 내 캐릭터일 경우만 메시지를 보낸다
                     if (pvpChar.Team != pair.Team && pvpChar.BSCharacter == ComBSMainPlayer.root.BSCharacter)
                     {
-                        ComZENRERONetIFPvPRoot.root.SendColliderJudgeReq(torromex.OBJECT_TYPE.OT_CHARACTER, pair.PlayerInfo.UID, new Vector2(pvpChar.gameObject.transform.forward.x,pvpChar.gameObject.transform.forward.z) ,bsSkill);
+                        ComNGCNetIFPvPRoot.root.SendColliderJudgeReq(torromex.OBJECT_TYPE.OT_CHARACTER, pair.PlayerInfo.UID, new Vector2(pvpChar.gameObject.transform.forward.x,pvpChar.gameObject.transform.forward.z) ,bsSkill);
 
                         return true;
                     }
                 }
                 else if (targetGO.layer == 14)    // 상대 타워 판정
                 {
-                    if (ZENREROPvPMgr.Instance.InGame.GetMyTower() != targetGO.gameObject)
+                    if (NGCPvPMgr.Instance.InGame.GetMyTower() != targetGO.gameObject)
                     {
-                        ComZENRERONetIFPvPRoot.root.SendColliderJudgeReq(torromex.OBJECT_TYPE.OT_TOWER, (int)ZENREROPvPMgr.Instance.InGame.GetEnemyTower().TeamType, new Vector2(pvpChar.gameObject.transform.forward.x, pvpChar.gameObject.transform.forward.z), bsSkill);
+                        ComNGCNetIFPvPRoot.root.SendColliderJudgeReq(torromex.OBJECT_TYPE.OT_TOWER, (int)NGCPvPMgr.Instance.InGame.GetEnemyTower().TeamType, new Vector2(pvpChar.gameObject.transform.forward.x, pvpChar.gameObject.transform.forward.z), bsSkill);
                         
                         return true;
                     }

@@ -51,12 +51,12 @@ public class BSMonsterChain
 			{
 				if(startInfo.materialID != targetInfo.materialID)
 					return false;
-				if(ZENRERODataMgr.Instance.DataVar.chainInfo.chainMaterialList.Count <= startInfo.materialID)
+				if(NGCDataMgr.Instance.DataVar.chainInfo.chainMaterialList.Count <= startInfo.materialID)
 					return false;
 				
-				Material material = ZENRERODataMgr.Instance.DataVar.chainInfo.chainMaterialList[startInfo.materialID];
-				float startWidth = ZENRERODataMgr.Instance.DataVar.chainInfo.chainStartWidth;
-				float endWidth = ZENRERODataMgr.Instance.DataVar.chainInfo.chainEndWidth;
+				Material material = NGCDataMgr.Instance.DataVar.chainInfo.chainMaterialList[startInfo.materialID];
+				float startWidth = NGCDataMgr.Instance.DataVar.chainInfo.chainStartWidth;
+				float endWidth = NGCDataMgr.Instance.DataVar.chainInfo.chainEndWidth;
 				
 				m_Renderer.material = material;
 				m_Renderer.SetColors(Color.white, Color.white);
@@ -70,7 +70,7 @@ public class BSMonsterChain
 			m_Animation = m_ChainObjet.AddComponent<Animation>();
 			if( m_Animation != null )
 			{
-				AnimationClip clip = ZENRERODataMgr.Instance.DataVar.chainInfo.chainAnimationClip;
+				AnimationClip clip = NGCDataMgr.Instance.DataVar.chainInfo.chainAnimationClip;
 				
 				m_Animation.AddClip(clip, clip.name);
 				m_Animation.clip = clip;
@@ -95,7 +95,7 @@ public class BSMonsterChain
 			m_Renderer.SetPosition( 0, startPos );
 			m_Renderer.SetPosition( 1, targetPos );
 
-			if( ( targetPos - startPos ).magnitude <= ZENRERODataMgr.Instance.DataVar.chainInfo.chainCutDistance ) Active();
+			if( ( targetPos - startPos ).magnitude <= NGCDataMgr.Instance.DataVar.chainInfo.chainCutDistance ) Active();
 			else Inactive();
 		}
 	}
@@ -148,7 +148,7 @@ public class BSMonsterChain
 		if(collision)
 		{
 			float attackDelay = Time.time - m_AttackTime;
-			if(attackDelay >= ZENRERODataMgr.Instance.DataVar.chainInfo.chainAttackDelayTime)
+			if(attackDelay >= NGCDataMgr.Instance.DataVar.chainInfo.chainAttackDelayTime)
 			{
 				Attack();
 				
@@ -165,7 +165,7 @@ public class BSMonsterChain
 
 		if(!character.CheckConditionInvincible())
 		{
-			BSSkill skill = BSSkillMgr.Instance.Find(ZENRERODataMgr.Instance.DataVar.chainInfo.chainSkillID);
+			BSSkill skill = BSSkillMgr.Instance.Find(NGCDataMgr.Instance.DataVar.chainInfo.chainSkillID);
 			BSSkillFunction.ApplyFunction(m_StartComObject, character, skill);
 						
 			SolriRel.FLEffectMgr.Instance.MakeEffect(skill.DBSkill.Effect_Damage_Main, character.gameObject, character.gameObject);
@@ -176,18 +176,18 @@ public class BSMonsterChain
 			
 			if(m_StartComObject != null)
 			{
-				ZENREROStatus status = m_StartComObject.UnitStatus.GetStatus(DefineZENREROGamePlay.STATUS_BIND_TYPE.DEFAULT);
-				physicalAttack += status.GetValue(DefineZENREROGamePlay.STATUS_TYPE.PHYSICAL_ATTACK);
-				magicAttack += status.GetValue(DefineZENREROGamePlay.STATUS_TYPE.MAGICAL_ATTACK);
+				NGCStatus status = m_StartComObject.UnitStatus.GetStatus(DefineNGCGamePlay.STATUS_BIND_TYPE.DEFAULT);
+				physicalAttack += status.GetValue(DefineNGCGamePlay.STATUS_TYPE.PHYSICAL_ATTACK);
+				magicAttack += status.GetValue(DefineNGCGamePlay.STATUS_TYPE.MAGICAL_ATTACK);
 				
 				++denominator;
 			}
 			
 			if(m_TargetComObject != null)
 			{
-				ZENREROStatus status = m_TargetComObject.UnitStatus.GetStatus(DefineZENREROGamePlay.STATUS_BIND_TYPE.DEFAULT);
-				physicalAttack += status.GetValue(DefineZENREROGamePlay.STATUS_TYPE.PHYSICAL_ATTACK);
-				magicAttack += status.GetValue(DefineZENREROGamePlay.STATUS_TYPE.MAGICAL_ATTACK);
+				NGCStatus status = m_TargetComObject.UnitStatus.GetStatus(DefineNGCGamePlay.STATUS_BIND_TYPE.DEFAULT);
+				physicalAttack += status.GetValue(DefineNGCGamePlay.STATUS_TYPE.PHYSICAL_ATTACK);
+				magicAttack += status.GetValue(DefineNGCGamePlay.STATUS_TYPE.MAGICAL_ATTACK);
 				
 				++denominator;
 			}
@@ -196,7 +196,7 @@ public class BSMonsterChain
 			
 			if(denominator > 0)
 			{
-				damage = (int)(((physicalAttack + magicAttack) / denominator) * ZENRERODataMgr.Instance.DataVar.chainInfo.chainDamagePercent);
+				damage = (int)(((physicalAttack + magicAttack) / denominator) * NGCDataMgr.Instance.DataVar.chainInfo.chainDamagePercent);
 			}
 			
 			character.ChangeHitPoint(-damage, false, 0);

@@ -1,7 +1,7 @@
 using SolriRel;
 using MessagePacket;
 using UnityEngine;
-using DefineGamePlay;
+using static DefineGamePlay;
  
 public class BSPlayerSkill : BSUnitSkill
 {
@@ -27,7 +27,7 @@ public class BSPlayerSkill : BSUnitSkill
 
 	public bool CoolTimeing(BSSkillLink link)
 	{
-		return ZENREROCharacterMgr.Instance.ChaSkillTree.IsCoolTimeingOnActiveSkillLink(link);
+		return NGCCharacterMgr.Instance.ChaSkillTree.IsCoolTimeingOnActiveSkillLink(link);
 	}
 
 	public override bool UseSkill(BSSkill bsSkill)

@@ -45,7 +45,7 @@ public class BSSkill
     isHaveEffectForChangeMotionState = false;
     
     foreach(BSDBSkillFunctionInfo value in dbSkillFunctionInfoList){
-      foreach(DefineGamePlay.SKILL_FUNCTION_TYPE change_motion_state_type  in ZENRERODataMgr.Instance.DataVar.skillInfo.avoidActiveSkillEffects){
+      foreach(DefineGamePlay.SKILL_FUNCTION_TYPE change_motion_state_type  in NGCDataMgr.Instance.DataVar.skillInfo.avoidActiveSkillEffects){
 
         if (value.Effect_ID == (int)change_motion_state_type){
         
@@ -58,7 +58,7 @@ public class BSSkill
     }
     
     if (isHaveEffectForChangeMotionState == false && dbBuffInfo != null && dbBuffInfo.Apply_Type == DefineGamePlay.SKILL_BUFF_APPLY_TYPE.ONCE){
-      foreach(DefineGamePlay.SKILL_BUFF_FUNCTION_FOR_ONCE_TYPE change_motion_state_type  in ZENRERODataMgr.Instance.DataVar.skillInfo.avoidOnceBuffSkillEffects) {
+      foreach(DefineGamePlay.SKILL_BUFF_FUNCTION_FOR_ONCE_TYPE change_motion_state_type  in NGCDataMgr.Instance.DataVar.skillInfo.avoidOnceBuffSkillEffects) {
 
         if (dbBuffInfo.Effect_ID == (int)change_motion_state_type){
         

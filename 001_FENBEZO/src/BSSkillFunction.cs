@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using MessagePacket;
 
-using DefineGamePlay;
+using static DefineGamePlay;
 using SolriRel;
 using FunMessagePacket;
 
@@ -24,7 +24,7 @@ public class BSSkillFunction{
     ReigsterBuffForRepeatFunction();
     ReigsterArgsBuffForOnce();
     ReigsterArgsBuffForRepeat();
-    ZENREROPvPSkillFunctionCheck.Register();
+    NGCPvPSkillFunctionCheck.Register();
   }
 
   
@@ -141,11 +141,11 @@ public class BSSkillFunction{
       return;
     }
 
-    bool isPvP = DefineZENREROGamePlay.IS_PVP(); 
+    bool isPvP = DefineNGCGamePlay.IS_PVP(); 
     if (bsSkill.DBSkillActionFunctionInfo != null) {
 
       BSDBSkillFunctionInfo actInfo = bsSkill.DBSkillActionFunctionInfo;
-      if (!isPvP || (isPvP && ZENREROPvPSkillFunctionCheck.IsContainFunction(actInfo.Effect_ID))) {
+      if (!isPvP || (isPvP && NGCPvPSkillFunctionCheck.IsContainFunction(actInfo.Effect_ID))) {
         skillFuncList[ actInfo.Effect_ID](src, dest, bsSkill, isRevert, actInfo.Is_Self, actInfo.Efffect_Para1, actInfo.Efffect_Para2, actInfo.Efffect_Para3, actInfo.Efffect_Para4, actInfo.Efffect_Para5);
       }
     }
@@ -157,7 +157,7 @@ public class BSSkillFunction{
       
       if (tempUnit != null) {
 
-        if (!isPvP || (isPvP && ZENREROPvPSkillFunctionCheck.IsContainBuff(bsSkill.DBActionBuffInfo.Apply_Type, bsSkill.DBActionBuffInfo.Effect_ID))) {
+        if (!isPvP || (isPvP && NGCPvPSkillFunctionCheck.IsContainBuff(bsSkill.DBActionBuffInfo.Apply_Type, bsSkill.DBActionBuffInfo.Effect_ID))) {
           
           BSBuffAttackerArgs attkrArgs = null;
           // 버프를 적용 시킨다  
@@ -310,14 +310,14 @@ public class BSSkillFunction{
     bool isOwnMiss = false;
     bool isMissText = false;
     bool isCreateHudText = false;
-    bool isPvP = DefineZENREROGamePlay.IS_PVP();
+    bool isPvP = DefineNGCGamePlay.IS_PVP();
 
     // 몬스터이며 동작 상태가 클라이언트에게 선공권인 경우 플레이어가 저항한 경우
     if (!isPvP && dest.BSOBType == DefineGamePlay.OBJECT_TYPE.MONSTER && bsSkill.IsHaveEffectForChangeMotionState){ 
-      BSSkillLink link = ZENREROCharacterMgr.Instance.ChaSkillTree.GetActiveSkillLink(DefineZENREROGamePlay.SKILL_PASSIVE_TYPE.PASSIVE_1);
-      DBSkillPoint point = ZENRERODataMgr.Instance.DBNSkillPointListB.Get(new DBSkillPoint(3, link.DBSkillLink.Order, link.EnchantLevel), new DBSkillPointComparer() );
+      BSSkillLink link = NGCCharacterMgr.Instance.ChaSkillTree.GetActiveSkillLink(DefineNGCGamePlay.SKILL_PASSIVE_TYPE.PASSIVE_1);
+      DBSkillPoint point = NGCDataMgr.Instance.DBNSkillPointListB.Get(new DBSkillPoint(3, link.DBSkillLink.Order, link.EnchantLevel), new DBSkillPointComparer() );
       if (point != null) {
-        int tempAvoidRate = ZENREROCharacterMgr.Instance.ChaInfo.DBCharacter.DefConfusedStateAvoid + point.SkillUpRate + ZENREROCharacterMgr.Instance.ChaInfo.UnitStatus.GetStatus(DefineZENREROGamePlay.STATUS_BIND_TYPE.CASH_BUFF).GetValue(DefineZENREROGamePlay.STATUS_TYPE.CASH_BUFF_AVOID_MEZ_PER);
+        int tempAvoidRate = NGCCharacterMgr.Instance.ChaInfo.DBCharacter.DefConfusedStateAvoid + point.SkillUpRate + NGCCharacterMgr.Instance.ChaInfo.UnitStatus.GetStatus(DefineNGCGamePlay.STATUS_BIND_TYPE.CASH_BUFF).GetValue(DefineNGCGamePlay.STATUS_TYPE.CASH_BUFF_AVOID_MEZ_PER);
         isOwnMiss = UnityEngine.Random.Range(0,10000+1) <= tempAvoidRate;
       }
     }
@@ -331,7 +331,7 @@ public class BSSkillFunction{
       foreach (BSDBSkillFunctionInfo info in bsSkill.DBSkillFunctionInfoList) {
 
         if(isPvP) {
-          if (ZENREROPvPSkillFunctionCheck.IsContainFunction(info.Effect_ID)) {
+          if (NGCPvPSkillFunctionCheck.IsContainFunction(info.Effect_ID)) {
             skillFuncList[info.Effect_ID](src, dest, bsSkill, isRevert, info.Is_Self, info.Efffect_Para1, info.Efffect_Para2, info.Efffect_Para3, info.Efffect_Para4, info.Efffect_Para5);
           }
         }
@@ -443,9 +443,9 @@ public class BSSkillFunction{
   /// <param name="bsSkill">Bs skill.</param>
   public static void ApplyProjectile(ComBSObject ownerProj, ComBSObject targetObj, BSSkill bsSkill) {
     
-    if (ownerProj != null && bsSkill.DBSkill != null && ZENRERODataMgr.Instance.DBProjectileDic != null) {
+    if (ownerProj != null && bsSkill.DBSkill != null && NGCDataMgr.Instance.DBProjectileDic != null) {
 
-      NGCDBProjectile projData = ZENRERODataMgr.Instance.DBProjectileDic.Get(bsSkill.DBSkill.Projectile_ID);
+      NGCDBProjectile projData = NGCDataMgr.Instance.DBProjectileDic.Get(bsSkill.DBSkill.Projectile_ID);
       
       if(projData == null) {
         return;

@@ -18,7 +18,7 @@ public class BSSkillFunctionGen
 	// 改变受击状态
 	public static bool ChangeHitState(ComBSObject src, ComBSObject dest, BSSkill bsSkill, bool isRevert,  bool isSelf, float para1, float para2, float para3, float para4, float para5)
 	{
-        bool isPvp = DefineZENREROGamePlay.IS_PVP();
+        bool isPvp = DefineNGCGamePlay.IS_PVP();
 
         if(isPvp)
         {
@@ -71,7 +71,7 @@ public class BSSkillFunctionGen
 	// 改变眩晕状态
 	public static bool ChangeStunState(ComBSObject src, ComBSObject dest, BSSkill bsSkill, bool isRevert,  bool isSelf, float para1, float para2, float para3, float para4, float para5)
 	{    
-        bool isPvp = DefineZENREROGamePlay.IS_PVP();
+        bool isPvp = DefineNGCGamePlay.IS_PVP();
 
         //pvp状态下，不触发
         if(isPvp)
@@ -120,7 +120,7 @@ public class BSSkillFunctionGen
 	// 改变被击退状态
 	public static bool ChangeBePushedState(ComBSObject src, ComBSObject dest, BSSkill bsSkill, bool isRevert,  bool isSelf, float para1, float para2, float para3, float para4, float para5)
 	{
-        bool isPvp = DefineZENREROGamePlay.IS_PVP();
+        bool isPvp = DefineNGCGamePlay.IS_PVP();
 
         if(isPvp)
         {
@@ -201,7 +201,7 @@ public class BSSkillFunctionGen
 	// 改变被吸行状态
 	public static bool ChangeBePulledState(ComBSObject src, ComBSObject dest, BSSkill bsSkill, bool isRevert,  bool isSelf, float para1, float para2, float para3, float para4, float para5)
 	{
-        bool isPvp = DefineZENREROGamePlay.IS_PVP();
+        bool isPvp = DefineNGCGamePlay.IS_PVP();
 
         //pvp
         if(isPvp)
@@ -281,7 +281,7 @@ public class BSSkillFunctionGen
 	// 改变空中受击状态
 	public static bool ChangeHitUpState(ComBSObject src, ComBSObject dest, BSSkill bsSkill, bool isRevert,  bool isSelf, float para1, float para2, float para3, float para4, float para5)
 	{
-        bool isPvp = DefineZENREROGamePlay.IS_PVP();
+        bool isPvp = DefineNGCGamePlay.IS_PVP();
 
         if(isPvp)
         {
@@ -700,7 +700,7 @@ public class BSSkillFunctionGen
 	// 改变倒地状态
 	public static bool ChangeKnockdownState(ComBSObject src, ComBSObject dest, BSSkill bsSkill, bool isRevert,  bool isSelf, float para1, float para2, float para3, float para4, float para5)
 	{
-        bool isPvp = DefineZENREROGamePlay.IS_PVP();
+        bool isPvp = DefineNGCGamePlay.IS_PVP();
 
         if(isPvp)
         {
@@ -883,11 +883,11 @@ public class BSSkillFunctionGen
 				return false;
 			}
 
-			if (bsMon.DBMonster.BE_ATTACKED_TYPE == DefineZENREROGamePlay.MON_DATA_BE_ATTACKED_TYPE.ACTIVE)
+			if (bsMon.DBMonster.BE_ATTACKED_TYPE == DefineNGCGamePlay.MON_DATA_BE_ATTACKED_TYPE.ACTIVE)
 			{
 				return true;					
 			}
-			else if (bsMon.DBMonster.BE_ATTACKED_TYPE == DefineZENREROGamePlay.MON_DATA_BE_ATTACKED_TYPE.ONLY_DAMAGE_WHEN_ATTACK)
+			else if (bsMon.DBMonster.BE_ATTACKED_TYPE == DefineNGCGamePlay.MON_DATA_BE_ATTACKED_TYPE.ONLY_DAMAGE_WHEN_ATTACK)
 			{
 				if (bsMon.MyFsm.Fsm.CurState.TypeID == DefineGamePlay.BS_STATE_TYPE.ATTACK)
 				{

@@ -133,19 +133,19 @@ public class BSSkillLinkItem
 
     public int GetCoolTime(int pos)
     {
-        if(DefineZENREROGamePlay.IS_PVP())
+        if(DefineNGCGamePlay.IS_PVP())
         {
             if(pos < coolTimeList.Count)
             {
-                return (int)(coolTimeList[pos] * (1.0f - ZENREROPvPMgr.Instance.InGame.StatusDescCoolTime));
+                return (int)(coolTimeList[pos] * (1.0f - NGCPvPMgr.Instance.InGame.StatusDescCoolTime));
             }
             return 0;
         }
         else
         {
-            ZENREROStatus result = ZENREROCharacterMgr.Instance.ChaInfo.UnitStatus.GetStatus(DefineZENREROGamePlay.STATUS_BIND_TYPE.RESULT);
-            float dec = result.GetValueToRate(DefineZENREROGamePlay.STATUS_TYPE.DECREASE_SKILL_COOL_TIME_PER);
-            dec = Mathf.Min(dec, ZENREROCharacterMgr.Instance.ChaInfo.DBCharacter.LimitDecreaseSkillCoolTime / 10000.0f);
+            NGCStatus result = NGCCharacterMgr.Instance.ChaInfo.UnitStatus.GetStatus(DefineNGCGamePlay.STATUS_BIND_TYPE.RESULT);
+            float dec = result.GetValueToRate(DefineNGCGamePlay.STATUS_TYPE.DECREASE_SKILL_COOL_TIME_PER);
+            dec = Mathf.Min(dec, NGCCharacterMgr.Instance.ChaInfo.DBCharacter.LimitDecreaseSkillCoolTime / 10000.0f);
             if (pos < coolTimeList.Count)
             {
                 return (int)(coolTimeList[pos] * (1.0f - dec));
@@ -156,15 +156,15 @@ public class BSSkillLinkItem
 
     public int GetLastCoolTime()
     {
-        if(DefineZENREROGamePlay.IS_PVP())
+        if(DefineNGCGamePlay.IS_PVP())
         {
-            return (int)(coolTimeList[coolTimeList.Count - 1] * (1.0f - ZENREROPvPMgr.Instance.InGame.StatusDescCoolTime));
+            return (int)(coolTimeList[coolTimeList.Count - 1] * (1.0f - NGCPvPMgr.Instance.InGame.StatusDescCoolTime));
         }
         else
         {
-            ZENREROStatus result = ZENREROCharacterMgr.Instance.ChaInfo.UnitStatus.GetStatus(DefineZENREROGamePlay.STATUS_BIND_TYPE.RESULT);
-            float dec = result.GetValueToRate(DefineZENREROGamePlay.STATUS_TYPE.DECREASE_SKILL_COOL_TIME_PER);
-            dec = Mathf.Min(dec, ZENREROCharacterMgr.Instance.ChaInfo.DBCharacter.LimitDecreaseSkillCoolTime / 10000.0f);
+            NGCStatus result = NGCCharacterMgr.Instance.ChaInfo.UnitStatus.GetStatus(DefineNGCGamePlay.STATUS_BIND_TYPE.RESULT);
+            float dec = result.GetValueToRate(DefineNGCGamePlay.STATUS_TYPE.DECREASE_SKILL_COOL_TIME_PER);
+            dec = Mathf.Min(dec, NGCCharacterMgr.Instance.ChaInfo.DBCharacter.LimitDecreaseSkillCoolTime / 10000.0f);
             return (int)(coolTimeList[coolTimeList.Count - 1] * (1.0f - dec));
         }
     }

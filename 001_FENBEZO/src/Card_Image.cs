@@ -33,7 +33,7 @@ public class Card_Image : PoolingTexture
 		m_texture.mainTexture	= tex;
 	}
 
-	public void Show(ZENREROItemJinn info,bool bShowLv=false, bool bShowImage=true)
+	public void Show(NGCItemJinn info,bool bShowLv=false, bool bShowImage=true)
 	{
 		if(info==null)
 		{

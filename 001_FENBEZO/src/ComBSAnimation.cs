@@ -1,4 +1,4 @@
-using DefineGamePlay;
+using static DefineGamePlay;
 using UnityEngine;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-using DefineGamePlay;
+using static DefineGamePlay;
 using UnityEngine;
 using System.Collections.Generic;
 
@@ -115,9 +115,9 @@ public class ComBSAttackPart : MonoBehaviour {
 
     public void AttackArea()
     {
-        if (DefineZENREROGamePlay.IS_PVP())          
+        if (DefineNGCGamePlay.IS_PVP())          
         {
-            ComZENRERONetIFPvPRoot.root.SendColliderJudgeReq(new Vector2(owner.gameObject.transform.forward.x, owner.gameObject.transform.forward.z));
+            ComNGCNetIFPvPRoot.root.SendColliderJudgeReq(new Vector2(owner.gameObject.transform.forward.x, owner.gameObject.transform.forward.z));
         }
         else
         {
@@ -151,7 +151,7 @@ public class ComBSAttackPart : MonoBehaviour {
                         {
                             hitHUD.target.transform.position = hitCol.HitText.transform.position;
                         }
-                        if (BSJudge.JudgeArea(this.owner.gameObject, hitObj, curSkill) && !DefineZENREROGamePlay.IS_PVP())
+                        if (BSJudge.JudgeArea(this.owner.gameObject, hitObj, curSkill) && !DefineNGCGamePlay.IS_PVP())
                         {
                             BSUtilGamePlay.MakeDmgEffect(owner.gameObject, hitObj, col.gameObject, curSkill);
                         }
@@ -211,7 +211,7 @@ public class ComBSAttackPart : MonoBehaviour {
 
                 if (BSJudge.Judge(this.owner.gameObject, hitObj, curSkill))
                 {
-                    if (!DefineZENREROGamePlay.IS_PVP())
+                    if (!DefineNGCGamePlay.IS_PVP())
                     {
                         BSUtilGamePlay.MakeDmgEffect(owner.gameObject, hitObj, collGO, curSkill);
                     }

@@ -132,7 +132,7 @@ public class ComBSCharacter : ComBSUnit
 	/// <summary>
 	/// 자동 사냥
 	/// </summary>
-	private NGCAutoHunt autoHunt = null;
+	private ZENREROAutoHunt autoHunt = null;
 
 	/// <summary>
 	/// 경직 트리거.
@@ -224,7 +224,7 @@ public class ComBSCharacter : ComBSUnit
 	/// 자동 사냥 반환.
 	/// </summary>
 	/// <value>The auto hunt.</value>
-	public NGCAutoHunt AutoHunt
+	public ZENREROAutoHunt AutoHunt
 	{
 		get { return(autoHunt); }
 	}
@@ -322,7 +322,7 @@ public class ComBSCharacter : ComBSUnit
 		AddChangeRevert();
 
 		// 자동 사냥
-		autoHunt = new NGCAutoHunt();
+		autoHunt = new ZENREROAutoHunt();
 		if(autoHunt.Initialize(this) == false){
 			return(false);
 		}

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System;
-using DefineGamePlay; // 영웅 모두 사용 
+using static DefineGamePlay; // 영웅 모두 사용 
 
 [AddComponentMenu ("BS/Object/ComBSDynamicTrapObject")]
 public class ComBSDynamicTrapObject : ComBSStructureObject

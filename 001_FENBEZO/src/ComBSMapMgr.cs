@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DefineGamePlay = DefineZENREROGamePlay;
+using DefineGamePlay = DefineNGCGamePlay;
 
 
 /// <summary>

@@ -48,7 +48,7 @@ public class ComBSQViewCamera : MonoBehaviour
 	//------------------------------------------------------
 	public void Initialize( GameObject targetObj )
 	{
-		data = ZENRERODataMgr.Instance.QViewCameraInfo;
+		data = NGCDataMgr.Instance.QViewCameraInfo;
 		
 		this.gameObject.AddComponent<CameraShake>();
 		

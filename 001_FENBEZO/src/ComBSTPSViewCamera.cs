@@ -90,7 +90,7 @@ public class ComBSTPSViewCamera : MonoBehaviour
 	//------------------------------------------------------
 	public void Initialize()
 	{
-		data = ZENRERODataMgr.Instance.TPSViewCameraInfo;
+		data = NGCDataMgr.Instance.TPSViewCameraInfo;
 
 		isCallInitialize = true;
 		

@@ -81,7 +81,7 @@ public class ComNGCApp : MonoBehaviour
  
 
 	//[ DURING BUILD ] - 릴리즈버전으로 패치할 시 반드시 false로 해 주세요.
-	public NGCSystemInfo systemInfo;
+	public ZENREROSystemInfo systemInfo;
 
     //[ TEST ] - 릴리즈버전으로 패치할 시 반드시 false로 해주셔야 합니다.
     public bool isNotApplyCooltime = false; //스킬 일시 무적 기능 ON/OFF - True이면 스킬 일시 무적 기능 사용하지 않음 - 특수기/슈퍼캔슬 등

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
-using DefineSystem;
+using static DefineSystem;
 
 
 [System.Serializable]

@@ -10,9 +10,9 @@ public class ComNGCSceneInGame : ComNGCScene
 	private ComBSCharacter bsCharacter;
 	
 	// In Game Clear Direction
-	private NGCInGameDirGameClear directionGameClear = new NGCInGameDirGameClear();
+	private ZENREROInGameDirGameClear directionGameClear = new ZENREROInGameDirGameClear();
 	
-	public NGCInGameDirGameClear DirectionGameClear
+	public ZENREROInGameDirGameClear DirectionGameClear
 	{
 		get { return directionGameClear; }
 		set { directionGameClear = value; }

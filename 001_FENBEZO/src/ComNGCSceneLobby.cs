@@ -1,9 +1,9 @@
-using DefineSystem;
-using DefineNGCGamePlay;
+using static DefineSystem;
+using static DefineNGCGamePlay;
 using SolriRel;
 using Boomlagoon.JSON;
 using JsonFx.Json;
-using FunMessageSerializer;
+using static FunMessageSerializer;
 using UnityEngine;
 
 [AddComponentMenu("BS/NG/Scene/Lobby")]

@@ -1,4 +1,4 @@
-using DefineSystem;
+using static DefineSystem;
 using SolriRel;
 
 [UnityEngine.AddComponentMenu("BS/NG/Scene/Login")]

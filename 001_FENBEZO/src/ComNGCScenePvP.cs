@@ -1,5 +1,5 @@
 using UnityEngine;
-using DefineSystem;
+using static DefineSystem;
 using SolriRel;
 using FENBEZO;
 

@@ -1,4 +1,4 @@
-using DefineSystem;
+using static DefineSystem;
 using System;
 using System.Collections.Generic;
 using SolriRel;

@@ -8,7 +8,7 @@ public class ComZENREROCameraInScene : MonoBehaviour
 		if( camera != null )
 		{
 			camera.enabled = false;
-			if ( ComZENREROApp.root != null ) ComZENREROApp.root.CameraList.AddCamera( camera, true );
+			if ( ComNGCApp.root != null ) ComNGCApp.root.CameraList.AddCamera( camera, true );
 			Destroy( this ); 
 		}	
 	}

@@ -109,7 +109,7 @@ public class IABMgr
             }
             else
             {
-                ComZENREROApp.root.BuiltInSystemText.ShowDlg(DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.NETWORK_FAILURE, string.Empty, RetryWebSyncGooglePublicKey, null);
+                ComNGCApp.root.BuiltInSystemText.ShowDlg(DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.NETWORK_FAILURE, string.Empty, RetryWebSyncGooglePublicKey, null);
             }
         }
         else
@@ -124,7 +124,7 @@ public class IABMgr
     private void RetryWebSyncGooglePublicKey()
     {
         UnityEngine.PlayerPrefs.DeleteKey(DefineSystem.GOOGLE_PUBLIC_KEY_VERSION_PLAYERPREFS_KEY);
-        NGCWCFWebMgr.Instance.Process(new NGCWCFWebSyncGooglePublicKey(), DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.SYNC_GOOGLE_PUBLIC_KEY);
+        NGCWCFWebMgr.Instance.Process(new NGCWCFWebSyncGooglePublicKey(), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.SYNC_GOOGLE_PUBLIC_KEY);
     }
 
     // 구글 마켓 처리 이벤트를 제거합니다.
@@ -154,18 +154,18 @@ public class IABMgr
         }
         
         // 옵션 정리
-        string countryCode = DefineZENREROGamePlay.GetCashShopCountryCode();
+        string countryCode = DefineNGCGamePlay.GetCashShopCountryCode();
         string[] skusToQuery = null;
         
         List<string> skusDB = new List<string>();
-        Dictionary<int, DBCashShop> cashShopList = ZENRERODataMgr.Instance.DBNCashShopDic.Dic;
+        Dictionary<int, DBCashShop> cashShopList = NGCDataMgr.Instance.DBNCashShopDic.Dic;
         foreach (KeyValuePair<int, DBCashShop> val in cashShopList)
         {
             // 구글 결제 상품
             if (val.Value.CostType == 3 &&
                 string.IsNullOrEmpty(val.Value.StoreID) == false &&
                 val.Value.CountryCode == countryCode &&
-                val.Value.Class == ZENREROCharacterMgr.Instance.SelCharacter.Job)
+                val.Value.Class == NGCCharacterMgr.Instance.SelCharacter.Job)
             {
                 skusDB.Add(val.Value.StoreID);
             }
@@ -185,7 +185,7 @@ public class IABMgr
         }
 
         // ShoponTableItemInfo를 ID로 검색
-        DBCashShop dbShopData = ZENRERODataMgr.Instance.DBNCashShopDic.Get(buyItemID);
+        DBCashShop dbShopData = NGCDataMgr.Instance.DBNCashShopDic.Get(buyItemID);
 
         if (dbShopData != null && dbShopData.CostType == 3)
         {
@@ -202,7 +202,7 @@ public class IABMgr
             return;
         }
 
-        DBCashShop dbShopData = ZENRERODataMgr.Instance.DBNCashShopDic.Get(buyItemID);
+        DBCashShop dbShopData = NGCDataMgr.Instance.DBNCashShopDic.Get(buyItemID);
 
         if (dbShopData != null && dbShopData.CostType == 3)
         {
@@ -229,12 +229,12 @@ public class IABMgr
         if (purchase == null)
             return;
 
-        string countryCode = DefineZENREROGamePlay.GetCashShopCountryCode();
+        string countryCode = DefineNGCGamePlay.GetCashShopCountryCode();
 
-        List<DBCashShop> cashShopList = ZENRERODataMgr.Instance.DBNCashShopDic.Dic.Values.ToList();
+        List<DBCashShop> cashShopList = NGCDataMgr.Instance.DBNCashShopDic.Dic.Values.ToList();
         DBCashShop findData = cashShopList.Find((DBCashShop dbCashShop) =>
         {
-            return dbCashShop.StoreID == purchase.productId && dbCashShop.CountryCode == countryCode && dbCashShop.Class == ZENREROCharacterMgr.Instance.SelCharacter.Job;
+            return dbCashShop.StoreID == purchase.productId && dbCashShop.CountryCode == countryCode && dbCashShop.Class == NGCCharacterMgr.Instance.SelCharacter.Job;
         }
         );
 
@@ -247,7 +247,7 @@ public class IABMgr
             // 신규 요청 프로토콜 발동
             NGCWCFWebMgr.Instance.Process(
                 new NGCWCFWebBuyProduct("MARKET_GOOGLE", buyItemID, useCashAmount, findData.RelayPopupID > 0, isRandomBox, true, purchase.originalJson, null),
-                DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.SHOP_BUY_PRODUCT);
+                DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.SHOP_BUY_PRODUCT);
         }
     }
 
@@ -290,11 +290,11 @@ public class IABMgr
     // 사용자 아이템 구매 성공.
     private void PurchaseSucceededEvent(GooglePurchase purchase)
     {
-        string countryCode = DefineZENREROGamePlay.GetCashShopCountryCode();
-        List<DBCashShop> cashShopList = ZENRERODataMgr.Instance.DBNCashShopDic.Dic.Values.ToList();
+        string countryCode = DefineNGCGamePlay.GetCashShopCountryCode();
+        List<DBCashShop> cashShopList = NGCDataMgr.Instance.DBNCashShopDic.Dic.Values.ToList();
         DBCashShop findData = cashShopList.Find((DBCashShop dbCashShop) =>
         {
-            return dbCashShop.StoreID == purchase.productId && dbCashShop.CountryCode == countryCode && dbCashShop.Class == ZENREROCharacterMgr.Instance.SelCharacter.Job;
+            return dbCashShop.StoreID == purchase.productId && dbCashShop.CountryCode == countryCode && dbCashShop.Class == NGCCharacterMgr.Instance.SelCharacter.Job;
         }
         );
 
@@ -313,7 +313,7 @@ public class IABMgr
             // 신규 요청 프로토콜 발동
             NGCWCFWebMgr.Instance.Process(
                 new NGCWCFWebBuyProduct("MARKET_GOOGLE", buyItemID, useCashAmount, findData.RelayPopupID > 0, isRandomBox, false, purchase.originalJson, purchaseLogData),
-                DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.SHOP_BUY_PRODUCT);
+                DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.SHOP_BUY_PRODUCT);
         }
     }
 
@@ -323,10 +323,10 @@ public class IABMgr
         // [통계] Mat purchase 로그 출력
         string countryCode = string.Empty;
         string currencyCode = string.Empty;
-        if(DefineZENREROGamePlay.IsExistCashShopCountryInfo())
+        if(DefineNGCGamePlay.IsExistCashShopCountryInfo())
         {
-            countryCode = DefineZENREROGamePlay.GetCashShopCountryCode();
-            currencyCode = DefineZENREROGamePlay.GetCashShopCurrencyCode();
+            countryCode = DefineNGCGamePlay.GetCashShopCountryCode();
+            currencyCode = DefineNGCGamePlay.GetCashShopCurrencyCode();
         }
         else
         {
@@ -334,19 +334,19 @@ public class IABMgr
             currencyCode = "KRW";
         }
 
-        List<DBCashShop> cashShopList = ZENRERODataMgr.Instance.DBNCashShopDic.Dic.Values.ToList();
+        List<DBCashShop> cashShopList = NGCDataMgr.Instance.DBNCashShopDic.Dic.Values.ToList();
         DBCashShop findData = cashShopList.Find((DBCashShop dbCashShop) =>
         {
-            return dbCashShop.StoreID == purchaseLogData.purchaseProductId && dbCashShop.CountryCode == countryCode && dbCashShop.Class == ZENREROCharacterMgr.Instance.SelCharacter.Job;
+            return dbCashShop.StoreID == purchaseLogData.purchaseProductId && dbCashShop.CountryCode == countryCode && dbCashShop.Class == NGCCharacterMgr.Instance.SelCharacter.Job;
         }
         );
 
         if (findData != null)
         {
-            ZENREROStatisticsMgr.Instance.Send_Mat_Purchase(purchaseLogData.purchaseOrderId, purchaseLogData.purchaseToken, findData.RealCost, currencyCode);
+            NGCStatisticsMgr.Instance.Send_Mat_Purchase(purchaseLogData.purchaseOrderId, purchaseLogData.purchaseToken, findData.RealCost, currencyCode);
 
             // [통계] tapjoy purchase check
-            ZENREROStatisticsMgr.Instance.Send_Tapjoy_Purchase(purchaseLogData.purchaseProductId, currencyCode, findData.RealCost, null);
+            NGCStatisticsMgr.Instance.Send_Tapjoy_Purchase(purchaseLogData.purchaseProductId, currencyCode, findData.RealCost, null);
         }
        
     }

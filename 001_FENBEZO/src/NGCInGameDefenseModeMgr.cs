@@ -1,6 +1,6 @@
 using UnityEngine;
 using System;
-using DefineNGCGamePlay;
+using static DefineNGCGamePlay;
 
 public class NGCInGameDefenseModeMgr
 {

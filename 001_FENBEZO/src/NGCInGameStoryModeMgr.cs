@@ -340,7 +340,7 @@ public class NGCInGameStoryModeMgr
 	{
 		if (ComNGCSceneInGame.root != null)
 		{
-			NGCInGameDirGameClearNormal dirGameClear = new NGCInGameDirGameClearNormal();
+			ZENREROInGameDirGameClearNormal dirGameClear = new ZENREROInGameDirGameClearNormal();
 			if (dirGameClear.Initialize())
 			{
 				ComNGCSceneInGame.root.DirectionGameClear = dirGameClear;
@@ -353,7 +353,7 @@ public class NGCInGameStoryModeMgr
 	{
 		if (ComNGCSceneInGame.root != null)
 		{
-			NGCInGameDirGameClearBoss dirGameClear = new NGCInGameDirGameClearBoss();
+			ZENREROInGameDirGameClearBoss dirGameClear = new ZENREROInGameDirGameClearBoss();
 			if (dirGameClear.Initialize())
 			{
 				ComNGCSceneInGame.root.DirectionGameClear = dirGameClear;

@@ -1,5 +1,5 @@
 using UnityEngine;
-using DefineNGCGamePlay;
+using static DefineNGCGamePlay;
 
 public class NGCInGameStoryModeMonsterInfo
 {

@@ -1,5 +1,5 @@
 using UnityEngine;
-using DefineGamePlay;
+using static DefineGamePlay;
 using System;
 
 [Serializable]

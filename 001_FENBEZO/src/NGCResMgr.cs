@@ -1218,21 +1218,21 @@ public class NGCResMgr
 		
 		
 		// 프로세스 셋 리스트 구성
-		procSetList.Add((int)PROC_SET_TYPE.SCENE_INTRO			,		new NGCResPSIntro				());
+		procSetList.Add((int)PROC_SET_TYPE.SCENE_INTRO			,		new ZENREROResPSIntro				());
 		procSetList.Add((int)PROC_SET_TYPE.SCENE_PATCH			,		new NGCResPSPatch				()); 
-		procSetList.Add((int)PROC_SET_TYPE.SCENE_LOAD_DATA		,		new NGCResPSLoadData			()); 
+		procSetList.Add((int)PROC_SET_TYPE.SCENE_LOAD_DATA		,		new ZENREROResPSLoadData			()); 
 		procSetList.Add((int)PROC_SET_TYPE.COMMON_DATA			,		new NGCResPSCommonData			());
-		procSetList.Add((int)PROC_SET_TYPE.SCENE_LOGIN			,		new NGCResPSLogin				());
+		procSetList.Add((int)PROC_SET_TYPE.SCENE_LOGIN			,		new ZENREROResPSLogin				());
 		procSetList.Add((int)PROC_SET_TYPE.SCENE_CHARACTER		,		new NGCResPSCharacter			());
-		procSetList.Add((int)PROC_SET_TYPE.SCENE_LOBBY			,		new NGCResPSLobby				());
-		procSetList.Add((int)PROC_SET_TYPE.SCENE_JINN_PVP		,		new NGCResPSJinnPvP				());
-		procSetList.Add((int)PROC_SET_TYPE.SCENE_LOADING		,		new NGCResPSLoading				());
+		procSetList.Add((int)PROC_SET_TYPE.SCENE_LOBBY			,		new ZENREROResPSLobby				());
+		procSetList.Add((int)PROC_SET_TYPE.SCENE_JINN_PVP		,		new ZENREROResPSJinnPvP				());
+		procSetList.Add((int)PROC_SET_TYPE.SCENE_LOADING		,		new ZENREROResPSLoading				());
 		procSetList.Add((int)PROC_SET_TYPE.SCENE_IN_GAME		,		new NGCResPSInGame				());
 		procSetList.Add((int)PROC_SET_TYPE.SCENE_DEFENSE		,		new NGCResPSDefense				());
 		procSetList.Add((int)PROC_SET_TYPE.SCENE_WORLD_BOSS		,		new NGCResPSWorldBoss			());
 		
 		procSetList.Add((int)PROC_SET_TYPE.SCENE_PVP			,		new NGCResPSPvP				());
-		procSetList.Add((int)PROC_SET_TYPE.SCENE_LOADING_PVP	,		new NGCResPSLoadingPvP		());
+		procSetList.Add((int)PROC_SET_TYPE.SCENE_LOADING_PVP	,		new ZENREROResPSLoadingPvP		());
 		
 		// 프로세스 셋 초기화
 		if(procSetList.Initialize() == false)

@@ -6,7 +6,7 @@
  */
 using UnityEngine;
 using SolriRel;
-using DefineSystem;
+using static DefineSystem;
 
 public class NGCResPSCommonData : NGCResProcSet
 {

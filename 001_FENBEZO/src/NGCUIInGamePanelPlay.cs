@@ -922,11 +922,11 @@ public class NGCUIInGamePanelPlay : NGCUIInGamePanel
 			}
 			if (!ComBSMainPlayer.root.BSCharacter.IsMoveOrIdleState())
 			{
-				ComBSMainPlayer.root.BSCharacter.AutoHunt.SetReservedInputAction(NGCAutoHunt.INPUT_ACTION.ACTIVE_SKILL_1, isPress);
+				ComBSMainPlayer.root.BSCharacter.AutoHunt.SetReservedInputAction(ZENREROAutoHunt.INPUT_ACTION.ACTIVE_SKILL_1, isPress);
 			}
 			else
 			{
-				ComBSMainPlayer.root.BSCharacter.AutoHunt.InputAction(NGCAutoHunt.INPUT_ACTION.ACTIVE_SKILL_1, isPress);
+				ComBSMainPlayer.root.BSCharacter.AutoHunt.InputAction(ZENREROAutoHunt.INPUT_ACTION.ACTIVE_SKILL_1, isPress);
 			}
 		}
 		if (isPress)
@@ -949,11 +949,11 @@ public class NGCUIInGamePanelPlay : NGCUIInGamePanel
 			}
 			if (!ComBSMainPlayer.root.BSCharacter.IsMoveOrIdleState())
 			{
-				ComBSMainPlayer.root.BSCharacter.AutoHunt.SetReservedInputAction(NGCAutoHunt.INPUT_ACTION.ACTIVE_SKILL_2, isPress);
+				ComBSMainPlayer.root.BSCharacter.AutoHunt.SetReservedInputAction(ZENREROAutoHunt.INPUT_ACTION.ACTIVE_SKILL_2, isPress);
 			}
 			else
 			{
-				ComBSMainPlayer.root.BSCharacter.AutoHunt.InputAction(NGCAutoHunt.INPUT_ACTION.ACTIVE_SKILL_2, isPress);
+				ComBSMainPlayer.root.BSCharacter.AutoHunt.InputAction(ZENREROAutoHunt.INPUT_ACTION.ACTIVE_SKILL_2, isPress);
 			}
 		}
 		if (isPress)
@@ -976,11 +976,11 @@ public class NGCUIInGamePanelPlay : NGCUIInGamePanel
 			}
 			if (!ComBSMainPlayer.root.BSCharacter.IsMoveOrIdleState())
 			{
-				ComBSMainPlayer.root.BSCharacter.AutoHunt.SetReservedInputAction(NGCAutoHunt.INPUT_ACTION.GEN_ATTACK, isPress);
+				ComBSMainPlayer.root.BSCharacter.AutoHunt.SetReservedInputAction(ZENREROAutoHunt.INPUT_ACTION.GEN_ATTACK, isPress);
 			}
 			else
 			{
-				ComBSMainPlayer.root.BSCharacter.AutoHunt.InputAction(NGCAutoHunt.INPUT_ACTION.GEN_ATTACK, isPress);
+				ComBSMainPlayer.root.BSCharacter.AutoHunt.InputAction(ZENREROAutoHunt.INPUT_ACTION.GEN_ATTACK, isPress);
 			}
 		}
 		if (isPress)

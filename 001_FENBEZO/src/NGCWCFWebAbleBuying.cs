@@ -39,7 +39,7 @@ public class NGCWCFWebResultDefaultAndJewel
 	
 	public int ErrorCode { get; set; }
 	public int Jewel { get; set; }
-	public ZENREROWebAPIGradeInfo[] GradeInfo { get; set; }
+	public NGCWebAPIGradeInfo[] GradeInfo { get; set; }
 }
 
 public class NGCWCFWebResultAbleBuying
@@ -76,21 +76,21 @@ public class NGCWCFWebAbleBuying : SolriRel.FLWCFWeb
     	
     	if(NGCWCFWebResult<NGCWCFWebResultAbleBuying>.GetData(resultText, out webResult))
     	{
-    		if(webResult.ErrorCode == (int)ZENREROErrorCodeMgr.DB_ERROR_CODE.NONE)
+    		if(webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.NONE)
     		{
-    			if(ComZENREROApp.root.useIAB)
+    			if(ComNGCApp.root.useIAB)
     			{
     				IABMgr.Instance.PurchaseProduct( _productID, webResult.PayLoad );
     			}
     		}
     		else
     		{
-    			ZENREROErrorCodeMgr.Instance.Process(webResult.ErrorCode, this);
+    			NGCErrorCodeMgr.Instance.Process(webResult.ErrorCode, this);
     		}
     	}
     	else
     	{
-    		ZENREROErrorCodeMgr.Instance.Process((int)ZENREROErrorCodeMgr.DB_ERROR_CODE.PARSE, this);		
+    		NGCErrorCodeMgr.Instance.Process((int)NGCErrorCodeMgr.DB_ERROR_CODE.PARSE, this);		
     	}
     }
 

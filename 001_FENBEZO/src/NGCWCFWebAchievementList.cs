@@ -27,7 +27,7 @@ public class NGCWCFWebAchievementList : SolriRel.FLWCFWeb
     	
     	if(NGCWCFWebResult<NGCWCFWebResultAchievementList>.GetData(resultText, out webResult))
     	{
-    		if(webResult.ErrorCode == (int)ZENREROErrorCodeMgr.DB_ERROR_CODE.NONE)
+    		if(webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.NONE)
     		{
     			
     			foreach(int achievementID in webResult.AchievementList)
@@ -35,19 +35,19 @@ public class NGCWCFWebAchievementList : SolriRel.FLWCFWeb
 					QuestMgr.Instance.GoogleAchievement(achievementID);
 				}
 				
-				if(ComZENREROApp.root.useWELVIVIK)
+				if(ComNGCApp.root.useWELVIVIK)
         		{
             		NPAccountMgr.Instance.ShowAchievement();
                 }
     		}
     		else
     		{
-    			ZENREROErrorCodeMgr.Instance.Process(webResult.ErrorCode, this);
+    			NGCErrorCodeMgr.Instance.Process(webResult.ErrorCode, this);
     		}
     	}
     	else
     	{
-    		ZENREROErrorCodeMgr.Instance.Process((int)ZENREROErrorCodeMgr.DB_ERROR_CODE.PARSE, this);		
+    		NGCErrorCodeMgr.Instance.Process((int)NGCErrorCodeMgr.DB_ERROR_CODE.PARSE, this);		
     	}
     }
 

@@ -45,19 +45,19 @@ public class NGCWCFWebAttendance : SolriRel.FLWCFWeb
     	
     	if(NGCWCFWebResult<NGCWCFWebResultAttendance>.GetData(resultText, out webResult))
     	{
-    		if(webResult.ErrorCode == (int)ZENREROErrorCodeMgr.DB_ERROR_CODE.NONE)
+    		if(webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.NONE)
     		{
-    			ZENREROGameDocument.Instance.AttendanceData = webResult.Attendance;
-    			ZENREROStatisticsMgr.Instance.ShowPlacement( DefineStatistics.Placement.TitleScreen, LoadLobbyScene );
+    			NGCGameDocument.Instance.AttendanceData = webResult.Attendance;
+    			NGCStatisticsMgr.Instance.ShowPlacement( DefineStatistics.Placement.TitleScreen, LoadLobbyScene );
     		}
     		else
     		{
-    			ZENREROErrorCodeMgr.Instance.Process(webResult.ErrorCode, this);
+    			NGCErrorCodeMgr.Instance.Process(webResult.ErrorCode, this);
     		}
     	}
     	else
     	{
-    		ZENREROErrorCodeMgr.Instance.Process((int)ZENREROErrorCodeMgr.DB_ERROR_CODE.PARSE, this);		
+    		NGCErrorCodeMgr.Instance.Process((int)NGCErrorCodeMgr.DB_ERROR_CODE.PARSE, this);		
     	}
     }
 	
@@ -65,8 +65,8 @@ public class NGCWCFWebAttendance : SolriRel.FLWCFWeb
 	{	
 		if(!TutorialMgr.Instance.checkInGameTutorialActive())
         {
-			ZENREROResMgr.Instance.LoadSet(ZENREROResMgr.PROC_SET_TYPE.SCENE_LOBBY,
-											ComZENREROSceneLobby.LoadResultScene, 
+			NGCResMgr.Instance.LoadSet(NGCResMgr.PROC_SET_TYPE.SCENE_LOBBY,
+											ComNGCSceneLobby.LoadResultScene, 
 											true,
 											true);
 		}

@@ -47,25 +47,25 @@ public class NGCWCFWebBuyProduct : SolriRel.FLWCFWeb
     	
     	if(NGCWCFWebResult<NGCWCFWebResultBuyProduct>.GetData(resultText, out webResult))
     	{
-    		if(webResult.ErrorCode == (int)ZENREROErrorCodeMgr.DB_ERROR_CODE.NONE)
+    		if(webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.NONE)
     		{
-				if( _productID == ZENRERODataMgr.Instance.DataVar.cashShopInfo.StoryModeRevivalCashShopID )
+				if( _productID == NGCDataMgr.Instance.DataVar.cashShopInfo.StoryModeRevivalCashShopID )
 				{
-					ZENREROStatisticsMgr.Instance.Send_CashShop( ZENRERODataMgr.Instance.DataVar.cashShopInfo.StoryModeRevival );
+					NGCStatisticsMgr.Instance.Send_CashShop( NGCDataMgr.Instance.DataVar.cashShopInfo.StoryModeRevival );
 				}
 				else
 				{
-					ZENREROStatisticsMgr.Instance.Send_CashShop( _productID );
+					NGCStatisticsMgr.Instance.Send_CashShop( _productID );
 				}
 
 				if( webResult.TotalCashCount > 0 )
 				{ 
-					ZENREROStatisticsMgr.Instance.SetCohort_Cumulative_Payment_Count( webResult.TotalCashCount );
+					NGCStatisticsMgr.Instance.SetCohort_Cumulative_Payment_Count( webResult.TotalCashCount );
 				}
 
 				if(_purchaseLogData != null)
 				{
-					if(ComZENREROApp.root.useIAB)
+					if(ComNGCApp.root.useIAB)
 					{
 						IABMgr.Instance.PurchaseLog( _purchaseLogData );
 					}
@@ -73,18 +73,18 @@ public class NGCWCFWebBuyProduct : SolriRel.FLWCFWeb
 					_purchaseLogData = null;
 				}
 
-				ZENREROCharacterMgr.Instance.SetGradeInfo(webResult.GradeInfo);
+				NGCCharacterMgr.Instance.SetGradeInfo(webResult.GradeInfo);
 
 				//NGCUIInGameMgr인 경우 감옥에서 갇혀있는 유저를 부활시킴
-				if( _productID == ZENRERODataMgr.Instance.DataVar.cashShopInfo.StoryModeRevivalCashShopID )
+				if( _productID == NGCDataMgr.Instance.DataVar.cashShopInfo.StoryModeRevivalCashShopID )
 				{ 
-					if( ZENRERODataMgr.Instance.DataVar.cashShopInfo.StoryModeRevival.CostType == DefineZENREROGamePlay.CostTypeValue.GOLD )
+					if( NGCDataMgr.Instance.DataVar.cashShopInfo.StoryModeRevival.CostType == DefineNGCGamePlay.CostTypeValue.GOLD )
 					{
-						ZENREROCharacterMgr.Instance.SetGold( ZENREROCharacterMgr.Instance.Gold - ZENRERODataMgr.Instance.DataVar.cashShopInfo.StoryModeRevival.RealCost );
+						NGCCharacterMgr.Instance.SetGold( NGCCharacterMgr.Instance.Gold - NGCDataMgr.Instance.DataVar.cashShopInfo.StoryModeRevival.RealCost );
 					}
 					else
 					{
-						ZENREROCharacterMgr.Instance.SetJewel( ZENREROCharacterMgr.Instance.Jewel - ZENRERODataMgr.Instance.DataVar.cashShopInfo.StoryModeRevival.RealCost );
+						NGCCharacterMgr.Instance.SetJewel( NGCCharacterMgr.Instance.Jewel - NGCDataMgr.Instance.DataVar.cashShopInfo.StoryModeRevival.RealCost );
 					}
 					
 					NGCUIInGameMgr.root.gameObject.SendMessage("RMUIEDieRevival");
@@ -95,7 +95,7 @@ public class NGCWCFWebBuyProduct : SolriRel.FLWCFWeb
 				if( webResult.Monthly != null && webResult.Monthly.Length > 0 )
 				{	//월정액 결제일 경우, 기존 UI 뒤에 월정액 UI 다시 생성
 
-					ZENREROCharacterMgr.Instance.SetMonthlyProduct( webResult.Monthly );
+					NGCCharacterMgr.Instance.SetMonthlyProduct( webResult.Monthly );
 					LobbyMgr.root.monthlyProductPanel.SetupMonthlyProduct( webResult.Monthly, false );
 					LobbyMgr.root.monthlyProductPanel.Show();
 				}
@@ -128,17 +128,17 @@ public class NGCWCFWebBuyProduct : SolriRel.FLWCFWeb
 
 									if( info.AttachType == (int)ZENREROPropsDefine.PropsTypes.ITEM )
 									{	
-										ZENREROChaInventory inven = ZENREROCharacterMgr.Instance.ChaInven;
-										ZENREROItem newItem = ZENREROItem.CreateItem(info.AttachInfo);
+										NGCChaInventory inven = NGCCharacterMgr.Instance.ChaInven;
+										NGCItem newItem = NGCItem.CreateItem(info.AttachInfo);
 										
 										if(newItem != null)
 										{	
 											//결과창 생성
 											if( LobbyMgr.root != null && LobbyMgr.root.productResult != null && !_isPackage && !_isRandomBox )
 											{
-												if( newItem.ItemType == DefineZENREROGamePlay.ITEM_TYPE.JINN
-												 || newItem.ItemType == DefineZENREROGamePlay.ITEM_TYPE.WEAPON
-												 || newItem.ItemType == DefineZENREROGamePlay.ITEM_TYPE.ARMOR )
+												if( newItem.ItemType == DefineNGCGamePlay.ITEM_TYPE.JINN
+												 || newItem.ItemType == DefineNGCGamePlay.ITEM_TYPE.WEAPON
+												 || newItem.ItemType == DefineNGCGamePlay.ITEM_TYPE.ARMOR )
 												{
 													if( _isReissue == false )
 													{
@@ -149,7 +149,7 @@ public class NGCWCFWebBuyProduct : SolriRel.FLWCFWeb
 											}
 
 											//인벤 갱신
-											ZENREROItem invenItem = inven.FindItem_ID(newItem.ID);
+											NGCItem invenItem = inven.FindItem_ID(newItem.ID);
 											if(invenItem != null)
 											{	
 												int takeCount = newItem.TakeCount - invenItem.TakeCount;
@@ -160,18 +160,18 @@ public class NGCWCFWebBuyProduct : SolriRel.FLWCFWeb
 												else
 												{
 													newItem.New = true;
-													ZENREROCharacterMgr.Instance.InsertItem(newItem, false);
+													NGCCharacterMgr.Instance.InsertItem(newItem, false);
 												}
 												
 											}
 											else
 											{
 												newItem.New = true;
-												ZENREROCharacterMgr.Instance.InsertItem(newItem, false);
+												NGCCharacterMgr.Instance.InsertItem(newItem, false);
 											}
 											
 											//강화석 구매 후 갱신
-											if( (int)newItem.ItemType == (int)DefineZENREROGamePlay.ITEM_TYPE.ENCHAN_STONE)
+											if( (int)newItem.ItemType == (int)DefineNGCGamePlay.ITEM_TYPE.ENCHAN_STONE)
 											{
 												UpdateEnchantStoneUI( newItem );
 											}
@@ -183,7 +183,7 @@ public class NGCWCFWebBuyProduct : SolriRel.FLWCFWeb
 										
 										if( info.AttachType == (int)ZENREROPropsDefine.PropsTypes.GOLD )
 										{
-											ZENREROCharacterMgr.Instance.Gold = addValue;
+											NGCCharacterMgr.Instance.Gold = addValue;
 											
 											#region Blood Test
 
@@ -200,15 +200,15 @@ public class NGCWCFWebBuyProduct : SolriRel.FLWCFWeb
 										
 										if( info.AttachType == (int)ZENREROPropsDefine.PropsTypes.JEWEL )
 										{
-											ZENREROCharacterMgr.Instance.Jewel = addValue;
+											NGCCharacterMgr.Instance.Jewel = addValue;
 										}
 							            if(info.AttachType == (int)ZENREROPropsDefine.PropsTypes.WB_KEY)
 							            {
-							                ZENREROCharacterMgr.Instance.WorldBossKey = addValue;
+							                NGCCharacterMgr.Instance.WorldBossKey = addValue;
 							            }
 							            if(info.AttachType == (int)ZENREROPropsDefine.PropsTypes.SPECIAL_KEY)
 							            {
-							                ZENREROCharacterMgr.Instance.SpecialKey = addValue;
+							                NGCCharacterMgr.Instance.SpecialKey = addValue;
 							            }
 									}
 									resultItemIndex++;
@@ -225,11 +225,11 @@ public class NGCWCFWebBuyProduct : SolriRel.FLWCFWeb
 						int remainValue = System.Convert.ToInt32(remainInfo.Value);
 						if(remainInfo.Type == (int)ZENREROPropsDefine.PropsTypes.GOLD)
 						{
-							ZENREROCharacterMgr.Instance.SetGold(remainValue);
+							NGCCharacterMgr.Instance.SetGold(remainValue);
 						}
 						if(remainInfo.Type == 2)
 						{
-							ZENREROCharacterMgr.Instance.SetJewel(remainValue);
+							NGCCharacterMgr.Instance.SetJewel(remainValue);
 						}
 					}
 					
@@ -265,7 +265,7 @@ public class NGCWCFWebBuyProduct : SolriRel.FLWCFWeb
 
 						if( _isPackage )
 						{
-							ZENREROGameDocument.Instance.PopupPackageGrade = webResult.PopupPackageGrade;
+							NGCGameDocument.Instance.PopupPackageGrade = webResult.PopupPackageGrade;
 						}
 					}
 				}
@@ -284,24 +284,24 @@ public class NGCWCFWebBuyProduct : SolriRel.FLWCFWeb
 					LobbyMgr.root.packageProductPanel.DisablePanel();
 				}
 
-                if(ComZENREROApp.root.useIAB)
+                if(ComNGCApp.root.useIAB)
                 {
 				    IABMgr.Instance.ConsumeProduct( _productID );
                 }
     		}
-			else if(webResult.ErrorCode == (int)ZENREROErrorCodeMgr.DB_ERROR_CODE.PERMISSION_DENIED)
+			else if(webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.PERMISSION_DENIED)
 			{
 				if( UICashShopPanel.root != null )
 				{
 					UICashShopPanel.root.ClosePopup();
 				}
 
-				BSModalDlgMgr.root.ShowDlg( ZENREROErrorCodeMgr.Instance.GetDBErrorCode(webResult.ErrorCode).TextID,
+				BSModalDlgMgr.root.ShowDlg( NGCErrorCodeMgr.Instance.GetDBErrorCode(webResult.ErrorCode).TextID,
 					BSModalDlgMgr.TYPE.OK, InvenExp, null,
 					1005002,
 					1005001);
 			}
-			else if(webResult.ErrorCode == (int)ZENREROErrorCodeMgr.DB_ERROR_CODE.DB_NEED_JEWEL)
+			else if(webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.DB_NEED_JEWEL)
 			{
 				if( UICashShopPanel.root != null )
 				{
@@ -309,26 +309,26 @@ public class NGCWCFWebBuyProduct : SolriRel.FLWCFWeb
 				}
 
 				Cost cost = new Cost();
-				cost.CostType = DefineZENREROGamePlay.CostType.JEWEL;
+				cost.CostType = DefineNGCGamePlay.CostType.JEWEL;
 				cost.NeedCost = _needCost;
 				
-				DefineZENREROGamePlay.CheckEnoughCostAndShowPopup(cost);
+				DefineNGCGamePlay.CheckEnoughCostAndShowPopup(cost);
 			}
-            else if (webResult.ErrorCode == (int)ZENREROErrorCodeMgr.DB_ERROR_CODE.DUPLICATED_ENTRY)
+            else if (webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.DUPLICATED_ENTRY)
 		    {
-                if(ComZENREROApp.root.useIAB)
+                if(ComNGCApp.root.useIAB)
                 {
                     IABMgr.Instance.ConsumeProduct(_productID);
                 }
 		    }                        
     		else
     		{
-    			ZENREROErrorCodeMgr.Instance.Process(webResult.ErrorCode, this);
+    			NGCErrorCodeMgr.Instance.Process(webResult.ErrorCode, this);
     		}
     	}
     	else
     	{
-    		ZENREROErrorCodeMgr.Instance.Process( (int)ZENREROErrorCodeMgr.DB_ERROR_CODE.PARSE, this);		
+    		NGCErrorCodeMgr.Instance.Process( (int)NGCErrorCodeMgr.DB_ERROR_CODE.PARSE, this);		
     	}
     }
 
@@ -347,11 +347,11 @@ public class NGCWCFWebBuyProduct : SolriRel.FLWCFWeb
         BSModalDlgMgr.root.ShowDlg_InvenExp();
 	}
 
-	private void UpdateEnchantStoneUI( ZENREROItem item )
+	private void UpdateEnchantStoneUI( NGCItem item )
 	{
 		if( LobbyMgr.root.Inventory != null )
 		{
-			if( ZENREROCharacterMgr.Instance.ChaInven.SelFilter == ZENREROChaInventory.Filter.ETC )
+			if( NGCCharacterMgr.Instance.ChaInven.SelFilter == NGCChaInventory.Filter.ETC )
 			{
 				//인벤토리 다시 갱신
 				LobbyMgr.root.Inventory.Show(-1);

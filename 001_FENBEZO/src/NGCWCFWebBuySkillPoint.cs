@@ -20,35 +20,35 @@ public class NGCWCFWebBuySkillPoint : SolriRel.FLWCFWeb
     	
     	if(NGCWCFWebResult<NGCWCFWebResultBuySkillPoint>.GetData(resultText, out webResult))
     	{
-    		if(webResult.ErrorCode == (int)ZENREROErrorCodeMgr.DB_ERROR_CODE.NONE)
+    		if(webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.NONE)
     		{
-				ZENREROCharacterMgr.Instance.SetGold((int)webResult.Gold);
+				NGCCharacterMgr.Instance.SetGold((int)webResult.Gold);
 				LobbyMgr.root.UI_Main.UpdateMoney();
-				ZENREROCharacterMgr.Instance.SetRemainSkillPoint(webResult.RemainSkillPoint);
-				ZENREROCharacterMgr.Instance.SetBuySkillPoint(webResult.BuySkillPoint);
+				NGCCharacterMgr.Instance.SetRemainSkillPoint(webResult.RemainSkillPoint);
+				NGCCharacterMgr.Instance.SetBuySkillPoint(webResult.BuySkillPoint);
 				UISkillPanel.root.SetupSkillPoint(webResult.RemainSkillPoint);
 				UISkillPanel.root.DiasblePopupBuySkillPoint();
 			}
 			else
 			{
-				if(webResult.ErrorCode == (int)ZENREROErrorCodeMgr.DB_ERROR_CODE.GOLD_NEED_CHECK)
+				if(webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.GOLD_NEED_CHECK)
 				{
 					Cost cost = new Cost();
-					cost.CostType = DefineZENREROGamePlay.CostType.GOLD;
+					cost.CostType = DefineNGCGamePlay.CostType.GOLD;
 					cost.NeedCost = _needCost;
 					
-					DefineZENREROGamePlay.CheckEnoughCostAndShowPopup(cost);
+					DefineNGCGamePlay.CheckEnoughCostAndShowPopup(cost);
 				}
 				else
 				{
-					ZENREROErrorCodeMgr.Instance.Process(webResult.ErrorCode, this);
+					NGCErrorCodeMgr.Instance.Process(webResult.ErrorCode, this);
 				}
 			}
 			UISkillPanel.root.ReleaseSendBuyFlag();
     	}
     	else
     	{
-    		ZENREROErrorCodeMgr.Instance.Process((int)ZENREROErrorCodeMgr.DB_ERROR_CODE.PARSE, this);		
+    		NGCErrorCodeMgr.Instance.Process((int)NGCErrorCodeMgr.DB_ERROR_CODE.PARSE, this);		
     	}
     }
 

@@ -12,7 +12,7 @@ public class NGCWCFWebCharacterChangeComment : SolriRel.FLWCFWeb
 
     protected override bool OnProcessFormData(Dictionary<string, object> form)
     {
-    	form.Add("CharacterUID",	ZENREROCharacterMgr.Instance.ChaInfo.UID);
+    	form.Add("CharacterUID",	NGCCharacterMgr.Instance.ChaInfo.UID);
     	form.Add("Comment", m_strComment);
         return true;
     }
@@ -23,10 +23,10 @@ public class NGCWCFWebCharacterChangeComment : SolriRel.FLWCFWeb
     	
     	if(NGCWCFWebResult<NGCWCFWebResultDefaultAndGold>.GetData(resultText, out webResult))
     	{
-    		if(webResult.ErrorCode == (int)ZENREROErrorCodeMgr.DB_ERROR_CODE.NONE)
+    		if(webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.NONE)
     		{
-    			ZENREROCharacterMgr.Instance.SetGold(webResult.Gold);
-				ZENREROCharacterMgr.Instance.ChaInfo.SetComment(m_strComment);
+    			NGCCharacterMgr.Instance.SetGold(webResult.Gold);
+				NGCCharacterMgr.Instance.ChaInfo.SetComment(m_strComment);
 				
 				LobbyMgr.root.UI_Main.UpdateMoney();
 				
@@ -38,12 +38,12 @@ public class NGCWCFWebCharacterChangeComment : SolriRel.FLWCFWeb
     		}
     		else
     		{
-    			ZENREROErrorCodeMgr.Instance.Process(webResult.ErrorCode, this);
+    			NGCErrorCodeMgr.Instance.Process(webResult.ErrorCode, this);
     		}
     	}
     	else
     	{
-    		ZENREROErrorCodeMgr.Instance.Process((int)ZENREROErrorCodeMgr.DB_ERROR_CODE.PARSE, this);		
+    		NGCErrorCodeMgr.Instance.Process((int)NGCErrorCodeMgr.DB_ERROR_CODE.PARSE, this);		
     	}
     }
 

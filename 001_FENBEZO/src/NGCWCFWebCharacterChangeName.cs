@@ -12,9 +12,9 @@ public class NGCWCFWebCharacterChangeName : SolriRel.FLWCFWeb
 
     protected override bool OnProcessFormData(Dictionary<string, object> form)
     {
-    	form.Add("CharacterUID",	ZENREROCharacterMgr.Instance.ChaInfo.UID);
+    	form.Add("CharacterUID",	NGCCharacterMgr.Instance.ChaInfo.UID);
     	form.Add("Name", m_strName);
-        form.Add("ProductID",		ZENRERODataMgr.Instance.DataVar.cashShopInfo.UserCharacterNameChangeCashShopID);
+        form.Add("ProductID",		NGCDataMgr.Instance.DataVar.cashShopInfo.UserCharacterNameChangeCashShopID);
         return true;
     }
 
@@ -24,11 +24,11 @@ public class NGCWCFWebCharacterChangeName : SolriRel.FLWCFWeb
     	
     	if(NGCWCFWebResult<NGCWCFWebResultDefaultAndJewel>.GetData(resultText, out webResult))
     	{
-    		if(webResult.ErrorCode == (int)ZENREROErrorCodeMgr.DB_ERROR_CODE.NONE)
+    		if(webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.NONE)
     		{
-    			ZENREROCharacterMgr.Instance.SetJewel(webResult.Jewel);
-				ZENREROCharacterMgr.Instance.ChaInfo.SetName(m_strName);
-				ZENREROCharacterMgr.Instance.SetGradeInfo(webResult.GradeInfo);
+    			NGCCharacterMgr.Instance.SetJewel(webResult.Jewel);
+				NGCCharacterMgr.Instance.ChaInfo.SetName(m_strName);
+				NGCCharacterMgr.Instance.SetGradeInfo(webResult.GradeInfo);
 				
 				LobbyMgr.root.UI_Main.UpdateMoney();
 				LobbyMgr.root.UI_Main.UpdateName();
@@ -41,19 +41,19 @@ public class NGCWCFWebCharacterChangeName : SolriRel.FLWCFWeb
 										1005002,
 										1005001);
 
-                if (ComZENRERONetIFLobbyChatRoot.root != null)
+                if (ComNGCNetIFLobbyChatRoot.root != null)
                 {
-                    ComZENRERONetIFLobbyChatRoot.root.Send_SyncCharNameReq();
+                    ComNGCNetIFLobbyChatRoot.root.Send_SyncCharNameReq();
                 }
     		}
     		else
     		{
-    			ZENREROErrorCodeMgr.Instance.Process(webResult.ErrorCode, this);
+    			NGCErrorCodeMgr.Instance.Process(webResult.ErrorCode, this);
     		}
     	}
     	else
     	{
-    		ZENREROErrorCodeMgr.Instance.Process((int)ZENREROErrorCodeMgr.DB_ERROR_CODE.PARSE, this);		
+    		NGCErrorCodeMgr.Instance.Process((int)NGCErrorCodeMgr.DB_ERROR_CODE.PARSE, this);		
     	}
     }
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using SolriRel;
 using Fun;
-using DefineNGCGamePlay;
+using static DefineNGCGamePlay;
 
 public class NGCWCFWebMgr
 {

@@ -24,7 +24,7 @@ public class NGCWCFWebResultCheckSignature
 	public string	LastSelectedCharacterUID	{ get; set; }
 
 	public NGCWCFWebAPICharacterVo[] Characters		{ get; set; }
-	public ZENREROWebAPIGradeInfo[] GradeInfo { get; set; }
+	public NGCWebAPIGradeInfo[] GradeInfo { get; set; }
 
 	public bool isEnvironmentOption { get; set; }
 	public bool IsAttendance { get; set; }

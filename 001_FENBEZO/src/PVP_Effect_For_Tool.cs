@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using AssetBundleResToolDefine;
+using static AssetBundleResToolDefine;
 
 public class PVP_Effect_For_Tool : MonoBehaviour
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using AssetBundleResToolDefine;
+using static AssetBundleResToolDefine;
 
 public class PatchManageTool_Settings : MonoBehaviour
 {

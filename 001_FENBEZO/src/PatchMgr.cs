@@ -130,7 +130,7 @@ public class PatchMgr
 	private DateTime downloadStartTime;	
 	private DateTime installStartTime;
 	
-	private ZENREROPluginResultSDCardSpace spaceInfo = null;
+	private NGCPluginResultSDCardSpace spaceInfo = null;
 
 	/// <summary>
 	/// checkVersionDelegate is stored by init; finishCBDelegate is called by FinishPatchState once
@@ -306,7 +306,7 @@ public class PatchMgr
 	/// Creates a zero-filled result on first read, so callers never get null before a real space
 	/// query is stored.
 	/// </summary>
-	public ZENREROPluginResultSDCardSpace SpaceInfo { get{ if( spaceInfo == null ){ spaceInfo = new ZENREROPluginResultSDCardSpace(0,0,0); } return spaceInfo; } set{ spaceInfo = value; } }
+	public NGCPluginResultSDCardSpace SpaceInfo { get{ if( spaceInfo == null ){ spaceInfo = new NGCPluginResultSDCardSpace(0,0,0); } return spaceInfo; } set{ spaceInfo = value; } }
 	
 	// persistantDataPath를 리턴.
 	public string GetPersistentDataPath { get{ return Application.persistentDataPath; } }
@@ -334,7 +334,7 @@ public class PatchMgr
 		get
 		{
 			string tmp = DefineSystem.CDN_URL_ROOT_USA;
-			if( ComZENREROApp.root.useTestCDN )
+			if( ComNGCApp.root.useTestCDN )
 			{
 				tmp = DefineSystem.CDN_URL_ROOT_KOR;
 			} // end if
@@ -386,7 +386,7 @@ public class PatchMgr
 		// Afterwards installer and resourceList are null, so init has to run again before the next
 		// download or install.
 		release();
-		ZENREROResMgr.Instance.LoadSet( ZENREROResMgr.PROC_SET_TYPE.SCENE_PATCH, ComZENREROScenePatch.LoadResultScene, true, true );
+		NGCResMgr.Instance.LoadSet( NGCResMgr.PROC_SET_TYPE.SCENE_PATCH, ComNGCScenePatch.LoadResultScene, true, true );
 	} // end ReStartPatch
 	
 	// open, close.
@@ -437,20 +437,20 @@ public class PatchMgr
 		{
 			// OK and both resource and server mismatches continue the patch: asset bundle builds
 			// request the download list, and any other load type completes at once.
-			if( ComZENREROApp.root.resourceLoadType == SolriRel.FL_RESOURCE_LOAD_TYPE.ASSET_BUNDLE )
+			if( ComNGCApp.root.resourceLoadType == SolriRel.FL_RESOURCE_LOAD_TYPE.ASSET_BUNDLE )
 			{
 				OpenPatchState( new PatchStateReqDownloadListToCDN() );
 			}
 			else
 			{
-				ComZENREROScenePatch.root.CompletePatchProcess();
+				ComNGCScenePatch.root.CompletePatchProcess();
 			} // end if
 		}
 		else if( recvMsg_ == DefineError.ERROR_NO.VERSION_MISMACH_CLIENT )
 		{
 			// A client mismatch cannot be patched. The dialog's action finishes the state machine,
 			// opens the app page and terminates. Other error codes get no handling here.
-			ComZENREROApp.root.BuiltInSystemText.ShowDlg( DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.UPDATE_CLIENT_NOTICE, string.Empty, LinkToAppPage, null );
+			ComNGCApp.root.BuiltInSystemText.ShowDlg( DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.UPDATE_CLIENT_NOTICE, string.Empty, LinkToAppPage, null );
 		} // end if
 	} // end ResultServerVersionCallBack
 	
@@ -458,7 +458,7 @@ public class PatchMgr
 	{
 		PatchMgr.Instance.FinishPatchState();
 		
-		ComZENREROApp.root.LinkToAppPage();
+		ComNGCApp.root.LinkToAppPage();
 		this.Terminate();
 	} // end LinkToAppPage
 	
@@ -469,7 +469,7 @@ public class PatchMgr
 		this.isDownloadProcess = false;
 		this.isInstallProcess = false;
 		
-		ComZENREROApp.root.Terminate();
+		ComNGCApp.root.Terminate();
 	}	
 	#endregion
 
@@ -506,7 +506,7 @@ public class PatchMgr
 	{
 		// The retry goes back through the patch scene, so the whole chain starts again from the
 		// current lists.
-		ComZENREROScenePatch.root.StartPatchProcess();
+		ComNGCScenePatch.root.StartPatchProcess();
 	} // end RetryDownload
 	
 	// 다운로드할 파일의 전체 사이즈를 계산.
@@ -615,9 +615,9 @@ public class PatchMgr
 	// 다운로드 시작.
 	public void DoUpdate( DelegateBaseFunc completeCallback_ )
 	{
-		if( ComZENREROScenePatch.root != null )
+		if( ComNGCScenePatch.root != null )
 		{
-			ComZENREROScenePatch.root.StartDownload();
+			ComNGCScenePatch.root.StartDownload();
 		} // end if
 		
 		// Download counts as a single step, so Progress equals percent.
@@ -645,7 +645,7 @@ public class PatchMgr
 			// error, so it takes the same exit path.
 			while( this.ContinueDownloader.downloading )
 			{
-				if( ZENREROPluginUtils.GetNetwork() == DefineSystem.NETWORK_TYPE.NOT_AVAILABLE )
+				if( NGCPluginUtils.GetNetwork() == DefineSystem.NETWORK_TYPE.NOT_AVAILABLE )
 				{
 					this.ContinueDownloader.Error = "NetWorkFailure";
 				} // end if
@@ -655,14 +655,14 @@ public class PatchMgr
 				if( !String.IsNullOrEmpty( ContinueDownloader.Error ) )
 				{
 					ContinueDownloader.Reset();
-					ComZENREROApp.root.BuiltInSystemText.ShowDlg( DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.NETWORK_FAILURE, string.Empty, this.RetryDownload, null );
+					ComNGCApp.root.BuiltInSystemText.ShowDlg( DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.NETWORK_FAILURE, string.Empty, this.RetryDownload, null );
 					yield break;
 				} // end if
 				
 				if( CheckCDNTimeOut() )
 				{
 					ContinueDownloader.Reset();
-					ComZENREROApp.root.BuiltInSystemText.ShowDlg( DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.CDN_NETWORK_FAILURE, string.Empty, this.RetryDownload, Instance.ReStartPatch );
+					ComNGCApp.root.BuiltInSystemText.ShowDlg( DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.CDN_NETWORK_FAILURE, string.Empty, this.RetryDownload, Instance.ReStartPatch );
 					yield break;
 				} // end if
 				yield return new WaitForEndOfFrame();
@@ -785,7 +785,7 @@ public class PatchMgr
 		{
 		} // end if
 		
-		ComZENREROApp.root.BuiltInSystemText.ShowDlg( DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.CRC_MISMATCH, string.Empty, this.RetryDownload, null );
+		ComNGCApp.root.BuiltInSystemText.ShowDlg( DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.CRC_MISMATCH, string.Empty, this.RetryDownload, null );
 		
 		yield return false;
 	} // end ChecksumError	

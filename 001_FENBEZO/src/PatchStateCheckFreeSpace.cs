@@ -11,7 +11,7 @@ public class PatchStateCheckFreeSpace : PatchStateEntity
 	{
 		base.Enter(patchMain_);
 		
-		PatchMgr.Instance.SpaceInfo = ZENREROPluginUtils.GetSpaceInfo();
+		PatchMgr.Instance.SpaceInfo = NGCPluginUtils.GetSpaceInfo();
 		
 		PatchMgr.Instance.OpenPatchState(new PatchStateLocalVersionCheck());
 	}

@@ -14,7 +14,7 @@ public class PatchStateCheckFreeSpaceNotice : PatchStateEntity
 		long patchSize = PatchMgr.Instance.ConvertToMB(PatchMgr.Instance.DownloadSize) * 2;
 		if (patchSize > PatchMgr.Instance.SpaceInfo.SpaceMB) {
 			long size = patchSize - PatchMgr.Instance.SpaceInfo.SpaceMB;
-			ComZENREROApp.root.BuiltInSystemText.ShowDlg(DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.LACK_OF_STORAGE, 
+			ComNGCApp.root.BuiltInSystemText.ShowDlg(DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.LACK_OF_STORAGE, 
 													size.ToString(), 
 													new BSModalDlgMgr.DelegateFunc(PatchMgr.Instance.Terminate),
 													null);

@@ -25,27 +25,27 @@ public class PatchStateDownloadNotice : PatchStateEntity
 	
 	public void CheckNetworkState()
 	{
-		if (ZENREROPluginUtils.GetNetwork() == DefineSystem.NETWORK_TYPE.NOT_AVAILABLE)
-			ComZENREROApp.root.BuiltInSystemText.ShowDlg(DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.NETWORK_FAILURE, string.Empty, new BSModalDlgMgr.DelegateFunc(CheckNetworkState), null);
-		else if (ZENREROPluginUtils.GetNetwork() == DefineSystem.NETWORK_TYPE.MOBILE)
+		if (NGCPluginUtils.GetNetwork() == DefineSystem.NETWORK_TYPE.NOT_AVAILABLE)
+			ComNGCApp.root.BuiltInSystemText.ShowDlg(DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.NETWORK_FAILURE, string.Empty, new BSModalDlgMgr.DelegateFunc(CheckNetworkState), null);
+		else if (NGCPluginUtils.GetNetwork() == DefineSystem.NETWORK_TYPE.MOBILE)
 		{
 			long size= PatchMgr.Instance.ConvertToMB(PatchMgr.Instance.DownloadSize - PatchMgr.Instance.TotalSize);
 			if(size == 0) size = 1;
-			ComZENREROApp.root.BuiltInSystemText.ShowDlg(DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.WIFI_PATCH_NOTICE , 
+			ComNGCApp.root.BuiltInSystemText.ShowDlg(DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.WIFI_PATCH_NOTICE , 
 			                                         size.ToString(),
 			                                         new BSModalDlgMgr.DelegateFunc(StartDownload),
 			                                         new BSModalDlgMgr.DelegateFunc(PatchMgr.Instance.ReStartPatch));
 		}
-		else if (ZENREROPluginUtils.GetNetwork() == DefineSystem.NETWORK_TYPE.WIFI)
+		else if (NGCPluginUtils.GetNetwork() == DefineSystem.NETWORK_TYPE.WIFI)
 			StartDownload();
-		else if (ZENREROPluginUtils.GetNetwork() == DefineSystem.NETWORK_TYPE.OTHER)
+		else if (NGCPluginUtils.GetNetwork() == DefineSystem.NETWORK_TYPE.OTHER)
 			StartDownload();
 	}
 	
 	public void StartDownload()
 	{
-		ZENREROStatisticsMgr.Instance.Send_NewUserFunnel(DefineStatistics.NewUserFunnel_Event.Content_Download_Start);
-		ZENREROStatisticsMgr.Instance.Send_Mat(DefineStatistics.Mat.Content_DL_Start);
+		NGCStatisticsMgr.Instance.Send_NewUserFunnel(DefineStatistics.NewUserFunnel_Event.Content_Download_Start);
+		NGCStatisticsMgr.Instance.Send_Mat(DefineStatistics.Mat.Content_DL_Start);
 		PatchMgr.Instance.StartDownload();
 	}
 }

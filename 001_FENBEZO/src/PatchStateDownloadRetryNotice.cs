@@ -25,26 +25,26 @@ public class PatchStateDownloadRetryNotice : PatchStateEntity
 
 	public void CheckNetworkState()
 	{
-		if (ZENREROPluginUtils.GetNetwork() == DefineSystem.NETWORK_TYPE.NOT_AVAILABLE)
-			ComZENREROApp.root.BuiltInSystemText.ShowDlg(DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.NETWORK_FAILURE, string.Empty, new BSModalDlgMgr.DelegateFunc(CheckNetworkState), null);
-		else if (ZENREROPluginUtils.GetNetwork() == DefineSystem.NETWORK_TYPE.MOBILE)
+		if (NGCPluginUtils.GetNetwork() == DefineSystem.NETWORK_TYPE.NOT_AVAILABLE)
+			ComNGCApp.root.BuiltInSystemText.ShowDlg(DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.NETWORK_FAILURE, string.Empty, new BSModalDlgMgr.DelegateFunc(CheckNetworkState), null);
+		else if (NGCPluginUtils.GetNetwork() == DefineSystem.NETWORK_TYPE.MOBILE)
 		{
 			if (UIPatchView.root != null)
 				UIPatchView.root.DownloadAsset();
 			
-			ComZENREROApp.root.BuiltInSystemText.ShowDlg(DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.RETRY_WIFI_PATCH_NOTICE , 
+			ComNGCApp.root.BuiltInSystemText.ShowDlg(DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.RETRY_WIFI_PATCH_NOTICE , 
 			                                         string.Empty, 
 			                                         new BSModalDlgMgr.DelegateFunc(StartDownload),
 			                                         new BSModalDlgMgr.DelegateFunc(PatchMgr.Instance.ReStartPatch));
 		}
-		else if (ZENREROPluginUtils.GetNetwork() == DefineSystem.NETWORK_TYPE.WIFI)
+		else if (NGCPluginUtils.GetNetwork() == DefineSystem.NETWORK_TYPE.WIFI)
 		{
 			if (UIPatchView.root != null)
 				UIPatchView.root.DownloadAsset();
 			
 			StartDownload();
 		}
-		else if (ZENREROPluginUtils.GetNetwork() == DefineSystem.NETWORK_TYPE.OTHER)
+		else if (NGCPluginUtils.GetNetwork() == DefineSystem.NETWORK_TYPE.OTHER)
 		{
 			if (UIPatchView.root != null)
 				UIPatchView.root.DownloadAsset();

@@ -28,8 +28,8 @@ public class PatchStateInstall : PatchStateEntity
 	/// </summary>
 	private void installComplete()
 	{
-		ZENREROStatisticsMgr.Instance.Send_NewUserFunnel(DefineStatistics.NewUserFunnel_Event.Content_Download_Complete);
-		ZENREROStatisticsMgr.Instance.Send_Mat(DefineStatistics.Mat.Content_DL_End);
+		NGCStatisticsMgr.Instance.Send_NewUserFunnel(DefineStatistics.NewUserFunnel_Event.Content_Download_Complete);
+		NGCStatisticsMgr.Instance.Send_Mat(DefineStatistics.Mat.Content_DL_End);
 		PatchMgr.Instance.OpenPatchState(new PatchStateDeleteDownloadFiles());
 	}
 }

@@ -1,5 +1,5 @@
 using UnityEngine;
-using DefineNGCGamePlay;
+using static DefineNGCGamePlay;
 
 public class UIAttendChangeGradePopup : UI_ActionControl_Popup 
 {

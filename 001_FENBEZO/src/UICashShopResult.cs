@@ -81,7 +81,7 @@ public class UICashShopResult : MonoBehaviour
 	}
 	#endregion
 
-	public void InsertBuyItem(NGCWebAPICashShopGiveInfo giveInfo, int index)
+	public void InsertBuyItem(ZENREROWebAPICashShopGiveInfo giveInfo, int index)
 	{
 		if (m_ElementPrefab != null)
 		{

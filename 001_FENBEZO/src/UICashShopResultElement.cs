@@ -7,7 +7,7 @@ using UnityEngine;
 public class UICashShopResultElement : MonoBehaviour
 {
 	public int index { get; set; }
-	public NGCWebAPICashShopGiveInfo giveInfo { get; set; }
+	public ZENREROWebAPICashShopGiveInfo giveInfo { get; set; }
 	public GameObject msgObject { get; set; }
 	public Vector3 target;
 	public float speed;

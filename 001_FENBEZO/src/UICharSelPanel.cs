@@ -350,7 +350,7 @@ public class UICharSelPanel : MonoBehaviour
             if( m_InputNickname.text.Length >= NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Min && 
                 m_InputNickname.text.Length <= NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Max )
 			{
-				if( !string.IsNullOrEmpty( NGCLanMgr.Instance.IsInRangeBanUnicode( m_InputNickname.text ) ) )
+				if( !string.IsNullOrEmpty( ZENREROLanMgr.Instance.IsInRangeBanUnicode( m_InputNickname.text ) ) )
 				{
 					BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( 110100003 ), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
 					return;

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using SolriRel;
-using DefineZENREROGamePlay;
+using static DefineNGCGamePlay;
 
 public class UIQuestElement : MonoBehaviour
 {
@@ -40,7 +40,7 @@ public class UIQuestElement : MonoBehaviour
 
     void UpdateTime()
     {
-       DBQuest dbQuest = ZENRERODataMgr.Instance.DBNQuestDic.Get(questID);
+       DBQuest dbQuest = NGCDataMgr.Instance.DBNQuestDic.Get(questID);
        if (dbQuest == null)
             return;
 
@@ -71,7 +71,7 @@ public class UIQuestElement : MonoBehaviour
     /// </summary>
     public void Apply()
     {
-        DBQuest dbQuest = ZENRERODataMgr.Instance.DBNQuestDic.Get(questID);
+        DBQuest dbQuest = NGCDataMgr.Instance.DBNQuestDic.Get(questID);
         if (dbQuest != null)
         {
             float percent = QuestMgr.Instance.GetCompletePercent(questID);
@@ -137,7 +137,7 @@ public class UIQuestElement : MonoBehaviour
             if (order >= m_RewardIcon.Length)
                 break;
 
-            DBRewardSet dbRewardSet = ZENRERODataMgr.Instance.DBNRewardSetDic.Get(rewardSetID);
+            DBRewardSet dbRewardSet = NGCDataMgr.Instance.DBNRewardSetDic.Get(rewardSetID);
             if (dbRewardSet != null && dbRewardSet.Items.Count > 0)
             {
                 UIQuestRewardIconName.QUEST_REWARD_ICON_TYPE eIconType;
@@ -153,7 +153,7 @@ public class UIQuestElement : MonoBehaviour
                     // Reward Icon과 배경박스의 중앙에 위치하기 위해 Local Position 조정.
                     vLocalPos.x = -((m_RewardIcon.Length-1) * (m_IconSize/2));
                     m_RewardBg.width = m_IconSize * m_RewardIcon.Length;
-                    DefineZENREROGamePlay.ShowWealth(m_RewardAmount, dbRewardSet.Items[0].Min);
+                    DefineNGCGamePlay.ShowWealth(m_RewardAmount, dbRewardSet.Items[0].Min);
                     switch (eIconType)
                     {
                         case UIQuestRewardIconName.QUEST_REWARD_ICON_TYPE.JEWEL: m_RewardAmount.color = m_RewardJewelColor; break;
@@ -315,9 +315,9 @@ public class UIQuestElement : MonoBehaviour
     // 보상 받기
     void OnReward()
     {
-        if (ComZENREROApp.root.useQuest == true)
+        if (ComNGCApp.root.useQuest == true)
         {
-            DBQuest dbQuest = ZENRERODataMgr.Instance.DBNQuestDic.Get(questID);
+            DBQuest dbQuest = NGCDataMgr.Instance.DBNQuestDic.Get(questID);
             if(dbQuest != null)
             {
                 NGCWCFWebMgr.Instance.Process(new NGCWCFWebQuestReward(dbQuest.Category, dbQuest.ID, dbQuest.ChainQuestID), WCFWEB_PROTOCOL_ID.QUEST_REWARD);

@@ -1,5 +1,5 @@
 using UnityEngine;
-using DefineZENREROGamePlay;
+using static DefineNGCGamePlay;
 using System;
 
 [Serializable]

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DefineZENREROGamePlay;
+using static DefineNGCGamePlay;
 using SolriRel;
 
 public class UIQuestInfo : MonoBehaviour

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System;
-using DefineZENREROGamePlay;
+using static DefineNGCGamePlay;
 
 public class UIQuestInfoElement : MonoBehaviour
 {
@@ -36,7 +36,7 @@ public class UIQuestInfoElement : MonoBehaviour
 
     void UpdateTime()
     {
-        DBQuest dbQuest = ZENRERODataMgr.Instance.DBNQuestDic.Get(questID);
+        DBQuest dbQuest = NGCDataMgr.Instance.DBNQuestDic.Get(questID);
         if (dbQuest == null)
             return;
 
@@ -64,7 +64,7 @@ public class UIQuestInfoElement : MonoBehaviour
 
     public void Apply()
     {
-        DBQuest dbQuest = ZENRERODataMgr.Instance.DBNQuestDic.Get(questID);
+        DBQuest dbQuest = NGCDataMgr.Instance.DBNQuestDic.Get(questID);
         if (dbQuest != null)
         {
             ApplyQuestIcon(dbQuest);
@@ -100,8 +100,8 @@ public class UIQuestInfoElement : MonoBehaviour
 
     void ApplyQuestPercent()
     {
-        DBQuest selQuest = ZENRERODataMgr.Instance.DBNQuestDic.Get(selQuestID);
-        DBQuest orgQuest = ZENRERODataMgr.Instance.DBNQuestDic.Get(questID);
+        DBQuest selQuest = NGCDataMgr.Instance.DBNQuestDic.Get(selQuestID);
+        DBQuest orgQuest = NGCDataMgr.Instance.DBNQuestDic.Get(questID);
         float percent = 0.0f;
         if (selQuest.SortIndex > orgQuest.SortIndex)
         {

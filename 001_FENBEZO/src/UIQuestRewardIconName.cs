@@ -1,5 +1,5 @@
 using UnityEngine;
-using DefineZENREROGamePlay;
+using static DefineNGCGamePlay;
 using System;
 using SolriRel;
 
@@ -46,7 +46,7 @@ public class UIQuestRewardIconName
             ITEM_TYPE eItemType = LinkItemIDToDBData.GetItemType(itemID);
             if (eItemType == ITEM_TYPE.GEM)
             {
-                DBMaterial dbMaterial = ZENRERODataMgr.Instance.DBNMaterialDic.Get(itemID);
+                DBMaterial dbMaterial = NGCDataMgr.Instance.DBNMaterialDic.Get(itemID);
                 switch(dbMaterial.Index)
                 {
                     case 1: return QUEST_REWARD_ICON_TYPE.POWDER_RED;
@@ -57,7 +57,7 @@ public class UIQuestRewardIconName
             }
             else if (eItemType == ITEM_TYPE.STONE_PIECE)
             {
-                DBMaterial dbMaterial = ZENRERODataMgr.Instance.DBNMaterialDic.Get(itemID);
+                DBMaterial dbMaterial = NGCDataMgr.Instance.DBNMaterialDic.Get(itemID);
                 switch (dbMaterial.Index)
                 {
                     case 1: return QUEST_REWARD_ICON_TYPE.PIECE_RED;
@@ -68,7 +68,7 @@ public class UIQuestRewardIconName
             }
             else if (eItemType == ITEM_TYPE.SUMMON_SCROLL)
             {
-                DBSummon dbSummon = ZENRERODataMgr.Instance.DBNSummonDic.Get(itemID);
+                DBSummon dbSummon = NGCDataMgr.Instance.DBNSummonDic.Get(itemID);
                 switch (dbSummon.SummonItemType)
                 {
                     case 3: return QUEST_REWARD_ICON_TYPE.SUMMON_WEAPON;

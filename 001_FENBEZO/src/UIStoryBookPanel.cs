@@ -70,7 +70,7 @@ public class UIStoryBookPanel : UI_BaseEntity
 	/// </summary>
 	public void Startup(int storyBookID, DelegateFinishFunc finishFunc)
 	{
-		ZENREROStatisticsMgr.Instance.Send_NewUserFunnel(DefineStatistics.NewUserFunnel_Event.First_Intro_Animation);
+		NGCStatisticsMgr.Instance.Send_NewUserFunnel(DefineStatistics.NewUserFunnel_Event.First_Intro_Animation);
 
 		this.finishFunc = finishFunc;
 
@@ -91,7 +91,7 @@ public class UIStoryBookPanel : UI_BaseEntity
 	
 	private void GatherBookData(int storyBookID)
 	{
-		List<DBStoryBook> tmp = ZENRERODataMgr.Instance.DBNStoryBookDic.Dic.Values.ToList();
+		List<DBStoryBook> tmp = NGCDataMgr.Instance.DBNStoryBookDic.Dic.Values.ToList();
 		
 		foreach(DBStoryBook data in tmp)
 		{
@@ -117,7 +117,7 @@ public class UIStoryBookPanel : UI_BaseEntity
 		if(texLoader == null)
 		{
 			texLoader = new TextureLoader();
-			texLoader.Init(ZENREROResMgr.ZENRERO_RESOURCE_TYPE.IMG_ETC, 2);
+			texLoader.Init(NGCResMgr.ZENRERO_RESOURCE_TYPE.IMG_ETC, 2);
 		}
 		
 		if(texLoader != null)

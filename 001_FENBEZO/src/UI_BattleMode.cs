@@ -20,7 +20,7 @@ public class UI_BattleMode : MonoBehaviour
 
 	public UITexture m_texDefaultBG;
 	public UITexture m_texChangeBG;
-	private DefineZENREROGamePlay.FUNC_DEFAULT closeUIAfterReady;
+	private DefineNGCGamePlay.FUNC_DEFAULT closeUIAfterReady;
 
 	private void Awake()
 	{
@@ -29,37 +29,37 @@ public class UI_BattleMode : MonoBehaviour
 
     public void Show()
     {
-        if (ZENREROGameDocument.Instance.LastSelectBatleMode == DefineZENREROGamePlay.BATTLE_MODE_TYPE.STORY)
+        if (NGCGameDocument.Instance.LastSelectBatleMode == DefineNGCGamePlay.BATTLE_MODE_TYPE.STORY)
         {
             BN_StoryMode();
         }
-        else if (ZENREROGameDocument.Instance.LastSelectBatleMode == DefineZENREROGamePlay.BATTLE_MODE_TYPE.WORLD)
+        else if (NGCGameDocument.Instance.LastSelectBatleMode == DefineNGCGamePlay.BATTLE_MODE_TYPE.WORLD)
         {
             BN_WorldBossMode();
         }
-        else if (ZENREROGameDocument.Instance.LastSelectBatleMode == DefineZENREROGamePlay.BATTLE_MODE_TYPE.DEFENSE)
+        else if (NGCGameDocument.Instance.LastSelectBatleMode == DefineNGCGamePlay.BATTLE_MODE_TYPE.DEFENSE)
         {
             BN_DefenseMode();
         }
-        else if (ZENREROGameDocument.Instance.LastSelectBatleMode == DefineZENREROGamePlay.BATTLE_MODE_TYPE.SPECAIL)
+        else if (NGCGameDocument.Instance.LastSelectBatleMode == DefineNGCGamePlay.BATTLE_MODE_TYPE.SPECAIL)
         {
             BN_SpecialMode();
         }
-        else if (ZENREROGameDocument.Instance.LastSelectBatleMode == DefineZENREROGamePlay.BATTLE_MODE_TYPE.CARD_BATTLE)
+        else if (NGCGameDocument.Instance.LastSelectBatleMode == DefineNGCGamePlay.BATTLE_MODE_TYPE.CARD_BATTLE)
         {
             BN_CardBattleMode();
         }
-		else if (ZENREROGameDocument.Instance.LastSelectBatleMode == DefineZENREROGamePlay.BATTLE_MODE_TYPE.PVP)
+		else if (NGCGameDocument.Instance.LastSelectBatleMode == DefineNGCGamePlay.BATTLE_MODE_TYPE.PVP)
 		{
 			BN_StoryMode();
 		}
-        else if (ZENREROGameDocument.Instance.LastSelectBatleMode == DefineZENREROGamePlay.BATTLE_MODE_TYPE.BEGIN)
+        else if (NGCGameDocument.Instance.LastSelectBatleMode == DefineNGCGamePlay.BATTLE_MODE_TYPE.BEGIN)
         {
             BN_StoryMode();
         }
     }
 
-	public void SetCloseUIAfterReady(DefineZENREROGamePlay.FUNC_DEFAULT cbFunc_)
+	public void SetCloseUIAfterReady(DefineNGCGamePlay.FUNC_DEFAULT cbFunc_)
 	{
 		closeUIAfterReady = cbFunc_;
 	}
@@ -72,21 +72,21 @@ public class UI_BattleMode : MonoBehaviour
 			closeUIAfterReady = null;
 		}
 	}
-	private bool CheckClearMapList( DefineZENREROGamePlay.FUNC_DEFAULT cbFuncBefore_, DefineZENREROGamePlay.FUNC_DEFAULT cbFuncAfter_=null )
+	private bool CheckClearMapList( DefineNGCGamePlay.FUNC_DEFAULT cbFuncBefore_, DefineNGCGamePlay.FUNC_DEFAULT cbFuncAfter_=null )
 	{
 		bool ret = true;
 
-		if( ZENREROMapMgr.Instance.IsInit == false )
+		if( NGCMapMgr.Instance.IsInit == false )
 		{
 			NGCWCFWebClearMapList fWeb = new NGCWCFWebClearMapList( cbFuncBefore_, cbFuncAfter_ ,false);
-			NGCWCFWebMgr.Instance.Process( fWeb , DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.MAP_LIST );
+			NGCWCFWebMgr.Instance.Process( fWeb , DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.MAP_LIST );
             ret = false;
 
 		}
-        else if (ZENREROMapMgr.Instance.IsReceiveWebClearMapList == false)
+        else if (NGCMapMgr.Instance.IsReceiveWebClearMapList == false)
         {
             NGCWCFWebClearMapList fWeb = new NGCWCFWebClearMapList(cbFuncBefore_, cbFuncAfter_, false);
-            NGCWCFWebMgr.Instance.Process(fWeb, DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.MAP_LIST);
+            NGCWCFWebMgr.Instance.Process(fWeb, DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.MAP_LIST);
             ret = false;
         }
 
@@ -96,34 +96,34 @@ public class UI_BattleMode : MonoBehaviour
 
     public void BN_StoryMode()
     {
-        if (ZENREROMapMgr.Instance.IsReceiveWebClearMapList == false)
+        if (NGCMapMgr.Instance.IsReceiveWebClearMapList == false)
         {
             NGCWCFWebClearMapList fWeb = new NGCWCFWebClearMapList(BN_StoryMode, null, false);
-            NGCWCFWebMgr.Instance.Process(fWeb, DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.MAP_LIST);
+            NGCWCFWebMgr.Instance.Process(fWeb, DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.MAP_LIST);
         }
         else
         {
             if( UI_StoryMode.objView.activeSelf == false )
             {
-                ZENREROGameDocument.Instance.LastSelectBatleMode = DefineZENREROGamePlay.BATTLE_MODE_TYPE.STORY;
+                NGCGameDocument.Instance.LastSelectBatleMode = DefineNGCGamePlay.BATTLE_MODE_TYPE.STORY;
                 LobbyMgr.root.Texture_Loader_StoryModeBG.Remove_UITexture_Reference(LobbyMgr.root.UI_BattleMode.m_texChangeBG);
-                ComZENREROApp.root.LobbyBGTextureMgr.SetLobbyStoryModeBGTexture("MODE_STORY1", this.m_texChangeBG, new DelegateBaseFunc(UIStoryModeBGFadeAction.LoadEndCBFunc));
+                ComNGCApp.root.LobbyBGTextureMgr.SetLobbyStoryModeBGTexture("MODE_STORY1", this.m_texChangeBG, new DelegateBaseFunc(UIStoryModeBGFadeAction.LoadEndCBFunc));
                 UIStoryModeBGFadeAction.SetDefaultFileName("MODE_STORY1");
 
-                ComZENREROSceneLobby.root.chaRootWithUIGO.OnOff(false);
+                ComNGCSceneLobby.root.chaRootWithUIGO.OnOff(false);
                 HideBattleMode();
 
                 base.gameObject.SetActive(true);
                 SetStoryModeBG(true);
-                ZENREROMap map = ZENREROMapMgr.Instance.GetSelStoryMap();
+                NGCMap map = NGCMapMgr.Instance.GetSelStoryMap();
                 if (map == null)
                 {
-                    this.UI_StoryMode.Show(DefineZENREROGamePlay.SCENE_ID.SCENE_1);
+                    this.UI_StoryMode.Show(DefineNGCGamePlay.SCENE_ID.SCENE_1);
                 }
                 else
                 {
 
-                    this.UI_StoryMode.Show((DefineZENREROGamePlay.SCENE_ID)map.DBMap.SubType);
+                    this.UI_StoryMode.Show((DefineNGCGamePlay.SCENE_ID)map.DBMap.SubType);
                 }
                 if (base.gameObject.activeInHierarchy == false)
                 {
@@ -150,7 +150,7 @@ public class UI_BattleMode : MonoBehaviour
 			    base.gameObject.SetActive(true);
 
 
-            ZENREROGameDocument.Instance.LastSelectBatleMode = DefineZENREROGamePlay.BATTLE_MODE_TYPE.SPECAIL;
+            NGCGameDocument.Instance.LastSelectBatleMode = DefineNGCGamePlay.BATTLE_MODE_TYPE.SPECAIL;
 
 
 		}
@@ -174,7 +174,7 @@ public class UI_BattleMode : MonoBehaviour
             UI_WorldBossMode.BeginMode();
         }
 
-		ZENREROGameDocument.Instance.LastSelectBatleMode = DefineZENREROGamePlay.BATTLE_MODE_TYPE.WORLD;
+		NGCGameDocument.Instance.LastSelectBatleMode = DefineNGCGamePlay.BATTLE_MODE_TYPE.WORLD;
 
         this.m_RulerInfo.hide();
 		CloseRegisteredUI();
@@ -194,7 +194,7 @@ public class UI_BattleMode : MonoBehaviour
                 base.gameObject.SetActive(true);
         }
 
-        ZENREROGameDocument.Instance.LastSelectBatleMode = DefineZENREROGamePlay.BATTLE_MODE_TYPE.DEFENSE;
+        NGCGameDocument.Instance.LastSelectBatleMode = DefineNGCGamePlay.BATTLE_MODE_TYPE.DEFENSE;
 
         CloseRegisteredUI();
     }
@@ -213,7 +213,7 @@ public class UI_BattleMode : MonoBehaviour
             if (base.gameObject.activeInHierarchy == false)
                 base.gameObject.SetActive(true);
 
-            ZENREROGameDocument.Instance.LastSelectBatleMode = DefineZENREROGamePlay.BATTLE_MODE_TYPE.CARD_BATTLE;
+            NGCGameDocument.Instance.LastSelectBatleMode = DefineNGCGamePlay.BATTLE_MODE_TYPE.CARD_BATTLE;
             TutorialMgr.Instance.PushLocation(DefineTutorial.DATA_LOCATION.Lobby_Challenge_CardBT, false);
         }
 
@@ -230,10 +230,10 @@ public class UI_BattleMode : MonoBehaviour
 		base.gameObject.SetActive(false);
 
         //! 카메라 회전 0도로 변경
-        ComZENREROSceneLobby.root.LobbyResCha.LobbyAniCtrl.MainLobby(true);
+        ComNGCSceneLobby.root.LobbyResCha.LobbyAniCtrl.MainLobby(true);
 
-        ComZENREROSceneLobby.root.chaRootWithUIGO.OnOff(true);
-        ComZENREROSceneLobby.root.chaRootWithUIGO.resetCharModelRotate();
+        ComNGCSceneLobby.root.chaRootWithUIGO.OnOff(true);
+        ComNGCSceneLobby.root.chaRootWithUIGO.resetCharModelRotate();
 
         LobbyMgr.root.SetLocationLobby();
 
@@ -248,8 +248,8 @@ public class UI_BattleMode : MonoBehaviour
 	{
 		//! 맵진행 표시 모드로 
 
-		ZENREROMap map = ZENREROMapMgr.Instance.GetSelMap();
-		if( map.MapType == DefineZENREROGamePlay.MAP_TYPE.STORY || map.MapType == DefineZENREROGamePlay.MAP_TYPE.TUTORIAL )
+		NGCMap map = NGCMapMgr.Instance.GetSelMap();
+		if( map.MapType == DefineNGCGamePlay.MAP_TYPE.STORY || map.MapType == DefineNGCGamePlay.MAP_TYPE.TUTORIAL )
 		{
 			HideBattleMode();
 			SetStoryModeBG(true);
@@ -257,9 +257,9 @@ public class UI_BattleMode : MonoBehaviour
 			base.gameObject.SetActive(true);
 			this.UI_StoryMode.ShowSelectMap();
 
-			ZENREROGameDocument.Instance.LastSelectBatleMode = DefineZENREROGamePlay.BATTLE_MODE_TYPE.STORY;
+			NGCGameDocument.Instance.LastSelectBatleMode = DefineNGCGamePlay.BATTLE_MODE_TYPE.STORY;
 		}
-		else if( map.MapType == DefineZENREROGamePlay.MAP_TYPE.SPECAIL )
+		else if( map.MapType == DefineNGCGamePlay.MAP_TYPE.SPECAIL )
 		{
 			BN_SpecialMode();
 
@@ -274,10 +274,10 @@ public class UI_BattleMode : MonoBehaviour
 		HideBattleMode();
 		base.gameObject.SetActive(false);
 
-		ComZENREROSceneLobby.root.LobbyResCha.LobbyAniCtrl.MainLobby(true);
+		ComNGCSceneLobby.root.LobbyResCha.LobbyAniCtrl.MainLobby(true);
 		
-		ComZENREROSceneLobby.root.chaRootWithUIGO.OnOff(true);
-        ComZENREROSceneLobby.root.chaRootWithUIGO.resetCharModelRotate();
+		ComNGCSceneLobby.root.chaRootWithUIGO.OnOff(true);
+        ComNGCSceneLobby.root.chaRootWithUIGO.resetCharModelRotate();
 		TutorialMgr.Instance.ResetLocationStackRoot(DefineTutorial.DATA_LOCATION.Lobby);
 		LobbyMgr.root.BN_Inven();
 	}

@@ -118,7 +118,7 @@ public class UI_ChangeChaInfo : UI_ActionControl_Popup
 		{return;}
 		
 		// A non-empty string means the name holds a character from a banned range.
-		if( string.IsNullOrEmpty( NGCLanMgr.Instance.IsInRangeBanUnicode(inputName.value) ) == false )
+		if( string.IsNullOrEmpty( ZENREROLanMgr.Instance.IsInRangeBanUnicode(inputName.value) ) == false )
 		{
 			BSModalDlgMgr.root.ShowDlg( FLLocalizeMgr.Instance.Find(110100003), BSModalDlgMgr.TYPE.OK, null, null, 1005002, (int)1005001 );
 			return;			

@@ -87,7 +87,7 @@ public class UI_Guild : UI_ActionControl_Popup
 		}
 
 		// 유니코드 판정
-		if( !string.IsNullOrEmpty( NGCLanMgr.Instance.IsInRangeBanUnicode( m_inputGuildName.value ) ) )
+		if( !string.IsNullOrEmpty( ZENREROLanMgr.Instance.IsInRangeBanUnicode( m_inputGuildName.value ) ) )
 		{
 			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( 110100003 ), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
 			return;

@@ -117,7 +117,7 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
             return;
         }
 
-        if (!string.IsNullOrEmpty(NGCLanMgr.Instance.IsInRangeBanUnicode(m_inputName.value)))
+        if (!string.IsNullOrEmpty(ZENREROLanMgr.Instance.IsInRangeBanUnicode(m_inputName.value)))
         {
             BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(110100003), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
             return;

@@ -10,7 +10,7 @@ public class UI_Item_Sell : UI_ActionControl_Popup
 	//******************************************************************************
 	//	멤버 변수..
 	//******************************************************************************
-	ZENREROItem m_Item;
+	NGCItem m_Item;
 
 	public UILabel	m_laName;
 	public UILabel	m_laSellGold;
@@ -23,7 +23,7 @@ public class UI_Item_Sell : UI_ActionControl_Popup
 	//******************************************************************************
 	//	멤버 함수..
 	//******************************************************************************
-	public void Show(ZENREROItem item)
+	public void Show(NGCItem item)
 	{
 		// Both views are created once and reused on later calls, placed at the same spot, so only
 		// one is active at a time.
@@ -50,14 +50,14 @@ public class UI_Item_Sell : UI_ActionControl_Popup
 		}
 
 		//	보여줄 것을 등록합니다.
-		if( m_Item.ItemType == DefineZENREROGamePlay.ITEM_TYPE.JINN)
+		if( m_Item.ItemType == DefineNGCGamePlay.ITEM_TYPE.JINN)
 		{
 			m_scIcon.gameObject.SetActive(false);
 			m_scCard.gameObject.SetActive(true);
 
 			// JINN items are cast to the Jinn type and shown as a card, and every other type uses
 			// the icon.
-			m_scCard.Show((ZENREROItemJinn)m_Item, false, true);
+			m_scCard.Show((NGCItemJinn)m_Item, false, true);
 		}
 		else
 		{
@@ -69,7 +69,7 @@ public class UI_Item_Sell : UI_ActionControl_Popup
 		
 		m_laName.text		= m_Item.Name;
 		// Total is unit price times count, e.g. 50 gold × 3 = 150, then formatted by ChangeWon.
-		m_laSellGold.text	= DefineZENREROGamePlay.ChangeWon(m_Item.SellGold * m_Item.TakeCount);
+		m_laSellGold.text	= DefineNGCGamePlay.ChangeWon(m_Item.SellGold * m_Item.TakeCount);
 
 		gameObject.SetActive(true);
 		this.gameObject.SetActive(true);
@@ -84,6 +84,6 @@ public class UI_Item_Sell : UI_ActionControl_Popup
 	public void BN_Sell()
 	{
 		// Sends the item stored by the last Show; the popup is not closed here.
-		NGCWCFWebMgr.Instance.Process(new NGCWCFWebItemSell(m_Item), DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.ITEM_SELL);
+		NGCWCFWebMgr.Instance.Process(new NGCWCFWebItemSell(m_Item), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.ITEM_SELL);
 	}
 }

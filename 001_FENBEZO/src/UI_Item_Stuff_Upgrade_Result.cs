@@ -15,7 +15,7 @@ public class UI_Item_Stuff_Upgrade_Result :UI_ActionControl_Popup
 	//******************************************************************************
 	//	항목들을 보여줍니다.
 	//******************************************************************************
-	public void Show(ZENREROItemStuff itemResult, int nGetCount)
+	public void Show(NGCItemStuff itemResult, int nGetCount)
 	{
 		//	할당되어 있지 않다면, 할당해 줍니다.
 		if( m_Icon == null)
@@ -30,7 +30,7 @@ public class UI_Item_Stuff_Upgrade_Result :UI_ActionControl_Popup
 		itemVo.ID		= itemResult.ID;
 		itemVo.Amount	= nGetCount;
 
-		ZENREROItemStuff itemStuff	= (ZENREROItemStuff)(ZENREROItem.CreateStuff(itemVo));
+		NGCItemStuff itemStuff	= (NGCItemStuff)(NGCItem.CreateStuff(itemVo));
 		m_Icon.init(itemStuff, null, false);
 
 		// The name is read from the rebuilt item, not from itemResult.

@@ -40,7 +40,7 @@ public class UI_PopupDropItem : MonoBehaviour {
 	/// <summary>
 	/// Kept so the page handlers can fetch the reward sets again; it stays null until setData runs.
 	/// </summary>
-	ZENREROMap m_Map;
+	NGCMap m_Map;
 
 	int m_DropItemCnt;		// 드랍 아이템 수
 	/// <summary>
@@ -93,7 +93,7 @@ public class UI_PopupDropItem : MonoBehaviour {
 		gameObject.SetActive(false);
 	}	
 
-	public void setData(ZENREROMap map_)
+	public void setData(NGCMap map_)
 	{
 		// Both lists are hidden before the data arrives, so a null reward set leaves its list
 		// empty.
@@ -161,23 +161,23 @@ public class UI_PopupDropItem : MonoBehaviour {
 			
 			// Entries that name an item look up their icon type and sprite by item ID. Only these
 			// four types use their own atlas; every other item type uses the ETC atlas.
-			if(items_[i].Type == (int)DefineZENREROGamePlay.SEARCH_DROP_DATA.ITEM_ID)
+			if(items_[i].Type == (int)DefineNGCGamePlay.SEARCH_DROP_DATA.ITEM_ID)
 			{							
-				DefineZENREROGamePlay.ITEM_TYPE TempImgType;
+				DefineNGCGamePlay.ITEM_TYPE TempImgType;
 				string TempImgName = null;
 					
 				LinkItemIDToDBData.GetIconString(items_[i].ItemID, out TempImgType, out TempImgName);
 
-				if( TempImgType == DefineZENREROGamePlay.ITEM_TYPE.GEM ||
-					TempImgType == DefineZENREROGamePlay.ITEM_TYPE.ENCHAN_STONE ||
-					TempImgType == DefineZENREROGamePlay.ITEM_TYPE.STONE_PIECE ||
-					TempImgType == DefineZENREROGamePlay.ITEM_TYPE.RANDOM_BOX )
+				if( TempImgType == DefineNGCGamePlay.ITEM_TYPE.GEM ||
+					TempImgType == DefineNGCGamePlay.ITEM_TYPE.ENCHAN_STONE ||
+					TempImgType == DefineNGCGamePlay.ITEM_TYPE.STONE_PIECE ||
+					TempImgType == DefineNGCGamePlay.ITEM_TYPE.RANDOM_BOX )
 				{
 					m_DropItemIcons[nCnt].atlas = NGCUIInGameMgr.root.GetItemIconAtlas(TempImgType);
 				}
 				else
 				{
-					m_DropItemIcons[nCnt].atlas = NGCUIInGameMgr.root.GetItemIconAtlas( DefineZENREROGamePlay.ITEM_TYPE.ETC );
+					m_DropItemIcons[nCnt].atlas = NGCUIInGameMgr.root.GetItemIconAtlas( DefineNGCGamePlay.ITEM_TYPE.ETC );
 				}				
 
 				m_DropItemIcons[nCnt].spriteName = TempImgName;										
@@ -187,28 +187,28 @@ public class UI_PopupDropItem : MonoBehaviour {
 				// Icons.xml의 ETC에 정의된 이미지파일들을 ITEM아틀라스가 아닌 ETC 아틀라스에 넣어야한다.
 				// DropItemIcons does not have Icons.xml need to set ETC Atlas(original file part)
 
-				m_DropItemIcons[nCnt].atlas = NGCUIInGameMgr.root.GetItemIconAtlas( DefineZENREROGamePlay.ITEM_TYPE.ETC );
+				m_DropItemIcons[nCnt].atlas = NGCUIInGameMgr.root.GetItemIconAtlas( DefineNGCGamePlay.ITEM_TYPE.ETC );
 
 				// Other entry types use fixed sprite names in the ETC atlas. An unmatched type
 				// leaves the slot's earlier sprite name in place.
 				string TempImgName = null;
 
-				if(items_[i].Type == (int)DefineZENREROGamePlay.SEARCH_DROP_DATA.GOLD_ID)
+				if(items_[i].Type == (int)DefineNGCGamePlay.SEARCH_DROP_DATA.GOLD_ID)
 				{
 					TempImgName = "ETC_GOLD";
 					m_DropItemIcons[nCnt].spriteName = TempImgName;
 				}
-				else if(items_[i].Type == (int)DefineZENREROGamePlay.SEARCH_DROP_DATA.CASH_ID)
+				else if(items_[i].Type == (int)DefineNGCGamePlay.SEARCH_DROP_DATA.CASH_ID)
 				{
 					TempImgName = "ETC_JEWEL";
 					m_DropItemIcons[nCnt].spriteName = TempImgName;
 				}
-				else if(items_[i].Type == (int)DefineZENREROGamePlay.SEARCH_DROP_DATA.BOSS_ID)
+				else if(items_[i].Type == (int)DefineNGCGamePlay.SEARCH_DROP_DATA.BOSS_ID)
 				{
 					TempImgName = "ETC_BOSS";
 					m_DropItemIcons[nCnt].spriteName = TempImgName;
 				}
-				else if(items_[i].Type == (int)DefineZENREROGamePlay.SEARCH_DROP_DATA.UPPER_BOSS_ID)
+				else if(items_[i].Type == (int)DefineNGCGamePlay.SEARCH_DROP_DATA.UPPER_BOSS_ID)
 				{
 					TempImgName = "ETC_SPECIAL";
 					m_DropItemIcons[nCnt].spriteName = TempImgName;
@@ -263,26 +263,26 @@ public class UI_PopupDropItem : MonoBehaviour {
 				break;
 
 			// Icons.xml에서 아이템의 Type을 확인해서 아이템의 이미지가 속해 있는 Atlas를 NGCUIInGameMgr로 부터 참조해서 가져오는 방식
-			if(items_[i].Type == (int)DefineZENREROGamePlay.SEARCH_DROP_DATA.ITEM_ID)		// Item
+			if(items_[i].Type == (int)DefineNGCGamePlay.SEARCH_DROP_DATA.ITEM_ID)		// Item
 			{												
-				DefineZENREROGamePlay.ITEM_TYPE TempImgType;
+				DefineNGCGamePlay.ITEM_TYPE TempImgType;
 				string TempImgName = null;
 					
 				LinkItemIDToDBData.GetIconString(items_[i].ItemID, out TempImgType, out TempImgName);
 				
 				// Unlike the drop list, an item type outside these four and SUMMON_SCROLL gets no
 				// new atlas here, so the slot keeps the atlas it already had.
-				if( TempImgType == DefineZENREROGamePlay.ITEM_TYPE.GEM ||
-					TempImgType == DefineZENREROGamePlay.ITEM_TYPE.ENCHAN_STONE ||
-					TempImgType == DefineZENREROGamePlay.ITEM_TYPE.STONE_PIECE ||
-					TempImgType == DefineZENREROGamePlay.ITEM_TYPE.RANDOM_BOX )
+				if( TempImgType == DefineNGCGamePlay.ITEM_TYPE.GEM ||
+					TempImgType == DefineNGCGamePlay.ITEM_TYPE.ENCHAN_STONE ||
+					TempImgType == DefineNGCGamePlay.ITEM_TYPE.STONE_PIECE ||
+					TempImgType == DefineNGCGamePlay.ITEM_TYPE.RANDOM_BOX )
 				{
 					m_ClearItemIcons[nCnt].atlas = NGCUIInGameMgr.root.GetItemIconAtlas(TempImgType);
 
 				}
-				else if(TempImgType == DefineZENREROGamePlay.ITEM_TYPE.SUMMON_SCROLL)
+				else if(TempImgType == DefineNGCGamePlay.ITEM_TYPE.SUMMON_SCROLL)
 				{				
-					m_ClearItemIcons[nCnt].atlas = NGCUIInGameMgr.root.GetItemIconAtlas( DefineZENREROGamePlay.ITEM_TYPE.ETC );
+					m_ClearItemIcons[nCnt].atlas = NGCUIInGameMgr.root.GetItemIconAtlas( DefineNGCGamePlay.ITEM_TYPE.ETC );
 				}
 
 				m_ClearItemIcons[nCnt].spriteName = TempImgName;
@@ -293,26 +293,26 @@ public class UI_PopupDropItem : MonoBehaviour {
 				// Icons.xml의 ETC에 정의된 이미지파일들을 ITEM아틀라스가 아닌 ETC 아틀라스에 넣어야한다.
 				// Icons.xml has information for ETC atlas need to set ETC Atlas for original file(No upper atlas)
 				
-				m_ClearItemIcons[nCnt].atlas = NGCUIInGameMgr.root.GetItemIconAtlas( DefineZENREROGamePlay.ITEM_TYPE.ETC );
+				m_ClearItemIcons[nCnt].atlas = NGCUIInGameMgr.root.GetItemIconAtlas( DefineNGCGamePlay.ITEM_TYPE.ETC );
 
 				string TempImgName = null;
 
-				if(items_[i].Type == (int)DefineZENREROGamePlay.SEARCH_DROP_DATA.GOLD_ID)
+				if(items_[i].Type == (int)DefineNGCGamePlay.SEARCH_DROP_DATA.GOLD_ID)
 				{
 					TempImgName = "ETC_GOLD";
 					m_ClearItemIcons[nCnt].spriteName = TempImgName;
 				}
-				else if(items_[i].Type == (int)DefineZENREROGamePlay.SEARCH_DROP_DATA.CASH_ID)
+				else if(items_[i].Type == (int)DefineNGCGamePlay.SEARCH_DROP_DATA.CASH_ID)
 				{
 					TempImgName = "ETC_JEWEL";
 					m_ClearItemIcons[nCnt].spriteName = TempImgName;
 				}
-				else if(items_[i].Type == (int)DefineZENREROGamePlay.SEARCH_DROP_DATA.BOSS_ID)
+				else if(items_[i].Type == (int)DefineNGCGamePlay.SEARCH_DROP_DATA.BOSS_ID)
 				{
 					TempImgName = "ETC_BOSS";
 					m_ClearItemIcons[nCnt].spriteName = TempImgName;
 				}
-				else if(items_[i].Type == (int)DefineZENREROGamePlay.SEARCH_DROP_DATA.UPPER_BOSS_ID)
+				else if(items_[i].Type == (int)DefineNGCGamePlay.SEARCH_DROP_DATA.UPPER_BOSS_ID)
 				{
 					TempImgName = "ETC_SPECIAL";
 					m_ClearItemIcons[nCnt].spriteName = TempImgName;

@@ -29,17 +29,17 @@ public class UI_PvP_ChannelLobby : MonoBehaviour
     }
     private void SetUI_FriendShip()
     {
-        m_laFriendChannel.text = SolriRel.FLLocalizeMgr.Instance.Find(211410001, ZENREROPvPLobbyMgr.Instance.ChannelIndex);
+        m_laFriendChannel.text = SolriRel.FLLocalizeMgr.Instance.Find(211410001, NGCPvPLobbyMgr.Instance.ChannelIndex);
     }
     private void SetUI_Guild()
     {
-        m_texGuild.Show(ZENREROCharacterMgr.Instance.ChaInfo.GuildSymbolVersion);
-        m_laGuild.text = string.Format("Channel - [FFFFFF]({0})", ZENREROPvPLobbyMgr.Instance.ListUser.Count);
+        m_texGuild.Show(NGCCharacterMgr.Instance.ChaInfo.GuildSymbolVersion);
+        m_laGuild.text = string.Format("Channel - [FFFFFF]({0})", NGCPvPLobbyMgr.Instance.ListUser.Count);
     }
     private void SetUI_Guild_Tournarment()
     {
-        m_texGuild_T.Show(ZENREROCharacterMgr.Instance.ChaInfo.GuildSymbolVersion);
-        m_laGuild_T.text = string.Format("Channel - [FFFFFF]({0})", ZENREROPvPLobbyMgr.Instance.ListUser.Count);
+        m_texGuild_T.Show(NGCCharacterMgr.Instance.ChaInfo.GuildSymbolVersion);
+        m_laGuild_T.text = string.Format("Channel - [FFFFFF]({0})", NGCPvPLobbyMgr.Instance.ListUser.Count);
     }
     public void Set_InviteAgree(bool bInviteAgree)
     {
@@ -58,7 +58,7 @@ public class UI_PvP_ChannelLobby : MonoBehaviour
     {
         for (int i = 0; i < m_objMode.Length; i++)
         {
-            m_objMode[i].SetActive(i == (int)ZENREROPvPMgr.Instance.Pvp_Mode);
+            m_objMode[i].SetActive(i == (int)NGCPvPMgr.Instance.Pvp_Mode);
         }
         gameObject.SetActive(true);
         m_objLobbyDefault.SetActive(true);
@@ -67,19 +67,19 @@ public class UI_PvP_ChannelLobby : MonoBehaviour
         
         UpdateSlot(true);
 
-        if (ZENREROPvPMgr.Instance.Pvp_Mode == DefineZENRERONetPvP.PVP_MODE.FRIENDSHIP)
+        if (NGCPvPMgr.Instance.Pvp_Mode == DefineNGCNetPvP.PVP_MODE.FRIENDSHIP)
         {
             SetUI_FriendShip();
 
-            if (ZENREROPvPLobbyMgr.Instance.ListRoomUser.Count > 0)
+            if (NGCPvPLobbyMgr.Instance.ListRoomUser.Count > 0)
                 UI_WaitRoom.Show();
         }
-        else if (ZENREROPvPMgr.Instance.Pvp_Mode == DefineZENRERONetPvP.PVP_MODE.GUILD)
+        else if (NGCPvPMgr.Instance.Pvp_Mode == DefineNGCNetPvP.PVP_MODE.GUILD)
         {
             SetUI_Guild();
             UI_WaitRoom.Show();
         }
-        else if (ZENREROPvPMgr.Instance.Pvp_Mode == DefineZENRERONetPvP.PVP_MODE.GUILD_TOURNARMENT)
+        else if (NGCPvPMgr.Instance.Pvp_Mode == DefineNGCNetPvP.PVP_MODE.GUILD_TOURNARMENT)
         {
             SetUI_Guild_Tournarment();
             UI_WaitRoom.Show();
@@ -93,7 +93,7 @@ public class UI_PvP_ChannelLobby : MonoBehaviour
     public void UpdateSlot(bool bIsResetposition)
     {
 
-        m_scView.Init(ZENREROPvPLobbyMgr.Instance.ListUser.Count,
+        m_scView.Init(NGCPvPLobbyMgr.Instance.ListUser.Count,
                     new UI_InfiniteScrollView.CHANGE_INDEX_ITEM(this.ChangeScrollViewItem),
                     null,
                     bIsResetposition);
@@ -101,24 +101,24 @@ public class UI_PvP_ChannelLobby : MonoBehaviour
 
     public void ChangeScrollViewItem(UI_InfiniteScrollItem item)
     {
-        if (ZENREROPvPLobbyMgr.Instance.ListUser.Count <= item.Index)
+        if (NGCPvPLobbyMgr.Instance.ListUser.Count <= item.Index)
         {
             item.gameObject.SetActive(false);
             return;
         }
 
         UI_PvP_ChannelUser user = item.GetComponent<UI_PvP_ChannelUser>();
-        user.Show(ZENREROPvPLobbyMgr.Instance.ListUser[item.Index]);
+        user.Show(NGCPvPLobbyMgr.Instance.ListUser[item.Index]);
     }
 
     public void BN_CreateRoom()
     {
-        ComZENRERONetIFLobbyChatRoot.root.Send_FMMakeRoomReq();
+        ComNGCNetIFLobbyChatRoot.root.Send_FMMakeRoomReq();
     }
 
     public void Off_WaitRoom()
     {
-        ZENREROPvPLobbyMgr.Instance.ListRoomUser.Clear();
+        NGCPvPLobbyMgr.Instance.ListRoomUser.Clear();
 
         UI_PvP_ChannelUser[] users = m_scView.GetComponentsInChildren<UI_PvP_ChannelUser>();
         if (users != null)
@@ -144,7 +144,7 @@ public class UI_PvP_ChannelLobby : MonoBehaviour
 
     public void BN_Close()
     {
-        ComZENRERONetIFLobbyChatRoot.root.Send_PvPQuitReq(false);
+        ComNGCNetIFLobbyChatRoot.root.Send_PvPQuitReq(false);
     }
 
     public void BN_Invite_Agree()
@@ -152,7 +152,7 @@ public class UI_PvP_ChannelLobby : MonoBehaviour
         if (m_bInvite)
             return;
 
-        ComZENRERONetIFLobbyChatRoot.root.Send_FMInviteDeniedReq(!m_bInvite);
+        ComNGCNetIFLobbyChatRoot.root.Send_FMInviteDeniedReq(!m_bInvite);
     }
 
     public void BN_Invite_Reject()
@@ -160,7 +160,7 @@ public class UI_PvP_ChannelLobby : MonoBehaviour
         if (!m_bInvite)
             return;
 
-        ComZENRERONetIFLobbyChatRoot.root.Send_FMInviteDeniedReq(!m_bInvite);
+        ComNGCNetIFLobbyChatRoot.root.Send_FMInviteDeniedReq(!m_bInvite);
     }
 
     public void Show_WaitRoom(bool bMaster)

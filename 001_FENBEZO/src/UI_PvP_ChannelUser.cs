@@ -16,7 +16,7 @@ public class UI_PvP_ChannelUser : MonoBehaviour {
         m_Info = info;
 
         m_objMaster.SetActive(false);
-        m_spCharacter.spriteName= DefineZENREROGamePlay.GET_CLASS_ICON_NAME((DefineZENREROGamePlay.CHARACTER_CLASS)m_Info.jobCode);
+        m_spCharacter.spriteName= DefineNGCGamePlay.GET_CLASS_ICON_NAME((DefineNGCGamePlay.CHARACTER_CLASS)m_Info.jobCode);
         m_laLv.text = string.Format("Lv.{0}", m_Info.level);
         m_laName.text = m_Info.name;
 
@@ -24,8 +24,8 @@ public class UI_PvP_ChannelUser : MonoBehaviour {
         {
             if (0 == i)
             {
-                m_objStatus[i].SetActive(ZENREROPvPLobbyMgr.Instance.IsIamRoomMaster() && i == (int)m_Info.CHANNEL_USER_INVITE_STATUS &&
-                    m_Info.pid != ComZENRERONetIFLobbyChatRoot.root.Pid); // 만일 내가 방장이면 인비테이트만 보인다.
+                m_objStatus[i].SetActive(NGCPvPLobbyMgr.Instance.IsIamRoomMaster() && i == (int)m_Info.CHANNEL_USER_INVITE_STATUS &&
+                    m_Info.pid != ComNGCNetIFLobbyChatRoot.root.Pid); // 만일 내가 방장이면 인비테이트만 보인다.
             }
             else
             {
@@ -44,16 +44,16 @@ public class UI_PvP_ChannelUser : MonoBehaviour {
 
     public void BN_Invite()
     {
-        ComZENRERONetIFLobbyChatRoot.root.Send_FMRoomInviteReq(m_Info.pid);
+        ComNGCNetIFLobbyChatRoot.root.Send_FMRoomInviteReq(m_Info.pid);
     }
 
     public void Show_InviteBtn()
     {
-        if (false == ZENREROPvPLobbyMgr.Instance.IsIamRoomMaster())
+        if (false == NGCPvPLobbyMgr.Instance.IsIamRoomMaster())
             return;
 
         m_objStatus[0].SetActive(m_Info.CHANNEL_USER_INVITE_STATUS == (CHANNEL_USER_INVITE_STATUS)0
-            && m_Info.pid != ComZENRERONetIFLobbyChatRoot.root.Pid);
+            && m_Info.pid != ComNGCNetIFLobbyChatRoot.root.Pid);
     }
 
     public void Off_InviteBtn()

@@ -60,9 +60,9 @@ public class UI_PvP_RankPage : MonoBehaviour {
         m_bRankingSending = false;
         
         if(m_eMode== Mode.Guild)
-            NGCWCFWebMgr.Instance.Process(new NGCWCFWebPvPRank(), DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.PVP_GUILD_RANK);
+            NGCWCFWebMgr.Instance.Process(new NGCWCFWebPvPRank(), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.PVP_GUILD_RANK);
         else
-            NGCWCFWebMgr.Instance.Process(new NGCWCFWebPvPRank(), DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.PVP_INDIVIDUAL_RANK);
+            NGCWCFWebMgr.Instance.Process(new NGCWCFWebPvPRank(), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.PVP_INDIVIDUAL_RANK);
 
     }
 
@@ -84,7 +84,7 @@ public class UI_PvP_RankPage : MonoBehaviour {
         }
         m_View.Init(m_list.Count,
                     new UI_InfiniteScrollView.CHANGE_INDEX_ITEM(this.ChangeScrollViewItem),
-                new DefineZENREROGamePlay.FUNC_DEFAULT(this.ShowNextRanker),
+                new DefineNGCGamePlay.FUNC_DEFAULT(this.ShowNextRanker),
                     true);
         if (false == m_View.gameObject.activeInHierarchy)
         {
@@ -171,10 +171,10 @@ public class UI_PvP_RankPage : MonoBehaviour {
 
     public void BN_Singel_GameStart()
     {
-        if (ComZENRERONetIFLobbyChatRoot.root.isAccessing)
-            ComZENRERONetIFLobbyChatRoot.root.Send_EachModeAccessReq(elletra.ACCESS_TYPE.DEFAULT, true);
+        if (ComNGCNetIFLobbyChatRoot.root.isAccessing)
+            ComNGCNetIFLobbyChatRoot.root.Send_EachModeAccessReq(elletra.ACCESS_TYPE.DEFAULT, true);
         else
-            ComZENRERONetIFLobbyChatRoot.root.GetTcpIP();
+            ComNGCNetIFLobbyChatRoot.root.GetTcpIP();
     }
 
     public void ChangeScrollViewItem(UI_InfiniteScrollItem item)
@@ -200,11 +200,11 @@ public class UI_PvP_RankPage : MonoBehaviour {
         {
             if (m_eMode == Mode.Guild)
             {
-                NGCWCFWebMgr.Instance.Process(new NGCWCFWebPvPRankList(m_nPage), DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.PVP_GUILD_RANK_LIST);
+                NGCWCFWebMgr.Instance.Process(new NGCWCFWebPvPRankList(m_nPage), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.PVP_GUILD_RANK_LIST);
             }
             else
             {
-                NGCWCFWebMgr.Instance.Process(new NGCWCFWebPvPRankList(m_nPage), DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.PVP_INDIVIDUAL_RANK_LIST);
+                NGCWCFWebMgr.Instance.Process(new NGCWCFWebPvPRankList(m_nPage), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.PVP_INDIVIDUAL_RANK_LIST);
             }
 
             m_bRankingSending = true;

@@ -46,6 +46,6 @@ public class UI_PvP_RankSlot : MonoBehaviour {
 
     public void BN_Info()
     {
-        NGCWCFWebMgr.Instance.Process(new NGCWCFWebFriendInfo(m_Info.RankerUID), DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.FRIEND_DETAIL);
+        NGCWCFWebMgr.Instance.Process(new NGCWCFWebFriendInfo(m_Info.RankerUID), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.FRIEND_DETAIL);
     }
 }

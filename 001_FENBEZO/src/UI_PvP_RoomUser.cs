@@ -16,7 +16,7 @@ public class UI_PvP_RoomUser : MonoBehaviour {
 
         m_objMaster.SetActive(0 == m_Info.slotIndex);
         m_objReady.SetActive(m_Info.isReady && 0 != m_Info.slotIndex);
-        m_spCharacter.spriteName = DefineZENREROGamePlay.GET_CLASS_ICON_NAME((DefineZENREROGamePlay.CHARACTER_CLASS)m_Info.jobCode);
+        m_spCharacter.spriteName = DefineNGCGamePlay.GET_CLASS_ICON_NAME((DefineNGCGamePlay.CHARACTER_CLASS)m_Info.jobCode);
         m_laLv.text = string.Format("Lv.{0}",m_Info.level);
         m_laName.text = m_Info.name;
 

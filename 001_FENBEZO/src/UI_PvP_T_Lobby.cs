@@ -43,7 +43,7 @@ public class UI_PvP_T_Lobby : MonoBehaviour {
         if (true == m_isRepose)
         { SetEmpty(); }
         else
-        { NGCWCFWebMgr.Instance.Process(new NGCWCFWebPvPTournamentRank(m_nSelectGroup), DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.PVP_GUILD_T_RANK); }
+        { NGCWCFWebMgr.Instance.Process(new NGCWCFWebPvPTournamentRank(m_nSelectGroup), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.PVP_GUILD_T_RANK); }
 
 
 
@@ -77,7 +77,7 @@ public class UI_PvP_T_Lobby : MonoBehaviour {
         {
             sch.Detail_Type = 4;
         }
-        m_dbSchedule        = ZENRERODataMgr.Instance.DBNScheduleListB.Get(sch, new DBScheduleComparer());
+        m_dbSchedule        = NGCDataMgr.Instance.DBNScheduleListB.Get(sch, new DBScheduleComparer());
             
     }
 

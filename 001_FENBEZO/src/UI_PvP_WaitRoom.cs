@@ -60,7 +60,7 @@ public class UI_PvP_WaitRoom : MonoBehaviour {
         m_spSlotBG[1].height = 285;
         
 
-        if (ZENREROPvPLobbyMgr.Instance.IsIamRoomMaster()) {
+        if (NGCPvPLobbyMgr.Instance.IsIamRoomMaster()) {
             m_objRoom_Master.SetActive(true);
             m_objRoom_Guest.SetActive(false);
             	
@@ -97,7 +97,7 @@ public class UI_PvP_WaitRoom : MonoBehaviour {
 
 
 
-        if (ZENREROPvPMgr.Instance.Pvp_Mode == DefineZENRERONetPvP.PVP_MODE.GUILD)
+        if (NGCPvPMgr.Instance.Pvp_Mode == DefineNGCNetPvP.PVP_MODE.GUILD)
         {
             m_objGuild_T_StartTime.gameObject.SetActive(false);
             m_bnStart.gameObject.SetActive(true);
@@ -109,7 +109,7 @@ public class UI_PvP_WaitRoom : MonoBehaviour {
             m_bnStart.gameObject.SetActive(false);
         }
         //Master
-        m_bnAutoSlot.gameObject.SetActive(ZENREROPvPLobbyMgr.Instance.IsIamRoomMaster());
+        m_bnAutoSlot.gameObject.SetActive(NGCPvPLobbyMgr.Instance.IsIamRoomMaster());
 
 
         m_scView.ResetPosition();
@@ -119,14 +119,14 @@ public class UI_PvP_WaitRoom : MonoBehaviour {
     }
     void UpdateFriendShipStartBtn()
     {
-        if (ZENREROPvPMgr.Instance.Pvp_Mode != DefineZENRERONetPvP.PVP_MODE.FRIENDSHIP)
+        if (NGCPvPMgr.Instance.Pvp_Mode != DefineNGCNetPvP.PVP_MODE.FRIENDSHIP)
             return;
 
-        List<RoomUsers> listUsers = ZENREROPvPLobbyMgr.Instance.ListRoomUser;
+        List<RoomUsers> listUsers = NGCPvPLobbyMgr.Instance.ListRoomUser;
 
         int newUserCount = 0;
         bool ready = true;
-        if (ZENREROPvPLobbyMgr.Instance.IsIamRoomMaster())
+        if (NGCPvPLobbyMgr.Instance.IsIamRoomMaster())
         {
             for (int i = 0; i < listUsers.Count; i++)
             {
@@ -149,7 +149,7 @@ public class UI_PvP_WaitRoom : MonoBehaviour {
 
     public void UpdateSlot()
     {
-        List<RoomUsers> listUsers = ZENREROPvPLobbyMgr.Instance.ListRoomUser;
+        List<RoomUsers> listUsers = NGCPvPLobbyMgr.Instance.ListRoomUser;
         if (listUsers == null)
             return;
 
@@ -163,7 +163,7 @@ public class UI_PvP_WaitRoom : MonoBehaviour {
             m_scUsers[listUsers[i].slotIndex].Show(listUsers[i]);
         }
 
-        if (ZENREROPvPMgr.Instance.Pvp_Mode == DefineZENRERONetPvP.PVP_MODE.GUILD || ZENREROPvPMgr.Instance.Pvp_Mode == DefineZENRERONetPvP.PVP_MODE.GUILD_TOURNARMENT)
+        if (NGCPvPMgr.Instance.Pvp_Mode == DefineNGCNetPvP.PVP_MODE.GUILD || NGCPvPMgr.Instance.Pvp_Mode == DefineNGCNetPvP.PVP_MODE.GUILD_TOURNARMENT)
         {
             int[] userCounts = new int[5];
             for (int i = 0; i < listUsers.Count; ++i)
@@ -193,11 +193,11 @@ public class UI_PvP_WaitRoom : MonoBehaviour {
         BN_Close_Cutting();
         Close_ChangePosition();
 
-        if (ZENREROPvPMgr.Instance.Pvp_Mode == DefineZENRERONetPvP.PVP_MODE.FRIENDSHIP)
+        if (NGCPvPMgr.Instance.Pvp_Mode == DefineNGCNetPvP.PVP_MODE.FRIENDSHIP)
         {
             SetUI_FriendShip();
         }
-        else if (ZENREROPvPMgr.Instance.Pvp_Mode == DefineZENRERONetPvP.PVP_MODE.GUILD || ZENREROPvPMgr.Instance.Pvp_Mode == DefineZENRERONetPvP.PVP_MODE.GUILD_TOURNARMENT)
+        else if (NGCPvPMgr.Instance.Pvp_Mode == DefineNGCNetPvP.PVP_MODE.GUILD || NGCPvPMgr.Instance.Pvp_Mode == DefineNGCNetPvP.PVP_MODE.GUILD_TOURNARMENT)
         {
             SetUI_Guild();
         }
@@ -256,7 +256,7 @@ public class UI_PvP_WaitRoom : MonoBehaviour {
         
         uint pid = 0;
 
-        foreach (RoomUsers r in ZENREROPvPLobbyMgr.Instance.ListRoomUser)
+        foreach (RoomUsers r in NGCPvPLobbyMgr.Instance.ListRoomUser)
         {
             if(r.slotIndex == index)
                 pid = r.pid;
@@ -265,7 +265,7 @@ public class UI_PvP_WaitRoom : MonoBehaviour {
         if (pid == 0)
             return;
 
-        ComZENRERONetIFLobbyChatRoot.root.Send_FMRoomKickReq(pid);
+        ComNGCNetIFLobbyChatRoot.root.Send_FMRoomKickReq(pid);
     }
     #region Change Position
     public void SetUI_ChangePosition()
@@ -316,7 +316,7 @@ public class UI_PvP_WaitRoom : MonoBehaviour {
         changeRoomSlot.toIndex = (uint)nTargetIndex;
         m_listChangeRoomSlot.Add(changeRoomSlot);
 
-        ComZENRERONetIFLobbyChatRoot.root.Send_FMSetRoomSlotReq(m_listChangeRoomSlot);
+        ComNGCNetIFLobbyChatRoot.root.Send_FMSetRoomSlotReq(m_listChangeRoomSlot);
        
     }
 
@@ -325,7 +325,7 @@ public class UI_PvP_WaitRoom : MonoBehaviour {
         if (m_listChangeRoomSlot.Count < 1)
             return;
 
-        ZENREROPvPLobbyMgr.Instance.ChangeSlot_WaitRoom(m_listChangeRoomSlot[0]);
+        NGCPvPLobbyMgr.Instance.ChangeSlot_WaitRoom(m_listChangeRoomSlot[0]);
 
         UpdateSlot();
         SetUI_ChangePosition();
@@ -363,22 +363,22 @@ public class UI_PvP_WaitRoom : MonoBehaviour {
 
     public void BN_Close()
     {
-        ComZENRERONetIFLobbyChatRoot.root.Send_PvPQuitReq(ZENREROPvPMgr.Instance.Pvp_Mode == DefineZENRERONetPvP.PVP_MODE.FRIENDSHIP);
+        ComNGCNetIFLobbyChatRoot.root.Send_PvPQuitReq(NGCPvPMgr.Instance.Pvp_Mode == DefineNGCNetPvP.PVP_MODE.FRIENDSHIP);
     }
 
     public void BN_Start()
     {
-        ComZENRERONetIFLobbyChatRoot.root.Send_FMBeginReq();
+        ComNGCNetIFLobbyChatRoot.root.Send_FMBeginReq();
     }
 
     public void BN_Ready()
     {
-        ComZENRERONetIFLobbyChatRoot.root.Send_FMReadyReq(true);
+        ComNGCNetIFLobbyChatRoot.root.Send_FMReadyReq(true);
     }
 
     public void BN_UnReady()
     {
-        ComZENRERONetIFLobbyChatRoot.root.Send_FMReadyReq(false);
+        ComNGCNetIFLobbyChatRoot.root.Send_FMReadyReq(false);
     }
 
     public void Set_ReadyBtn(bool bReady)

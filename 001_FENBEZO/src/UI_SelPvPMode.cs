@@ -23,14 +23,14 @@ public class UI_SelPvPMode : MonoBehaviour {
     public void Show()
     {
         SetActive(true);
-        ZENREROGameDocument.Instance.LastSelectBatleMode = DefineZENREROGamePlay.BATTLE_MODE_TYPE.PVP;
-        if (ZENREROPvPMgr.Instance.Pvp_Mode != DefineZENRERONetPvP.PVP_MODE.NONE)
+        NGCGameDocument.Instance.LastSelectBatleMode = DefineNGCGamePlay.BATTLE_MODE_TYPE.PVP;
+        if (NGCPvPMgr.Instance.Pvp_Mode != DefineNGCNetPvP.PVP_MODE.NONE)
             UI_ChannelLobby.Show();
     }
 
     void Update()
     {
-        if (ComZENRERONetIFLobbyChatRoot.root == null || ComZENRERONetIFLobbyChatRoot.root.isAccessing == false)
+        if (ComNGCNetIFLobbyChatRoot.root == null || ComNGCNetIFLobbyChatRoot.root.isAccessing == false)
         {
             if (UI_ChannelLobby.gameObject.activeInHierarchy)
             {
@@ -57,13 +57,13 @@ public class UI_SelPvPMode : MonoBehaviour {
 
     public void BN_Close()
     {
-        ZENREROPvPMgr.Instance.Pvp_Mode = DefineZENRERONetPvP.PVP_MODE.NONE;
+        NGCPvPMgr.Instance.Pvp_Mode = DefineNGCNetPvP.PVP_MODE.NONE;
         SetActive(false);
     }
     
     public void Off_AllMode()
     {
-        ZENREROPvPMgr.Instance.Pvp_Mode = DefineZENRERONetPvP.PVP_MODE.NONE;
+        NGCPvPMgr.Instance.Pvp_Mode = DefineNGCNetPvP.PVP_MODE.NONE;
         UI_ChannelLobby.Off_Mode();
     }
 
@@ -74,12 +74,12 @@ public class UI_SelPvPMode : MonoBehaviour {
 
     void BN_PvPModeFriendship()
     {
-        ZENREROPvPMgr.Instance.Pvp_Mode = DefineZENRERONetPvP.PVP_MODE.FRIENDSHIP;
+        NGCPvPMgr.Instance.Pvp_Mode = DefineNGCNetPvP.PVP_MODE.FRIENDSHIP;
 
-        if (ComZENRERONetIFLobbyChatRoot.root != null && ComZENRERONetIFLobbyChatRoot.root.isAccessing)
-            ComZENRERONetIFLobbyChatRoot.root.Send_EachModeAccessReq(elletra.ACCESS_TYPE.DIRECT_MATCH, true);
+        if (ComNGCNetIFLobbyChatRoot.root != null && ComNGCNetIFLobbyChatRoot.root.isAccessing)
+            ComNGCNetIFLobbyChatRoot.root.Send_EachModeAccessReq(elletra.ACCESS_TYPE.DIRECT_MATCH, true);
         else
-            NGCWCFWebMgr.Instance.Process(new NGCWCFWebGetTcpIP(elletra.ACCESS_TYPE.DIRECT_MATCH, false), DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.GETTING_SERVER);
+            NGCWCFWebMgr.Instance.Process(new NGCWCFWebGetTcpIP(elletra.ACCESS_TYPE.DIRECT_MATCH, false), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.GETTING_SERVER);
     }
 
     void BN_PvPModeGuild()

@@ -6,7 +6,7 @@ public class UI_SpecialModeDropItemInfo : MonoBehaviour {
 	public	UILabel							labelDesc;
 	public	GameObject						objView;
 	public	UIScrollView					scrollView;
-	ZENREROSpecialMap							map;
+	NGCSpecialMap							map;
 	DBRewardSetItem[]						dropItems;
 	
 	
@@ -20,11 +20,11 @@ public class UI_SpecialModeDropItemInfo : MonoBehaviour {
 	}
 	void SetAutoPos() {
 	}
-	void setData(ZENREROSpecialMap map_) {
+	void setData(NGCSpecialMap map_) {
 		map					= map_;
 		map.GetDropRewardSet(out dropItems);
 	}
-	public void Show(ZENREROSpecialMap map_) {
+	public void Show(NGCSpecialMap map_) {
 		setData(map_);
 		for (int i = 0; i < listDropItem.Count; i++)
 			if (i >= dropItems.Length) listDropItem[i].gameObject.SetActive(false);

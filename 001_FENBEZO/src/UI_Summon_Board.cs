@@ -40,8 +40,8 @@ public class UI_Summon_Board : MonoBehaviour {
     }
 
     public List<UI_Summon_Board_Slot> m_listSlot = new List<UI_Summon_Board_Slot>();
-    public List<ZENREROItemSummon> m_listItem = new List<ZENREROItemSummon>();
-    List<ZENREROItemSummon> m_listRequest = new List<ZENREROItemSummon>();
+    public List<NGCItemSummon> m_listItem = new List<NGCItemSummon>();
+    List<NGCItemSummon> m_listRequest = new List<NGCItemSummon>();
 	int m_nFirstItemID = -1;
 
     bool m_isSendingList = false;
@@ -60,23 +60,23 @@ public class UI_Summon_Board : MonoBehaviour {
 
     public void UpdateNew()
     {
-        m_objTapMySummonNew.SetActive(ZENREROCharacterMgr.Instance.ChaInvenSummon.IsNewItem);
-        m_objTapRequestNew.SetActive(ZENREROCharacterMgr.Instance.ChaInvenSummon.IsNewTrsut);
-        m_objNewCooperationBoard.SetActive(ZENREROCharacterMgr.Instance.ChaInvenSummon.IsNewCooperation);
+        m_objTapMySummonNew.SetActive(NGCCharacterMgr.Instance.ChaInvenSummon.IsNewItem);
+        m_objTapRequestNew.SetActive(NGCCharacterMgr.Instance.ChaInvenSummon.IsNewTrsut);
+        m_objNewCooperationBoard.SetActive(NGCCharacterMgr.Instance.ChaInvenSummon.IsNewCooperation);
     }
 
     public static void UpdateSummonInvenList()
     {
         NGCWCFWebMgr.Instance.Process(
             new NGCWCFWebSummonList(
-                !ZENREROCharacterMgr.Instance.ChaInvenSummon.IsInit), 
-            DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.SUMMON_LIST);
+                !NGCCharacterMgr.Instance.ChaInvenSummon.IsInit), 
+            DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.SUMMON_LIST);
     }
 
     public static void UpdateCooperationBoard()
     {
         NGCWCFWebMgr.Instance.Process(new NGCWCFWebSummonList_Cooperation(),
-            DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.SUMMON_COOPERATION_LIST);
+            DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.SUMMON_COOPERATION_LIST);
     }
 
     void init()
@@ -100,7 +100,7 @@ public class UI_Summon_Board : MonoBehaviour {
         LobbyMgr.root.Texture_Loader_Icon.SetTexture("SUM_WCOO_001_S", m_texExIcon[2], null);
 
 		m_nFirstItemID = nFirstItemID;
-		NGCWCFWebMgr.Instance.Process(new NGCWCFWebSummonList(!ZENREROCharacterMgr.Instance.ChaInvenSummon.IsInit), DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.SUMMON_LIST);
+		NGCWCFWebMgr.Instance.Process(new NGCWCFWebSummonList(!NGCCharacterMgr.Instance.ChaInvenSummon.IsInit), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.SUMMON_LIST);
     }
 
     public void ChangeScrollViewItem(UI_InfiniteScrollItem item)
@@ -109,7 +109,7 @@ public class UI_Summon_Board : MonoBehaviour {
         line.Show(item.Index, m_listItem);
     }
 
-    public void ShowUI(ZENREROItemSummon[] summons)
+    public void ShowUI(NGCItemSummon[] summons)
     {
         m_listRequest.Clear();
         bool bIsNew = false;
@@ -117,7 +117,7 @@ public class UI_Summon_Board : MonoBehaviour {
 
         if (summons != null)
         {
-            Array.Sort(summons, new ZENREROCompare_Summon_Board());
+            Array.Sort(summons, new NGCCompare_Summon_Board());
 
             for (int i = 0; i < summons.Length; i++)
             {
@@ -137,10 +137,10 @@ public class UI_Summon_Board : MonoBehaviour {
         if (!bIsNew)
         {
             if (m_SelectTab == TAB_TYPE.MY_SUMMON)
-                ZENREROCharacterMgr.Instance.ChaInvenSummon.IsNewItem = false;
+                NGCCharacterMgr.Instance.ChaInvenSummon.IsNewItem = false;
 
             if (m_SelectTab == TAB_TYPE.REQUEST_SUMMON)
-                ZENREROCharacterMgr.Instance.ChaInvenSummon.IsNewTrsut = false;
+                NGCCharacterMgr.Instance.ChaInvenSummon.IsNewTrsut = false;
 
             UpdateNew();
         }       
@@ -154,8 +154,8 @@ public class UI_Summon_Board : MonoBehaviour {
                 m_laRequestCount.text = summons.Length.ToString();
         }
 
-        m_laTapRequestCount.text = ZENREROCharacterMgr.Instance.ChaInvenSummon.ConsignmentCount.ToString();
-        m_laTapRequestCount.gameObject.SetActive(ZENREROCharacterMgr.Instance.ChaInvenSummon.ConsignmentCount > 0);
+        m_laTapRequestCount.text = NGCCharacterMgr.Instance.ChaInvenSummon.ConsignmentCount.ToString();
+        m_laTapRequestCount.gameObject.SetActive(NGCCharacterMgr.Instance.ChaInvenSummon.ConsignmentCount > 0);
 
         m_objDefault.SetActive(true);
         m_objSell.SetActive(false);
@@ -173,13 +173,13 @@ public class UI_Summon_Board : MonoBehaviour {
     public void BN_CooperationBoard()
     {
         NGCWCFWebMgr.Instance.Process(new NGCWCFWebSummonList_Cooperation(),
-            DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.SUMMON_COOPERATION_LIST);
+            DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.SUMMON_COOPERATION_LIST);
     }
 
     public void BN_Close()
     {
         gameObject.SetActive(false);
-        ZENREROCharacterMgr.Instance.ChaInvenSummon.OffItemNew();
+        NGCCharacterMgr.Instance.ChaInvenSummon.OffItemNew();
         m_scrollView.gameObject.SetActive(false);
 
         TutorialMgr.Instance.PopLocation();
@@ -198,13 +198,13 @@ public class UI_Summon_Board : MonoBehaviour {
         UpdateNew();
 
         m_laSlotCount.text = string.Format("{0}/{1}",
-            ZENREROCharacterMgr.Instance.ChaInvenSummon.TakeSlotCount,
-            ZENREROCharacterMgr.Instance.ChaInvenSummon.OpenSlotCount);
+            NGCCharacterMgr.Instance.ChaInvenSummon.TakeSlotCount,
+            NGCCharacterMgr.Instance.ChaInvenSummon.OpenSlotCount);
 
-        m_bnSelectSell.isEnabled = ZENREROCharacterMgr.Instance.ChaInvenSummon.TakeSlotCount > 0;
+        m_bnSelectSell.isEnabled = NGCCharacterMgr.Instance.ChaInvenSummon.TakeSlotCount > 0;
 
-        ShowUI(ZENREROCharacterMgr.Instance.ChaInvenSummon.GetAllItems());
-        ZENREROCharacterMgr.Instance.ChaInvenSummon.IsNewItem = false;
+        ShowUI(NGCCharacterMgr.Instance.ChaInvenSummon.GetAllItems());
+        NGCCharacterMgr.Instance.ChaInvenSummon.IsNewItem = false;
         LobbyMgr.root.UI_Main.UpdateNewInvenSummon();
         m_isSendingList = false;
     }
@@ -215,15 +215,15 @@ public class UI_Summon_Board : MonoBehaviour {
         m_objInven.SetActive(false);
         m_bnMyInven.setSelectedState(false);
         m_bnRequest.setSelectedState(true);
-        ZENREROCharacterMgr.Instance.ChaInvenSummon.OffItemNew();
+        NGCCharacterMgr.Instance.ChaInvenSummon.OffItemNew();
         UpdateNew();
         m_laRequestCount.gameObject.SetActive(true);
-        ZENREROCharacterMgr.Instance.ChaInvenSummon.IsNewTrsut = false;
+        NGCCharacterMgr.Instance.ChaInvenSummon.IsNewTrsut = false;
 
-        NGCWCFWebMgr.Instance.Process(new NGCWCFWebSummonList_Trust(), DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.SUMMON_TRUST_LIST);
+        NGCWCFWebMgr.Instance.Process(new NGCWCFWebSummonList_Trust(), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.SUMMON_TRUST_LIST);
     }
 
-    public void UpdateRequestList(ZENREROItemSummon deleteItem)
+    public void UpdateRequestList(NGCItemSummon deleteItem)
     {
         for (int i = 0; i < m_listRequest.Count; i++)
         {
@@ -267,7 +267,7 @@ public class UI_Summon_Board : MonoBehaviour {
             m_listSlot[i].OffChecSummonkMode();
         }
 
-        ZENREROCharacterMgr.Instance.ChaInvenSummon.OffCheckAllItems();  
+        NGCCharacterMgr.Instance.ChaInvenSummon.OffCheckAllItems();  
     }
 
     public void BN_SelectSell()
@@ -276,9 +276,9 @@ public class UI_Summon_Board : MonoBehaviour {
         m_objSell.SetActive(true);
         m_bnSelectSellAll.isEnabled = false;
 
-        ZENREROCharacterMgr.Instance.ChaInvenSummon.OffCheckAllItems();
+        NGCCharacterMgr.Instance.ChaInvenSummon.OffCheckAllItems();
 
-        DefineZENREROGamePlay.ShowWealth(m_laSellCost, 0);
+        DefineNGCGamePlay.ShowWealth(m_laSellCost, 0);
         m_laSellCount.text = FLLocalizeMgr.Instance.Find(212210011, new object[] { "0" });
 
         for (int i = 0; i < m_listSlot.Count; i++)
@@ -301,7 +301,7 @@ public class UI_Summon_Board : MonoBehaviour {
             if (!m_listSlot[i].gameObject.activeInHierarchy || !m_listSlot[i].IsCheck())
                 continue;
 
-            TimeSpan expiredTimeSpan = m_listSlot[i].Item.ExpireTime - ComZENREROApp.root.BaseTime.DateTime;
+            TimeSpan expiredTimeSpan = m_listSlot[i].Item.ExpireTime - ComNGCApp.root.BaseTime.DateTime;
             if (expiredTimeSpan.TotalSeconds <= 0)
             {
                 isExpired = true;
@@ -315,7 +315,7 @@ public class UI_Summon_Board : MonoBehaviour {
             return;
         }
 
-        List<ZENREROItem> sellItems = new List<ZENREROItem>();
+        List<NGCItem> sellItems = new List<NGCItem>();
         for (int i = 0; i < m_listItem.Count; i++)
         {
             if (m_listItem[i].IsCheck)
@@ -328,7 +328,7 @@ public class UI_Summon_Board : MonoBehaviour {
             return;
         }
 
-        NGCWCFWebMgr.Instance.Process(new NGCWCFWebItemSell(sellItems.ToArray()), DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.ITEM_SELL);
+        NGCWCFWebMgr.Instance.Process(new NGCWCFWebItemSell(sellItems.ToArray()), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.ITEM_SELL);
     }
 
     public void BN_SelectSellClose()
@@ -341,7 +341,7 @@ public class UI_Summon_Board : MonoBehaviour {
             m_listSlot[i].OffCheckMode();
         }
 
-        ZENREROCharacterMgr.Instance.ChaInvenSummon.OffCheckAllItems();
+        NGCCharacterMgr.Instance.ChaInvenSummon.OffCheckAllItems();
     }
 
     public void UpdateSellCheck()
@@ -359,7 +359,7 @@ public class UI_Summon_Board : MonoBehaviour {
 
         m_bnSelectSellAll.isEnabled = sellCount > 0;
 
-        DefineZENREROGamePlay.ShowWealth(m_laSellCost, value);
+        DefineNGCGamePlay.ShowWealth(m_laSellCost, value);
         m_laSellCount.text = FLLocalizeMgr.Instance.Find(212210011, new object[] { sellCount.ToString() });
     }
 
@@ -371,8 +371,8 @@ public class UI_Summon_Board : MonoBehaviour {
     public void UpdateSlotCount()
     {
         m_laSlotCount.text = string.Format("{0}/{1}",
-            ZENREROCharacterMgr.Instance.ChaInvenSummon.TakeSlotCount,
-            ZENREROCharacterMgr.Instance.ChaInvenSummon.OpenSlotCount);
+            NGCCharacterMgr.Instance.ChaInvenSummon.TakeSlotCount,
+            NGCCharacterMgr.Instance.ChaInvenSummon.OpenSlotCount);
     }
 
     public void CloseInfos()
@@ -381,7 +381,7 @@ public class UI_Summon_Board : MonoBehaviour {
         UI_Single.BN_Close();
         UI_Cooperation.BN_Close();
     }
-    public void ExpireSummon(ZENREROItemSummon item)
+    public void ExpireSummon(NGCItemSummon item)
     {
         if (m_objSell.activeInHierarchy)
             return;
@@ -400,7 +400,7 @@ public class UI_Summon_Board : MonoBehaviour {
                 return;
 
             m_isSendingList = true;
-            NGCWCFWebMgr.Instance.Process(new NGCWCFWebSummonList(false), DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.SUMMON_LIST);
+            NGCWCFWebMgr.Instance.Process(new NGCWCFWebSummonList(false), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.SUMMON_LIST);
         }      
     }
 }

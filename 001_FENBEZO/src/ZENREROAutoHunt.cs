@@ -254,7 +254,7 @@ public class ZENREROAutoHunt
 		}
 		m_naviAgent.angularSpeed = 0f;
 
-		m_dbAutoHunt = ZENRERODataMgr.Instance.DataVar.cha.autoHunt;
+		m_dbAutoHunt = NGCDataMgr.Instance.DataVar.cha.autoHunt;
 		// 직업별 데이터를 얻어온다.
 		m_dbChaAutoHuntInfo = null;
 		foreach(ZENRERODataChaAutoHuntInfo chaInfo in m_dbAutoHunt.autoHuntInfoList )
@@ -309,7 +309,7 @@ public class ZENREROAutoHunt
 		if(BSControlMgr.Instance.CtrlLinkAttack.IsAutoCombo )
 		{
 			BSSkillLink skillLink = BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink;
-			if(skillLink != null && skillLink.DBSkillLink.Skill_Type == DefineZENREROGamePlay.SKILL_TYPE.ACTIVE )
+			if(skillLink != null && skillLink.DBSkillLink.Skill_Type == DefineNGCGamePlay.SKILL_TYPE.ACTIVE )
 			{
 				return false;
 			}
@@ -336,17 +336,17 @@ public class ZENREROAutoHunt
 
 	bool CanDoAwake()
 	{
-		return ( m_Cha.ChaAwake.State == ZENREROChaAwake.STATE.CAN_AWAKE );
+		return ( m_Cha.ChaAwake.State == NGCChaAwake.STATE.CAN_AWAKE );
 	}
 
 	bool CanUseBuff()
 	{
-		return !ZENREROCharacterMgr.Instance.ChaSkillTree.IsCoolTimeingOnBuffSkillLink();
+		return !NGCCharacterMgr.Instance.ChaSkillTree.IsCoolTimeingOnBuffSkillLink();
 	}
 
 	bool DoAwake()
 	{
-		if(m_Cha.ChaAwake.State == ZENREROChaAwake.STATE.CAN_AWAKE )
+		if(m_Cha.ChaAwake.State == NGCChaAwake.STATE.CAN_AWAKE )
 		{
 			return ComBSMainPlayer.root.BSCharacter.SetAwake(true);
 		}
@@ -361,7 +361,7 @@ public class ZENREROAutoHunt
 	// 이단 벽 오브젝트를 찾는다. (이동 잠금 오브젝트)
 	GameObject FindDestroyObjectInAttkDist()
 	{
-		BSSkillLinkItem skillLinkItem = ZENREROCharacterMgr.Instance.ChaSkillTree.GetGeneralAttakLink(m_Cha.IsAwake).Find(
+		BSSkillLinkItem skillLinkItem = NGCCharacterMgr.Instance.ChaSkillTree.GetGeneralAttakLink(m_Cha.IsAwake).Find(
 				0, false);
 		if(skillLinkItem != null )
 		{
@@ -525,12 +525,12 @@ public class ZENREROAutoHunt
 			// 광역기 사용 조건을 만족하는구나
 			if(BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink != null )
 			{
-				if(BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink == ZENREROCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink(0))
+				if(BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink == NGCCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink(0))
 				{
 					roolBackInd = 1;
 					actOn = 0;
 				}
-				else if(BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink == ZENREROCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink(1))
+				else if(BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink == NGCCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink(1))
 				{
 					roolBackInd = 0;
 					actOn = 1;
@@ -558,9 +558,9 @@ public class ZENREROAutoHunt
 						}
 					}
 					// 백업 즉시 발동 스킬
-					if(normalAttackAdapt && !ZENREROCharacterMgr.Instance.ChaSkillTree.IsCoolTimeingOnActiveSkillLink(roolBackInd) )
+					if(normalAttackAdapt && !NGCCharacterMgr.Instance.ChaSkillTree.IsCoolTimeingOnActiveSkillLink(roolBackInd) )
 					{
-						BSSkillLinkItem skillLinkItem = ZENREROCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink(roolBackInd).Find(
+						BSSkillLinkItem skillLinkItem = NGCCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink(roolBackInd).Find(
 							0, true);
 						if(skillLinkItem != null && dist <= (skillLinkItem.Skill.DBSkill.Attk_Max_Dist + 
 						                                     m_dbChaAutoHuntInfo.validSkilldDist + range) )
@@ -580,9 +580,9 @@ public class ZENREROAutoHunt
 			{
 				// 발동 가능한 스킬 선택
 				int actSkill = SelectActiveSkill();
-				if( actSkill != -1 && !ZENREROCharacterMgr.Instance.ChaSkillTree.IsCoolTimeingOnActiveSkillLink(actSkill) )
+				if( actSkill != -1 && !NGCCharacterMgr.Instance.ChaSkillTree.IsCoolTimeingOnActiveSkillLink(actSkill) )
 				{
-					BSSkillLinkItem skillLinkItem = ZENREROCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink(actSkill).Find(
+					BSSkillLinkItem skillLinkItem = NGCCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink(actSkill).Find(
 						0, true);
 					if(skillLinkItem != null && dist <= (skillLinkItem.Skill.DBSkill.Attk_Max_Dist + 
 					                                     m_dbChaAutoHuntInfo.validSkilldDist + range) )
@@ -600,7 +600,7 @@ public class ZENREROAutoHunt
 
 		if(!retVal )
 		{
-			if(BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink == ZENREROCharacterMgr.Instance.ChaSkillTree.GetGeneralAttakLink(m_Cha.IsAwake))
+			if(BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink == NGCCharacterMgr.Instance.ChaSkillTree.GetGeneralAttakLink(m_Cha.IsAwake))
 			{
 				// 첫 스킬부터 연결 스킬이 발동중이다.(일반 공격 스킬로 지정된 연결)
 				BSSkill nexSkill = BSControlMgr.Instance.CtrlLinkAttack.NextSkillFromCurAppliedSkill; // 다음에 사용할 스킬
@@ -616,7 +616,7 @@ public class ZENREROAutoHunt
 			if(normalAttackAdapt)
 			{
 				// 별도의 스킬이 진행중인 것이 없다.
-				BSSkillLink skillLink = ZENREROCharacterMgr.Instance.ChaSkillTree.GetGeneralAttakLink(m_Cha.IsAwake);
+				BSSkillLink skillLink = NGCCharacterMgr.Instance.ChaSkillTree.GetGeneralAttakLink(m_Cha.IsAwake);
 				BSSkillLinkItem skillLinkItem = skillLink.Find( 0, false);
 				if(dist <= (skillLinkItem.Skill.DBSkill.Attk_Max_Dist + m_dbChaAutoHuntInfo.validSkilldDist) )
 				{
@@ -641,11 +641,11 @@ public class ZENREROAutoHunt
 	{
 		List<int> selectableSkillIndList = new List<int>();
 
-		if(!ZENREROCharacterMgr.Instance.ChaSkillTree.IsCoolTimeingOnActiveSkillLink(0 ) )
+		if(!NGCCharacterMgr.Instance.ChaSkillTree.IsCoolTimeingOnActiveSkillLink(0 ) )
 		{
 			selectableSkillIndList.Add(0);
 		}
-		if(!ZENREROCharacterMgr.Instance.ChaSkillTree.IsCoolTimeingOnActiveSkillLink(1 ) )
+		if(!NGCCharacterMgr.Instance.ChaSkillTree.IsCoolTimeingOnActiveSkillLink(1 ) )
 		{
 			selectableSkillIndList.Add(1);
 		}
@@ -689,7 +689,7 @@ public class ZENREROAutoHunt
 		float dist = Vector3.Distance(m_Cha.transform.position, objGO.transform.position);
 		bool normalAttackAdapt = true; // 본 공격 능력이 가능하냐?
 
-		if (BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink == ZENREROCharacterMgr.Instance.ChaSkillTree.GetGeneralAttakLink(m_Cha.IsAwake))
+		if (BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink == NGCCharacterMgr.Instance.ChaSkillTree.GetGeneralAttakLink(m_Cha.IsAwake))
 		{
 			// 첫 스킬부터 연결 스킬이 발동중이다.(일반 공격 스킬로 지정된 연결)
 			BSSkill nexSkill = BSControlMgr.Instance.CtrlLinkAttack.NextSkillFromCurAppliedSkill; // 다음에 사용할 스킬
@@ -704,7 +704,7 @@ public class ZENREROAutoHunt
 
 		if (normalAttackAdapt)
 		{
-			BSSkillLink skillLink = ZENREROCharacterMgr.Instance.ChaSkillTree.GetGeneralAttakLink(m_Cha.IsAwake);
+			BSSkillLink skillLink = NGCCharacterMgr.Instance.ChaSkillTree.GetGeneralAttakLink(m_Cha.IsAwake);
 			BSSkillLinkItem skillLinkItem = skillLink.Find(0, false);
 			if (dist <= (skillLinkItem.Skill.DBSkill.Attk_Max_Dist + m_dbAutoHunt.vaildObjestAttakDist))
 			{
@@ -779,7 +779,7 @@ public class ZENREROAutoHunt
 		if(BSControlMgr.Instance.IsAutoCombo)
 		{
 			BSSkillLink curSkillLink = BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink;
-			if(curSkillLink != null && curSkillLink.DBSkillLink.Skill_Type != DefineZENREROGamePlay.SKILL_TYPE.ACTIVE )
+			if(curSkillLink != null && curSkillLink.DBSkillLink.Skill_Type != DefineNGCGamePlay.SKILL_TYPE.ACTIVE )
 			{
 				if(!m_IsUserAttackKeyDowning && BSControlMgr.Instance.IsMove())
 				{
@@ -976,7 +976,7 @@ public class ZENREROAutoHunt
 
 		if(BSControlMgr.Instance.IsMoveWhenAttack)
 		{
-			if( (useingSkill.SkillLink.DBSkillLink.Skill_Type) != DefineZENREROGamePlay.SKILL_TYPE.ACTIVE )
+			if( (useingSkill.SkillLink.DBSkillLink.Skill_Type) != DefineNGCGamePlay.SKILL_TYPE.ACTIVE )
 			{
 				UpdateRotateWhenMoveAttackOnAttack();
 				GoToAttackTargetOnAttack();
@@ -1271,13 +1271,13 @@ public class ZENREROAutoHunt
 	public bool CheckOtherReservedInputAction()
 	{
 		int curUsingSkillLinkInd = -1;
-		if(BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink == ZENREROCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink(
+		if(BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink == NGCCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink(
 			0))
 		{
 			// 주력 스킬 사용중
 			curUsingSkillLinkInd = 0;
 		}
-		else if(BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink == ZENREROCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink(
+		else if(BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink == NGCCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink(
 			1))
 		{
 			// 광역 스킬 사용중
@@ -1344,13 +1344,13 @@ public class ZENREROAutoHunt
 	public bool ProcessReseredAttack()
 	{
 		int curUsingSkillLinkInd = -1;
-		if(BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink == ZENREROCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink(
+		if(BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink == NGCCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink(
 			0))
 		{
 			// 주력 스킬 사용중
 			curUsingSkillLinkInd = 0;
 		}
-		else if(BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink == ZENREROCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink(
+		else if(BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink == NGCCharacterMgr.Instance.ChaSkillTree.GetSelectActiveSkillLink(
 			1))
 		{
 			// 광역 스킬 사용중
@@ -1378,7 +1378,7 @@ public class ZENREROAutoHunt
 			}
 			if(m_ReservedInputAction == ZENREROAutoHunt.INPUT_ACTION.GEN_ATTACK)
 			{
-				if(BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink != ZENREROCharacterMgr.Instance.ChaSkillTree.GetGeneralAttakLink(m_Cha.IsAwake) )
+				if(BSControlMgr.Instance.CtrlLinkAttack.CurSkillLink != NGCCharacterMgr.Instance.ChaSkillTree.GetGeneralAttakLink(m_Cha.IsAwake) )
 				{
 					BSControlMgr.Instance.InputNormalAttackDown(false);
 					m_IsActSkillAttacking = false;

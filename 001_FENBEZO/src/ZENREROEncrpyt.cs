@@ -11,7 +11,7 @@ public class ZENREROEncrpyt
 
     public static string GetEncrpytSignature(string key, string signature = null)
     {
-        signature = ZENREROPluginUtils.GetSignature(signature);
+        signature = NGCPluginUtils.GetSignature(signature);
         if (signature != null && signature.Length > 0)
         {
             signature = signature.Trim();

@@ -19,7 +19,7 @@ public class ZENREROInGameDirGameClearNormal : ZENREROInGameDirGameClear
     
     public override bool Initialize()
     {
-        ZENREROInGameDirGameClearNormalData dirClearNormalData = ZENRERODataMgr.Instance.DataVar.inGame.dirClear;
+        ZENREROInGameDirGameClearNormalData dirClearNormalData = NGCDataMgr.Instance.DataVar.inGame.dirClear;
 
         FLAniCurveData aniCurveData = FLAniCurveMgr.Instance.Find(dirClearNormalData.aniCurveIDTimeScale);
         if (aniCurveData == null)
@@ -42,7 +42,7 @@ public class ZENREROInGameDirGameClearNormal : ZENREROInGameDirGameClear
 
     public override void Start()
     {
-        m_ZoomInc = ZENRERODataMgr.Instance.DataVar.inGame.dirClear.zoomInc;
+        m_ZoomInc = NGCDataMgr.Instance.DataVar.inGame.dirClear.zoomInc;
 
         m_NowRealTime = Time.realtimeSinceStartup;
 

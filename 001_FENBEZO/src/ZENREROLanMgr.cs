@@ -27,7 +27,7 @@ public class ZENREROLanMgr
     /// <returns>리턴 값 : 금지어가 있는 경우는 null이 아닌 입력된 문자서, 금지어가 없는 경우는 null</returns>
     public string IsInRangeBanUnicode(string value)
     {
-        List<DBUnicodeBanCharacters> list = ZENRERODataMgr.Instance.DBUnicodeBanCharacterList;
+        List<DBUnicodeBanCharacters> list = NGCDataMgr.Instance.DBUnicodeBanCharacterList;
 
         string byteValue = System.Text.Encoding.Unicode.GetString(System.Text.Encoding.Unicode.GetBytes(value));
         char[] charList = byteValue.ToCharArray();

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ZENREROResPSIntro : ZENREROResProcSet
+public class ZENREROResPSIntro : NGCResProcSet
 {
     //Public Interface
     public ZENREROResPSIntro() { }
@@ -8,8 +8,8 @@ public class ZENREROResPSIntro : ZENREROResProcSet
     //Member Function
     public override bool OnInitialize()
     {
-        m_SceneID = DefineSystem.ZENRERO_SCENE_ID.INTRO;
-        m_LoadID = DefineSystem.ZENRERO_RESOURCE_LOAD_ID.SCENE_INTRO;
+        m_SceneID = DefineSystem.NGC_SCENE_ID.INTRO;
+        m_LoadID = DefineSystem.NGC_RESOURCE_LOAD_ID.SCENE_INTRO;
         m_TextGroudID = (int)m_LoadID;
 
         return true;
@@ -17,12 +17,12 @@ public class ZENREROResPSIntro : ZENREROResProcSet
 
     public override bool OnRegisterProcElem()
     {
-        ZENREROResProcElem procElem = ZENREROResMgr.Instance.ProcElemList.Get((int)ZENREROResMgr.PROC_ELEM_ID.INTRO_IMAGE);
+        NGCResProcElem procElem = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.INTRO_IMAGE);
         if (procElem == null)
         {
             return false;
         }
-        AddProcElem(new ZENREROResProcElemInfo(procElem, false));
+        AddProcElem(new NGCResProcElemInfo(procElem, false));
 
         return true;
     }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ZENREROResPSLoadData : ZENREROResProcSet
+public class ZENREROResPSLoadData : NGCResProcSet
 {
     //Publice Interface
     public ZENREROResPSLoadData() { }
@@ -8,8 +8,8 @@ public class ZENREROResPSLoadData : ZENREROResProcSet
     //Member Function
     public override bool OnInitialize()
     {
-        m_SceneID = DefineSystem.ZENRERO_SCENE_ID.LOAD_DATA;
-        m_LoadID = DefineSystem.ZENRERO_RESOURCE_LOAD_ID.SCENE_LOAD_DATA;
+        m_SceneID = DefineSystem.NGC_SCENE_ID.LOAD_DATA;
+        m_LoadID = DefineSystem.NGC_RESOURCE_LOAD_ID.SCENE_LOAD_DATA;
         m_TextGroudID = (int)m_LoadID;
 
         m_IsClearCameraWhenUnloading = false;
@@ -18,12 +18,12 @@ public class ZENREROResPSLoadData : ZENREROResProcSet
 
     public override bool OnRegisterProcElem()
     {
-        ZENREROResProcElem procElem = ZENREROResMgr.Instance.ProcElemList.Get((int)ZENREROResMgr.PROC_ELEM_ID.LOAD_DATA_IMAGE);
+        NGCResProcElem procElem = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.LOAD_DATA_IMAGE);
         if (procElem == null)
         {
             return false;
         }
-        AddProcElem(new ZENREROResProcElemInfo(procElem, true));
+        AddProcElem(new NGCResProcElemInfo(procElem, true));
 
         return true;
     }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ZENREROResPSLoading : ZENREROResProcSet
+public class ZENREROResPSLoading : NGCResProcSet
 {
     //Public Interface
     public ZENREROResPSLoading() { }
@@ -8,8 +8,8 @@ public class ZENREROResPSLoading : ZENREROResProcSet
     //Member Function
     public override bool OnInitialize()
     {
-        m_SceneID = DefineSystem.ZENRERO_SCENE_ID.IN_GAME_LOADING;
-        m_LoadID = DefineSystem.ZENRERO_RESOURCE_LOAD_ID.SCENE_IN_GAME_LOADING;
+        m_SceneID = DefineSystem.NGC_SCENE_ID.IN_GAME_LOADING;
+        m_LoadID = DefineSystem.NGC_RESOURCE_LOAD_ID.SCENE_IN_GAME_LOADING;
         m_TextGroudID = (int)m_LoadID;
 
         return true;
@@ -17,20 +17,20 @@ public class ZENREROResPSLoading : ZENREROResProcSet
 
     public override bool OnRegisterProcElem()
     {
-        ZENREROResProcElem procElem0 = ZENREROResMgr.Instance.ProcElemList.Get((int)ZENREROResMgr.PROC_ELEM_ID.INTRO_IMAGE); 
+        NGCResProcElem procElem0 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.INTRO_IMAGE); 
         if (procElem0 == null)
         {
             return false;
         }
 
-        ZENREROResProcElem procElem1 = ZENREROResMgr.Instance.ProcElemList.Get((int)ZENREROResMgr.PROC_ELEM_ID.IN_GAME_LOADING_IMG);
+        NGCResProcElem procElem1 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.IN_GAME_LOADING_IMG);
         if (procElem1 == null)
         {
             return false;
         }
 
-        AddProcElem(new ZENREROResProcElemInfo(procElem1, true));
-        AddProcElem(new ZENREROResProcElemInfo(procElem0, true));
+        AddProcElem(new NGCResProcElemInfo(procElem1, true));
+        AddProcElem(new NGCResProcElemInfo(procElem0, true));
 
         return true;
     }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ZENREROResPSLobby : ZENREROResProcSet
+public class ZENREROResPSLobby : NGCResProcSet
 {
     //Public Interface
     public ZENREROResPSLobby() { }
@@ -8,8 +8,8 @@ public class ZENREROResPSLobby : ZENREROResProcSet
     //Member Function
     public override bool OnInitialize()
     {
-        m_SceneID = DefineSystem.ZENRERO_SCENE_ID.LOBBY;
-        m_LoadID = DefineSystem.ZENRERO_RESOURCE_LOAD_ID.SCENE_LOBBY;
+        m_SceneID = DefineSystem.NGC_SCENE_ID.LOBBY;
+        m_LoadID = DefineSystem.NGC_RESOURCE_LOAD_ID.SCENE_LOBBY;
         m_TextGroudID = (int)m_LoadID;
 
         return true;
@@ -17,48 +17,48 @@ public class ZENREROResPSLobby : ZENREROResProcSet
 
     public override bool OnRegisterProcElem()
     {
-        ZENREROResProcElem procElem0 = ZENREROResMgr.Instance.ProcElemList.Get((int)ZENREROResMgr.PROC_ELEM_ID.COM_TEXT);
+        NGCResProcElem procElem0 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.COM_TEXT);
         if (procElem0 == null)
         {
             return false;
         }
 
-        ZENREROResProcElem procElem1 = ZENREROResMgr.Instance.ProcElemList.Get((int)ZENREROResMgr.PROC_ELEM_ID.COM_SYSTEM_DATA);
+        NGCResProcElem procElem1 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.COM_SYSTEM_DATA);
         if (procElem1 == null)
         {
             return false;
         }
 
-        ZENREROResProcElem procElem2 = ZENREROResMgr.Instance.ProcElemList.Get((int)ZENREROResMgr.PROC_ELEM_ID.INTRO_IMAGE);
+        NGCResProcElem procElem2 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.INTRO_IMAGE);
         if (procElem2 == null)
         {
             return false;
         }
 
-        ZENREROResProcElem procElem3 = ZENREROResMgr.Instance.ProcElemList.Get((int)ZENREROResMgr.PROC_ELEM_ID.COM_UI);
+        NGCResProcElem procElem3 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.COM_UI);
         if (procElem3 == null)
         {
             return false;
         }
 
-        ZENREROResProcElem procElem4 = ZENREROResMgr.Instance.ProcElemList.Get((int)ZENREROResMgr.PROC_ELEM_ID.LOBBY_DATA);
+        NGCResProcElem procElem4 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.LOBBY_DATA);
         if (procElem4 == null)
         {
             return false;
         }
 
-        ZENREROResProcElem procElem5 = ZENREROResMgr.Instance.ProcElemList.Get((int)ZENREROResMgr.PROC_ELEM_ID.LOBBY_UI);
+        NGCResProcElem procElem5 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.LOBBY_UI);
         if (procElem5 == null)
         {
             return false;
         }
 
-        AddProcElem(new ZENREROResProcElemInfo(procElem0, true));
-        AddProcElem(new ZENREROResProcElemInfo(procElem1, true));
-        AddProcElem(new ZENREROResProcElemInfo(procElem2, true));
-        AddProcElem(new ZENREROResProcElemInfo(procElem3, false));
-        AddProcElem(new ZENREROResProcElemInfo(procElem4, true));
-        AddProcElem(new ZENREROResProcElemInfo(procElem5, true));
+        AddProcElem(new NGCResProcElemInfo(procElem0, true));
+        AddProcElem(new NGCResProcElemInfo(procElem1, true));
+        AddProcElem(new NGCResProcElemInfo(procElem2, true));
+        AddProcElem(new NGCResProcElemInfo(procElem3, false));
+        AddProcElem(new NGCResProcElemInfo(procElem4, true));
+        AddProcElem(new NGCResProcElemInfo(procElem5, true));
 
         return true;
     }
@@ -88,16 +88,16 @@ public class ZENREROResPSLobby : ZENREROResProcSet
     {
         SolriRel.MyUtilUnitySystem.ResumeFuntionWtihUnityTime();
 
-        ZENREROResPEComUI comUIProCol = (ZENREROResPEComUI)GetProcElem(ZENREROResMgr.PROC_ELEM_TYPE.UI);
+        NGCResPEComUI comUIProCol = (NGCResPEComUI)GetProcElem(NGCResMgr.PROC_ELEM_TYPE.UI);
         Object.Instantiate(comUIProCol.GetAsset());
 
-        ZENREROResPELobbyEtc lobbyEtcProCol = (ZENREROResPELobbyEtc)GetProcElem(ZENREROResMgr.PROC_ELEM_TYPE.UI_ETC);
+        NGCResPELobbyEtc lobbyEtcProCol = (NGCResPELobbyEtc)GetProcElem(NGCResMgr.PROC_ELEM_TYPE.UI_ETC);
         Object.Instantiate(lobbyEtcProCol.chaRoot);
         Object.Instantiate(lobbyEtcProCol.friendRoot);
 
         //Change the lobby
-        ComZENREROSceneLobbyFriendRoot.root.friendRootWithUIGO.OnOff(false);        
-        ComZENREROSceneLobbyChaRoot.root.chaRootWithUIGO.resetCharModelCamera();
-        ComZENREROSceneLobby.root.SetAfterCompleteDownload();
+        ComNGCSceneLobbyFriendRoot.root.friendRootWithUIGO.OnOff(false);        
+        ComNGCSceneLobbyChaRoot.root.chaRootWithUIGO.resetCharModelCamera();
+        ComNGCSceneLobby.root.SetAfterCompleteDownload();
     }
 }

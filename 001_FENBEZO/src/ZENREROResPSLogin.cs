@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ZENREROResPSLogin : ZENREROResProcSet
+public class ZENREROResPSLogin : NGCResProcSet
 {
     //Public Interface
     public ZENREROResPSLogin() { }
@@ -8,8 +8,8 @@ public class ZENREROResPSLogin : ZENREROResProcSet
     //Member Function
     public override bool OnInitialize()
     {
-        m_SceneID = DefineSystem.ZENRERO_SCENE_ID.LOGIN;
-        m_LoadID = DefineSystem.ZENRERO_RESOURCE_LOAD_ID.SCENE_LOGIN;
+        m_SceneID = DefineSystem.NGC_SCENE_ID.LOGIN;
+        m_LoadID = DefineSystem.NGC_RESOURCE_LOAD_ID.SCENE_LOGIN;
         m_TextGroudID = (int)m_LoadID;
 
         return true;
@@ -17,27 +17,27 @@ public class ZENREROResPSLogin : ZENREROResProcSet
 
     public override bool OnRegisterProcElem()
     {
-        ZENREROResProcElem procElem0 = ZENREROResMgr.Instance.ProcElemList.Get((int)ZENREROResMgr.PROC_ELEM_ID.COM_TEXT);
+        NGCResProcElem procElem0 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.COM_TEXT);
         if (procElem0 == null)
         {
             return false;
         }
 
-        ZENREROResProcElem procElem1 = ZENREROResMgr.Instance.ProcElemList.Get((int)ZENREROResMgr.PROC_ELEM_ID.COM_SYSTEM_DATA);
+        NGCResProcElem procElem1 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.COM_SYSTEM_DATA);
         if (procElem1 == null)
         {
             return false;
         }
 
-        ZENREROResProcElem procElem2 = ZENREROResMgr.Instance.ProcElemList.Get((int)ZENREROResMgr.PROC_ELEM_ID.INTRO_IMAGE);
+        NGCResProcElem procElem2 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.INTRO_IMAGE);
         if (procElem2 == null)
         {
             return false;
         }
 
-        AddProcElem(new ZENREROResProcElemInfo(procElem2, true));
-        AddProcElem(new ZENREROResProcElemInfo(procElem0, true));
-        AddProcElem(new ZENREROResProcElemInfo(procElem1, true));
+        AddProcElem(new NGCResProcElemInfo(procElem2, true));
+        AddProcElem(new NGCResProcElemInfo(procElem0, true));
+        AddProcElem(new NGCResProcElemInfo(procElem1, true));
         return true;
     }
 

@@ -3,6 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class ZENREROResourceNameInfo
 {
-    public DefineSystem.ZENRERO_RESOURCE_LOAD_ID loadID;
+    public DefineSystem.NGC_RESOURCE_LOAD_ID loadID;
     public string name;
 }

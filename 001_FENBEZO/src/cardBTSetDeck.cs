@@ -11,18 +11,18 @@ public class NGCWCFWebResultSetDeck
 
 public class NGCWCFWebCardBTSetDeck : SolriRel.FLWCFWeb
 {
-	DefineZENREROGamePlay.FUNC_DEFAULT m_funcEnd = null;
-	public NGCWCFWebCardBTSetDeck( DefineZENREROGamePlay.FUNC_DEFAULT funcEnd = null )
+	DefineNGCGamePlay.FUNC_DEFAULT m_funcEnd = null;
+	public NGCWCFWebCardBTSetDeck( DefineNGCGamePlay.FUNC_DEFAULT funcEnd = null )
 	{
 		m_funcEnd = funcEnd;
 	}
 
 	protected override bool OnProcessFormData(Dictionary<string, object> form)
 	{
-		form.Add("MatchDeckNum", ZENREROCardBTMgr.Instance.MatchDeckNum);
+		form.Add("MatchDeckNum", NGCCardBTMgr.Instance.MatchDeckNum);
 
 		List<NGCWCFWebDataCardBTDeckInfo> listDeckInfo = new List<NGCWCFWebDataCardBTDeckInfo>();
-		ZENREROCardBTMgr.Deck[] arDeck = ZENREROCardBTMgr.Instance.ArrayDeck;
+		NGCCardBTMgr.Deck[] arDeck = NGCCardBTMgr.Instance.ArrayDeck;
 		for ( int i=0; i<arDeck.Length; ++i )
 		{
 			if ( arDeck[i] == null || arDeck[i].jinnDeck == null )
@@ -52,21 +52,21 @@ public class NGCWCFWebCardBTSetDeck : SolriRel.FLWCFWeb
 
 		if(NGCWCFWebResult<NGCWCFWebResultSetDeck>.GetData(resultText, out webResult))
 		{
-			if(webResult.ErrorCode == (int)ZENREROErrorCodeMgr.DB_ERROR_CODE.NONE)
+			if(webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.NONE)
 			{
-				ZENREROCardBTMgr.Instance.SaveDeck();
+				NGCCardBTMgr.Instance.SaveDeck();
 
 				if (m_funcEnd != null)
 					m_funcEnd();
 			}
 			else
 			{
-				ZENREROErrorCodeMgr.Instance.Process(webResult.ErrorCode, this);
+				NGCErrorCodeMgr.Instance.Process(webResult.ErrorCode, this);
 			}
 		}
 		else
 		{
-			ZENREROErrorCodeMgr.Instance.Process((int)ZENREROErrorCodeMgr.DB_ERROR_CODE.PARSE, this);		
+			NGCErrorCodeMgr.Instance.Process((int)NGCErrorCodeMgr.DB_ERROR_CODE.PARSE, this);		
 		}
 	}
 

@@ -18,7 +18,7 @@ public class ZENREROWebAPICashShopRemainInfo
 	#endregion
 }
 
-public class ZENREROWebAPIMonthlyItem
+public class NGCWebAPIMonthlyItem
 {
 	#region Public Properties
 
@@ -37,7 +37,7 @@ public class ZENREROWebAPIMonthlyItem
 	#endregion
 }
 
-public class ZENREROWebAPIGradeInfo
+public class NGCWebAPIGradeInfo
 {
 	#region Public Properties
 
@@ -61,8 +61,8 @@ public class NGCWCFWebResultBuyProduct
 	
 	public ZENREROWebAPICashShopGiveInfo[] Infos { get; set; }
 	public ZENREROWebAPICashShopRemainInfo	RemainInfo { get; set; }
-	public ZENREROWebAPIMonthlyItem[] Monthly { get; set; }
-	public ZENREROWebAPIGradeInfo[] GradeInfo { get; set; }
+	public NGCWebAPIMonthlyItem[] Monthly { get; set; }
+	public NGCWebAPIGradeInfo[] GradeInfo { get; set; }
 	
 	public int TotalCashCount { get; set; }
 	public int TotalMoneyCount { get; set; }

@@ -205,15 +205,15 @@ namespace SolriRel
             form.Add("_msgtype", key);
             // The session id travels in the body as _sid and is left out until a reply has
             // supplied one.
-            if (!string.IsNullOrEmpty(ZENREROGameDocument.Instance.SID))
+            if (!string.IsNullOrEmpty(NGCGameDocument.Instance.SID))
             {
-                form.Add("_sid", ZENREROGameDocument.Instance.SID);
+                form.Add("_sid", NGCGameDocument.Instance.SID);
             }
 
             // Sends back the value saved from an earlier reply's SET-COOKIE header.
-            if (!string.IsNullOrEmpty(ZENREROGameDocument.Instance.IFUN_COOKIE))
+            if (!string.IsNullOrEmpty(NGCGameDocument.Instance.IFUN_COOKIE))
             {
-                hash.Add("COOKIE", ZENREROGameDocument.Instance.IFUN_COOKIE);
+                hash.Add("COOKIE", NGCGameDocument.Instance.IFUN_COOKIE);
             }
             
             hash.Add("Method-Type", "POST");
@@ -325,7 +325,7 @@ namespace SolriRel
                     NGCWCFWebResultMessage result = null;
                     NGCWCFWebResult<NGCWCFWebResultMessage>.GetData(text, ref result);
 
-                    BSModalDlgMgr.root.ShowDlg(result.Message, BSModalDlgMgr.TYPE.OK, ComZENREROApp.root.Terminate, null, 1005002, 1005001);
+                    BSModalDlgMgr.root.ShowDlg(result.Message, BSModalDlgMgr.TYPE.OK, ComNGCApp.root.Terminate, null, 1005002, 1005001);
                     if (isUseProcessFunc)
                     {
                         if (endProcessFunc != null)
@@ -337,17 +337,17 @@ namespace SolriRel
 
                 // A cookie is taken only while none is held, so later SET-COOKIE headers do not
                 // replace it until the session-closed path clears it.
-                if (string.IsNullOrEmpty(ZENREROGameDocument.Instance.IFUN_COOKIE))
+                if (string.IsNullOrEmpty(NGCGameDocument.Instance.IFUN_COOKIE))
                 {
                     if (www.responseHeaders.ContainsKey("SET-COOKIE"))
-                        ZENREROGameDocument.Instance.IFUN_COOKIE = www.responseHeaders["SET-COOKIE"];
+                        NGCGameDocument.Instance.IFUN_COOKIE = www.responseHeaders["SET-COOKIE"];
                 }
 
                 IFunJsonHelper result1 = null;
                 NGCWCFWebResult<IFunJsonHelper>.GetData(text, ref result1);
                 // Overwritten from every reply that gets this far, so the next request carries the
                 // id the server just returned.
-                ZENREROGameDocument.Instance.SID = result1._sid;
+                NGCGameDocument.Instance.SID = result1._sid;
 
                 // A closed session shows a dialog leading to GoToLoginScene, using the timeout
                 // text when the body mentions session time out. The id and cookie are cleared so
@@ -358,8 +358,8 @@ namespace SolriRel
                         SystemDialog.showDialog(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Session_Timeout),  FLLocalizeMgr.Instance.Find(1005002), null, GoToLoginScene, null);
                     else
                         SystemDialog.showDialog(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Session_Closed),  FLLocalizeMgr.Instance.Find(1005002), null, GoToLoginScene, null);
-                    ZENREROGameDocument.Instance.SID = string.Empty;
-                    ZENREROGameDocument.Instance.IFUN_COOKIE = string.Empty;
+                    NGCGameDocument.Instance.SID = string.Empty;
+                    NGCGameDocument.Instance.IFUN_COOKIE = string.Empty;
 
                     if(isUseProcessFunc)
                     {
@@ -387,13 +387,13 @@ namespace SolriRel
         /// </summary>
         void GoToLoginScene()
         {
-            if(ComZENREROApp.root.useWELVIVIK)
+            if(ComNGCApp.root.useWELVIVIK)
                 NPAccountMgr.Instance.UnlockProcess();
 
-            if(ComZENRERONetIFLobbyChatRoot.root != null)
-                GameObject.Destroy(ComZENRERONetIFLobbyChatRoot.root);
+            if(ComNGCNetIFLobbyChatRoot.root != null)
+                GameObject.Destroy(ComNGCNetIFLobbyChatRoot.root);
 
-            ZENREROResMgr.Instance.LoadSet(ZENREROResMgr.PROC_SET_TYPE.SCENE_LOGIN, ComZENREROSceneLogin.LoadResultScene, true, true);
+            NGCResMgr.Instance.LoadSet(NGCResMgr.PROC_SET_TYPE.SCENE_LOGIN, ComNGCSceneLogin.LoadResultScene, true, true);
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using SolriRel;
 
-public class ZENREROCameraList
+public class NGCCameraList
 {
 
 	UnityEngine.Camera m_ModalCamera;

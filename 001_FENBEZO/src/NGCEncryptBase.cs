@@ -1,4 +1,4 @@
-public class ZENREROEncryptBase
+public class NGCEncryptBase
 {
 	public virtual string GetEncrpytSignature( string key )
 	{

@@ -1,18 +1,18 @@
 using UnityEngine;
 
-public class ZENREROErrorCodeMgr : SolriRel.FLErrorCodeMgr
+public class NGCErrorCodeMgr : SolriRel.FLErrorCodeMgr
 {
-	private ZENREROErrorCodeMgr() {}
+	private NGCErrorCodeMgr() {}
 
-	private static volatile ZENREROErrorCodeMgr instance;
+	private static volatile NGCErrorCodeMgr instance;
 
-	public static ZENREROErrorCodeMgr	Instance
+	public static NGCErrorCodeMgr	Instance
 	{
 		get
 		{
 			if( instance == null )
 			{
-				instance = new ZENREROErrorCodeMgr();
+				instance = new NGCErrorCodeMgr();
 			}
 			return instance;
 		}
@@ -26,14 +26,14 @@ public class ZENREROErrorCodeMgr : SolriRel.FLErrorCodeMgr
 
 	protected override void OnRetry( SolriRel.FLDBErrorCode dbErr, object args )
 	{
-		ComZENREROApp.root.CameraList.EnableOnModalCamera( true );
+		ComNGCApp.root.CameraList.EnableOnModalCamera( true );
 	}
 
 	protected override void OnRetryWeb( SolriRel.FLDBErrorCode dbErr, SolriRel.FLWCFWeb web, object args )
 	{
 		if( web != null )
 		{
-			ComZENREROApp.root.CameraList.EnableOnModalCamera( true );
+			ComNGCApp.root.CameraList.EnableOnModalCamera( true );
 			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( dbErr.TextID ), BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc( web.Retry ), null, 1005002, 1005001 );
 		}
 	}
@@ -45,7 +45,7 @@ public class ZENREROErrorCodeMgr : SolriRel.FLErrorCodeMgr
 	
 	protected override void OnNotice( SolriRel.FLDBErrorCode dbErr, object args )
 	{
-		ComZENREROApp.root.CameraList.EnableOnModalCamera( true );
+		ComNGCApp.root.CameraList.EnableOnModalCamera( true );
 		
 		SolriRel.FLErrorArgs errArgs = args as SolriRel.FLErrorArgs;
 
@@ -76,7 +76,7 @@ public class ZENREROErrorCodeMgr : SolriRel.FLErrorCodeMgr
 	{
 		string errorCodeText = string.Empty;
 		
-		if( ComZENREROApp.root.showErrorCodeOnPopup )
+		if( ComNGCApp.root.showErrorCodeOnPopup )
 		{
 			errorCodeText = string.Format( "\n ({0})", dbErr.ErrorCode );
 		}
@@ -89,20 +89,20 @@ public class ZENREROErrorCodeMgr : SolriRel.FLErrorCodeMgr
 	
 	protected override void OnExit( SolriRel.FLDBErrorCode dbErr, object args )
 	{
-		ComZENREROApp.root.CameraList.EnableOnModalCamera( true );
+		ComNGCApp.root.CameraList.EnableOnModalCamera( true );
 		if( dbErr.ShowPopup )
 		{
-			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( dbErr.TextID ), BSModalDlgMgr.TYPE.OK, new BSModalDlgMgr.DelegateFunc( ComZENREROApp.root.Terminate ), null, 1005002, 1005001 );
+			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( dbErr.TextID ), BSModalDlgMgr.TYPE.OK, new BSModalDlgMgr.DelegateFunc( ComNGCApp.root.Terminate ), null, 1005002, 1005001 );
 		}
 		else
 		{
-			ComZENREROApp.root.Terminate();
+			ComNGCApp.root.Terminate();
 		}
 	}
 	
 	protected override void OnRestart( SolriRel.FLDBErrorCode dbErr, object args )
 	{
-		ComZENREROApp.root.CameraList.EnableOnModalCamera( true );
+		ComNGCApp.root.CameraList.EnableOnModalCamera( true );
 		if( dbErr.ShowPopup )
 		{
 			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( dbErr.TextID ), BSModalDlgMgr.TYPE.OK, new BSModalDlgMgr.DelegateFunc( GoToLoginScene ), null, 1005002, 1005001 );
@@ -115,21 +115,21 @@ public class ZENREROErrorCodeMgr : SolriRel.FLErrorCodeMgr
 
 	private void GoToLoginScene()
 	{	
-		ZENREROGameDocument.Instance.SID = string.Empty;
+		NGCGameDocument.Instance.SID = string.Empty;
 
 		BSModalDlgMgr.root.screenLockPanel.UnLock();
 		
-		if( ComZENREROApp.root.useWELVIVIK )
+		if( ComNGCApp.root.useWELVIVIK )
 		{
 			NPAccountMgr.Instance.UnlockProcess();
 		}
 
-		if( ComZENRERONetIFLobbyChatRoot.root != null )
+		if( ComNGCNetIFLobbyChatRoot.root != null )
 		{
-			GameObject.Destroy( ComZENRERONetIFLobbyChatRoot.root );
+			GameObject.Destroy( ComNGCNetIFLobbyChatRoot.root );
 		}
 
-		ZENREROResMgr.Instance.LoadSet( ZENREROResMgr.PROC_SET_TYPE.SCENE_LOGIN, ComZENREROSceneLogin.LoadResultScene, true, true );
+		NGCResMgr.Instance.LoadSet( NGCResMgr.PROC_SET_TYPE.SCENE_LOGIN, ComNGCSceneLogin.LoadResultScene, true, true );
 	}
 
 	protected override void OnSendServer( SolriRel.FLDBErrorCode dbErr, SolriRel.FLErrorInformation info, object args )
@@ -145,8 +145,8 @@ public class ZENREROErrorCodeMgr : SolriRel.FLErrorCodeMgr
 
 	protected override void OnNotFoundErrorNo( int errorNo, string stackTrace, object args )
 	{
-		ComZENREROApp.root.CameraList.EnableOnModalCamera( true );
-		BSModalDlgMgr.root.ShowDlg( errorNo.ToString(), BSModalDlgMgr.TYPE.OK, new BSModalDlgMgr.DelegateFunc( ComZENREROApp.root.Terminate ), null, 1005002, 1005001 );
+		ComNGCApp.root.CameraList.EnableOnModalCamera( true );
+		BSModalDlgMgr.root.ShowDlg( errorNo.ToString(), BSModalDlgMgr.TYPE.OK, new BSModalDlgMgr.DelegateFunc( ComNGCApp.root.Terminate ), null, 1005002, 1005001 );
 	}
 
 	protected override void OnRegisterSyncFunc()

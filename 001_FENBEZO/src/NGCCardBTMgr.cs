@@ -1,29 +1,29 @@
 using System.Collections.Generic;
 
-public class ZENREROCardBTMgr
+public class NGCCardBTMgr
 {
 	static int		MAX_DECK_CNT	= 5;
 	
 	public class	Deck
 	{
-		public ZENREROItemJinn[]	
-								jinnDeck	= new ZENREROItemJinn[3];
+		public NGCItemJinn[]	
+								jinnDeck	= new NGCItemJinn[3];
 	}
 
-	static volatile ZENREROCardBTMgr
+	static volatile NGCCardBTMgr
 					instance;
-	public static ZENREROCardBTMgr
+	public static NGCCardBTMgr
 					Instance
 	{
 		get
 		{
 			if(instance==null)
-				instance	= new ZENREROCardBTMgr();
+				instance	= new NGCCardBTMgr();
 			return instance;
 		}
 	}	
 
-	ZENREROCardBTMgr()
+	NGCCardBTMgr()
 	{
 	}
 
@@ -82,8 +82,8 @@ public class ZENREROCardBTMgr
 	NGCWCFWebResultCardBTDeckInfo
 					webDBDeck;
 
-	List<ZENREROItemJinn>
-					listAllMyJinn	= new List<ZENREROItemJinn>();
+	List<NGCItemJinn>
+					listAllMyJinn	= new List<NGCItemJinn>();
 	public int		HaveJinnCount
 	{
 		get{
@@ -91,9 +91,9 @@ public class ZENREROCardBTMgr
 		}
 	}
 
-	List<ZENREROItemJinn>
-					listEnemyJinn	= new List<ZENREROItemJinn>();
-	public ZENREROItemJinn[]
+	List<NGCItemJinn>
+					listEnemyJinn	= new List<NGCItemJinn>();
+	public NGCItemJinn[]
 					EnemyJinnInfo
 	{
 		get{
@@ -101,8 +101,8 @@ public class ZENREROCardBTMgr
 		}
 	}
 
-	ZENREROCardBTMgr.Deck[]
-					arrayDeck		= new ZENREROCardBTMgr.Deck[MAX_DECK_CNT];
+	NGCCardBTMgr.Deck[]
+					arrayDeck		= new NGCCardBTMgr.Deck[MAX_DECK_CNT];
 	
 	int			selDeck				= 1;
 	public int	SelDeck
@@ -135,7 +135,7 @@ public class ZENREROCardBTMgr
 		}
 	}
 		
-	public ZENREROCardBTMgr.Deck[]	ArrayDeck
+	public NGCCardBTMgr.Deck[]	ArrayDeck
 	{
 		get{
 			return arrayDeck;
@@ -217,7 +217,7 @@ public class ZENREROCardBTMgr
 	{
 		for(int no=0;no < arrayDeck.Length;no++)
 		{
-			arrayDeck[no]	= new ZENREROCardBTMgr.Deck();
+			arrayDeck[no]	= new NGCCardBTMgr.Deck();
 		}
 		updateAllMyJinn();
 		if(webDBDeck.Decks!=null)
@@ -267,12 +267,12 @@ public class ZENREROCardBTMgr
 			NGCWCFWebCartBTLog_Type								log_Type	= null;
 			if(NGCWCFWebResult<NGCWCFWebCartBTLog_Type>.GetData(info.Log[i] , ref log_Type))
 			{
-				if(log_Type.Type==DefineZENREROPvP.BATTLELOG_TYPE.BATTLELOG_TYPE_INIT)
+				if(log_Type.Type==DefineNGCPvP.BATTLELOG_TYPE.BATTLELOG_TYPE_INIT)
 				{
 					NGCWCFWebCartBTLog_Init						log_Init	= null;
 					if(NGCWCFWebResult<NGCWCFWebCartBTLog_Init>.GetData(info.Log[i] , ref log_Init))
 					{
-						if(log_Init.Target==DefineZENREROPvP.BATLOG_TARGET.BATLOG_TARGET_OWNER)
+						if(log_Init.Target==DefineNGCPvP.BATLOG_TARGET.BATLOG_TARGET_OWNER)
 						{
 							listJinnInitData_1p.Add(log_Init);
 						}
@@ -282,8 +282,8 @@ public class ZENREROCardBTMgr
 						}
 					}
 				}		
-				else if(log_Type.Type==DefineZENREROPvP.BATTLELOG_TYPE.BATTLELOG_TYPE_NORMAL_ATTACK
-						||log_Type.Type==DefineZENREROPvP.BATTLELOG_TYPE.BATTLELOG_TYPE_SKILL_ATTACK)
+				else if(log_Type.Type==DefineNGCPvP.BATTLELOG_TYPE.BATTLELOG_TYPE_NORMAL_ATTACK
+						||log_Type.Type==DefineNGCPvP.BATTLELOG_TYPE.BATTLELOG_TYPE_SKILL_ATTACK)
 				{
 					NGCWCFWebCartBTLog_Attack					log_Attack	= null;
 					if(NGCWCFWebResult<NGCWCFWebCartBTLog_Attack>.GetData(info.Log[i] , ref log_Attack))
@@ -291,12 +291,12 @@ public class ZENREROCardBTMgr
 						listBT_AttackLog.Add(log_Attack);
 					}
 				}
-				else if(log_Type.Type==DefineZENREROPvP.BATTLELOG_TYPE.BATTLELOG_TYPE_EVENT)
+				else if(log_Type.Type==DefineNGCPvP.BATTLELOG_TYPE.BATTLELOG_TYPE_EVENT)
 				{
 					NGCWCFWebCardBTLog_CardDie					log_CardDie	= null;	
 					if(NGCWCFWebResult<NGCWCFWebCardBTLog_CardDie>.GetData(info.Log[i] , ref log_CardDie))
 					{
-						if(log_CardDie.Event==DefineZENREROPvP.BATTLELOG_EVENT.BATTLELOG_EVENT_CARD_DIE)
+						if(log_CardDie.Event==DefineNGCPvP.BATTLELOG_EVENT.BATTLELOG_EVENT_CARD_DIE)
 						{
 							listBT_CardDieLog.Add(log_CardDie);	
 						}	
@@ -309,12 +309,12 @@ public class ZENREROCardBTMgr
 			return;
 		for(int i=0;i < info.Jinns.Length;i++)
 		{
-			listEnemyJinn.Add((ZENREROItemJinn)ZENREROItem.CreateItem(info.Jinns[i].Jinn));
+			listEnemyJinn.Add((NGCItemJinn)NGCItem.CreateItem(info.Jinns[i].Jinn));
 		}
 	}
 	
 	
-	public void	SetDeck(int nChangeIndex , ZENREROItemJinn[] jinnChange)
+	public void	SetDeck(int nChangeIndex , NGCItemJinn[] jinnChange)
 	{
 		if( (nChangeIndex-1) >= arrayDeck.Length )	
 			return;
@@ -322,12 +322,12 @@ public class ZENREROCardBTMgr
 		arrayDeck[nChangeIndex-1].jinnDeck = jinnChange;
 	}
 	
-	public ZENREROItemJinn[] GetDeck(int nIndex)
+	public NGCItemJinn[] GetDeck(int nIndex)
 	{
 		return arrayDeck[nIndex-1].jinnDeck;
 	}
 	
-	public ZENREROItemJinn FindDeck(string uid)
+	public NGCItemJinn FindDeck(string uid)
 	{
 		for(int i=0;i < listAllMyJinn.Count;i++)
 		{
@@ -338,11 +338,11 @@ public class ZENREROCardBTMgr
 		}
 		return null;
 	}
-	public	ZENREROItemJinn[]	GetJinns(ZENREROChaInventory.Filter eSelFilter)
+	public	NGCItemJinn[]	GetJinns(NGCChaInventory.Filter eSelFilter)
 	{
 		updateAllMyJinn();
-		List<ZENREROItemJinn>	listJinn	= new List<ZENREROItemJinn>();
-		if(eSelFilter==ZENREROChaInventory.Filter.JINN)
+		List<NGCItemJinn>	listJinn	= new List<NGCItemJinn>();
+		if(eSelFilter==NGCChaInventory.Filter.JINN)
 		{
 			for(int i=0;i < listAllMyJinn.Count;i++)
 			{
@@ -359,7 +359,7 @@ public class ZENREROCardBTMgr
 		{
 			for(int i=0;i < chara.Length;i++)
 			{
-				if(ZENREROCharacterMgr.Instance.GameEnterData.TowerBattleCharacterUID==chara[i].UID)
+				if(NGCCharacterMgr.Instance.GameEnterData.TowerBattleCharacterUID==chara[i].UID)
 				{
 					return chara[i].NickName;
 				}
@@ -375,7 +375,7 @@ public class ZENREROCardBTMgr
 		{
 			for(int i=0;i < chara.Length;i++)
 			{
-				if(ZENREROCharacterMgr.Instance.GameEnterData.TowerBattleCharacterUID==chara[i].UID)
+				if(NGCCharacterMgr.Instance.GameEnterData.TowerBattleCharacterUID==chara[i].UID)
 				{
 					return chara[i].JobCode;
 				}
@@ -391,7 +391,7 @@ public class ZENREROCardBTMgr
 		{
 			for(int i=0;i < chara.Length;i++)
 			{
-				if(ZENREROCharacterMgr.Instance.GameEnterData.TowerBattleCharacterUID==chara[i].UID)
+				if(NGCCharacterMgr.Instance.GameEnterData.TowerBattleCharacterUID==chara[i].UID)
 				{
 					return chara[i].Level;
 				}
@@ -406,9 +406,9 @@ public class ZENREROCardBTMgr
 		{
 			for(int i=0;i < chara.Length;i++)
 			{
-				if(ZENREROCharacterMgr.Instance.GameEnterData.TowerBattleCharacterUID==chara[i].UID)
+				if(NGCCharacterMgr.Instance.GameEnterData.TowerBattleCharacterUID==chara[i].UID)
 				{
-					return DefineZENREROGamePlay.GET_CLASS_ICON_NAME(chara[i].JobCode);
+					return DefineNGCGamePlay.GET_CLASS_ICON_NAME(chara[i].JobCode);
 				}
 			}
 		}
@@ -418,13 +418,13 @@ public class ZENREROCardBTMgr
 	void	updateAllMyJinn()
 	{
 		listAllMyJinn.Clear();	
-		listAllMyJinn.Add(ZENREROCharacterMgr.Instance.ChaEquip.GetJinn(DefineZENREROGamePlay.EQUIP_JINN_TYPE.MAIN));
-		var subJinn	= ZENREROCharacterMgr.Instance.ChaEquip.GetJinn(DefineZENREROGamePlay.EQUIP_JINN_TYPE.SUB_1);
+		listAllMyJinn.Add(NGCCharacterMgr.Instance.ChaEquip.GetJinn(DefineNGCGamePlay.EQUIP_JINN_TYPE.MAIN));
+		var subJinn	= NGCCharacterMgr.Instance.ChaEquip.GetJinn(DefineNGCGamePlay.EQUIP_JINN_TYPE.SUB_1);
 		if(subJinn!=null)
 		{
 			listAllMyJinn.Add(subJinn);
 		}
-		subJinn	= ZENREROCharacterMgr.Instance.ChaEquip.GetJinn(DefineZENREROGamePlay.EQUIP_JINN_TYPE.SUB_2);
+		subJinn	= NGCCharacterMgr.Instance.ChaEquip.GetJinn(DefineNGCGamePlay.EQUIP_JINN_TYPE.SUB_2);
 		if(subJinn!=null)
 		{
 			listAllMyJinn.Add(subJinn);
@@ -434,21 +434,21 @@ public class ZENREROCardBTMgr
 		{
 			for(int i=0;i < chara.Length;i++)
 			{
-				subJinn	= ZENREROItem.CreateItem(chara[i]) as ZENREROItemJinn;
+				subJinn	= NGCItem.CreateItem(chara[i]) as NGCItemJinn;
 				if(subJinn!=null)
 				{
 					listAllMyJinn.Add(subJinn);
 				}
 			}
 		}
-		var jinns	= ZENREROCharacterMgr.Instance.ChaInven.GetItems(DefineZENREROGamePlay.ITEM_TYPE.JINN);
+		var jinns	= NGCCharacterMgr.Instance.ChaInven.GetItems(DefineNGCGamePlay.ITEM_TYPE.JINN);
 		if(jinns!=null)
 		{
 			for(int i=0;i < jinns.Length;i++)
 			{
-				listAllMyJinn.Add((ZENREROItemJinn)jinns[i]);
+				listAllMyJinn.Add((NGCItemJinn)jinns[i]);
 			}
 		}
-		listAllMyJinn.Sort(new ZENREROItemJinnHighTotalPointComparer());
+		listAllMyJinn.Sort(new NGCItemJinnHighTotalPointComparer());
 	}
 }
