@@ -57,7 +57,7 @@ public class BSFSMActionMonObserve : MyFSMAction
 
         // 컷씬 실행시 머무름
         if ( FLComCutSceneGenMgr.root != null &&
-             FLComCutSceneGenMgr.root.CurState == ComCutSceneGenMgr.STATE.PLAY ) {
+             FLComCutSceneGenMgr.root.CurState == FLComCutSceneGenMgr.STATE.PLAY ) {
             return MY_FSM_ACTION_RESULT.RUNNING;
         }
 

@@ -1322,7 +1322,7 @@ public class NGCDataMgr
 
 		if (NGCGameDocument.Instance.PlayMode == NGCGameDocument.PLAY_MODE.CARD_BATTLE)
 		{
-			if (!FLEffectMgr.Instance.Initialize(comEffectList, new ProjectileCollideProcess()))
+			if (!FLEffectMgr.Instance.Initialize(comEffectList, new BSProjectileCollideProcess()))
 			{
 				return false;
 			}

@@ -295,7 +295,7 @@ public class NGCItemWeapon : NGCItemEquip
 
     public override void ChangeMesh(DelegateResourceResultFunc rFunc)
     {
-        NGCSceneLobby root = ComNGCSceneLobby.root;
+        ComNGCSceneLobby root = ComNGCSceneLobby.root;
         root.LobbyResCha.LoadMyWeapon(this.dbEquipment.Res_Name, rFunc);
     }
 }

@@ -8,7 +8,6 @@
  */
 using UnityEngine;
 using SolriRel;
-using FLComponentLib;
 using System.Collections.Generic;
 
 public class NGCResPSWorldBoss : NGCResProcSet {
@@ -144,7 +143,7 @@ public class NGCResPSWorldBoss : NGCResProcSet {
     /// </summary>
     bool SetMonsterPrefab()
     {
-        foreach (FLComponentLib.FLComSpawnElement ele in FLComponentLib.FLComSpawnMgr.root.SpawnList)
+        foreach (FLComSpawnElement ele in FLComSpawnMgr.root.SpawnList)
         {
             BSComSpawnElement spawnEle = ele as BSComSpawnElement;
 
@@ -171,11 +170,11 @@ public class NGCResPSWorldBoss : NGCResProcSet {
         }
 
         // Runs after every spawn point is configured and before SpawnCountPrefab is read below.
-        FLComponentLib.FLComSpawnMgr.root.AnalysisSpawnCount();
+        FLComSpawnMgr.root.AnalysisSpawnCount();
 
         NGCResPEWorldBossMonster monsterRes = (NGCResPEWorldBossMonster)GetProcElem(NGCResMgr.PROC_ELEM_TYPE.MONSTER);
-        Dictionary<string, FLComponentLib.FLSpawnRegInfo> dic = FLComSpawnMgr.root.SpawnCountPrefab;
-        foreach (KeyValuePair<string, FLComponentLib.FLSpawnRegInfo> kvp in dic)
+        Dictionary<string, FLSpawnRegInfo> dic = FLComSpawnMgr.root.SpawnCountPrefab;
+        foreach (KeyValuePair<string, FLSpawnRegInfo> kvp in dic)
         {
             // Resource names go through GetResStringByQuality before they are looked up in the
             // MONSTER element.

@@ -298,7 +298,7 @@ public class NGCUIInGameEvent : MonoBehaviour
 
 	void RMUIEPlayOption_AndroidBackBtn()
 	{
-		if( NGCMapMgr.Instance.GetSelMap().MapType == SolriRel.DefineNGCGamePlay.MAP_TYPE.TUTORIAL )
+		if( NGCMapMgr.Instance.GetSelMap().MapType == DefineNGCGamePlay.MAP_TYPE.TUTORIAL )
 		{
 			if(completeCutScene == false )
 			{
@@ -310,19 +310,19 @@ public class NGCUIInGameEvent : MonoBehaviour
 		{
 			if( completeDownLoad == false )
 			{
-				if( NGCMapMgr.Instance.GetSelMap().MapType == SolriRel.DefineNGCGamePlay.MAP_TYPE.DEFENSE )
+				if( NGCMapMgr.Instance.GetSelMap().MapType == DefineNGCGamePlay.MAP_TYPE.DEFENSE )
 				{
 					SystemDialog.showToast( FLLocalizeMgr.Instance.Find(213310033) );		// 방어전 전투 준비중 일 때 출력하는 토스트창
 				}
-				else if( NGCMapMgr.Instance.GetSelMap().MapType == SolriRel.DefineNGCGamePlay.MAP_TYPE.STORY
-				        || NGCMapMgr.Instance.GetSelMap().MapType == SolriRel.DefineNGCGamePlay.MAP_TYPE.SPECAIL )
+				else if( NGCMapMgr.Instance.GetSelMap().MapType == DefineNGCGamePlay.MAP_TYPE.STORY
+				        || NGCMapMgr.Instance.GetSelMap().MapType == DefineNGCGamePlay.MAP_TYPE.SPECAIL )
 				{
 					SystemDialog.showToast( FLLocalizeMgr.Instance.Find(213310032) );		// 스토리 전투 준비중 일 때 출력하는 토스트창	
 				}
 				return;
 			}
 
-			if( NGCMapMgr.Instance.GetSelMap().MapType == SolriRel.DefineNGCGamePlay.MAP_TYPE.STORY )
+			if( NGCMapMgr.Instance.GetSelMap().MapType == DefineNGCGamePlay.MAP_TYPE.STORY )
 			{
 				if(completeCutScene == false )
 				{

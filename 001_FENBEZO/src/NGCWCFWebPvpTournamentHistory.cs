@@ -1,3 +1,4 @@
+using SolriRel;
 using System.Collections.Generic;
 using JsonFx.Json;
 

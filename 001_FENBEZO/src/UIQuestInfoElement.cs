@@ -1,3 +1,4 @@
+using SolriRel;
 using UnityEngine;
 using System;
 using static DefineNGCGamePlay;

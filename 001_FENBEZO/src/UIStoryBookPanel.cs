@@ -117,7 +117,7 @@ public class UIStoryBookPanel : UI_BaseEntity
 		if(texLoader == null)
 		{
 			texLoader = new TextureLoader();
-			texLoader.Init(NGCResMgr.ZENRERO_RESOURCE_TYPE.IMG_ETC, 2);
+			texLoader.Init(NGCResMgr.NGC_RESOURCE_TYPE.IMG_ETC, 2);
 		}
 		
 		if(texLoader != null)

@@ -1,3 +1,4 @@
+using SolriRel;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

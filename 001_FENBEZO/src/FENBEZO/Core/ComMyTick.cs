@@ -80,7 +80,7 @@ namespace FENBEZO.Core
         void Start()
         {
             if( isInit == false )
-                ComDebug.Log("Not initialize");
+                Debug.Log("Not initialize");
         }
         
         void OnEnable()

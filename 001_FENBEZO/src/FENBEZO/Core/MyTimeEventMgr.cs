@@ -55,7 +55,7 @@ namespace FENBEZO.Core
 			comProcess = obj.AddComponent<ComMyTimeEventProcess>();
 			if( comProcess == null )
 			{
-                ComDebug.Log("ERROR:failed add component process : MyTimeEventMgr");
+                Debug.Log("ERROR:failed add component process : MyTimeEventMgr");
 				return false;
 			}
 			
@@ -129,7 +129,7 @@ namespace FENBEZO.Core
 			comProcess = obj.AddComponent<ComMyTimeEventProcess>();
 			if( comProcess == null )
 			{
-                ComDebug.Log("ERROR:failed add component process : MyTimeEventMgr");
+                Debug.Log("ERROR:failed add component process : MyTimeEventMgr");
 				return false;
 			}
 			
