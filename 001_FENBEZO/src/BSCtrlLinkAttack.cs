@@ -171,7 +171,7 @@ public class BSCtrlLinkAttack
 		}
 		else if( m_MyFSM.Fsm.CurState.ID == (int)EBS.STATE_IDLE || m_MyFSM.Fsm.CurState.ID == (int)EBS.STATE_MOVE || m_MyFSM.Fsm.CurState.ID == (int)EBS.STATE_ON_COMBO )
 		{
-			if( m_NextSkill != null && m_NextSkill == m_InputSkillLink && m_NextSkill.DBSkillLink.Skill_Type == DefineNGCGamePlay.SKILL_TYPE.NORMAL )
+			if( m_NextSkill != null && m_NextSkill == m_InputSkillLink && m_NextSkill.DBSkillLink.Skill_Type == DefineNGCGamePlay.SKILL_TYPE.GENERAL )
 			{
 				NextOnAttack();
 			}
@@ -229,7 +229,7 @@ public class BSCtrlLinkAttack
 		{
 			if( m_MyFSM.Fsm.CurState.ID == (int)EBS.STATE_IDLE || m_MyFSM.Fsm.CurState.ID == (int)EBS.STATE_MOVE || m_MyFSM.Fsm.CurState.ID == (int)EBS.STATE_ON_COMBO )
 			{
-				if( m_NextSkill != null && m_NextSkill.DBSkillLink.Skill_Type == DefineNGCGamePlay.SKILL_TYPE.NORMAL )
+				if( m_NextSkill != null && m_NextSkill.DBSkillLink.Skill_Type == DefineNGCGamePlay.SKILL_TYPE.GENERAL )
 				{
 					return NextOnAttack();
 				}
@@ -336,7 +336,7 @@ public class BSCtrlLinkAttack
 	/// </summary>
 	private BSSkillLinkItem GetSkillCombo( BSSkillLink skillLink, int inc )
 	{
-		if( skillLink.DBSkillLink.Skill_Type == DefineNGCGamePlay.SKILL_TYPE.NORMAL )
+		if( skillLink.DBSkillLink.Skill_Type == DefineNGCGamePlay.SKILL_TYPE.GENERAL )
 		{
 			return skillLink.Find( inc, true );
 		}

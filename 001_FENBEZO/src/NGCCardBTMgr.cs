@@ -267,12 +267,12 @@ public class NGCCardBTMgr
 			NGCWCFWebCartBTLog_Type								log_Type	= null;
 			if(NGCWCFWebResult<NGCWCFWebCartBTLog_Type>.GetData(info.Log[i] , ref log_Type))
 			{
-				if(log_Type.Type==DefineNGCPvP.BATTLELOG_TYPE.BATTLELOG_TYPE_INIT)
+				if(log_Type.Type==DefineNGCPvP.BATTLELOG_TYPE.BATTLELOG_TYPE_INITIALIZE)
 				{
 					NGCWCFWebCartBTLog_Init						log_Init	= null;
 					if(NGCWCFWebResult<NGCWCFWebCartBTLog_Init>.GetData(info.Log[i] , ref log_Init))
 					{
-						if(log_Init.Target==DefineNGCPvP.BATLOG_TARGET.BATLOG_TARGET_OWNER)
+						if(log_Init.Target==DefineNGCPvP.BATTLELOG_PLAYER.BATTLELOG_PLAYER_1)
 						{
 							listJinnInitData_1p.Add(log_Init);
 						}

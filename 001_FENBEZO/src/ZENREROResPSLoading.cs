@@ -23,7 +23,7 @@ public class ZENREROResPSLoading : NGCResProcSet
             return false;
         }
 
-        NGCResProcElem procElem1 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.IN_GAME_LOADING_IMG);
+        NGCResProcElem procElem1 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.LOADING_TEXTURE);
         if (procElem1 == null)
         {
             return false;

@@ -23,7 +23,7 @@ public class ZENREROResPSLoadingPvP : NGCResProcSet
             return false;
         }
 
-        NGCResProcElem procElem1 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.PVP_LOADING_IMG);
+        NGCResProcElem procElem1 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.LOADING_TEXTURE_PVP);
         if (procElem1 == null)
         {
             return false;
