@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using DefineGamePlay = DefineNGCGamePlay;
 
 public class BSJudge
 {
@@ -13,7 +12,7 @@ public class BSJudge
     /// <returns></returns>
     public static bool Judge(GameObject srcGO, GameObject targetGO, BSSkill bsSkill)
     {
-        if (DefineGamePlay.IS_PVP() == true)
+        if (DefineNGCGamePlay.IS_PVP() == true)
         {
             ComBSPvPCharater pvpChar = srcGO.GetComponent<ComBSPvPCharater>();
             // 내가, pvp 캐릭터에 대한 경우
@@ -50,7 +49,7 @@ public class BSJudge
             if (src != null)
             {
                 // PC 라면
-                if (src.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+                if (src.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
                 {
                     ComBSCharacter srcCharacter = src as ComBSCharacter;
 
@@ -108,7 +107,7 @@ public class BSJudge
                         return false;
                     }
 
-                    if (targetObject.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+                    if (targetObject.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
                     {
                         ComBSCharacter targetCharacter = targetObject as ComBSCharacter;
 
@@ -163,7 +162,7 @@ public class BSJudge
                     return false;
                 }
 
-                if (targetObject.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+                if (targetObject.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
                 {
                     ComBSCharacter targetCharacter = targetObject as ComBSCharacter;
 
@@ -225,7 +224,7 @@ public class BSJudge
                         return false;
                     }
 
-                    if (target.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+                    if (target.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
                     {
                         ComBSCharacter player = target as ComBSCharacter;
                         // 무적상태 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DefineGamePlay = DefineNGCGamePlay;
 
 
 /// <summary>
@@ -14,11 +13,11 @@ public class ComBSMapMgr : MonoBehaviour
     public static ComBSMapMgr	root;
 
     // 현재 인게임 맵 타입
-    public DefineGamePlay.MAP_TYPE mapType;
+    public DefineNGCGamePlay.MAP_TYPE mapType;
     // 서브 타입, 진영전일 경우 0공격, 1수비를 의미한다.
     public int subType;
     // 현재 테마 타입
-    public DefineGamePlay.THEME_ID themeID;
+    public DefineNGCGamePlay.THEME_ID themeID;
     // 현재 인게임 맵(게임맵) 인덱스(ID)
     public int mapID;
 

@@ -298,7 +298,7 @@ public abstract class ComBSUnit : ComBSObject
                 return false;
             }
 
-            if (bsOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+            if (bsOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
             {
                 if (!comMyFsm.Initialize(NGCDataMgr.Instance.FsmPlayer))
                 {
