@@ -274,7 +274,7 @@ public class AssetBundleLoader : MonoBehaviour
 				AssetBundleResToolDefine.FILE_TYPE fileType = resInfoData.objData[i].fileType;
 				// Objects tagged with a quality level load only when that level equals m_Quality;
 				// untagged (NULL) objects always load.
-				if (resInfoData.objData[i].qualityType != AssetBundleResToolDefine.QUALITY_TYPE.NULL)
+				if (resInfoData.objData[i].qualityType != AssetBundleResToolDefine.QUALITY_TYPE.NONE)
 				{
 					if (m_Quality != resInfoData.objData[i].qualityType)
 						continue;
