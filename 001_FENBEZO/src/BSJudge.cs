@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using DefineGamePlay = DefineZENREROGamePlay;
 
 public class BSJudge
 {
@@ -13,7 +12,7 @@ public class BSJudge
     /// <returns></returns>
     public static bool Judge(GameObject srcGO, GameObject targetGO, BSSkill bsSkill)
     {
-        if (DefineGamePlay.IS_PVP() == true)
+        if (DefineNGCGamePlay.IS_PVP() == true)
         {
             ComBSPvPCharater pvpChar = srcGO.GetComponent<ComBSPvPCharater>();
             // 내가, pvp 캐릭터에 대한 경우
@@ -27,16 +26,16 @@ public class BSJudge
                     // 같은 팀이 아니고, 내 캐릭터일 경우만 메시지를 보낸다
                     if (pvpChar.Team != pair.Team && pvpChar.BSCharacter == ComBSMainPlayer.root.BSCharacter)
                     {
-                        ComZENRERONetIFPvPRoot.root.SendColliderJudgeReq(torromex.OBJECT_TYPE.OT_CHARACTER, pair.PlayerInfo.UID, new Vector2(pvpChar.gameObject.transform.forward.x,pvpChar.gameObject.transform.forward.z) ,bsSkill);
+                        ComNGCNetIFPvPRoot.root.SendColliderJudgeReq(torromex.OBJECT_TYPE.OT_CHARACTER, pair.PlayerInfo.UID, new Vector2(pvpChar.gameObject.transform.forward.x,pvpChar.gameObject.transform.forward.z) ,bsSkill);
 
                         return true;
                     }
                 }
                 else if (targetGO.layer == 14)    // 상대 타워 판정
                 {
-                    if (ZENREROPvPMgr.Instance.InGame.GetMyTower() != targetGO.gameObject)
+                    if (NGCPvPMgr.Instance.InGame.GetMyTower() != targetGO.gameObject)
                     {
-                        ComZENRERONetIFPvPRoot.root.SendColliderJudgeReq(torromex.OBJECT_TYPE.OT_TOWER, (int)ZENREROPvPMgr.Instance.InGame.GetEnemyTower().TeamType, new Vector2(pvpChar.gameObject.transform.forward.x, pvpChar.gameObject.transform.forward.z), bsSkill);
+                        ComNGCNetIFPvPRoot.root.SendColliderJudgeReq(torromex.OBJECT_TYPE.OT_TOWER, (int)NGCPvPMgr.Instance.InGame.GetEnemyTower().TeamType, new Vector2(pvpChar.gameObject.transform.forward.x, pvpChar.gameObject.transform.forward.z), bsSkill);
                         
                         return true;
                     }
@@ -50,7 +49,7 @@ public class BSJudge
             if (src != null)
             {
                 // PC 라면
-                if (src.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+                if (src.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
                 {
                     ComBSCharacter srcCharacter = src as ComBSCharacter;
 
@@ -108,7 +107,7 @@ public class BSJudge
                         return false;
                     }
 
-                    if (targetObject.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+                    if (targetObject.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
                     {
                         ComBSCharacter targetCharacter = targetObject as ComBSCharacter;
 
@@ -163,7 +162,7 @@ public class BSJudge
                     return false;
                 }
 
-                if (targetObject.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+                if (targetObject.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
                 {
                     ComBSCharacter targetCharacter = targetObject as ComBSCharacter;
 
@@ -225,7 +224,7 @@ public class BSJudge
                         return false;
                     }
 
-                    if (target.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+                    if (target.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
                     {
                         ComBSCharacter player = target as ComBSCharacter;
                         // 무적상태 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using MessagePacket;
 
-using DefineGamePlay;
+using static DefineGamePlay;
 using SolriRel;
 using FunMessagePacket;
 
@@ -24,31 +24,31 @@ public class BSSkillFunction{
     ReigsterBuffForRepeatFunction();
     ReigsterArgsBuffForOnce();
     ReigsterArgsBuffForRepeat();
-    ZENREROPvPSkillFunctionCheck.Register();
+    NGCPvPSkillFunctionCheck.Register();
   }
 
   
   private static void ReigsterSkillFunction()
   {
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.ATTACK] = BSSkillFunctionGen.BaseAttack;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.CHANGE_KNOCKDOWN_STATE] = BSSkillFunctionGen.ChangeKnockdownState;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.CHANGE_STUN_STATE] = BSSkillFunctionGen.ChangeStunState;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.CHANGE_BEPUSHED_STATE] = BSSkillFunctionGen.ChangeBePushedState;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.CHANGE_BEPULLED_STATE] = BSSkillFunctionGen.ChangeBePulledState;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.CREATE_FLOOR_COVERED_WITH_OILPAPER] = BSSkillFunctionGen.CreateFloorCoveredWithOilPaper;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.BASE_ATTACK] = BSSkillFunctionGen.BaseAttack;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.KNOCK_DOWN] = BSSkillFunctionGen.ChangeKnockdownState;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.STUN] = BSSkillFunctionGen.ChangeStunState;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.BE_PUSHED] = BSSkillFunctionGen.ChangeBePushedState;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.BE_PULLED] = BSSkillFunctionGen.ChangeBePulledState;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.CREATE_FLOOR] = BSSkillFunctionGen.CreateFloorCoveredWithOilPaper;
     skillFuncList[ (int)SKILL_FUNCTION_TYPE.ATTACK_DESCENT] = BSSkillFunctionGen.AttackDescent;
     skillFuncList[ (int)SKILL_FUNCTION_TYPE.ATTACK_DASH] = BSSkillFunctionGen.AttackDash;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.CHANGE_HITUP_STATE] = BSSkillFunctionGen.ChangeHitUpState;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.APPLY_SLOW] = BSSkillFunctionGen.ApplySlow;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.HIT_UP] = BSSkillFunctionGen.ChangeHitUpState;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.SLOW] = BSSkillFunctionGen.ApplySlow;
     skillFuncList[ (int)SKILL_FUNCTION_TYPE.STOP_ICE] = BSSkillFunctionGen.StopIce;
     skillFuncList[ (int)SKILL_FUNCTION_TYPE.STOP_BLOOD] = BSSkillFunctionGen.StopBlood;
     skillFuncList[ (int)SKILL_FUNCTION_TYPE.STOP] = BSSkillFunctionGen.Stop;
     skillFuncList[ (int)SKILL_FUNCTION_TYPE.STOP_COLOR] = BSSkillFunctionGen.StopColor;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.INVINCIBILITY] = BSSkillFunctionGen.Invincibility;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.INVINCIBLIITY] = BSSkillFunctionGen.Invincibility;
     skillFuncList[ (int)SKILL_FUNCTION_TYPE.ATTACK_AREA] = BSSkillFunctionGen.AttackArea;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.APPLY_INC_ATTACK] = BSSkillFunctionGen.ApplyIncAttack;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.APPLY_INC_DEFENSE] = BSSkillFunctionGen.ApplyIncDefense;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.APPLY_FAST_AND_COOLTIME] = BSSkillFunctionGen.ApplyFastAndSkillCoolTime;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.INC_ATTACK] = BSSkillFunctionGen.ApplyIncAttack;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.INC_DEFENSE] = BSSkillFunctionGen.ApplyIncDefense;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.TOTEM_FAST_AND_SKILL_GLB_COOL] = BSSkillFunctionGen.ApplyFastAndSkillCoolTime;
 
   }
 
@@ -61,9 +61,9 @@ public class BSSkillFunction{
   
   private static void ReigsterBuffForOnceFunction()
   {
-    buffForOnceFuncList[ (int)SKILL_BUFF_FUNCTION_FOR_ONCE_TYPE.INVINCIBILITY] = BSSkillFunctionBuffOnce.Invincibility;
+    buffForOnceFuncList[ (int)SKILL_BUFF_FUNCTION_FOR_ONCE_TYPE.INVINCIBLIITY] = BSSkillFunctionBuffOnce.Invincibility;
     buffForOnceFuncList[ (int)SKILL_BUFF_FUNCTION_FOR_ONCE_TYPE.SLOW_MOVE] = BSSkillFunctionBuffOnce.SlowMove;
-    buffForOnceFuncList[ (int)SKILL_BUFF_FUNCTION_FOR_ONCE_TYPE.SLOW_ATTK] = BSSkillFunctionBuffOnce.SlowAttk;
+    buffForOnceFuncList[ (int)SKILL_BUFF_FUNCTION_FOR_ONCE_TYPE.SLOW_ATTACK] = BSSkillFunctionBuffOnce.SlowAttk;
     buffForOnceFuncList[ (int)SKILL_BUFF_FUNCTION_FOR_ONCE_TYPE.CHANGE_STATUS] = BSSkillFunctionBuffOnce.ChangeStatus;
     buffForOnceFuncList[ (int)SKILL_BUFF_FUNCTION_FOR_ONCE_TYPE.STOP_AWAKE_TIME] = BSSkillFunctionBuffOnce.StopAwakeTime;
     buffForOnceFuncList[ (int)SKILL_BUFF_FUNCTION_FOR_ONCE_TYPE.REVIVAL] = BSSkillFunctionBuffOnce.Revival;
@@ -141,11 +141,11 @@ public class BSSkillFunction{
       return;
     }
 
-    bool isPvP = DefineZENREROGamePlay.IS_PVP(); 
+    bool isPvP = DefineNGCGamePlay.IS_PVP(); 
     if (bsSkill.DBSkillActionFunctionInfo != null) {
 
       BSDBSkillFunctionInfo actInfo = bsSkill.DBSkillActionFunctionInfo;
-      if (!isPvP || (isPvP && ZENREROPvPSkillFunctionCheck.IsContainFunction(actInfo.Effect_ID))) {
+      if (!isPvP || (isPvP && NGCPvPSkillFunctionCheck.IsContainFunction(actInfo.Effect_ID))) {
         skillFuncList[ actInfo.Effect_ID](src, dest, bsSkill, isRevert, actInfo.Is_Self, actInfo.Efffect_Para1, actInfo.Efffect_Para2, actInfo.Efffect_Para3, actInfo.Efffect_Para4, actInfo.Efffect_Para5);
       }
     }
@@ -157,7 +157,7 @@ public class BSSkillFunction{
       
       if (tempUnit != null) {
 
-        if (!isPvP || (isPvP && ZENREROPvPSkillFunctionCheck.IsContainBuff(bsSkill.DBActionBuffInfo.Apply_Type, bsSkill.DBActionBuffInfo.Effect_ID))) {
+        if (!isPvP || (isPvP && NGCPvPSkillFunctionCheck.IsContainBuff(bsSkill.DBActionBuffInfo.Apply_Type, bsSkill.DBActionBuffInfo.Effect_ID))) {
           
           BSBuffAttackerArgs attkrArgs = null;
           // 버프를 적용 시킨다  
@@ -183,7 +183,7 @@ public class BSSkillFunction{
     }
     
     
-    if (bsSkill.DBSkill.Projectile_ID > 0 && bsSkill.DBSkill.Projectile_Apply_Type == SKILL_PROJECTILE_APPLY_TYPE.INIT) {
+    if (bsSkill.DBSkill.Projectile_ID > 0 && bsSkill.DBSkill.Projectile_Apply_Type == SKILL_PROJECTILE_APPLY_TYPE.NOW) {
 
       ComBSTowerObject owner = src as ComBSTowerObject;
 
@@ -211,9 +211,9 @@ public class BSSkillFunction{
 
         BSDBSkillFunctionInfo skillFuncInfo = BSSkillMgr.Instance.DBSkillFunctionInfoHash[(int)info.ApplyFunctionID];
 
-        if ((skillFuncInfo.Effect_ID == (int)SKILL_FUNCTION_TYPE.CHANGE_BEPUSHED_STATE 
+        if ((skillFuncInfo.Effect_ID == (int)SKILL_FUNCTION_TYPE.BE_PUSHED 
              && (int)skillFuncInfo.Efffect_Para1 == (int)AFFECT_SLOW_TYPE.EVERY_ATTACK)
-            || (skillFuncInfo.Effect_ID == (int)SKILL_FUNCTION_TYPE.CHANGE_KNOCKDOWN_STATE && (int)skillFuncInfo.Efffect_Para1 == (int)ATTACK_TYPE_KIND.RANGE)) {
+            || (skillFuncInfo.Effect_ID == (int)SKILL_FUNCTION_TYPE.KNOCK_DOWN && (int)skillFuncInfo.Efffect_Para1 == (int)ATTACK_TYPE_KIND.RANGE)) {
 
           skillFuncList[skillFuncInfo.Effect_ID](src, target, bsSkill, false, skillFuncInfo.Is_Self, skillFuncInfo.Efffect_Para1, (float)info.arg1, skillFuncInfo.Efffect_Para3, skillFuncInfo.Efffect_Para4, skillFuncInfo.Efffect_Para5);
         }
@@ -310,14 +310,14 @@ public class BSSkillFunction{
     bool isOwnMiss = false;
     bool isMissText = false;
     bool isCreateHudText = false;
-    bool isPvP = DefineZENREROGamePlay.IS_PVP();
+    bool isPvP = DefineNGCGamePlay.IS_PVP();
 
     // 몬스터이며 동작 상태가 클라이언트에게 선공권인 경우 플레이어가 저항한 경우
     if (!isPvP && dest.BSOBType == DefineGamePlay.OBJECT_TYPE.MONSTER && bsSkill.IsHaveEffectForChangeMotionState){ 
-      BSSkillLink link = ZENREROCharacterMgr.Instance.ChaSkillTree.GetActiveSkillLink(DefineZENREROGamePlay.SKILL_PASSIVE_TYPE.PASSIVE_1);
-      DBSkillPoint point = ZENRERODataMgr.Instance.DBNSkillPointListB.Get(new DBSkillPoint(3, link.DBSkillLink.Order, link.EnchantLevel), new DBSkillPointComparer() );
+      BSSkillLink link = NGCCharacterMgr.Instance.ChaSkillTree.GetActiveSkillLink(DefineNGCGamePlay.SKILL_PASSIVE_TYPE.PASSIVE_1);
+      DBSkillPoint point = NGCDataMgr.Instance.DBNSkillPointListB.Get(new DBSkillPoint(3, link.DBSkillLink.Order, link.EnchantLevel), new DBSkillPointComparer() );
       if (point != null) {
-        int tempAvoidRate = ZENREROCharacterMgr.Instance.ChaInfo.DBCharacter.DefConfusedStateAvoid + point.SkillUpRate + ZENREROCharacterMgr.Instance.ChaInfo.UnitStatus.GetStatus(DefineZENREROGamePlay.STATUS_BIND_TYPE.CASH_BUFF).GetValue(DefineZENREROGamePlay.STATUS_TYPE.CASH_BUFF_AVOID_MEZ_PER);
+        int tempAvoidRate = NGCCharacterMgr.Instance.ChaInfo.DBCharacter.DefConfusedStateAvoid + point.SkillUpRate + NGCCharacterMgr.Instance.ChaInfo.UnitStatus.GetStatus(DefineNGCGamePlay.STATUS_BIND_TYPE.CASH_BUFF).GetValue(DefineNGCGamePlay.STATUS_TYPE.CASH_BUFF_AVOID_MEZ_PER);
         isOwnMiss = UnityEngine.Random.Range(0,10000+1) <= tempAvoidRate;
       }
     }
@@ -331,7 +331,7 @@ public class BSSkillFunction{
       foreach (BSDBSkillFunctionInfo info in bsSkill.DBSkillFunctionInfoList) {
 
         if(isPvP) {
-          if (ZENREROPvPSkillFunctionCheck.IsContainFunction(info.Effect_ID)) {
+          if (NGCPvPSkillFunctionCheck.IsContainFunction(info.Effect_ID)) {
             skillFuncList[info.Effect_ID](src, dest, bsSkill, isRevert, info.Is_Self, info.Efffect_Para1, info.Efffect_Para2, info.Efffect_Para3, info.Efffect_Para4, info.Efffect_Para5);
           }
         }
@@ -443,9 +443,9 @@ public class BSSkillFunction{
   /// <param name="bsSkill">Bs skill.</param>
   public static void ApplyProjectile(ComBSObject ownerProj, ComBSObject targetObj, BSSkill bsSkill) {
     
-    if (ownerProj != null && bsSkill.DBSkill != null && ZENRERODataMgr.Instance.DBProjectileDic != null) {
+    if (ownerProj != null && bsSkill.DBSkill != null && NGCDataMgr.Instance.DBProjectileDic != null) {
 
-      NGCDBProjectile projData = ZENRERODataMgr.Instance.DBProjectileDic.Get(bsSkill.DBSkill.Projectile_ID);
+      NGCDBProjectile projData = NGCDataMgr.Instance.DBProjectileDic.Get(bsSkill.DBSkill.Projectile_ID);
       
       if(projData == null) {
         return;

@@ -18,7 +18,7 @@ public class BSSkillFunctionGen
 	// 改变受击状态
 	public static bool ChangeHitState(ComBSObject src, ComBSObject dest, BSSkill bsSkill, bool isRevert,  bool isSelf, float para1, float para2, float para3, float para4, float para5)
 	{
-        bool isPvp = DefineZENREROGamePlay.IS_PVP();
+        bool isPvp = DefineNGCGamePlay.IS_PVP();
 
         if(isPvp)
         {
@@ -50,7 +50,7 @@ public class BSSkillFunctionGen
 			return true;
 		}
 		
-		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
 			if (BSSkillFunctionGen.CanChangeBeAttackedState(targetUnit as ComBSCharacter))
 			{
@@ -71,7 +71,7 @@ public class BSSkillFunctionGen
 	// 改变眩晕状态
 	public static bool ChangeStunState(ComBSObject src, ComBSObject dest, BSSkill bsSkill, bool isRevert,  bool isSelf, float para1, float para2, float para3, float para4, float para5)
 	{    
-        bool isPvp = DefineZENREROGamePlay.IS_PVP();
+        bool isPvp = DefineNGCGamePlay.IS_PVP();
 
         //pvp状态下，不触发
         if(isPvp)
@@ -99,7 +99,7 @@ public class BSSkillFunctionGen
 			return true;
 		}
 		
-		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
 			if (BSSkillFunctionGen.CanChangeBeAttackedState(targetUnit as ComBSCharacter))
 			{
@@ -120,7 +120,7 @@ public class BSSkillFunctionGen
 	// 改变被击退状态
 	public static bool ChangeBePushedState(ComBSObject src, ComBSObject dest, BSSkill bsSkill, bool isRevert,  bool isSelf, float para1, float para2, float para3, float para4, float para5)
 	{
-        bool isPvp = DefineZENREROGamePlay.IS_PVP();
+        bool isPvp = DefineNGCGamePlay.IS_PVP();
 
         if(isPvp)
         {
@@ -176,7 +176,7 @@ public class BSSkillFunctionGen
 		
 		BSStateBePushedArgs args = new BSStateBePushedArgs(dir, pushedSpeed);
 		
-		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
             if (isPvp)
             {
@@ -201,7 +201,7 @@ public class BSSkillFunctionGen
 	// 改变被吸行状态
 	public static bool ChangeBePulledState(ComBSObject src, ComBSObject dest, BSSkill bsSkill, bool isRevert,  bool isSelf, float para1, float para2, float para3, float para4, float para5)
 	{
-        bool isPvp = DefineZENREROGamePlay.IS_PVP();
+        bool isPvp = DefineNGCGamePlay.IS_PVP();
 
         //pvp
         if(isPvp)
@@ -256,7 +256,7 @@ public class BSSkillFunctionGen
 		
 		BSStateBePulledArgs args = new BSStateBePulledArgs(dir, center, (int)para1, para2, para3, para4, para5);
 		
-		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
             if (isPvp)
             {
@@ -281,7 +281,7 @@ public class BSSkillFunctionGen
 	// 改变空中受击状态
 	public static bool ChangeHitUpState(ComBSObject src, ComBSObject dest, BSSkill bsSkill, bool isRevert,  bool isSelf, float para1, float para2, float para3, float para4, float para5)
 	{
-        bool isPvp = DefineZENREROGamePlay.IS_PVP();
+        bool isPvp = DefineNGCGamePlay.IS_PVP();
 
         if(isPvp)
         {
@@ -333,7 +333,7 @@ public class BSSkillFunctionGen
                 targetUnit.MyFsm.Fsm.ChangeState(DefineGamePlay.BS_STATE_TYPE.MON_AIRHIT, args, true, true);
 			}
 		}
-		else if(targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+		else if(targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
             if (isPvp)
             {
@@ -494,7 +494,7 @@ public class BSSkillFunctionGen
 			return false;
 		}
 		
-		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
 			if (BSSkillFunctionGen.CanChangeBeAttackedState(targetUnit as ComBSCharacter))
 			{
@@ -531,7 +531,7 @@ public class BSSkillFunctionGen
 			return false;
 		}
 		
-		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
 			if (BSSkillFunctionGen.CanChangeBeAttackedState(targetUnit as ComBSCharacter))
 			{
@@ -568,7 +568,7 @@ public class BSSkillFunctionGen
 			return false;
 		}
 		
-		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
 			if (BSSkillFunctionGen.CanChangeBeAttackedState(targetUnit as ComBSCharacter))
 			{
@@ -605,7 +605,7 @@ public class BSSkillFunctionGen
 			return false;
 		}
 		
-		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
 			if (BSSkillFunctionGen.CanChangeBeAttackedState(targetUnit as ComBSCharacter))
 			{
@@ -673,7 +673,7 @@ public class BSSkillFunctionGen
 		if (src!= null)
 		{
 			int layerMask = 0;
-			if (src.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+			if (src.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 			{
 				 layerMask = 2048;
 			}
@@ -700,7 +700,7 @@ public class BSSkillFunctionGen
 	// 改变倒地状态
 	public static bool ChangeKnockdownState(ComBSObject src, ComBSObject dest, BSSkill bsSkill, bool isRevert,  bool isSelf, float para1, float para2, float para3, float para4, float para5)
 	{
-        bool isPvp = DefineZENREROGamePlay.IS_PVP();
+        bool isPvp = DefineNGCGamePlay.IS_PVP();
 
         if(isPvp)
         {
@@ -763,7 +763,7 @@ public class BSSkillFunctionGen
 		
 		BSStateKnockdownArgs args = new BSStateKnockdownArgs(dir, pushedSpeed);
 		
-		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
             if (isPvp)
             {
@@ -883,11 +883,11 @@ public class BSSkillFunctionGen
 				return false;
 			}
 
-			if (bsMon.DBMonster.BE_ATTACKED_TYPE == DefineZENREROGamePlay.MON_DATA_BE_ATTACKED_TYPE.ACTIVE)
+			if (bsMon.DBMonster.BE_ATTACKED_TYPE == DefineNGCGamePlay.MON_DATA_BE_ATTACKED_TYPE.ACTIVE)
 			{
 				return true;					
 			}
-			else if (bsMon.DBMonster.BE_ATTACKED_TYPE == DefineZENREROGamePlay.MON_DATA_BE_ATTACKED_TYPE.ONLY_DAMAGE_WHEN_ATTACK)
+			else if (bsMon.DBMonster.BE_ATTACKED_TYPE == DefineNGCGamePlay.MON_DATA_BE_ATTACKED_TYPE.ONLY_DAMAGE_WHEN_ATTACK)
 			{
 				if (bsMon.MyFsm.Fsm.CurState.TypeID == DefineGamePlay.BS_STATE_TYPE.ATTACK)
 				{

@@ -10,9 +10,9 @@ public class ComNGCSceneInGame : ComNGCScene
 	private ComBSCharacter bsCharacter;
 	
 	// In Game Clear Direction
-	private NGCInGameDirGameClear directionGameClear = new NGCInGameDirGameClear();
+	private ZENREROInGameDirGameClear directionGameClear = new ZENREROInGameDirGameClear();
 	
-	public NGCInGameDirGameClear DirectionGameClear
+	public ZENREROInGameDirGameClear DirectionGameClear
 	{
 		get { return directionGameClear; }
 		set { directionGameClear = value; }
@@ -74,7 +74,7 @@ public class ComNGCSceneInGame : ComNGCScene
 	private void CompleteDownload()
 	{
 		SolriRel.FLEffectMgr.Instance.Start();
-		NGCResProcSet procSet = NGCResMgr.Instance.ProcSetList.Get((int)NGCResMgr.PROC_SET_TYPE.COMMON_TYPE);
+		NGCResProcSet procSet = NGCResMgr.Instance.ProcSetList.Get((int)NGCResMgr.PROC_SET_TYPE.COMMON_DATA);
 		procSet.Unload();
 
 		if(ComBSMainPlayer.root.BSCharacter.RePosByBug != null)
