@@ -26,14 +26,14 @@ public sealed partial class FunMessageSerializer : TypeModel
     if (instance.GetType() != typeof(ApplyFunctionInfos))
       TypeModel.ThrowUnexpectedSubtype(typeof(ApplyFunctionInfos), instance.GetType());
     uint applyFunctionId = instance.ApplyFunctionID;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     ProtoWriter.WriteUInt32(applyFunctionId, dest);
     // The Specified flag decides presence, not the value. An arg1 of zero is still sent when the
     // flag is true, and a false flag leaves field 2 out entirely.
     if (instance.arg1Specified)
     {
       uint arg1 = instance.arg1;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
       ProtoWriter.WriteUInt32(arg1, dest);
     }
     // Raw bytes of fields that Read did not recognize are written after the known fields, so they
@@ -113,10 +113,10 @@ public sealed partial class FunMessageSerializer : TypeModel
     if (instance.GetType() != typeof(ApplyFunctionTerminateInfo))
       TypeModel.ThrowUnexpectedSubtype(typeof(ApplyFunctionTerminateInfo), instance.GetType());
     uint slotIndex = instance.slotIndex;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     ProtoWriter.WriteUInt32(slotIndex, dest);
     uint applyFunctionId = instance.applyFunctionID;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
     ProtoWriter.WriteUInt32(applyFunctionId, dest);
     ProtoWriter.AppendExtensionData(instance, dest);
   }
@@ -180,13 +180,13 @@ public sealed partial class FunMessageSerializer : TypeModel
     if (instance.GetType() != typeof(BuffMaxHPIncreaseInfo))
       TypeModel.ThrowUnexpectedSubtype(typeof(BuffMaxHPIncreaseInfo), instance.GetType());
     uint slotIndex = instance.slotIndex;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     ProtoWriter.WriteUInt32(slotIndex, dest);
     uint hp = instance.hp;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
     ProtoWriter.WriteUInt32(hp, dest);
     uint maxHp = instance.maxHP;
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
     ProtoWriter.WriteUInt32(maxHp, dest);
     ProtoWriter.AppendExtensionData(instance, dest);
   }
@@ -272,12 +272,12 @@ public sealed partial class FunMessageSerializer : TypeModel
     }
     // The bool is sent as a varint of 1 or 0 even when false, so area true encodes as 10 01.
     bool area = instance.area;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
     ProtoWriter.WriteBoolean(area, dest);
     if (instance.slotIndexSpecified)
     {
       uint slotIndex = instance.slotIndex;
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
       ProtoWriter.WriteUInt32(slotIndex, dest);
     }
     ProtoWriter.AppendExtensionData(instance, dest);
@@ -373,10 +373,10 @@ public sealed partial class FunMessageSerializer : TypeModel
     }
     // slotIndex and time are written even when zero, while the position is skipped when null.
     uint slotIndex = instance.slotIndex;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
     ProtoWriter.WriteUInt32(slotIndex, dest);
     ulong time = instance.time;
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
     ProtoWriter.WriteUInt64(time, dest);
     ProtoWriter.AppendExtensionData(instance, dest);
   }
@@ -532,10 +532,10 @@ public sealed partial class FunMessageSerializer : TypeModel
       ProtoWriter.EndSubItem(token, dest);
     }
     ulong time = instance.time;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
     ProtoWriter.WriteUInt64(time, dest);
     uint slotIndex = instance.slotIndex;
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
     ProtoWriter.WriteUInt32(slotIndex, dest);
     ProtoWriter.AppendExtensionData(instance, dest);
   }
@@ -713,7 +713,7 @@ public sealed partial class FunMessageSerializer : TypeModel
     if (instance.GetType() != typeof(DropPeerInfo))
       TypeModel.ThrowUnexpectedSubtype(typeof(DropPeerInfo), instance.GetType());
     uint slotIndex = instance.slotIndex;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     ProtoWriter.WriteUInt32(slotIndex, dest);
     ProtoWriter.AppendExtensionData(instance, dest);
   }

@@ -28,13 +28,13 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel
         // A varint header for field 1 is the single byte 8, that is (1 << 3) | 0. The value
         // follows as a base-128 varint, so a slot index of 3 costs one byte and 300 costs two
         // (0xAC 0x02).
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteUInt32(instance.fromSlotIndex, dest);
 
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteUInt32(instance.toSlotIndex, dest);
 
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
         // hp is unsigned, so values up to 127 fit in one byte and the full uint range takes at
         // most five.
         global::ProtoBuf.ProtoWriter.WriteUInt32(instance.hp, dest);
@@ -61,7 +61,7 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel
             }
         }
 
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteUInt32(instance.BuffID, dest);
 
         // The enum is mapped explicitly to wire numbers instead of being cast, so the encoding
@@ -71,7 +71,7 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel
         // The header for field 6 goes out before the switch checks the value. A member other than
         // the two mapped ones reaches ThrowEnumException, which aborts the write with an
         // exception.
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
         switch (obj6aa)
         {
             case global::torromex.OBJECT_TYPE.MAIN_CHARACTER:
@@ -85,7 +85,7 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel
                 break;
         }
 
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
         // skillID is signed and written with WriteInt32, which sign-extends negative numbers to a
         // ten-byte varint. For example, 1 costs one byte but -1 costs ten.
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.skillID, dest);
@@ -95,21 +95,21 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel
         // with it true, a false value is still sent as a 0 byte.
         if (instance.isCriticalSpecified)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteBoolean(instance.isCritical, dest);
         }
         // drainHP follows the same flag rule. When it is sent, a negative drain such as -5 also
         // becomes a ten-byte varint because of WriteInt32's sign extension.
         if (instance.drainHPSpecified)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(instance.drainHP, dest);
         }
         if (instance.isAvoidSpecified)
         {
             // Field 10's varint header is the byte 80, that is (10 << 3) | 0. Field numbers up to
             // 15 keep the header to one byte.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteBoolean(instance.isAvoid, dest);
         }
         // Unknown fields captured by Read's default case are replayed last, after every known
@@ -292,7 +292,7 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel
 
         // The header byte for a varint in field 2 is 16, that is (2 << 3) | 0. An id of 7 is
         // therefore written as the two bytes 16 7.
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteUInt32(instance.id, dest);
 
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -345,10 +345,10 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel
     {
         if (instance.GetType() != typeof(global::torromex.HPInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::torromex.HPInfo), instance.GetType());
 
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteUInt32(instance.slotIndex, dest);
 
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteUInt32(instance.hp, dest);
 
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -420,15 +420,15 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel
             global::ProtoBuf.ProtoWriter.EndSubItem(tokUserTransform, dest);
         }
 
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         // time is a UInt64 varint: values beyond the uint range still encode correctly, at up to
         // ten bytes.
         global::ProtoBuf.ProtoWriter.WriteUInt64(instance.time, dest);
 
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteUInt32(instance.id, dest);
 
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
         // isStop is always sent, as one varint byte of 0 or 1 after its header.
         global::ProtoBuf.ProtoWriter.WriteBoolean(instance.isStop, dest);
 
@@ -563,7 +563,7 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel
         if (instance.GetType() != typeof(global::torromex.MatchEndInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::torromex.MatchEndInfo), instance.GetType());
 
         var obj1aa = instance.TEAM_TYPE;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         switch (obj1aa)
         {
             case global::torromex.TEAM_TYPE.RED:
@@ -707,7 +707,7 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel
     {
         if (instance.GetType() != typeof(global::torromex.MatchProgressReq)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::torromex.MatchProgressReq), instance.GetType());
 
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteUInt32(instance.progressValue, dest);
 
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -760,18 +760,18 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel
     {
         if (instance.GetType() != typeof(global::torromex.MetamorphosisEnergyChangeInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::torromex.MetamorphosisEnergyChangeInfo), instance.GetType());
 
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         // A boolean goes out as a one-byte varint after its header: true as 1, false as 0.
         global::ProtoBuf.ProtoWriter.WriteBoolean(instance.isCharged, dest);
 
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteUInt32(instance.currentPoint, dest);
 
         // A false isMetamorphosisAble with the flag set is still sent, and a true one with the
         // flag cleared is not.
         if (instance.isMetamorphosisAbleSpecified)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteBoolean(instance.isMetamorphosisAble, dest);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -844,10 +844,10 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel
     {
         if (instance.GetType() != typeof(global::torromex.MoveMoveInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::torromex.MoveMoveInfo), instance.GetType());
 
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteUInt64(instance.time, dest);
 
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteUInt32(instance.id, dest);
 
         // A null UserTransform omits field 3 entirely. A non-null one is framed as a sub-item with

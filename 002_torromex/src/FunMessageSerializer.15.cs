@@ -218,7 +218,7 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel
         return -1;
     }
 
-    protected internal override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest)
+    protected override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest)
     {
         switch (key)
         {

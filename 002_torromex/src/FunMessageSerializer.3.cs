@@ -103,7 +103,7 @@ public sealed partial class FunMessageSerializer : TypeModel
 		global::elletra.CHAT_TYPE CHAT_TYPE = instance.CHAT_TYPE;
 		// The field-1 tag is written before the enum value is checked, so an unmapped member
 		// throws after the tag has already gone to the writer.
-		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		// Each member is translated to a fixed wire code from 0 to 7, so the code written depends
 		// only on which member is set, not on the enum's numeric value.
 		switch (CHAT_TYPE)
@@ -262,7 +262,7 @@ public sealed partial class FunMessageSerializer : TypeModel
 		// This shares ChatInfo's CHAT_TYPE table, but its text field is numbered differently: here
 		// msg is field 2.
 		global::elletra.CHAT_TYPE CHAT_TYPE = instance.CHAT_TYPE;
-		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		switch (CHAT_TYPE)
 		{
 		case global::elletra.CHAT_TYPE.CHAT_NORMAL:
@@ -302,7 +302,7 @@ public sealed partial class FunMessageSerializer : TypeModel
 		// isYell is always written, false included, as a varint 0 or 1 under field 3 (tag 0x18),
 		// unlike the optional string before it.
 		bool isYell = instance.isYell;
-		ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 		ProtoWriter.WriteBoolean(isYell, writer);
 		ProtoBuf.IExtensible instance2 = instance;
 		ProtoWriter.AppendExtensionData(instance2, writer);
@@ -405,12 +405,12 @@ public sealed partial class FunMessageSerializer : TypeModel
 		// Both counters are written unconditionally as unsigned varints, so a zero index still
 		// produces the two bytes 0x08 0x00.
 		uint index = instance.index;
-		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(index, writer);
 		// count goes under field 2 (tag 0x10). A value such as 300 needs two varint bytes: 0xAC
 		// 0x02, with the low seven bits first and the continuation bit set on the first byte.
 		uint count = instance.count;
-		ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(count, writer);
 		ProtoBuf.IExtensible instance2 = instance;
 		ProtoWriter.AppendExtensionData(instance2, writer);
@@ -467,7 +467,7 @@ public sealed partial class FunMessageSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::elletra.ChatXXRes), instance.GetType());
 		}
 		global::elletra.ACCESS_RESULT_TYPE accessResultType = instance.ACCESS_RESULT_TYPE;
-		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		// ACCESS_RESULT_TYPE members map to codes 0 to 6; EachModeAccessRes writes its field 1
 		// with the same table.
 		switch (accessResultType)
@@ -524,10 +524,10 @@ public sealed partial class FunMessageSerializer : TypeModel
 		// channelIndex and serverIndex are emitted after the list even when zero, keeping the
 		// field-number order 1 to 4.
 		uint channelIndex = instance.channelIndex;
-		ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(channelIndex, writer);
 		uint serverIndex = instance.serverIndex;
-		ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(serverIndex, writer);
 		ProtoBuf.IExtensible instance3 = instance;
 		ProtoWriter.AppendExtensionData(instance3, writer);
@@ -654,7 +654,7 @@ public sealed partial class FunMessageSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::elletra.EachModeAccessReq), instance.GetType());
 		}
 		global::elletra.ACCESS_TYPE accessType = instance.ACCESS_TYPE;
-		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		// ACCESS_TYPE's five members are written as codes 0 to 4; this message has no other known
 		// field.
 		switch (accessType)
@@ -750,7 +750,7 @@ public sealed partial class FunMessageSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::elletra.EachModeAccessRes), instance.GetType());
 		}
 		global::elletra.ACCESS_RESULT_TYPE accessResultType = instance.ACCESS_RESULT_TYPE;
-		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		// This uses the same ACCESS_RESULT_TYPE table as ChatXXRes, codes 0 to 6.
 		switch (accessResultType)
 		{
@@ -801,10 +801,10 @@ public sealed partial class FunMessageSerializer : TypeModel
 		// Fields 3 and 4 are always written, so every message written here contains fields 1, 3
 		// and 4 even when they hold zero.
 		uint channelIndex = instance.channelIndex;
-		ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(channelIndex, writer);
 		uint serverIndex = instance.serverIndex;
-		ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(serverIndex, writer);
 		// Stored extension data is replayed last, after all known fields.
 		ProtoBuf.IExtensible instance3 = instance;

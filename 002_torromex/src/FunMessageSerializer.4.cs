@@ -95,7 +95,7 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
     /// </summary>
     private static void Write(global::elletra.EXIT_RESULT_TYPE en, global::ProtoBuf.ProtoWriter dest)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         // Only 0 and 1 are accepted. Any other number cast into the enum, such as
         // (EXIT_RESULT_TYPE)2, throws rather than being written.
         switch(en)
@@ -164,7 +164,7 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
     {
         if(value.GetType()!=typeof(global::elletra.ExitRes)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::elletra.ExitRes), value.GetType());
         var tmp1 = value.EXIT_RESULT_TYPE;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         // This repeats the switch of the standalone EXIT_RESULT_TYPE writer inline, so a new code
         // must be added in both places and in both readers.
         switch(tmp1)
@@ -215,7 +215,7 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
     /// </summary>
     private static void Write(global::elletra.FM_INVITE_DENIED_RESULT_TYPE en, global::ProtoBuf.ProtoWriter dest)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         switch(en)
         {
             case (global::elletra.FM_INVITE_DENIED_RESULT_TYPE)0: global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest); break;
@@ -243,7 +243,7 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
     /// </summary>
     private static void Write(global::elletra.FM_RESULT_TYPE en, global::ProtoBuf.ProtoWriter dest)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         switch(en)
         {
             case (global::elletra.FM_RESULT_TYPE)0: global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest); break;
@@ -324,7 +324,7 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
     {
         if(value.GetType()!=typeof(global::elletra.FMBeginRes)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::elletra.FMBeginRes), value.GetType());
         var tmp1 = value.FM_RESULT_TYPE;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         // The 0 to 11 mapping is repeated inline from the standalone FM_RESULT_TYPE writer. Adding
         // a code means updating this switch, the FMChannelChangeRes switch and both readers
         // together.
@@ -427,12 +427,12 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
     {
         if(value.GetType()!=typeof(global::elletra.FMChannelChangeReq)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::elletra.FMChannelChangeReq), value.GetType());
         var tmp1 = value.serverIndex;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         // WriteUInt32 writes an unsigned varint, so values of 128 or more take several bytes. For
         // example, 300 becomes AC 02.
         ProtoBuf.ProtoWriter.WriteUInt32(tmp1, dest);
         var tmp2 = value.ChannelIndex;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteUInt32(tmp2, dest);
         ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
     }
@@ -482,7 +482,7 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
         // is written.
         if(value.GetType()!=typeof(global::elletra.FMChannelChangeRes)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::elletra.FMChannelChangeRes), value.GetType());
         var tmp1 = value.FM_RESULT_TYPE;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         switch(tmp1)
         {
             case (global::elletra.FM_RESULT_TYPE)0: global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest); break;

@@ -113,7 +113,7 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
             var tmp = obj.GM_RESULT_TYPE;
             // The result code is written on every call, with no skip for INIT. The header for
             // field 1 with the varint wire type is the byte 0x08.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             // Each enum member is mapped explicitly to its wire number rather than cast. For
             // example, GM_FULL_IN_ROOM becomes the bytes 0x08 0x06 on the wire, and INIT becomes
             // 0x08 0x00.
@@ -248,7 +248,7 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
             // The code is always emitted, so a freshly created response whose code is still INIT
             // is sent as 0x08 0x00.
             var tmp = obj.GM_RESULT_TYPE;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (tmp)
             {
                 case elletra.GM_RESULT_TYPE.INIT: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
@@ -359,7 +359,7 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
             // The value is read once into tmp, so the switch and any exception it raises all refer
             // to the same value.
             var tmp = obj.GM_RESULT_TYPE;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (tmp)
             {
                 case elletra.GM_RESULT_TYPE.INIT: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
@@ -522,7 +522,7 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
         { // GM_RESULT_TYPE
             // The code is always written; an untouched response sends INIT as 0.
             var tmp = obj.GM_RESULT_TYPE;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (tmp)
             {
                 case elletra.GM_RESULT_TYPE.INIT: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;

@@ -1,6 +1,4 @@
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace torromex
-{
 
     public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel
     {
@@ -772,5 +770,4 @@ namespace torromex
         }
     }
 
-}
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006
