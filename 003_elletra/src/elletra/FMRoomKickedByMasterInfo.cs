@@ -1,0 +1,23 @@
+/*
+ * Notice to the room that the player whose id is in field 1 was removed by the master.
+ */
+using System;
+using ProtoBuf;
+
+namespace elletra
+{
+    [global::System.Serializable, ProtoContract(Name=@"FMRoomKickedByMasterInfo")]
+    public class FMRoomKickedByMasterInfo : IExtensible
+    {
+        private uint _pid;
+        [ProtoMember(1, IsRequired = true, Name=@"pid", DataFormat = DataFormat.TwosComplement)]
+        public uint pid
+        {
+            get { return _pid; }
+            set { _pid = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

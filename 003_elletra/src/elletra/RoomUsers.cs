@@ -1,0 +1,80 @@
+/*
+ * One member of a friendly-match room: id, name, level, job, guild and guild mark version,
+ * the slot held, the ready flag and the member's room status.
+ */
+using System;
+using ProtoBuf;
+
+namespace elletra
+{
+    [global::System.Serializable, ProtoContract(Name=@"RoomUsers")]
+    public class RoomUsers : IExtensible
+    {
+        private uint _pid;
+        [ProtoMember(1, IsRequired = true, Name=@"pid", DataFormat = DataFormat.TwosComplement)]
+        public uint pid
+        {
+            get { return _pid; }
+            set { _pid = value; }
+        }
+        private string _name;
+        [ProtoMember(2, IsRequired = true, Name=@"name", DataFormat = DataFormat.Default)]
+        public string name
+        {
+            get { return _name; }
+            set { _name = value; }
+        }
+        private uint _level;
+        [ProtoMember(3, IsRequired = true, Name=@"level", DataFormat = DataFormat.TwosComplement)]
+        public uint level
+        {
+            get { return _level; }
+            set { _level = value; }
+        }
+        private uint _jobCode;
+        [ProtoMember(4, IsRequired = true, Name=@"jobCode", DataFormat = DataFormat.TwosComplement)]
+        public uint jobCode
+        {
+            get { return _jobCode; }
+            set { _jobCode = value; }
+        }
+        private uint _guildID;
+        [ProtoMember(5, IsRequired = true, Name=@"guildID", DataFormat = DataFormat.TwosComplement)]
+        public uint guildID
+        {
+            get { return _guildID; }
+            set { _guildID = value; }
+        }
+        private uint _guildMarkVersion;
+        [ProtoMember(6, IsRequired = true, Name=@"guildMarkVersion", DataFormat = DataFormat.TwosComplement)]
+        public uint guildMarkVersion
+        {
+            get { return _guildMarkVersion; }
+            set { _guildMarkVersion = value; }
+        }
+        private uint _slotIndex;
+        [ProtoMember(7, IsRequired = true, Name=@"slotIndex", DataFormat = DataFormat.TwosComplement)]
+        public uint slotIndex
+        {
+            get { return _slotIndex; }
+            set { _slotIndex = value; }
+        }
+        private bool _isReady;
+        [ProtoMember(8, IsRequired = true, Name=@"isReady", DataFormat = DataFormat.Default)]
+        public bool isReady
+        {
+            get { return _isReady; }
+            set { _isReady = value; }
+        }
+        private ROOM_USER_STATUS _ROOM_USER_STATUS;
+        [ProtoMember(9, IsRequired = true, Name=@"ROOM_USER_STATUS", DataFormat = DataFormat.TwosComplement)]
+        public ROOM_USER_STATUS ROOM_USER_STATUS
+        {
+            get { return _ROOM_USER_STATUS; }
+            set { _ROOM_USER_STATUS = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

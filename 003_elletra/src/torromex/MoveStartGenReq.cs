@@ -1,0 +1,28 @@
+/*
+ * The player starts a move in which it walks; its transform is in field 1.
+ */
+using System;
+using ProtoBuf;
+
+namespace torromex
+{
+  [Serializable, ProtoContract(Name = @"MoveStartGenReq")]
+  public class MoveStartGenReq : IExtensible
+  {
+    private torromex.UserTransform _UserTransform;
+
+    private IExtension extensionObject;
+
+    public MoveStartGenReq() { }
+
+    [ProtoMember(1, IsRequired = true, Name = @"UserTransform", DataFormat = DataFormat.Default)]
+    public torromex.UserTransform UserTransform
+    {
+      get { return _UserTransform; }
+      set { _UserTransform = value; }
+    }
+
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+    { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}
