@@ -8,13 +8,13 @@ public sealed partial class FunMessageSerializer : TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch(obj)
         {
-            case elletra.ROOM_USER_STATUS.NORMAL:
+            case elletra.ROOM_USER_STATUS.ROOM_USER_STATUS_NONE:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
             break;
-            case elletra.ROOM_USER_STATUS.GM_ADMIN:
+            case elletra.ROOM_USER_STATUS.ROOM_USER_STATUS_JOINED:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             break;
-            case elletra.ROOM_USER_STATUS.DEVELOPER:
+            case elletra.ROOM_USER_STATUS.ROOM_USER_STATUS_OUT:
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
             break;
             default:
@@ -29,13 +29,13 @@ public sealed partial class FunMessageSerializer : TypeModel
         switch(tag)
         {
             case (int)(0):
-                x = elletra.ROOM_USER_STATUS.NORMAL;
+                x = elletra.ROOM_USER_STATUS.ROOM_USER_STATUS_NONE;
             break;
             case (int)(1):
-                x = elletra.ROOM_USER_STATUS.GM_ADMIN;
+                x = elletra.ROOM_USER_STATUS.ROOM_USER_STATUS_JOINED;
             break;
             case (int)(2):
-                x = elletra.ROOM_USER_STATUS.DEVELOPER;
+                x = elletra.ROOM_USER_STATUS.ROOM_USER_STATUS_OUT;
             break;
             default:
                 reader.ThrowEnumException(typeof(elletra.ROOM_USER_STATUS), tag);
@@ -143,13 +143,13 @@ public sealed partial class FunMessageSerializer : TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, writer);
         switch(val9)
         {
-            case elletra.ROOM_USER_STATUS.NORMAL:
+            case elletra.ROOM_USER_STATUS.ROOM_USER_STATUS_NONE:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
             break;
-            case elletra.ROOM_USER_STATUS.GM_ADMIN:
+            case elletra.ROOM_USER_STATUS.ROOM_USER_STATUS_JOINED:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             break;
-            case elletra.ROOM_USER_STATUS.DEVELOPER:
+            case elletra.ROOM_USER_STATUS.ROOM_USER_STATUS_OUT:
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
             break;
             default:
@@ -267,13 +267,13 @@ public sealed partial class FunMessageSerializer : TypeModel
                 switch(tag)
                 {
                     case (int)(0):
-                        x = elletra.ROOM_USER_STATUS.NORMAL;
+                        x = elletra.ROOM_USER_STATUS.ROOM_USER_STATUS_NONE;
                     break;
                     case (int)(1):
-                        x = elletra.ROOM_USER_STATUS.GM_ADMIN;
+                        x = elletra.ROOM_USER_STATUS.ROOM_USER_STATUS_JOINED;
                     break;
                     case (int)(2):
-                        x = elletra.ROOM_USER_STATUS.DEVELOPER;
+                        x = elletra.ROOM_USER_STATUS.ROOM_USER_STATUS_OUT;
                     break;
                     default:
                         reader.ThrowEnumException(typeof(elletra.ROOM_USER_STATUS), tag);
@@ -313,13 +313,13 @@ public sealed partial class FunMessageSerializer : TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         switch(val2)
         {
-            case elletra.UserComplexity.NONE:
+            case elletra.UserComplexity.Low:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
             break;
-            case elletra.UserComplexity.OK:
+            case elletra.UserComplexity.Middle:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             break;
-            case elletra.UserComplexity.TOO_MUCH:
+            case elletra.UserComplexity.High:
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
             break;
             default:
@@ -357,13 +357,13 @@ public sealed partial class FunMessageSerializer : TypeModel
                 switch(tag)
                 {
                     case (int)(0):
-                        x = elletra.UserComplexity.NONE;
+                        x = elletra.UserComplexity.Low;
                     break;
                     case (int)(1):
-                        x = elletra.UserComplexity.OK;
+                        x = elletra.UserComplexity.Middle;
                     break;
                     case (int)(2):
-                        x = elletra.UserComplexity.TOO_MUCH;
+                        x = elletra.UserComplexity.High;
                     break;
                     default:
                         reader.ThrowEnumException(typeof(elletra.UserComplexity), tag);
@@ -395,13 +395,13 @@ public sealed partial class FunMessageSerializer : TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch(obj)
         {
-            case elletra.UserComplexity.NONE:
+            case elletra.UserComplexity.Low:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
             break;
-            case elletra.UserComplexity.OK:
+            case elletra.UserComplexity.Middle:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             break;
-            case elletra.UserComplexity.TOO_MUCH:
+            case elletra.UserComplexity.High:
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
             break;
             default:
@@ -416,13 +416,13 @@ public sealed partial class FunMessageSerializer : TypeModel
         switch(tag)
         {
             case (int)(0):
-                x = elletra.UserComplexity.NONE;
+                x = elletra.UserComplexity.Low;
             break;
             case (int)(1):
-                x = elletra.UserComplexity.OK;
+                x = elletra.UserComplexity.Middle;
             break;
             case (int)(2):
-                x = elletra.UserComplexity.TOO_MUCH;
+                x = elletra.UserComplexity.High;
             break;
             default:
                 reader.ThrowEnumException(typeof(elletra.UserComplexity), tag);
@@ -435,10 +435,10 @@ public sealed partial class FunMessageSerializer : TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch(obj)
         {
-            case torromex.ACTION_TYPE.SKILL:
+            case torromex.ACTION_TYPE.ACTION_TYPE_METAMORPHOSIS:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
             break;
-            case torromex.ACTION_TYPE.MELEE:
+            case torromex.ACTION_TYPE.ACTION_TYPE_BUFF:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             break;
             default:
@@ -453,10 +453,10 @@ public sealed partial class FunMessageSerializer : TypeModel
         switch(tag)
         {
             case (int)(0):
-                x = torromex.ACTION_TYPE.SKILL;
+                x = torromex.ACTION_TYPE.ACTION_TYPE_METAMORPHOSIS;
             break;
             case (int)(1):
-                x = torromex.ACTION_TYPE.MELEE;
+                x = torromex.ACTION_TYPE.ACTION_TYPE_BUFF;
             break;
             default:
                 reader.ThrowEnumException(typeof(torromex.ACTION_TYPE), tag);
@@ -474,10 +474,10 @@ public sealed partial class FunMessageSerializer : TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch(val1)
         {
-            case torromex.ACTION_TYPE.SKILL:
+            case torromex.ACTION_TYPE.ACTION_TYPE_METAMORPHOSIS:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
             break;
-            case torromex.ACTION_TYPE.MELEE:
+            case torromex.ACTION_TYPE.ACTION_TYPE_BUFF:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             break;
             default:
@@ -504,10 +504,10 @@ public sealed partial class FunMessageSerializer : TypeModel
                 switch(tag)
                 {
                     case (int)(0):
-                        x = torromex.ACTION_TYPE.SKILL;
+                        x = torromex.ACTION_TYPE.ACTION_TYPE_METAMORPHOSIS;
                     break;
                     case (int)(1):
-                        x = torromex.ACTION_TYPE.MELEE;
+                        x = torromex.ACTION_TYPE.ACTION_TYPE_BUFF;
                     break;
                     default:
                         reader.ThrowEnumException(typeof(torromex.ACTION_TYPE), tag);
@@ -550,10 +550,10 @@ public sealed partial class FunMessageSerializer : TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
         switch(val3)
         {
-            case torromex.ACTION_TYPE.SKILL:
+            case torromex.ACTION_TYPE.ACTION_TYPE_METAMORPHOSIS:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
             break;
-            case torromex.ACTION_TYPE.MELEE:
+            case torromex.ACTION_TYPE.ACTION_TYPE_BUFF:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             break;
             default:
@@ -608,10 +608,10 @@ public sealed partial class FunMessageSerializer : TypeModel
                 switch(tag)
                 {
                     case (int)(0):
-                        x = torromex.ACTION_TYPE.SKILL;
+                        x = torromex.ACTION_TYPE.ACTION_TYPE_METAMORPHOSIS;
                     break;
                     case (int)(1):
-                        x = torromex.ACTION_TYPE.MELEE;
+                        x = torromex.ACTION_TYPE.ACTION_TYPE_BUFF;
                     break;
                     default:
                         reader.ThrowEnumException(typeof(torromex.ACTION_TYPE), tag);
@@ -660,10 +660,10 @@ public sealed partial class FunMessageSerializer : TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch(val1)
         {
-            case torromex.ACTION_TYPE.SKILL:
+            case torromex.ACTION_TYPE.ACTION_TYPE_METAMORPHOSIS:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
             break;
-            case torromex.ACTION_TYPE.MELEE:
+            case torromex.ACTION_TYPE.ACTION_TYPE_BUFF:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             break;
             default:
@@ -690,10 +690,10 @@ public sealed partial class FunMessageSerializer : TypeModel
                 switch(tag)
                 {
                     case (int)(0):
-                        x = torromex.ACTION_TYPE.SKILL;
+                        x = torromex.ACTION_TYPE.ACTION_TYPE_METAMORPHOSIS;
                     break;
                     case (int)(1):
-                        x = torromex.ACTION_TYPE.MELEE;
+                        x = torromex.ACTION_TYPE.ACTION_TYPE_BUFF;
                     break;
                     default:
                         reader.ThrowEnumException(typeof(torromex.ACTION_TYPE), tag);
@@ -733,10 +733,10 @@ public sealed partial class FunMessageSerializer : TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         switch(val2)
         {
-            case torromex.ACTION_TYPE.SKILL:
+            case torromex.ACTION_TYPE.ACTION_TYPE_METAMORPHOSIS:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
             break;
-            case torromex.ACTION_TYPE.MELEE:
+            case torromex.ACTION_TYPE.ACTION_TYPE_BUFF:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             break;
             default:
@@ -774,10 +774,10 @@ public sealed partial class FunMessageSerializer : TypeModel
                 switch(tag)
                 {
                     case (int)(0):
-                        x = torromex.ACTION_TYPE.SKILL;
+                        x = torromex.ACTION_TYPE.ACTION_TYPE_METAMORPHOSIS;
                     break;
                     case (int)(1):
-                        x = torromex.ACTION_TYPE.MELEE;
+                        x = torromex.ACTION_TYPE.ACTION_TYPE_BUFF;
                     break;
                     default:
                         reader.ThrowEnumException(typeof(torromex.ACTION_TYPE), tag);

@@ -74,10 +74,10 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
         switch (obj6aa)
         {
-            case global::torromex.OBJECT_TYPE.MAIN_CHARACTER:
+            case global::torromex.OBJECT_TYPE.OBJECT_TYPE_UNIT:
                 global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
-            case global::torromex.OBJECT_TYPE.CHARACTER:
+            case global::torromex.OBJECT_TYPE.OBJECT_TYPE_TOWER:
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
             default:
@@ -205,10 +205,10 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel
                 switch (obj6aaSwitch)
                 {
                     case 0:
-                        obj6aa = global::torromex.OBJECT_TYPE.MAIN_CHARACTER;
+                        obj6aa = global::torromex.OBJECT_TYPE.OBJECT_TYPE_UNIT;
                         break;
                     case 1:
-                        obj6aa = global::torromex.OBJECT_TYPE.CHARACTER;
+                        obj6aa = global::torromex.OBJECT_TYPE.OBJECT_TYPE_TOWER;
                         break;
                     default:
                         source.ThrowEnumException(typeof(global::torromex.OBJECT_TYPE), obj6aaSwitch);
@@ -566,10 +566,10 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         switch (obj1aa)
         {
-            case global::torromex.TEAM_TYPE.RED:
+            case global::torromex.TEAM_TYPE.TEAM_TYPE_1:
                 global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
-            case global::torromex.TEAM_TYPE.BLUE:
+            case global::torromex.TEAM_TYPE.TEAM_TYPE_2:
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
             default:
@@ -603,10 +603,10 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel
                 switch (obj1aaSwitch)
                 {
                     case 0:
-                        obj1aa = global::torromex.TEAM_TYPE.RED;
+                        obj1aa = global::torromex.TEAM_TYPE.TEAM_TYPE_1;
                         break;
                     case 1:
-                        obj1aa = global::torromex.TEAM_TYPE.BLUE;
+                        obj1aa = global::torromex.TEAM_TYPE.TEAM_TYPE_2;
                         break;
                     default:
                         source.ThrowEnumException(typeof(global::torromex.TEAM_TYPE), obj1aaSwitch);

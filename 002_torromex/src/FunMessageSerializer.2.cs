@@ -23,27 +23,27 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		switch (accessType)
 		{
-			case global::elletra.ACCESS_TYPE.BOTH:
+			case global::elletra.ACCESS_TYPE.FRIENDLY_MATCH:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
 			}
-			case global::elletra.ACCESS_TYPE.CHAT:
+			case global::elletra.ACCESS_TYPE.INDIVIDUALLY_MATCH:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
 			}
-			case global::elletra.ACCESS_TYPE.STAT:
+			case global::elletra.ACCESS_TYPE.GUILD_MATCH:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
 			}
-			case global::elletra.ACCESS_TYPE.PVP:
+			case global::elletra.ACCESS_TYPE.GUILD_TOURNAMENT_MATCH:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 				break;
 			}
-			case global::elletra.ACCESS_TYPE.PARTY:
+			case global::elletra.ACCESS_TYPE.ONLY_FOR_CHAT:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 				break;
@@ -120,27 +120,27 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
 					{
 						case 0:
 						{
-							accessType = global::elletra.ACCESS_TYPE.BOTH;
+							accessType = global::elletra.ACCESS_TYPE.FRIENDLY_MATCH;
 							break;
 						}
 						case 1:
 						{
-							accessType = global::elletra.ACCESS_TYPE.CHAT;
+							accessType = global::elletra.ACCESS_TYPE.INDIVIDUALLY_MATCH;
 							break;
 						}
 						case 2:
 						{
-							accessType = global::elletra.ACCESS_TYPE.STAT;
+							accessType = global::elletra.ACCESS_TYPE.GUILD_MATCH;
 							break;
 						}
 						case 3:
 						{
-							accessType = global::elletra.ACCESS_TYPE.PVP;
+							accessType = global::elletra.ACCESS_TYPE.GUILD_TOURNAMENT_MATCH;
 							break;
 						}
 						case 4:
 						{
-							accessType = global::elletra.ACCESS_TYPE.PARTY;
+							accessType = global::elletra.ACCESS_TYPE.ONLY_FOR_CHAT;
 							break;
 						}
 						default:
@@ -268,22 +268,22 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		switch (value)
 		{
-			case global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_WAITING:
+			case global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_NONE:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
 			}
-			case global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_ACCEPT:
+			case global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_INVITED:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
 			}
-			case global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_REJECT:
+			case global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_JOINED:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
 			}
-			case global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_IGNORE:
+			case global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_DENIED:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 				break;
@@ -303,22 +303,22 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
 		{
 			case 0:
 			{
-				status = global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_WAITING;
+				status = global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_NONE;
 				break;
 			}
 			case 1:
 			{
-				status = global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_ACCEPT;
+				status = global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_INVITED;
 				break;
 			}
 			case 2:
 			{
-				status = global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_REJECT;
+				status = global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_JOINED;
 				break;
 			}
 			case 3:
 			{
-				status = global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_IGNORE;
+				status = global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_DENIED;
 				break;
 			}
 			default:
@@ -334,17 +334,17 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		switch (value)
 		{
-			case global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_ON:
+			case global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_STATUS_NONE:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
 			}
-			case global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_OFF:
+			case global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_STATUS_JOINED:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
 			}
-			case global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_WAIT:
+			case global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_STATUS_OUT:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
@@ -364,17 +364,17 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
 		{
 			case 0:
 			{
-				status = global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_ON;
+				status = global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_STATUS_NONE;
 				break;
 			}
 			case 1:
 			{
-				status = global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_OFF;
+				status = global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_STATUS_JOINED;
 				break;
 			}
 			case 2:
 			{
-				status = global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_WAIT;
+				status = global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_STATUS_OUT;
 				break;
 			}
 			default:
@@ -491,17 +491,17 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
 		ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
 		switch (userStatus)
 		{
-			case global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_ON:
+			case global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_STATUS_NONE:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
 			}
-			case global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_OFF:
+			case global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_STATUS_JOINED:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
 			}
-			case global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_WAIT:
+			case global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_STATUS_OUT:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
@@ -516,22 +516,22 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
 		ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
 		switch (inviteStatus)
 		{
-			case global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_WAITING:
+			case global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_NONE:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
 			}
-			case global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_ACCEPT:
+			case global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_INVITED:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
 			}
-			case global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_REJECT:
+			case global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_JOINED:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
 			}
-			case global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_IGNORE:
+			case global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_DENIED:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 				break;
@@ -644,17 +644,17 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
 					{
 						case 0:
 						{
-							userStatus = global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_ON;
+							userStatus = global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_STATUS_NONE;
 							break;
 						}
 						case 1:
 						{
-							userStatus = global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_OFF;
+							userStatus = global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_STATUS_JOINED;
 							break;
 						}
 						case 2:
 						{
-							userStatus = global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_WAIT;
+							userStatus = global::elletra.CHANNEL_USER_STATUS.CHANNEL_USER_STATUS_OUT;
 							break;
 						}
 						default:
@@ -681,22 +681,22 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
 					{
 						case 0:
 						{
-							inviteStatus = global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_WAITING;
+							inviteStatus = global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_NONE;
 							break;
 						}
 						case 1:
 						{
-							inviteStatus = global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_ACCEPT;
+							inviteStatus = global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_INVITED;
 							break;
 						}
 						case 2:
 						{
-							inviteStatus = global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_REJECT;
+							inviteStatus = global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_JOINED;
 							break;
 						}
 						case 3:
 						{
-							inviteStatus = global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_IGNORE;
+							inviteStatus = global::elletra.CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_DENIED;
 							break;
 						}
 						default:
@@ -743,12 +743,12 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
 			}
-			case global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_TOO_MANY_USER:
+			case global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_BUSY:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
 			}
-			case global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_NOT_EXIST_CHANNEL:
+			case global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_FAIL:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
@@ -773,12 +773,12 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
 			}
 			case 1:
 			{
-				result = global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_TOO_MANY_USER;
+				result = global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_BUSY;
 				break;
 			}
 			case 2:
 			{
-				result = global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_NOT_EXIST_CHANNEL;
+				result = global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_FAIL;
 				break;
 			}
 			case 3:
@@ -799,42 +799,42 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		switch (value)
 		{
-			case global::elletra.CHAT_TYPE.CHAT_NORMAL:
+			case global::elletra.CHAT_TYPE.FRIEND_CHANNEL:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
 			}
-			case global::elletra.CHAT_TYPE.CHAT_WHISPER:
+			case global::elletra.CHAT_TYPE.FRIEND_ROOM:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
 			}
-			case global::elletra.CHAT_TYPE.CHAT_GUILD:
+			case global::elletra.CHAT_TYPE.INDIVIDUAL_CHANNEL:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
 			}
-			case global::elletra.CHAT_TYPE.CHAT_PARTY:
+			case global::elletra.CHAT_TYPE.INDIVIDUAL_ROOM:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 				break;
 			}
-			case global::elletra.CHAT_TYPE.CHAT_WORLD:
+			case global::elletra.CHAT_TYPE.GUILD_CHANNEL:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 				break;
 			}
-			case global::elletra.CHAT_TYPE.CHAT_SQUAD:
+			case global::elletra.CHAT_TYPE.GUILD_ROOM:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(5, writer);
 				break;
 			}
-			case global::elletra.CHAT_TYPE.CHAT_ACADEMY:
+			case global::elletra.CHAT_TYPE.ENTIRE_CHAT:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(6, writer);
 				break;
 			}
-			case global::elletra.CHAT_TYPE.CHAT_TEACHER:
+			case global::elletra.CHAT_TYPE.SYSTEM_MSG:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(7, writer);
 				break;
@@ -854,42 +854,42 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
 		{
 			case 0:
 			{
-				chatType = global::elletra.CHAT_TYPE.CHAT_NORMAL;
+				chatType = global::elletra.CHAT_TYPE.FRIEND_CHANNEL;
 				break;
 			}
 			case 1:
 			{
-				chatType = global::elletra.CHAT_TYPE.CHAT_WHISPER;
+				chatType = global::elletra.CHAT_TYPE.FRIEND_ROOM;
 				break;
 			}
 			case 2:
 			{
-				chatType = global::elletra.CHAT_TYPE.CHAT_GUILD;
+				chatType = global::elletra.CHAT_TYPE.INDIVIDUAL_CHANNEL;
 				break;
 			}
 			case 3:
 			{
-				chatType = global::elletra.CHAT_TYPE.CHAT_PARTY;
+				chatType = global::elletra.CHAT_TYPE.INDIVIDUAL_ROOM;
 				break;
 			}
 			case 4:
 			{
-				chatType = global::elletra.CHAT_TYPE.CHAT_WORLD;
+				chatType = global::elletra.CHAT_TYPE.GUILD_CHANNEL;
 				break;
 			}
 			case 5:
 			{
-				chatType = global::elletra.CHAT_TYPE.CHAT_SQUAD;
+				chatType = global::elletra.CHAT_TYPE.GUILD_ROOM;
 				break;
 			}
 			case 6:
 			{
-				chatType = global::elletra.CHAT_TYPE.CHAT_ACADEMY;
+				chatType = global::elletra.CHAT_TYPE.ENTIRE_CHAT;
 				break;
 			}
 			case 7:
 			{
-				chatType = global::elletra.CHAT_TYPE.CHAT_TEACHER;
+				chatType = global::elletra.CHAT_TYPE.SYSTEM_MSG;
 				break;
 			}
 			default:
@@ -972,12 +972,12 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
 			}
-			case global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_TOO_MANY_USER:
+			case global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_BUSY:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
 			}
-			case global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_NOT_EXIST_CHANNEL:
+			case global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_FAIL:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;

@@ -23,7 +23,7 @@ public sealed partial class FunMessageSerializer : TypeModel
 	{
 		// The local starts at the zero-coded member only so it is definitely assigned. Every
 		// accepted wire value overwrites it before it is stored, and any other value throws first.
-		global::elletra.CHAT_RESULT_TYPE item = global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_OK;
+		global::elletra.CHAT_RESULT_TYPE item = global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_SUCCESS;
 		int num;
 		// ReadFieldHeader returns the field number decoded from the next tag, and 0 when the
 		// current message or sub-item has no bytes left, which ends the loop. For example, a tag
@@ -56,16 +56,16 @@ public sealed partial class FunMessageSerializer : TypeModel
 					reader.ThrowEnumException(typeof(global::elletra.CHAT_RESULT_TYPE), value);
 					break;
 				case 0:
-					item = global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_OK;
+					item = global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_SUCCESS;
 					break;
 				case 1:
-					item = global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_NOT_IN_CHANNEL;
+					item = global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_BUSY;
 					break;
 				case 2:
-					item = global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_INVALID_CHANNEL_INDEX;
+					item = global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_FAIL;
 					break;
 				case 3:
-					item = global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_INVALID_CHANNEL_INDEX;
+					item = global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_WORMHOLE_ALREADY_EXISTED;
 					break;
 				}
 				instance.CHAT_RESULT_TYPE = item;
@@ -108,28 +108,28 @@ public sealed partial class FunMessageSerializer : TypeModel
 		// only on which member is set, not on the enum's numeric value.
 		switch (CHAT_TYPE)
 		{
-		case global::elletra.CHAT_TYPE.CHAT_NORMAL:
+		case global::elletra.CHAT_TYPE.FRIEND_CHANNEL:
 			ProtoWriter.WriteInt32(0, writer);
 			break;
-		case global::elletra.CHAT_TYPE.CHAT_YELL:
+		case global::elletra.CHAT_TYPE.FRIEND_ROOM:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case global::elletra.CHAT_TYPE.CHAT_YELL_BLUR:
+		case global::elletra.CHAT_TYPE.INDIVIDUAL_CHANNEL:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case global::elletra.CHAT_TYPE.CHAT_CHANNEL:
+		case global::elletra.CHAT_TYPE.INDIVIDUAL_ROOM:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
-		case global::elletra.CHAT_TYPE.CHAT_GM:
+		case global::elletra.CHAT_TYPE.GUILD_CHANNEL:
 			ProtoWriter.WriteInt32(4, writer);
 			break;
-		case global::elletra.CHAT_TYPE.CHAT_GUIDE:
+		case global::elletra.CHAT_TYPE.GUILD_ROOM:
 			ProtoWriter.WriteInt32(5, writer);
 			break;
-		case global::elletra.CHAT_TYPE.CHAT_SHOUT:
+		case global::elletra.CHAT_TYPE.ENTIRE_CHAT:
 			ProtoWriter.WriteInt32(6, writer);
 			break;
-		case global::elletra.CHAT_TYPE.CHAT_TO_WHISPER:
+		case global::elletra.CHAT_TYPE.SYSTEM_MSG:
 			ProtoWriter.WriteInt32(7, writer);
 			break;
 		default:
@@ -161,7 +161,7 @@ public sealed partial class FunMessageSerializer : TypeModel
 	{
 		// As in the other readers, this starting value only satisfies definite assignment; an
 		// unlisted code throws before CHAT_TYPE is assigned.
-		global::elletra.CHAT_TYPE item = global::elletra.CHAT_TYPE.CHAT_NORMAL;
+		global::elletra.CHAT_TYPE item = global::elletra.CHAT_TYPE.FRIEND_CHANNEL;
 		int num;
 		while ((num = reader.ReadFieldHeader()) > 0)
 		{
@@ -182,28 +182,28 @@ public sealed partial class FunMessageSerializer : TypeModel
 					reader.ThrowEnumException(typeof(global::elletra.CHAT_TYPE), value);
 					break;
 				case 0:
-					item = global::elletra.CHAT_TYPE.CHAT_NORMAL;
+					item = global::elletra.CHAT_TYPE.FRIEND_CHANNEL;
 					break;
 				case 1:
-					item = global::elletra.CHAT_TYPE.CHAT_YELL;
+					item = global::elletra.CHAT_TYPE.FRIEND_ROOM;
 					break;
 				case 2:
-					item = global::elletra.CHAT_TYPE.CHAT_YELL_BLUR;
+					item = global::elletra.CHAT_TYPE.INDIVIDUAL_CHANNEL;
 					break;
 				case 3:
-					item = global::elletra.CHAT_TYPE.CHAT_CHANNEL;
+					item = global::elletra.CHAT_TYPE.INDIVIDUAL_ROOM;
 					break;
 				case 4:
-					item = global::elletra.CHAT_TYPE.CHAT_GM;
+					item = global::elletra.CHAT_TYPE.GUILD_CHANNEL;
 					break;
 				case 5:
-					item = global::elletra.CHAT_TYPE.CHAT_GUIDE;
+					item = global::elletra.CHAT_TYPE.GUILD_ROOM;
 					break;
 				case 6:
-					item = global::elletra.CHAT_TYPE.CHAT_SHOUT;
+					item = global::elletra.CHAT_TYPE.ENTIRE_CHAT;
 					break;
 				case 7:
-					item = global::elletra.CHAT_TYPE.CHAT_TO_WHISPER;
+					item = global::elletra.CHAT_TYPE.SYSTEM_MSG;
 					break;
 				}
 				instance.CHAT_TYPE = item;
@@ -265,28 +265,28 @@ public sealed partial class FunMessageSerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		switch (CHAT_TYPE)
 		{
-		case global::elletra.CHAT_TYPE.CHAT_NORMAL:
+		case global::elletra.CHAT_TYPE.FRIEND_CHANNEL:
 			ProtoWriter.WriteInt32(0, writer);
 			break;
-		case global::elletra.CHAT_TYPE.CHAT_YELL:
+		case global::elletra.CHAT_TYPE.FRIEND_ROOM:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case global::elletra.CHAT_TYPE.CHAT_YELL_BLUR:
+		case global::elletra.CHAT_TYPE.INDIVIDUAL_CHANNEL:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case global::elletra.CHAT_TYPE.CHAT_CHANNEL:
+		case global::elletra.CHAT_TYPE.INDIVIDUAL_ROOM:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
-		case global::elletra.CHAT_TYPE.CHAT_GM:
+		case global::elletra.CHAT_TYPE.GUILD_CHANNEL:
 			ProtoWriter.WriteInt32(4, writer);
 			break;
-		case global::elletra.CHAT_TYPE.CHAT_GUIDE:
+		case global::elletra.CHAT_TYPE.GUILD_ROOM:
 			ProtoWriter.WriteInt32(5, writer);
 			break;
-		case global::elletra.CHAT_TYPE.CHAT_SHOUT:
+		case global::elletra.CHAT_TYPE.ENTIRE_CHAT:
 			ProtoWriter.WriteInt32(6, writer);
 			break;
-		case global::elletra.CHAT_TYPE.CHAT_TO_WHISPER:
+		case global::elletra.CHAT_TYPE.SYSTEM_MSG:
 			ProtoWriter.WriteInt32(7, writer);
 			break;
 		default:
@@ -309,7 +309,7 @@ public sealed partial class FunMessageSerializer : TypeModel
 	}
 	private static global::elletra.ChatReq Read(global::elletra.ChatReq instance, ProtoBuf.ProtoReader reader)
 	{
-		global::elletra.CHAT_TYPE item = global::elletra.CHAT_TYPE.CHAT_NORMAL;
+		global::elletra.CHAT_TYPE item = global::elletra.CHAT_TYPE.FRIEND_CHANNEL;
 		int num;
 		while ((num = reader.ReadFieldHeader()) > 0)
 		{
@@ -330,28 +330,28 @@ public sealed partial class FunMessageSerializer : TypeModel
 					reader.ThrowEnumException(typeof(global::elletra.CHAT_TYPE), value);
 					break;
 				case 0:
-					item = global::elletra.CHAT_TYPE.CHAT_NORMAL;
+					item = global::elletra.CHAT_TYPE.FRIEND_CHANNEL;
 					break;
 				case 1:
-					item = global::elletra.CHAT_TYPE.CHAT_YELL;
+					item = global::elletra.CHAT_TYPE.FRIEND_ROOM;
 					break;
 				case 2:
-					item = global::elletra.CHAT_TYPE.CHAT_YELL_BLUR;
+					item = global::elletra.CHAT_TYPE.INDIVIDUAL_CHANNEL;
 					break;
 				case 3:
-					item = global::elletra.CHAT_TYPE.CHAT_CHANNEL;
+					item = global::elletra.CHAT_TYPE.INDIVIDUAL_ROOM;
 					break;
 				case 4:
-					item = global::elletra.CHAT_TYPE.CHAT_GM;
+					item = global::elletra.CHAT_TYPE.GUILD_CHANNEL;
 					break;
 				case 5:
-					item = global::elletra.CHAT_TYPE.CHAT_GUIDE;
+					item = global::elletra.CHAT_TYPE.GUILD_ROOM;
 					break;
 				case 6:
-					item = global::elletra.CHAT_TYPE.CHAT_SHOUT;
+					item = global::elletra.CHAT_TYPE.ENTIRE_CHAT;
 					break;
 				case 7:
-					item = global::elletra.CHAT_TYPE.CHAT_TO_WHISPER;
+					item = global::elletra.CHAT_TYPE.SYSTEM_MSG;
 					break;
 				}
 				instance.CHAT_TYPE = item;
@@ -472,25 +472,25 @@ public sealed partial class FunMessageSerializer : TypeModel
 		// with the same table.
 		switch (accessResultType)
 		{
-		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_OK:
+		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_SUCCESS:
 			ProtoWriter.WriteInt32(0, writer);
 			break;
-		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_NOT_ENOUGH_LUNA:
+		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_FAIL:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_NOT_ENOUGH_MONEY:
+		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_TOO_BUSY:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_NOT_OPPOSITION:
+		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_CHANNEL_HAS_FULL:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
-		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_INVALID_LEVEL:
+		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_SUCCESS:
 			ProtoWriter.WriteInt32(4, writer);
 			break;
-		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_SPACE_DONT_EXIST:
+		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_FAIL:
 			ProtoWriter.WriteInt32(5, writer);
 			break;
-		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_UNKNOWN_ERROR:
+		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_TRY_AGAIN:
 			ProtoWriter.WriteInt32(6, writer);
 			break;
 		default:
@@ -536,7 +536,7 @@ public sealed partial class FunMessageSerializer : TypeModel
 	{
 		// This is only a definite-assignment placeholder; an unlisted result code throws before
 		// ACCESS_RESULT_TYPE is assigned.
-		global::elletra.ACCESS_RESULT_TYPE item = global::elletra.ACCESS_RESULT_TYPE.ACCESS_OK;
+		global::elletra.ACCESS_RESULT_TYPE item = global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_SUCCESS;
 		int num;
 		while ((num = reader.ReadFieldHeader()) > 0)
 		{
@@ -556,25 +556,25 @@ public sealed partial class FunMessageSerializer : TypeModel
 					reader.ThrowEnumException(typeof(global::elletra.ACCESS_RESULT_TYPE), value);
 					break;
 				case 0:
-					item = global::elletra.ACCESS_RESULT_TYPE.ACCESS_OK;
+					item = global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_SUCCESS;
 					break;
 				case 1:
-					item = global::elletra.ACCESS_RESULT_TYPE.ACCESS_NOT_ENOUGH_LUNA;
+					item = global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_FAIL;
 					break;
 				case 2:
-					item = global::elletra.ACCESS_RESULT_TYPE.ACCESS_NOT_ENOUGH_MONEY;
+					item = global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_TOO_BUSY;
 					break;
 				case 3:
-					item = global::elletra.ACCESS_RESULT_TYPE.ACCESS_NOT_OPPOSITION;
+					item = global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_CHANNEL_HAS_FULL;
 					break;
 				case 4:
-					item = global::elletra.ACCESS_RESULT_TYPE.ACCESS_INVALID_LEVEL;
+					item = global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_SUCCESS;
 					break;
 				case 5:
-					item = global::elletra.ACCESS_RESULT_TYPE.ACCESS_SPACE_DONT_EXIST;
+					item = global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_FAIL;
 					break;
 				case 6:
-					item = global::elletra.ACCESS_RESULT_TYPE.ACCESS_UNKNOWN_ERROR;
+					item = global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_TRY_AGAIN;
 					break;
 				}
 				instance.ACCESS_RESULT_TYPE = item;
@@ -659,19 +659,19 @@ public sealed partial class FunMessageSerializer : TypeModel
 		// field.
 		switch (accessType)
 		{
-		case global::elletra.ACCESS_TYPE.ACCESS_BUY_ENTER_COUNT:
+		case global::elletra.ACCESS_TYPE.FRIENDLY_MATCH:
 			ProtoWriter.WriteInt32(0, writer);
 			break;
-		case global::elletra.ACCESS_TYPE.ACCESS_BUY_RISE_LEVEL_COUNT:
+		case global::elletra.ACCESS_TYPE.INDIVIDUALLY_MATCH:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case global::elletra.ACCESS_TYPE.ACCESS_BUY_EXIT_COUNT:
+		case global::elletra.ACCESS_TYPE.GUILD_MATCH:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case global::elletra.ACCESS_TYPE.ACCESS_GET_PURITY:
+		case global::elletra.ACCESS_TYPE.GUILD_TOURNAMENT_MATCH:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
-		case global::elletra.ACCESS_TYPE.ACCESS_CHANGE_CHANNEL_WAR:
+		case global::elletra.ACCESS_TYPE.ONLY_FOR_CHAT:
 			ProtoWriter.WriteInt32(4, writer);
 			break;
 		default:
@@ -686,7 +686,7 @@ public sealed partial class FunMessageSerializer : TypeModel
 	{
 		// This is a placeholder for definite assignment only; every path that stores ACCESS_TYPE
 		// has first overwritten it or thrown.
-		global::elletra.ACCESS_TYPE item = global::elletra.ACCESS_TYPE.ACCESS_BUY_ENTER_COUNT;
+		global::elletra.ACCESS_TYPE item = global::elletra.ACCESS_TYPE.FRIENDLY_MATCH;
 		int num;
 		while ((num = reader.ReadFieldHeader()) > 0)
 		{
@@ -707,19 +707,19 @@ public sealed partial class FunMessageSerializer : TypeModel
 					reader.ThrowEnumException(typeof(global::elletra.ACCESS_TYPE), value);
 					break;
 				case 0:
-					item = global::elletra.ACCESS_TYPE.ACCESS_BUY_ENTER_COUNT;
+					item = global::elletra.ACCESS_TYPE.FRIENDLY_MATCH;
 					break;
 				case 1:
-					item = global::elletra.ACCESS_TYPE.ACCESS_BUY_RISE_LEVEL_COUNT;
+					item = global::elletra.ACCESS_TYPE.INDIVIDUALLY_MATCH;
 					break;
 				case 2:
-					item = global::elletra.ACCESS_TYPE.ACCESS_BUY_EXIT_COUNT;
+					item = global::elletra.ACCESS_TYPE.GUILD_MATCH;
 					break;
 				case 3:
-					item = global::elletra.ACCESS_TYPE.ACCESS_GET_PURITY;
+					item = global::elletra.ACCESS_TYPE.GUILD_TOURNAMENT_MATCH;
 					break;
 				case 4:
-					item = global::elletra.ACCESS_TYPE.ACCESS_CHANGE_CHANNEL_WAR;
+					item = global::elletra.ACCESS_TYPE.ONLY_FOR_CHAT;
 					break;
 				}
 				instance.ACCESS_TYPE = item;
@@ -754,25 +754,25 @@ public sealed partial class FunMessageSerializer : TypeModel
 		// This uses the same ACCESS_RESULT_TYPE table as ChatXXRes, codes 0 to 6.
 		switch (accessResultType)
 		{
-		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_OK:
+		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_SUCCESS:
 			ProtoWriter.WriteInt32(0, writer);
 			break;
-		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_NOT_ENOUGH_LUNA:
+		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_FAIL:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_NOT_ENOUGH_MONEY:
+		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_TOO_BUSY:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_NOT_OPPOSITION:
+		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_CHANNEL_HAS_FULL:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
-		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_INVALID_LEVEL:
+		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_SUCCESS:
 			ProtoWriter.WriteInt32(4, writer);
 			break;
-		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_SPACE_DONT_EXIST:
+		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_FAIL:
 			ProtoWriter.WriteInt32(5, writer);
 			break;
-		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_UNKNOWN_ERROR:
+		case global::elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_TRY_AGAIN:
 			ProtoWriter.WriteInt32(6, writer);
 			break;
 		default:

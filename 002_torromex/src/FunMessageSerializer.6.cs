@@ -9,11 +9,11 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
 	{
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		global::elletra.GM_MATCH_STATUS gM_MATCH_STATUS = obj;
-		if (gM_MATCH_STATUS != global::elletra.GM_MATCH_STATUS.Status_Win)
+		if (gM_MATCH_STATUS != global::elletra.GM_MATCH_STATUS.GM_MATCH_STATUS_CANCELED)
 		{
-			if (gM_MATCH_STATUS != global::elletra.GM_MATCH_STATUS.Status_Lose)
+			if (gM_MATCH_STATUS != global::elletra.GM_MATCH_STATUS.GM_MATCH_STATUS_PENDING)
 			{
-				if (gM_MATCH_STATUS != global::elletra.GM_MATCH_STATUS.Status_Draw)
+				if (gM_MATCH_STATUS != global::elletra.GM_MATCH_STATUS.GM_MATCH_STATUS_END)
 				{
 					ProtoWriter.ThrowEnumException(dest, obj);
 				}
@@ -47,17 +47,17 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
 				}
 				else
 				{
-					result = global::elletra.GM_MATCH_STATUS.Status_Draw;
+					result = global::elletra.GM_MATCH_STATUS.GM_MATCH_STATUS_END;
 				}
 			}
 			else
 			{
-				result = global::elletra.GM_MATCH_STATUS.Status_Lose;
+				result = global::elletra.GM_MATCH_STATUS.GM_MATCH_STATUS_PENDING;
 			}
 		}
 		else
 		{
-			result = global::elletra.GM_MATCH_STATUS.Status_Win;
+			result = global::elletra.GM_MATCH_STATUS.GM_MATCH_STATUS_CANCELED;
 		}
 		return result;
 	}
@@ -66,31 +66,31 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
 	{
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		global::elletra.GM_RESULT_TYPE gM_RESULT_TYPE = obj;
-		if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.Result_None)
+		if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SUCCESS)
 		{
-			if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.Result_Accepted)
+			if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_FAIL)
 			{
-				if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.Result_OnlyCostPayment)
+				if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_WRONG_REQ)
 				{
-					if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.Result_NotPayment)
+					if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_CHANNEL_HAS_FULL)
 					{
-						if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.Result_OverSignalLimit)
+						if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_YOU_ARE_NOT_MASTER)
 						{
-							if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.FTResult_AlreadyBegin)
+							if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_INVITED)
 							{
-								if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.GT_Result_Joined)
+								if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_ALEADY_INVITE)
 								{
-									if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.GT_Result_NotOpeneEventTime)
+									if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SLOT_IS_FULL)
 									{
-										if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.GT_Result_GachaPackEvtTime)
+										if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_QUIT)
 										{
-											if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.GT_Result_NotRecommendLevel)
+											if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_NOT_EMPTY_SLOT)
 											{
-												if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.Result_OverBattlePower)
+												if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_BEGUN)
 												{
-													if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.GT_FTResult_NotJoinable)
+													if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SOMEONE_STILL_NOT_READY)
 													{
-														if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.Result_DEFAULT)
+														if (gM_RESULT_TYPE != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALREADY_END)
 														{
 															ProtoWriter.ThrowEnumException(dest, obj);
 														}
@@ -194,67 +194,67 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
 														}
 														else
 														{
-															result = global::elletra.GM_RESULT_TYPE.Result_DEFAULT;
+															result = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALREADY_END;
 														}
 													}
 													else
 													{
-														result = global::elletra.GM_RESULT_TYPE.GT_FTResult_NotJoinable;
+														result = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SOMEONE_STILL_NOT_READY;
 													}
 												}
 												else
 												{
-													result = global::elletra.GM_RESULT_TYPE.Result_OverBattlePower;
+													result = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_BEGUN;
 												}
 											}
 											else
 											{
-												result = global::elletra.GM_RESULT_TYPE.GT_Result_NotRecommendLevel;
+												result = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_NOT_EMPTY_SLOT;
 											}
 										}
 										else
 										{
-											result = global::elletra.GM_RESULT_TYPE.GT_Result_GachaPackEvtTime;
+											result = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_QUIT;
 										}
 									}
 									else
 									{
-										result = global::elletra.GM_RESULT_TYPE.GT_Result_NotOpeneEventTime;
+										result = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SLOT_IS_FULL;
 									}
 								}
 								else
 								{
-									result = global::elletra.GM_RESULT_TYPE.GT_Result_Joined;
+									result = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_ALEADY_INVITE;
 								}
 							}
 							else
 							{
-								result = global::elletra.GM_RESULT_TYPE.FTResult_AlreadyBegin;
+								result = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_INVITED;
 							}
 						}
 						else
 						{
-							result = global::elletra.GM_RESULT_TYPE.Result_OverSignalLimit;
+							result = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_YOU_ARE_NOT_MASTER;
 						}
 					}
 					else
 					{
-						result = global::elletra.GM_RESULT_TYPE.Result_NotPayment;
+						result = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_CHANNEL_HAS_FULL;
 					}
 				}
 				else
 				{
-					result = global::elletra.GM_RESULT_TYPE.Result_OnlyCostPayment;
+					result = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_WRONG_REQ;
 				}
 			}
 			else
 			{
-				result = global::elletra.GM_RESULT_TYPE.Result_Accepted;
+				result = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_FAIL;
 			}
 		}
 		else
 		{
-			result = global::elletra.GM_RESULT_TYPE.Result_None;
+			result = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SUCCESS;
 		}
 		return result;
 	}
@@ -299,31 +299,31 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
 		global::elletra.GM_RESULT_TYPE gM_RESULT_TYPE = obj.GM_RESULT_TYPE;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		global::elletra.GM_RESULT_TYPE gM_RESULT_TYPE2 = gM_RESULT_TYPE;
-		if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.Result_None)
+		if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SUCCESS)
 		{
-			if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.Result_Accepted)
+			if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_FAIL)
 			{
-				if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.Result_OnlyCostPayment)
+				if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_WRONG_REQ)
 				{
-					if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.Result_NotPayment)
+					if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_CHANNEL_HAS_FULL)
 					{
-						if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.Result_OverSignalLimit)
+						if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_YOU_ARE_NOT_MASTER)
 						{
-							if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.FTResult_AlreadyBegin)
+							if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_INVITED)
 							{
-								if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GT_Result_Joined)
+								if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_ALEADY_INVITE)
 								{
-									if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GT_Result_NotOpeneEventTime)
+									if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SLOT_IS_FULL)
 									{
-										if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GT_Result_GachaPackEvtTime)
+										if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_QUIT)
 										{
-											if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GT_Result_NotRecommendLevel)
+											if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_NOT_EMPTY_SLOT)
 											{
-												if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.Result_OverBattlePower)
+												if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_BEGUN)
 												{
-													if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GT_FTResult_NotJoinable)
+													if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SOMEONE_STILL_NOT_READY)
 													{
-														if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.Result_DEFAULT)
+														if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALREADY_END)
 														{
 															ProtoWriter.ThrowEnumException(dest, gM_RESULT_TYPE2);
 														}
@@ -422,43 +422,43 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
 				switch (num)
 				{
 				case 0:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.Result_None;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SUCCESS;
 					break;
 				case 1:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.Result_Accepted;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_FAIL;
 					break;
 				case 2:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.Result_OnlyCostPayment;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_WRONG_REQ;
 					break;
 				case 3:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.Result_NotPayment;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_CHANNEL_HAS_FULL;
 					break;
 				case 4:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.Result_OverSignalLimit;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_YOU_ARE_NOT_MASTER;
 					break;
 				case 5:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.FTResult_AlreadyBegin;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_INVITED;
 					break;
 				case 6:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GT_Result_Joined;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_ALEADY_INVITE;
 					break;
 				case 7:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GT_Result_NotOpeneEventTime;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SLOT_IS_FULL;
 					break;
 				case 8:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GT_Result_GachaPackEvtTime;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_QUIT;
 					break;
 				case 9:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GT_Result_NotRecommendLevel;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_NOT_EMPTY_SLOT;
 					break;
 				case 10:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.Result_OverBattlePower;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_BEGUN;
 					break;
 				case 11:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GT_FTResult_NotJoinable;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SOMEONE_STILL_NOT_READY;
 					break;
 				case 12:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.Result_DEFAULT;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALREADY_END;
 					break;
 				default:
 					source.ThrowEnumException(typeof(global::elletra.GM_RESULT_TYPE), num);
@@ -537,31 +537,31 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
 		global::elletra.GM_RESULT_TYPE gM_RESULT_TYPE = obj.GM_RESULT_TYPE;
 		ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
 		global::elletra.GM_RESULT_TYPE gM_RESULT_TYPE2 = gM_RESULT_TYPE;
-		if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.Result_None)
+		if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SUCCESS)
 		{
-			if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.Result_Accepted)
+			if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_FAIL)
 			{
-				if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.Result_OnlyCostPayment)
+				if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_WRONG_REQ)
 				{
-					if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.Result_NotPayment)
+					if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_CHANNEL_HAS_FULL)
 					{
-						if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.Result_OverSignalLimit)
+						if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_YOU_ARE_NOT_MASTER)
 						{
-							if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.FTResult_AlreadyBegin)
+							if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_INVITED)
 							{
-								if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GT_Result_Joined)
+								if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_ALEADY_INVITE)
 								{
-									if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GT_Result_NotOpeneEventTime)
+									if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SLOT_IS_FULL)
 									{
-										if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GT_Result_GachaPackEvtTime)
+										if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_QUIT)
 										{
-											if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GT_Result_NotRecommendLevel)
+											if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_NOT_EMPTY_SLOT)
 											{
-												if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.Result_OverBattlePower)
+												if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_BEGUN)
 												{
-													if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GT_FTResult_NotJoinable)
+													if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SOMEONE_STILL_NOT_READY)
 													{
-														if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.Result_DEFAULT)
+														if (gM_RESULT_TYPE2 != global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALREADY_END)
 														{
 															ProtoWriter.ThrowEnumException(dest, gM_RESULT_TYPE2);
 														}
@@ -757,43 +757,43 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
 				switch (num2)
 				{
 				case 0:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.Result_None;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SUCCESS;
 					break;
 				case 1:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.Result_Accepted;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_FAIL;
 					break;
 				case 2:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.Result_OnlyCostPayment;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_WRONG_REQ;
 					break;
 				case 3:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.Result_NotPayment;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_CHANNEL_HAS_FULL;
 					break;
 				case 4:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.Result_OverSignalLimit;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_YOU_ARE_NOT_MASTER;
 					break;
 				case 5:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.FTResult_AlreadyBegin;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_INVITED;
 					break;
 				case 6:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GT_Result_Joined;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_ALEADY_INVITE;
 					break;
 				case 7:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GT_Result_NotOpeneEventTime;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SLOT_IS_FULL;
 					break;
 				case 8:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GT_Result_GachaPackEvtTime;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_QUIT;
 					break;
 				case 9:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GT_Result_NotRecommendLevel;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_NOT_EMPTY_SLOT;
 					break;
 				case 10:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.Result_OverBattlePower;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_BEGUN;
 					break;
 				case 11:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GT_FTResult_NotJoinable;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SOMEONE_STILL_NOT_READY;
 					break;
 				case 12:
-					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.Result_DEFAULT;
+					gM_RESULT_TYPE = global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALREADY_END;
 					break;
 				default:
 					source.ThrowEnumException(typeof(global::elletra.GM_RESULT_TYPE), num2);
@@ -830,11 +830,11 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
 		global::elletra.GM_MATCH_STATUS gM_MATCH_STATUS = obj.GM_MATCH_STATUS;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		global::elletra.GM_MATCH_STATUS gM_MATCH_STATUS2 = gM_MATCH_STATUS;
-		if (gM_MATCH_STATUS2 != global::elletra.GM_MATCH_STATUS.Status_Win)
+		if (gM_MATCH_STATUS2 != global::elletra.GM_MATCH_STATUS.GM_MATCH_STATUS_CANCELED)
 		{
-			if (gM_MATCH_STATUS2 != global::elletra.GM_MATCH_STATUS.Status_Lose)
+			if (gM_MATCH_STATUS2 != global::elletra.GM_MATCH_STATUS.GM_MATCH_STATUS_PENDING)
 			{
-				if (gM_MATCH_STATUS2 != global::elletra.GM_MATCH_STATUS.Status_Draw)
+				if (gM_MATCH_STATUS2 != global::elletra.GM_MATCH_STATUS.GM_MATCH_STATUS_END)
 				{
 					ProtoWriter.ThrowEnumException(dest, gM_MATCH_STATUS2);
 				}
@@ -855,9 +855,9 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
 		global::elletra.GM_MATCH_RESULT gM_MATCH_RESULT = obj.GM_MATCH_RESULT;
 		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		global::elletra.GM_MATCH_RESULT gM_MATCH_RESULT2 = gM_MATCH_RESULT;
-		if (gM_MATCH_RESULT2 != global::elletra.GM_MATCH_RESULT.GM_MATCH_RESULT_WIN)
+		if (gM_MATCH_RESULT2 != global::elletra.GM_MATCH_RESULT.GM_MATCH_STATUS_WIN)
 		{
-			if (gM_MATCH_RESULT2 != global::elletra.GM_MATCH_RESULT.GM_MATCH_RESULT_LOSE)
+			if (gM_MATCH_RESULT2 != global::elletra.GM_MATCH_RESULT.GM_MATCH_STATUS_LOSE)
 			{
 				ProtoWriter.ThrowEnumException(dest, gM_MATCH_RESULT2);
 			}
@@ -904,10 +904,10 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
 					switch (num2)
 					{
 					case 0:
-						gM_MATCH_RESULT = global::elletra.GM_MATCH_RESULT.GM_MATCH_RESULT_WIN;
+						gM_MATCH_RESULT = global::elletra.GM_MATCH_RESULT.GM_MATCH_STATUS_WIN;
 						break;
 					case 1:
-						gM_MATCH_RESULT = global::elletra.GM_MATCH_RESULT.GM_MATCH_RESULT_LOSE;
+						gM_MATCH_RESULT = global::elletra.GM_MATCH_RESULT.GM_MATCH_STATUS_LOSE;
 						break;
 					default:
 						source.ThrowEnumException(typeof(global::elletra.GM_MATCH_RESULT), num2);
@@ -928,13 +928,13 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
 				switch (num)
 				{
 				case 0:
-					gM_MATCH_STATUS = global::elletra.GM_MATCH_STATUS.Status_Win;
+					gM_MATCH_STATUS = global::elletra.GM_MATCH_STATUS.GM_MATCH_STATUS_CANCELED;
 					break;
 				case 1:
-					gM_MATCH_STATUS = global::elletra.GM_MATCH_STATUS.Status_Lose;
+					gM_MATCH_STATUS = global::elletra.GM_MATCH_STATUS.GM_MATCH_STATUS_PENDING;
 					break;
 				case 2:
-					gM_MATCH_STATUS = global::elletra.GM_MATCH_STATUS.Status_Draw;
+					gM_MATCH_STATUS = global::elletra.GM_MATCH_STATUS.GM_MATCH_STATUS_END;
 					break;
 				default:
 					source.ThrowEnumException(typeof(global::elletra.GM_MATCH_STATUS), num);

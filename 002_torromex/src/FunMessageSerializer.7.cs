@@ -119,19 +119,19 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
             // 0x08 0x00.
             switch (tmp)
             {
-                case elletra.GM_RESULT_TYPE.INIT: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
-                case elletra.GM_RESULT_TYPE.COMMON_SUCCEED: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-                case elletra.GM_RESULT_TYPE.COMMON_UNDEFINED_ERROR: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_SEARCHING_SUCCEED: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_NOT_FOUND_MATCH: global::ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_OLD_ROOM: global::ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_FULL_IN_ROOM: global::ProtoBuf.ProtoWriter.WriteInt32(6, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_INVALID_ROOM: global::ProtoBuf.ProtoWriter.WriteInt32(7, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_FORBIDDEN_TO_JOIN_ROOM: global::ProtoBuf.ProtoWriter.WriteInt32(8, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_READY_FAILED: global::ProtoBuf.ProtoWriter.WriteInt32(9, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_READY_SUCCESSFULLY: global::ProtoBuf.ProtoWriter.WriteInt32(10, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_ALREADY_IN: global::ProtoBuf.ProtoWriter.WriteInt32(11, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_DB_UPDATE_FAILED: global::ProtoBuf.ProtoWriter.WriteInt32(12, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SUCCESS: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_FAIL: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_WRONG_REQ: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_CHANNEL_HAS_FULL: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_YOU_ARE_NOT_MASTER: global::ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_INVITED: global::ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_ALEADY_INVITE: global::ProtoBuf.ProtoWriter.WriteInt32(6, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SLOT_IS_FULL: global::ProtoBuf.ProtoWriter.WriteInt32(7, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_QUIT: global::ProtoBuf.ProtoWriter.WriteInt32(8, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_NOT_EMPTY_SLOT: global::ProtoBuf.ProtoWriter.WriteInt32(9, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_BEGUN: global::ProtoBuf.ProtoWriter.WriteInt32(10, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SOMEONE_STILL_NOT_READY: global::ProtoBuf.ProtoWriter.WriteInt32(11, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALREADY_END: global::ProtoBuf.ProtoWriter.WriteInt32(12, dest); break;
                 // A value outside the thirteen listed members, such as an integer cast to
                 // GM_RESULT_TYPE, throws instead of writing an arbitrary number.
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, tmp); break;
@@ -168,19 +168,19 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
                     int value = source.ReadInt32();
                     switch (value)
                     {
-                        case 0: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.INIT; break;
-                        case 1: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.COMMON_SUCCEED; break;
-                        case 2: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.COMMON_UNDEFINED_ERROR; break;
-                        case 3: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_SEARCHING_SUCCEED; break;
-                        case 4: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_NOT_FOUND_MATCH; break;
-                        case 5: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_OLD_ROOM; break;
-                        case 6: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_FULL_IN_ROOM; break;
-                        case 7: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_INVALID_ROOM; break;
-                        case 8: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_FORBIDDEN_TO_JOIN_ROOM; break;
-                        case 9: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_READY_FAILED; break;
-                        case 10: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_READY_SUCCESSFULLY; break;
-                        case 11: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_ALREADY_IN; break;
-                        case 12: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_DB_UPDATE_FAILED; break;
+                        case 0: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SUCCESS; break;
+                        case 1: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_FAIL; break;
+                        case 2: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_WRONG_REQ; break;
+                        case 3: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_CHANNEL_HAS_FULL; break;
+                        case 4: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_YOU_ARE_NOT_MASTER; break;
+                        case 5: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_INVITED; break;
+                        case 6: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_ALEADY_INVITE; break;
+                        case 7: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SLOT_IS_FULL; break;
+                        case 8: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_QUIT; break;
+                        case 9: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_NOT_EMPTY_SLOT; break;
+                        case 10: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_BEGUN; break;
+                        case 11: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SOMEONE_STILL_NOT_READY; break;
+                        case 12: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALREADY_END; break;
                         // A wire number outside 0 to 12 throws here, which aborts decoding of the
                         // whole message. It is not stored as an unknown value.
                         default: source.ThrowEnumException(typeof(elletra.GM_RESULT_TYPE), value); break;
@@ -251,19 +251,19 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (tmp)
             {
-                case elletra.GM_RESULT_TYPE.INIT: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
-                case elletra.GM_RESULT_TYPE.COMMON_SUCCEED: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-                case elletra.GM_RESULT_TYPE.COMMON_UNDEFINED_ERROR: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_SEARCHING_SUCCEED: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_NOT_FOUND_MATCH: global::ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_OLD_ROOM: global::ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_FULL_IN_ROOM: global::ProtoBuf.ProtoWriter.WriteInt32(6, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_INVALID_ROOM: global::ProtoBuf.ProtoWriter.WriteInt32(7, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_FORBIDDEN_TO_JOIN_ROOM: global::ProtoBuf.ProtoWriter.WriteInt32(8, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_READY_FAILED: global::ProtoBuf.ProtoWriter.WriteInt32(9, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_READY_SUCCESSFULLY: global::ProtoBuf.ProtoWriter.WriteInt32(10, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_ALREADY_IN: global::ProtoBuf.ProtoWriter.WriteInt32(11, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_DB_UPDATE_FAILED: global::ProtoBuf.ProtoWriter.WriteInt32(12, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SUCCESS: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_FAIL: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_WRONG_REQ: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_CHANNEL_HAS_FULL: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_YOU_ARE_NOT_MASTER: global::ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_INVITED: global::ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_ALEADY_INVITE: global::ProtoBuf.ProtoWriter.WriteInt32(6, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SLOT_IS_FULL: global::ProtoBuf.ProtoWriter.WriteInt32(7, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_QUIT: global::ProtoBuf.ProtoWriter.WriteInt32(8, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_NOT_EMPTY_SLOT: global::ProtoBuf.ProtoWriter.WriteInt32(9, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_BEGUN: global::ProtoBuf.ProtoWriter.WriteInt32(10, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SOMEONE_STILL_NOT_READY: global::ProtoBuf.ProtoWriter.WriteInt32(11, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALREADY_END: global::ProtoBuf.ProtoWriter.WriteInt32(12, dest); break;
                 // Throws for any integer that is not one of the listed members, just as the
                 // GMJoinToRoomRes writer does.
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, tmp); break;
@@ -290,19 +290,19 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
                     int value = source.ReadInt32();
                     switch (value)
                     {
-                        case 0: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.INIT; break;
-                        case 1: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.COMMON_SUCCEED; break;
-                        case 2: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.COMMON_UNDEFINED_ERROR; break;
-                        case 3: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_SEARCHING_SUCCEED; break;
-                        case 4: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_NOT_FOUND_MATCH; break;
-                        case 5: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_OLD_ROOM; break;
-                        case 6: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_FULL_IN_ROOM; break;
-                        case 7: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_INVALID_ROOM; break;
-                        case 8: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_FORBIDDEN_TO_JOIN_ROOM; break;
-                        case 9: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_READY_FAILED; break;
-                        case 10: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_READY_SUCCESSFULLY; break;
-                        case 11: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_ALREADY_IN; break;
-                        case 12: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_DB_UPDATE_FAILED; break;
+                        case 0: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SUCCESS; break;
+                        case 1: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_FAIL; break;
+                        case 2: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_WRONG_REQ; break;
+                        case 3: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_CHANNEL_HAS_FULL; break;
+                        case 4: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_YOU_ARE_NOT_MASTER; break;
+                        case 5: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_INVITED; break;
+                        case 6: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_ALEADY_INVITE; break;
+                        case 7: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SLOT_IS_FULL; break;
+                        case 8: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_QUIT; break;
+                        case 9: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_NOT_EMPTY_SLOT; break;
+                        case 10: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_BEGUN; break;
+                        case 11: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SOMEONE_STILL_NOT_READY; break;
+                        case 12: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALREADY_END; break;
                         // An unrecognised result code stops decoding with an exception instead of
                         // leaving the field at its previous value.
                         default: source.ThrowEnumException(typeof(elletra.GM_RESULT_TYPE), value); break;
@@ -362,19 +362,19 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (tmp)
             {
-                case elletra.GM_RESULT_TYPE.INIT: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
-                case elletra.GM_RESULT_TYPE.COMMON_SUCCEED: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-                case elletra.GM_RESULT_TYPE.COMMON_UNDEFINED_ERROR: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_SEARCHING_SUCCEED: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_NOT_FOUND_MATCH: global::ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_OLD_ROOM: global::ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_FULL_IN_ROOM: global::ProtoBuf.ProtoWriter.WriteInt32(6, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_INVALID_ROOM: global::ProtoBuf.ProtoWriter.WriteInt32(7, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_FORBIDDEN_TO_JOIN_ROOM: global::ProtoBuf.ProtoWriter.WriteInt32(8, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_READY_FAILED: global::ProtoBuf.ProtoWriter.WriteInt32(9, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_READY_SUCCESSFULLY: global::ProtoBuf.ProtoWriter.WriteInt32(10, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_ALREADY_IN: global::ProtoBuf.ProtoWriter.WriteInt32(11, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_DB_UPDATE_FAILED: global::ProtoBuf.ProtoWriter.WriteInt32(12, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SUCCESS: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_FAIL: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_WRONG_REQ: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_CHANNEL_HAS_FULL: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_YOU_ARE_NOT_MASTER: global::ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_INVITED: global::ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_ALEADY_INVITE: global::ProtoBuf.ProtoWriter.WriteInt32(6, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SLOT_IS_FULL: global::ProtoBuf.ProtoWriter.WriteInt32(7, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_QUIT: global::ProtoBuf.ProtoWriter.WriteInt32(8, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_NOT_EMPTY_SLOT: global::ProtoBuf.ProtoWriter.WriteInt32(9, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_BEGUN: global::ProtoBuf.ProtoWriter.WriteInt32(10, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SOMEONE_STILL_NOT_READY: global::ProtoBuf.ProtoWriter.WriteInt32(11, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALREADY_END: global::ProtoBuf.ProtoWriter.WriteInt32(12, dest); break;
                 // Unlisted enum values throw, so a caller cannot send a result number the reader
                 // side would reject.
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, tmp); break;
@@ -400,19 +400,19 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
                     int value = source.ReadInt32();
                     switch (value)
                     {
-                        case 0: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.INIT; break;
-                        case 1: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.COMMON_SUCCEED; break;
-                        case 2: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.COMMON_UNDEFINED_ERROR; break;
-                        case 3: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_SEARCHING_SUCCEED; break;
-                        case 4: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_NOT_FOUND_MATCH; break;
-                        case 5: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_OLD_ROOM; break;
-                        case 6: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_FULL_IN_ROOM; break;
-                        case 7: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_INVALID_ROOM; break;
-                        case 8: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_FORBIDDEN_TO_JOIN_ROOM; break;
-                        case 9: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_READY_FAILED; break;
-                        case 10: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_READY_SUCCESSFULLY; break;
-                        case 11: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_ALREADY_IN; break;
-                        case 12: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_DB_UPDATE_FAILED; break;
+                        case 0: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SUCCESS; break;
+                        case 1: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_FAIL; break;
+                        case 2: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_WRONG_REQ; break;
+                        case 3: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_CHANNEL_HAS_FULL; break;
+                        case 4: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_YOU_ARE_NOT_MASTER; break;
+                        case 5: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_INVITED; break;
+                        case 6: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_ALEADY_INVITE; break;
+                        case 7: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SLOT_IS_FULL; break;
+                        case 8: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_QUIT; break;
+                        case 9: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_NOT_EMPTY_SLOT; break;
+                        case 10: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_BEGUN; break;
+                        case 11: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SOMEONE_STILL_NOT_READY; break;
+                        case 12: obj.GM_RESULT_TYPE = elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALREADY_END; break;
                         // Wire numbers outside 0 to 12 throw through the reader, with the enum
                         // type and the offending number passed along.
                         default: source.ThrowEnumException(typeof(elletra.GM_RESULT_TYPE), value); break;
@@ -525,19 +525,19 @@ public sealed partial class FunMessageSerializer : global::ProtoBuf.Meta.TypeMod
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (tmp)
             {
-                case elletra.GM_RESULT_TYPE.INIT: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
-                case elletra.GM_RESULT_TYPE.COMMON_SUCCEED: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-                case elletra.GM_RESULT_TYPE.COMMON_UNDEFINED_ERROR: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_SEARCHING_SUCCEED: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_NOT_FOUND_MATCH: global::ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_OLD_ROOM: global::ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_FULL_IN_ROOM: global::ProtoBuf.ProtoWriter.WriteInt32(6, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_INVALID_ROOM: global::ProtoBuf.ProtoWriter.WriteInt32(7, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_FORBIDDEN_TO_JOIN_ROOM: global::ProtoBuf.ProtoWriter.WriteInt32(8, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_READY_FAILED: global::ProtoBuf.ProtoWriter.WriteInt32(9, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_READY_SUCCESSFULLY: global::ProtoBuf.ProtoWriter.WriteInt32(10, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_ALREADY_IN: global::ProtoBuf.ProtoWriter.WriteInt32(11, dest); break;
-                case elletra.GM_RESULT_TYPE.GM_DB_UPDATE_FAILED: global::ProtoBuf.ProtoWriter.WriteInt32(12, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SUCCESS: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_FAIL: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_WRONG_REQ: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_CHANNEL_HAS_FULL: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_YOU_ARE_NOT_MASTER: global::ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_INVITED: global::ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_ALEADY_INVITE: global::ProtoBuf.ProtoWriter.WriteInt32(6, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SLOT_IS_FULL: global::ProtoBuf.ProtoWriter.WriteInt32(7, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_QUIT: global::ProtoBuf.ProtoWriter.WriteInt32(8, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_NOT_EMPTY_SLOT: global::ProtoBuf.ProtoWriter.WriteInt32(9, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_BEGUN: global::ProtoBuf.ProtoWriter.WriteInt32(10, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SOMEONE_STILL_NOT_READY: global::ProtoBuf.ProtoWriter.WriteInt32(11, dest); break;
+                case elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALREADY_END: global::ProtoBuf.ProtoWriter.WriteInt32(12, dest); break;
                 // Any value outside the listed members throws before anything further is written
                 // for this message.
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, tmp); break;

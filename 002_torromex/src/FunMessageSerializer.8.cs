@@ -31,19 +31,19 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
     private static global::elletra.GM_RESULT_TYPE ReadGmResultType(ProtoReader source)  {
         int number = source.ReadInt32();
         switch (number) {
-        case 0: return global::elletra.GM_RESULT_TYPE.GmResultSuccess;
-        case 1: return global::elletra.GM_RESULT_TYPE.GmResultErrorFail;
-        case 2: return global::elletra.GM_RESULT_TYPE.GmResultErrorInvalidRequest;
-        case 3: return global::elletra.GM_RESULT_TYPE.GmResultErrorNotExistUser;
-        case 4: return global::elletra.GM_RESULT_TYPE.GmResultErrorNotExistSession;
-        case 5: return global::elletra.GM_RESULT_TYPE.GmResultErrorNotExistTcgScore;
-        case 6: return global::elletra.GM_RESULT_TYPE.GmResultErrorNotExistGameRank;
-        case 7: return global::elletra.GM_RESULT_TYPE.GmResultErrorNotExistUserLog;
-        case 8: return global::elletra.GM_RESULT_TYPE.GmResultErrorNotMatchedUserData;
-        case 9: return global::elletra.GM_RESULT_TYPE.GmResultErrorMaintenanceOn;
-        case 10: return global::elletra.GM_RESULT_TYPE.GmResultErrorInvalidCommand;
-        case 11: return global::elletra.GM_RESULT_TYPE.GmResultErrorMissingSessionKey;
-        case 12: return global::elletra.GM_RESULT_TYPE.GmResultWhoAreYou;
+        case 0: return global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SUCCESS;
+        case 1: return global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_FAIL;
+        case 2: return global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_WRONG_REQ;
+        case 3: return global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_CHANNEL_HAS_FULL;
+        case 4: return global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_YOU_ARE_NOT_MASTER;
+        case 5: return global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_INVITED;
+        case 6: return global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_ALEADY_INVITE;
+        case 7: return global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SLOT_IS_FULL;
+        case 8: return global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_QUIT;
+        case 9: return global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_NOT_EMPTY_SLOT;
+        case 10: return global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_BEGUN;
+        case 11: return global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SOMEONE_STILL_NOT_READY;
+        case 12: return global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALREADY_END;
         // Any number outside 0..12, such as 13 or -1, is rejected here. The return that follows is
         // only reached if the throw call returns, and exists to give the method a return path.
         default:
@@ -122,43 +122,43 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
         // GmResultErrorMaintenanceOn is written as 9, which ReadGmResultType turns back into the
         // same member.
         switch (value.GM_RESULT_TYPE) {
-        case global::elletra.GM_RESULT_TYPE.GmResultSuccess:
+        case global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SUCCESS:
             ProtoWriter.WriteInt32(0, dest);
             break;
-        case global::elletra.GM_RESULT_TYPE.GmResultErrorFail:
+        case global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_FAIL:
             ProtoWriter.WriteInt32(1, dest);
             break;
-        case global::elletra.GM_RESULT_TYPE.GmResultErrorInvalidRequest:
+        case global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_WRONG_REQ:
             ProtoWriter.WriteInt32(2, dest);
             break;
-        case global::elletra.GM_RESULT_TYPE.GmResultErrorNotExistUser:
+        case global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_CHANNEL_HAS_FULL:
             ProtoWriter.WriteInt32(3, dest);
             break;
-        case global::elletra.GM_RESULT_TYPE.GmResultErrorNotExistSession:
+        case global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_YOU_ARE_NOT_MASTER:
             ProtoWriter.WriteInt32(4, dest);
             break;
-        case global::elletra.GM_RESULT_TYPE.GmResultErrorNotExistTcgScore:
+        case global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_INVITED:
             ProtoWriter.WriteInt32(5, dest);
             break;
-        case global::elletra.GM_RESULT_TYPE.GmResultErrorNotExistGameRank:
+        case global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_ALEADY_INVITE:
             ProtoWriter.WriteInt32(6, dest);
             break;
-        case global::elletra.GM_RESULT_TYPE.GmResultErrorNotExistUserLog:
+        case global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SLOT_IS_FULL:
             ProtoWriter.WriteInt32(7, dest);
             break;
-        case global::elletra.GM_RESULT_TYPE.GmResultErrorNotMatchedUserData:
+        case global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALEADY_QUIT:
             ProtoWriter.WriteInt32(8, dest);
             break;
-        case global::elletra.GM_RESULT_TYPE.GmResultErrorMaintenanceOn:
+        case global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_NOT_EMPTY_SLOT:
             ProtoWriter.WriteInt32(9, dest);
             break;
-        case global::elletra.GM_RESULT_TYPE.GmResultErrorInvalidCommand:
+        case global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_HAS_BEGUN:
             ProtoWriter.WriteInt32(10, dest);
             break;
-        case global::elletra.GM_RESULT_TYPE.GmResultErrorMissingSessionKey:
+        case global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_SOMEONE_STILL_NOT_READY:
             ProtoWriter.WriteInt32(11, dest);
             break;
-        case global::elletra.GM_RESULT_TYPE.GmResultWhoAreYou:
+        case global::elletra.GM_RESULT_TYPE.GM_RESULT_TYPE_ALREADY_END:
             ProtoWriter.WriteInt32(12, dest);
             break;
         // A value that is not one of the thirteen named members, for example one produced by
@@ -202,13 +202,13 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
     private static global::elletra.GTM_RESULT_TYPE Read(global::elletra.GTM_RESULT_TYPE value, ProtoReader source)  {
         int number = source.ReadInt32();
         switch (number) {
-        case 0: return global::elletra.GTM_RESULT_TYPE.GtmResultSuccess;
-        case 1: return global::elletra.GTM_RESULT_TYPE.GtmResultErrorFail;
-        case 2: return global::elletra.GTM_RESULT_TYPE.GtmResultErrorInvalidRequest;
-        case 3: return global::elletra.GTM_RESULT_TYPE.GtmResultErrorNotMatchedRoomCode;
+        case 0: return global::elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_SUCCESS;
+        case 1: return global::elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_FAIL;
+        case 2: return global::elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_WRONG_REQ;
+        case 3: return global::elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_YOU_ARE_NOT_GUILD_MEMBER;
         // Wire value 10 maps to GtmResultWhoAreYou. The GTM writers send that member as 10 as
         // well, so both sides keep the same gap.
-        case 10: return global::elletra.GTM_RESULT_TYPE.GtmResultWhoAreYou;
+        case 10: return global::elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_HAS_BEGUN;
         default:
             source.ThrowEnumException(typeof(global::elletra.GTM_RESULT_TYPE), number);
             return default(global::elletra.GTM_RESULT_TYPE);
@@ -297,19 +297,19 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
     private static void Write(global::elletra.GTM_RESULT_TYPE value, ProtoWriter dest) {
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         switch (value) {
-        case global::elletra.GTM_RESULT_TYPE.GtmResultSuccess:
+        case global::elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_SUCCESS:
             ProtoWriter.WriteInt32(0, dest);
             break;
-        case global::elletra.GTM_RESULT_TYPE.GtmResultErrorFail:
+        case global::elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_FAIL:
             ProtoWriter.WriteInt32(1, dest);
             break;
-        case global::elletra.GTM_RESULT_TYPE.GtmResultErrorInvalidRequest:
+        case global::elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_WRONG_REQ:
             ProtoWriter.WriteInt32(2, dest);
             break;
-        case global::elletra.GTM_RESULT_TYPE.GtmResultErrorNotMatchedRoomCode:
+        case global::elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_YOU_ARE_NOT_GUILD_MEMBER:
             ProtoWriter.WriteInt32(3, dest);
             break;
-        case global::elletra.GTM_RESULT_TYPE.GtmResultWhoAreYou:
+        case global::elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_HAS_BEGUN:
             ProtoWriter.WriteInt32(10, dest);
             break;
         // Any value other than the five named members throws after the field header has already
@@ -355,19 +355,19 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
         // explicit success from an absent field.
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         switch (value.GTM_RESULT_TYPE) {
-        case global::elletra.GTM_RESULT_TYPE.GtmResultSuccess:
+        case global::elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_SUCCESS:
             ProtoWriter.WriteInt32(0, dest);
             break;
-        case global::elletra.GTM_RESULT_TYPE.GtmResultErrorFail:
+        case global::elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_FAIL:
             ProtoWriter.WriteInt32(1, dest);
             break;
-        case global::elletra.GTM_RESULT_TYPE.GtmResultErrorInvalidRequest:
+        case global::elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_WRONG_REQ:
             ProtoWriter.WriteInt32(2, dest);
             break;
-        case global::elletra.GTM_RESULT_TYPE.GtmResultErrorNotMatchedRoomCode:
+        case global::elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_YOU_ARE_NOT_GUILD_MEMBER:
             ProtoWriter.WriteInt32(3, dest);
             break;
-        case global::elletra.GTM_RESULT_TYPE.GtmResultWhoAreYou:
+        case global::elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_HAS_BEGUN:
             ProtoWriter.WriteInt32(10, dest);
             break;
         default:
@@ -413,19 +413,19 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
         // reused because it hard-codes field 1.
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         switch (gTM_RESULT_TYPE) {
-        case global::elletra.GTM_RESULT_TYPE.GtmResultSuccess:
+        case global::elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_SUCCESS:
             ProtoWriter.WriteInt32(0, dest);
             break;
-        case global::elletra.GTM_RESULT_TYPE.GtmResultErrorFail:
+        case global::elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_FAIL:
             ProtoWriter.WriteInt32(1, dest);
             break;
-        case global::elletra.GTM_RESULT_TYPE.GtmResultErrorInvalidRequest:
+        case global::elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_WRONG_REQ:
             ProtoWriter.WriteInt32(2, dest);
             break;
-        case global::elletra.GTM_RESULT_TYPE.GtmResultErrorNotMatchedRoomCode:
+        case global::elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_YOU_ARE_NOT_GUILD_MEMBER:
             ProtoWriter.WriteInt32(3, dest);
             break;
-        case global::elletra.GTM_RESULT_TYPE.GtmResultWhoAreYou:
+        case global::elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_HAS_BEGUN:
             ProtoWriter.WriteInt32(10, dest);
             break;
         default:

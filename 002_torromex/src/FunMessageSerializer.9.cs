@@ -18,21 +18,21 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
         // renumbering the C# enum does not change the bytes. For example, GTM_DS_READY goes out as
         // 2.
         switch (result) {
-            case elletra.GTM_RESULT_TYPE.GTM_AS_READY:
+            case elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_SUCCESS:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                 break;
-            case elletra.GTM_RESULT_TYPE.GTM_MS_READY:
+            case elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_FAIL:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
-            case elletra.GTM_RESULT_TYPE.GTM_DS_READY:
+            case elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_WRONG_REQ:
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
-            case elletra.GTM_RESULT_TYPE.GTM_RS_READY:
+            case elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_YOU_ARE_NOT_GUILD_MEMBER:
                 ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                 break;
             // The error code jumps to 10; wire values 4 to 9 have no member here, and reading any
             // of them throws.
-            case elletra.GTM_RESULT_TYPE.GTM_UNKOWN_ERROR:
+            case elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_HAS_BEGUN:
                 ProtoBuf.ProtoWriter.WriteInt32(10, writer);
                 break;
             // A value outside the listed members throws after the field header has already been
@@ -70,19 +70,19 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
                 // becomes GTM_RS_READY and raw 10 becomes GTM_UNKOWN_ERROR.
                 switch (raw) {
                     case 0:
-                        result = elletra.GTM_RESULT_TYPE.GTM_AS_READY;
+                        result = elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_SUCCESS;
                         break;
                     case 1:
-                        result = elletra.GTM_RESULT_TYPE.GTM_MS_READY;
+                        result = elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_FAIL;
                         break;
                     case 2:
-                        result = elletra.GTM_RESULT_TYPE.GTM_DS_READY;
+                        result = elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_WRONG_REQ;
                         break;
                     case 3:
-                        result = elletra.GTM_RESULT_TYPE.GTM_RS_READY;
+                        result = elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_YOU_ARE_NOT_GUILD_MEMBER;
                         break;
                     case 10:
-                        result = elletra.GTM_RESULT_TYPE.GTM_UNKOWN_ERROR;
+                        result = elletra.GTM_RESULT_TYPE.GTM_RESULT_TYPE_HAS_BEGUN;
                         break;
                     // An unlisted raw value such as 5 throws, so an unknown result code is never
                     // stored as a cast integer.
@@ -114,10 +114,10 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
     private static void Write(elletra.IM_SEARCHING_CANCEL_RESULT_TYPE value, ProtoBuf.ProtoWriter writer) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch (value) {
-            case elletra.IM_SEARCHING_CANCEL_RESULT_TYPE.SUCCESS:
+            case elletra.IM_SEARCHING_CANCEL_RESULT_TYPE.IM_SEARCHING_CANCEL_RESULT_TYPE_SUCCESS:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                 break;
-            case elletra.IM_SEARCHING_CANCEL_RESULT_TYPE.FAIL:
+            case elletra.IM_SEARCHING_CANCEL_RESULT_TYPE.IM_SEARCHING_CANCEL_RESULT_TYPE_WRONG_REQ:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
             default:
@@ -135,10 +135,10 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
         int raw = reader.ReadInt32();
         switch (raw) {
             case 0:
-                result = elletra.IM_SEARCHING_CANCEL_RESULT_TYPE.SUCCESS;
+                result = elletra.IM_SEARCHING_CANCEL_RESULT_TYPE.IM_SEARCHING_CANCEL_RESULT_TYPE_SUCCESS;
                 break;
             case 1:
-                result = elletra.IM_SEARCHING_CANCEL_RESULT_TYPE.FAIL;
+                result = elletra.IM_SEARCHING_CANCEL_RESULT_TYPE.IM_SEARCHING_CANCEL_RESULT_TYPE_WRONG_REQ;
                 break;
             // Any raw number other than 0 or 1 throws instead of producing an undefined enum
             // value.
@@ -156,10 +156,10 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
     private static void Write(elletra.IM_SUBSCRIT_RESULT_TYPE value, ProtoBuf.ProtoWriter writer) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch (value) {
-            case elletra.IM_SUBSCRIT_RESULT_TYPE.SUCCESS:
+            case elletra.IM_SUBSCRIT_RESULT_TYPE.IM_SUBSCRIT_RESULT_TYPE_SUCCESS:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                 break;
-            case elletra.IM_SUBSCRIT_RESULT_TYPE.FAIL:
+            case elletra.IM_SUBSCRIT_RESULT_TYPE.IM_SUBSCRIT_RESULT_TYPE_WRONG_REQ:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
             default:
@@ -177,10 +177,10 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
         int raw = reader.ReadInt32();
         switch (raw) {
             case 0:
-                result = elletra.IM_SUBSCRIT_RESULT_TYPE.SUCCESS;
+                result = elletra.IM_SUBSCRIT_RESULT_TYPE.IM_SUBSCRIT_RESULT_TYPE_SUCCESS;
                 break;
             case 1:
-                result = elletra.IM_SUBSCRIT_RESULT_TYPE.FAIL;
+                result = elletra.IM_SUBSCRIT_RESULT_TYPE.IM_SUBSCRIT_RESULT_TYPE_WRONG_REQ;
                 break;
             default:
                 reader.ThrowEnumException(typeof(elletra.IM_SUBSCRIT_RESULT_TYPE), raw);
@@ -232,10 +232,10 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
         elletra.IM_SEARCHING_CANCEL_RESULT_TYPE result = message.IM_SEARCHING_CANCEL_RESULT_TYPE;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch (result) {
-            case elletra.IM_SEARCHING_CANCEL_RESULT_TYPE.SUCCESS:
+            case elletra.IM_SEARCHING_CANCEL_RESULT_TYPE.IM_SEARCHING_CANCEL_RESULT_TYPE_SUCCESS:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                 break;
-            case elletra.IM_SEARCHING_CANCEL_RESULT_TYPE.FAIL:
+            case elletra.IM_SEARCHING_CANCEL_RESULT_TYPE.IM_SEARCHING_CANCEL_RESULT_TYPE_WRONG_REQ:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
             default:
@@ -262,10 +262,10 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
                 int raw = reader.ReadInt32();
                 switch (raw) {
                     case 0:
-                        result = elletra.IM_SEARCHING_CANCEL_RESULT_TYPE.SUCCESS;
+                        result = elletra.IM_SEARCHING_CANCEL_RESULT_TYPE.IM_SEARCHING_CANCEL_RESULT_TYPE_SUCCESS;
                         break;
                     case 1:
-                        result = elletra.IM_SEARCHING_CANCEL_RESULT_TYPE.FAIL;
+                        result = elletra.IM_SEARCHING_CANCEL_RESULT_TYPE.IM_SEARCHING_CANCEL_RESULT_TYPE_WRONG_REQ;
                         break;
                     default:
                         reader.ThrowEnumException(typeof(elletra.IM_SEARCHING_CANCEL_RESULT_TYPE), raw);
@@ -329,10 +329,10 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
         elletra.IM_SUBSCRIT_RESULT_TYPE result = message.IM_SUBSCRIT_RESULT_TYPE;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch (result) {
-            case elletra.IM_SUBSCRIT_RESULT_TYPE.SUCCESS:
+            case elletra.IM_SUBSCRIT_RESULT_TYPE.IM_SUBSCRIT_RESULT_TYPE_SUCCESS:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                 break;
-            case elletra.IM_SUBSCRIT_RESULT_TYPE.FAIL:
+            case elletra.IM_SUBSCRIT_RESULT_TYPE.IM_SUBSCRIT_RESULT_TYPE_WRONG_REQ:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
             default:
@@ -370,10 +370,10 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
                     int raw = reader.ReadInt32();
                     switch (raw) {
                         case 0:
-                            result = elletra.IM_SUBSCRIT_RESULT_TYPE.SUCCESS;
+                            result = elletra.IM_SUBSCRIT_RESULT_TYPE.IM_SUBSCRIT_RESULT_TYPE_SUCCESS;
                             break;
                         case 1:
-                            result = elletra.IM_SUBSCRIT_RESULT_TYPE.FAIL;
+                            result = elletra.IM_SUBSCRIT_RESULT_TYPE.IM_SUBSCRIT_RESULT_TYPE_WRONG_REQ;
                             break;
                         default:
                             reader.ThrowEnumException(typeof(elletra.IM_SUBSCRIT_RESULT_TYPE), raw);
@@ -451,10 +451,10 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
     private static void Write(elletra.PVP_QUIT_RESULT_TYPE value, ProtoBuf.ProtoWriter writer) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch (value) {
-            case elletra.PVP_QUIT_RESULT_TYPE.SUCCESS:
+            case elletra.PVP_QUIT_RESULT_TYPE.PVP_QUIT_RESULT_TYPE_SUCCESS:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                 break;
-            case elletra.PVP_QUIT_RESULT_TYPE.FAIL:
+            case elletra.PVP_QUIT_RESULT_TYPE.PVP_QUIT_RESULT_TYPE_WRONG_REQ:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
             default:
@@ -472,10 +472,10 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
         int raw = reader.ReadInt32();
         switch (raw) {
             case 0:
-                result = elletra.PVP_QUIT_RESULT_TYPE.SUCCESS;
+                result = elletra.PVP_QUIT_RESULT_TYPE.PVP_QUIT_RESULT_TYPE_SUCCESS;
                 break;
             case 1:
-                result = elletra.PVP_QUIT_RESULT_TYPE.FAIL;
+                result = elletra.PVP_QUIT_RESULT_TYPE.PVP_QUIT_RESULT_TYPE_WRONG_REQ;
                 break;
             default:
                 reader.ThrowEnumException(typeof(elletra.PVP_QUIT_RESULT_TYPE), raw);
@@ -537,10 +537,10 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
         elletra.PVP_QUIT_RESULT_TYPE result = message.PVP_QUIT_RESULT_TYPE;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch (result) {
-            case elletra.PVP_QUIT_RESULT_TYPE.SUCCESS:
+            case elletra.PVP_QUIT_RESULT_TYPE.PVP_QUIT_RESULT_TYPE_SUCCESS:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                 break;
-            case elletra.PVP_QUIT_RESULT_TYPE.FAIL:
+            case elletra.PVP_QUIT_RESULT_TYPE.PVP_QUIT_RESULT_TYPE_WRONG_REQ:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
             default:
@@ -567,10 +567,10 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
                 int raw = reader.ReadInt32();
                 switch (raw) {
                     case 0:
-                        result = elletra.PVP_QUIT_RESULT_TYPE.SUCCESS;
+                        result = elletra.PVP_QUIT_RESULT_TYPE.PVP_QUIT_RESULT_TYPE_SUCCESS;
                         break;
                     case 1:
-                        result = elletra.PVP_QUIT_RESULT_TYPE.FAIL;
+                        result = elletra.PVP_QUIT_RESULT_TYPE.PVP_QUIT_RESULT_TYPE_WRONG_REQ;
                         break;
                     default:
                         reader.ThrowEnumException(typeof(elletra.PVP_QUIT_RESULT_TYPE), raw);

@@ -506,19 +506,19 @@ public sealed partial class FunMessageSerializer : TypeModel
 	private static void Write(elletra.ACCESS_RESULT_TYPE value, ProtoWriter writer)
 	{
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-		if (value != elletra.ACCESS_RESULT_TYPE.SUCCESS)
+		if (value != elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_SUCCESS)
 		{
-			if (value != elletra.ACCESS_RESULT_TYPE.FAIL_FULL)
+			if (value != elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_FAIL)
 			{
-				if (value != elletra.ACCESS_RESULT_TYPE.FAIL_NONE)
+				if (value != elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_TOO_BUSY)
 				{
-					if (value != elletra.ACCESS_RESULT_TYPE.FAIL_BAD_RECONNECT_TICKET)
+					if (value != elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_CHANNEL_HAS_FULL)
 					{
-						if (value != elletra.ACCESS_RESULT_TYPE.FAIL_NEED_TO_TERMS_OF_SERVICE)
+						if (value != elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_SUCCESS)
 						{
-							if (value != elletra.ACCESS_RESULT_TYPE.CONFLICTED)
+							if (value != elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_FAIL)
 							{
-								if (value != elletra.ACCESS_RESULT_TYPE.FAIL_IN_TARPIT)
+								if (value != elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_TRY_AGAIN)
 								{
 									ProtoWriter.ThrowEnumException(writer, value);
 								}
@@ -579,37 +579,37 @@ public sealed partial class FunMessageSerializer : TypeModel
 								}
 								else
 								{
-									result = elletra.ACCESS_RESULT_TYPE.FAIL_IN_TARPIT;
+									result = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_TRY_AGAIN;
 								}
 							}
 							else
 							{
-								result = elletra.ACCESS_RESULT_TYPE.CONFLICTED;
+								result = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_FAIL;
 							}
 						}
 						else
 						{
-							result = elletra.ACCESS_RESULT_TYPE.FAIL_NEED_TO_TERMS_OF_SERVICE;
+							result = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_SUCCESS;
 						}
 					}
 					else
 					{
-						result = elletra.ACCESS_RESULT_TYPE.FAIL_BAD_RECONNECT_TICKET;
+						result = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_CHANNEL_HAS_FULL;
 					}
 				}
 				else
 				{
-					result = elletra.ACCESS_RESULT_TYPE.FAIL_NONE;
+					result = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_TOO_BUSY;
 				}
 			}
 			else
 			{
-				result = elletra.ACCESS_RESULT_TYPE.FAIL_FULL;
+				result = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_FAIL;
 			}
 		}
 		else
 		{
-			result = elletra.ACCESS_RESULT_TYPE.SUCCESS;
+			result = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_SUCCESS;
 		}
 
 		return result;
@@ -618,15 +618,15 @@ public sealed partial class FunMessageSerializer : TypeModel
 	private static void Write(elletra.ACCESS_TYPE value, ProtoWriter writer)
 	{
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-		if (value != elletra.ACCESS_TYPE.NEW)
+		if (value != elletra.ACCESS_TYPE.FRIENDLY_MATCH)
 		{
-			if (value != elletra.ACCESS_TYPE.DO_RECONNECT)
+			if (value != elletra.ACCESS_TYPE.INDIVIDUALLY_MATCH)
 			{
-				if (value != elletra.ACCESS_TYPE.CONFIRM_TERMS_OF_SERVICE)
+				if (value != elletra.ACCESS_TYPE.GUILD_MATCH)
 				{
-					if (value != elletra.ACCESS_TYPE.CONFIRM_TARPIT)
+					if (value != elletra.ACCESS_TYPE.GUILD_TOURNAMENT_MATCH)
 					{
-						if (value != elletra.ACCESS_TYPE.COMMIT_TARPIT)
+						if (value != elletra.ACCESS_TYPE.ONLY_FOR_CHAT)
 						{
 							ProtoWriter.ThrowEnumException(writer, value);
 						}
@@ -673,27 +673,27 @@ public sealed partial class FunMessageSerializer : TypeModel
 						}
 						else
 						{
-							result = elletra.ACCESS_TYPE.COMMIT_TARPIT;
+							result = elletra.ACCESS_TYPE.ONLY_FOR_CHAT;
 						}
 					}
 					else
 					{
-						result = elletra.ACCESS_TYPE.CONFIRM_TARPIT;
+						result = elletra.ACCESS_TYPE.GUILD_TOURNAMENT_MATCH;
 					}
 				}
 				else
 				{
-					result = elletra.ACCESS_TYPE.CONFIRM_TERMS_OF_SERVICE;
+					result = elletra.ACCESS_TYPE.GUILD_MATCH;
 				}
 			}
 			else
 			{
-				result = elletra.ACCESS_TYPE.DO_RECONNECT;
+				result = elletra.ACCESS_TYPE.INDIVIDUALLY_MATCH;
 			}
 		}
 		else
 		{
-			result = elletra.ACCESS_TYPE.NEW;
+			result = elletra.ACCESS_TYPE.FRIENDLY_MATCH;
 		}
 
 		return result;
@@ -707,15 +707,15 @@ public sealed partial class FunMessageSerializer : TypeModel
 		}
 		elletra.ACCESS_TYPE accessType = message.ACCESS_TYPE;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-		if (accessType != elletra.ACCESS_TYPE.NEW)
+		if (accessType != elletra.ACCESS_TYPE.FRIENDLY_MATCH)
 		{
-			if (accessType != elletra.ACCESS_TYPE.DO_RECONNECT)
+			if (accessType != elletra.ACCESS_TYPE.INDIVIDUALLY_MATCH)
 			{
-				if (accessType != elletra.ACCESS_TYPE.CONFIRM_TERMS_OF_SERVICE)
+				if (accessType != elletra.ACCESS_TYPE.GUILD_MATCH)
 				{
-					if (accessType != elletra.ACCESS_TYPE.CONFIRM_TARPIT)
+					if (accessType != elletra.ACCESS_TYPE.GUILD_TOURNAMENT_MATCH)
 					{
-						if (accessType != elletra.ACCESS_TYPE.COMMIT_TARPIT)
+						if (accessType != elletra.ACCESS_TYPE.ONLY_FOR_CHAT)
 						{
 							ProtoWriter.ThrowEnumException(writer, accessType);
 						}
@@ -788,27 +788,27 @@ public sealed partial class FunMessageSerializer : TypeModel
 								}
 								else
 								{
-									accessType = elletra.ACCESS_TYPE.COMMIT_TARPIT;
+									accessType = elletra.ACCESS_TYPE.ONLY_FOR_CHAT;
 								}
 							}
 							else
 							{
-								accessType = elletra.ACCESS_TYPE.CONFIRM_TARPIT;
+								accessType = elletra.ACCESS_TYPE.GUILD_TOURNAMENT_MATCH;
 							}
 						}
 						else
 						{
-							accessType = elletra.ACCESS_TYPE.CONFIRM_TERMS_OF_SERVICE;
+							accessType = elletra.ACCESS_TYPE.GUILD_MATCH;
 						}
 					}
 					else
 					{
-						accessType = elletra.ACCESS_TYPE.DO_RECONNECT;
+						accessType = elletra.ACCESS_TYPE.INDIVIDUALLY_MATCH;
 					}
 				}
 				else
 				{
-					accessType = elletra.ACCESS_TYPE.NEW;
+					accessType = elletra.ACCESS_TYPE.FRIENDLY_MATCH;
 				}
 				message.ACCESS_TYPE = accessType;
 				continue;
@@ -869,19 +869,19 @@ public sealed partial class FunMessageSerializer : TypeModel
 		}
 		elletra.ACCESS_RESULT_TYPE accessResultType = message.ACCESS_RESULT_TYPE;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-		if (accessResultType != elletra.ACCESS_RESULT_TYPE.SUCCESS)
+		if (accessResultType != elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_SUCCESS)
 		{
-			if (accessResultType != elletra.ACCESS_RESULT_TYPE.FAIL_FULL)
+			if (accessResultType != elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_FAIL)
 			{
-				if (accessResultType != elletra.ACCESS_RESULT_TYPE.FAIL_NONE)
+				if (accessResultType != elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_TOO_BUSY)
 				{
-					if (accessResultType != elletra.ACCESS_RESULT_TYPE.FAIL_BAD_RECONNECT_TICKET)
+					if (accessResultType != elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_CHANNEL_HAS_FULL)
 					{
-						if (accessResultType != elletra.ACCESS_RESULT_TYPE.FAIL_NEED_TO_TERMS_OF_SERVICE)
+						if (accessResultType != elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_SUCCESS)
 						{
-							if (accessResultType != elletra.ACCESS_RESULT_TYPE.CONFLICTED)
+							if (accessResultType != elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_FAIL)
 							{
-								if (accessResultType != elletra.ACCESS_RESULT_TYPE.FAIL_IN_TARPIT)
+								if (accessResultType != elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_TRY_AGAIN)
 								{
 									ProtoWriter.ThrowEnumException(writer, accessResultType);
 								}
@@ -960,37 +960,37 @@ public sealed partial class FunMessageSerializer : TypeModel
 											}
 											else
 											{
-												accessResultType = elletra.ACCESS_RESULT_TYPE.FAIL_IN_TARPIT;
+												accessResultType = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_TRY_AGAIN;
 											}
 										}
 										else
 										{
-											accessResultType = elletra.ACCESS_RESULT_TYPE.CONFLICTED;
+											accessResultType = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_FAIL;
 										}
 									}
 									else
 									{
-										accessResultType = elletra.ACCESS_RESULT_TYPE.FAIL_NEED_TO_TERMS_OF_SERVICE;
+										accessResultType = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_SUCCESS;
 									}
 								}
 								else
 								{
-									accessResultType = elletra.ACCESS_RESULT_TYPE.FAIL_BAD_RECONNECT_TICKET;
+									accessResultType = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_CHANNEL_HAS_FULL;
 								}
 							}
 							else
 							{
-								accessResultType = elletra.ACCESS_RESULT_TYPE.FAIL_NONE;
+								accessResultType = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_TOO_BUSY;
 							}
 						}
 						else
 						{
-							accessResultType = elletra.ACCESS_RESULT_TYPE.FAIL_FULL;
+							accessResultType = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_FAIL;
 						}
 					}
 					else
 					{
-						accessResultType = elletra.ACCESS_RESULT_TYPE.SUCCESS;
+						accessResultType = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_SUCCESS;
 					}
 					message.ACCESS_RESULT_TYPE = accessResultType;
 					continue;

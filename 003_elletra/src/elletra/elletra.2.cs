@@ -68,7 +68,9 @@ namespace elletra
     [global::ProtoBuf.ProtoEnum(Name = @"CHAT_RESULT_TYPE_FAIL", Value = 2)]
     CHAT_RESULT_TYPE_FAIL = 2,
     [global::ProtoBuf.ProtoEnum(Name = @"CHAT_RESULT_TYPE_CHANNEL_HAS_FULL", Value = 2)]
-    CHAT_RESULT_TYPE_CHANNEL_HAS_FULL = 2
+    CHAT_RESULT_TYPE_CHANNEL_HAS_FULL = 2,
+    [global::ProtoBuf.ProtoEnum(Name = @"CHAT_RESULT_TYPE_WORMHOLE_ALREADY_EXISTED", Value = 3)]
+    CHAT_RESULT_TYPE_WORMHOLE_ALREADY_EXISTED = 3
   }
 
   [global::ProtoBuf.ProtoContract(Name = @"CHAT_TYPE")]
