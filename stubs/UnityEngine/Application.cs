@@ -1,0 +1,152 @@
+// Stand-in for the Unity engine (UnityEngine.Application): the data folders live under one root chosen by the
+// environment variable UNITY_STANDIN_ROOT (default: <temp>/unity-standin), laid out as a Unity editor project:
+//   <root>/Assets (dataPath), <root>/Assets/Resources (Resources.Load), <root>/Assets/StreamingAssets,
+//   <root>/Persistent (persistentDataPath, PlayerPrefs), <root>/Cache (temporaryCachePath).
+// Quit asks FrameLoop to stop; LoadLevel swaps scenes at the end of the frame through FrameLoop.SceneLoader.
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+	public sealed class Application
+	{
+		public const string RootVariable = "UNITY_STANDIN_ROOT";
+
+		public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+		static LogCallback s_LegacyLogCallback;
+		public static event LogCallback logMessageReceived;
+
+		internal static bool s_QuitRequested;
+		internal static string s_LoadedLevelName = "";
+
+		public static string rootPath
+		{
+			get
+			{
+				string root = Environment.GetEnvironmentVariable(RootVariable);
+				if (string.IsNullOrEmpty(root)) root = Path.Combine(Path.GetTempPath(), "unity-standin");
+				return Path.GetFullPath(root);
+			}
+		}
+
+		public static string dataPath { get { return Slashes(Path.Combine(rootPath, "Assets")); } }
+		public static string streamingAssetsPath { get { return Slashes(Path.Combine(rootPath, "Assets", "StreamingAssets")); } }
+		public static string persistentDataPath { get { return Folder(Path.Combine(rootPath, "Persistent")); } }
+		public static string temporaryCachePath { get { return Folder(Path.Combine(rootPath, "Cache")); } }
+
+		static string Folder(string path)
+		{
+			Directory.CreateDirectory(path);
+			return Slashes(path);
+		}
+
+		static string Slashes(string path) { return path.Replace('\\', '/'); }
+
+		public static RuntimePlatform platform
+		{
+			get
+			{
+				if (OperatingSystem.IsWindows()) return RuntimePlatform.WindowsEditor;
+				if (OperatingSystem.IsMacOS()) return RuntimePlatform.OSXEditor;
+				return RuntimePlatform.LinuxEditor;
+			}
+		}
+
+		public static bool isEditor { get { return true; } }
+		public static bool isPlaying { get { return true; } }
+		public static bool isMobilePlatform { get { return false; } }
+		public static bool runInBackground { get; set; }
+		public static int targetFrameRate { get; set; } = -1;
+		public static string version { get { return "1.0"; } }
+		public static string unityVersion { get { return "4.6.0f1"; } }
+		public static string bundleIdentifier { get { return "com.standin.game"; } }
+		public static SystemLanguage systemLanguage { get { return SystemLanguage.Korean; } }
+		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
+
+		public static int loadedLevel { get { return 0; } }
+		public static string loadedLevelName { get { return s_LoadedLevelName; } }
+		public static bool isLoadingLevel { get { return FrameLoop.s_PendingLevel != null; } }
+
+		// Loads a scene at the end of the frame: destroys the objects not kept by DontDestroyOnLoad and asks
+		// FrameLoop.SceneLoader to build the scene's objects.
+		public static void LoadLevel(string name)
+		{
+			FrameLoop.s_PendingLevel = name;
+		}
+
+		public static AsyncOperation LoadLevelAsync(string levelName)
+		{
+			AsyncOperation op = new AsyncOperation();
+			FrameLoop.s_PendingLevel = levelName;
+			FrameLoop.s_PendingLevelOperation = op;
+			return op;
+		}
+
+		public static void Quit()
+		{
+			s_QuitRequested = true;
+		}
+
+		// No browser here: the address is only logged.
+		public static void OpenURL(string url)
+		{
+			Debug.Log("Application.OpenURL: " + url);
+		}
+
+		public static void RegisterLogCallback(LogCallback handler)
+		{
+			s_LegacyLogCallback = handler;
+		}
+
+		public static void RegisterLogCallbackThreaded(LogCallback handler)
+		{
+			s_LegacyLogCallback = handler;
+		}
+
+		internal static void Log(LogType type, object message, string stackTrace)
+		{
+			string text = message == null ? "Null" : message.ToString();
+			string trace = stackTrace ?? (type == LogType.Log ? "" : Environment.StackTrace);
+			string prefix = type == LogType.Log ? "" : "[" + type + "] ";
+			Console.WriteLine(prefix + text);
+			if (type == LogType.Exception && stackTrace != null) Console.WriteLine(stackTrace);
+			LogCallback legacy = s_LegacyLogCallback;
+			if (legacy != null) legacy(text, trace, type);
+			LogCallback handlers = logMessageReceived;
+			if (handlers != null) handlers(text, trace, type);
+		}
+	}
+
+	public enum RuntimePlatform
+	{
+		OSXEditor = 0,
+		OSXPlayer = 1,
+		WindowsPlayer = 2,
+		OSXWebPlayer = 3,
+		OSXDashboardPlayer = 4,
+		WindowsWebPlayer = 5,
+		WindowsEditor = 7,
+		IPhonePlayer = 8,
+		Android = 11,
+		LinuxPlayer = 13,
+		LinuxEditor = 16,
+		WP8Player = 20,
+	}
+
+	public enum NetworkReachability
+	{
+		NotReachable = 0,
+		ReachableViaCarrierDataNetwork = 1,
+		ReachableViaLocalAreaNetwork = 2,
+	}
+
+	public enum SystemLanguage
+	{
+		Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian,
+		Faroese, Finnish, French, German, Greek, Hebrew, Hugarian, Icelandic, Indonesian, Italian, Japanese, Korean,
+		Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian,
+		Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown,
+		Hungarian = Hugarian,
+	}
+}

@@ -1,0 +1,63 @@
+// Stand-in for the Unity engine's audio (AudioSource, AudioClip, AudioListener): no sound device; a source
+// keeps its clip and settings and reports playing until the clip's length has passed in game time.
+namespace UnityEngine
+{
+	public sealed class AudioClip : Object
+	{
+		public float length { get; set; }
+		public int samples { get; set; }
+		public int channels { get; set; } = 1;
+		public int frequency { get; set; } = 44100;
+		public bool isReadyToPlay { get { return true; } }
+	}
+
+	public sealed class AudioSource : Behaviour
+	{
+		double m_EndTime = double.NegativeInfinity;
+
+		public AudioClip clip { get; set; }
+		public float volume { get; set; } = 1f;
+		public float pitch { get; set; } = 1f;
+		public bool loop { get; set; }
+		public bool mute { get; set; }
+		public bool playOnAwake { get; set; } = true;
+		public float minDistance { get; set; } = 1f;
+		public float maxDistance { get; set; } = 500f;
+		public int priority { get; set; } = 128;
+		public AudioRolloffMode rolloffMode { get; set; }
+		public float time { get; set; }
+
+		public bool isPlaying
+		{
+			get { return clip != null && (loop ? m_EndTime == double.PositiveInfinity : Time.s_Time < m_EndTime); }
+		}
+
+		public void Play()
+		{
+			if (clip == null) return;
+			m_EndTime = loop ? double.PositiveInfinity : Time.s_Time + clip.length / Mathf.Max(0.01f, Mathf.Abs(pitch));
+		}
+
+		public void Play(ulong delay) { Play(); }
+		public void Stop() { m_EndTime = double.NegativeInfinity; }
+		public void Pause() { m_EndTime = double.NegativeInfinity; }
+		public void PlayOneShot(AudioClip clip) { }
+		public void PlayOneShot(AudioClip clip, float volumeScale) { }
+
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
+	}
+
+	public enum AudioRolloffMode
+	{
+		Logarithmic = 0,
+		Linear = 1,
+		Custom = 2,
+	}
+
+	public sealed class AudioListener : Behaviour
+	{
+		public static float volume { get; set; } = 1f;
+		public static bool pause { get; set; }
+	}
+}
