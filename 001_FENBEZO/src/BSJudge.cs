@@ -27,7 +27,7 @@ public class BSJudge
                     // 같은 팀이 아니고, 내 캐릭터일 경우만 메시지를 보낸다
                     if (pvpChar.Team != pair.Team && pvpChar.BSCharacter == ComBSMainPlayer.root.BSCharacter)
                     {
-                        ComZENRERONetIFPvPRoot.root.SendColliderJudgeReq(torromex.OBJECT_TYPE.OT_CHARACTER, pair.PlayerInfo.UID, new Vector2(pvpChar.gameObject.transform.forward.x,pvpChar.gameObject.transform.forward.z) ,bsSkill);
+                        ComZENRERONetIFPvPRoot.root.SendColliderJudgeReq(torromex.OBJECT_TYPE.OBJECT_TYPE_UNIT, pair.PlayerInfo.UID, new Vector2(pvpChar.gameObject.transform.forward.x,pvpChar.gameObject.transform.forward.z) ,bsSkill);
 
                         return true;
                     }
@@ -36,7 +36,7 @@ public class BSJudge
                 {
                     if (ZENREROPvPMgr.Instance.InGame.GetMyTower() != targetGO.gameObject)
                     {
-                        ComZENRERONetIFPvPRoot.root.SendColliderJudgeReq(torromex.OBJECT_TYPE.OT_TOWER, (int)ZENREROPvPMgr.Instance.InGame.GetEnemyTower().TeamType, new Vector2(pvpChar.gameObject.transform.forward.x, pvpChar.gameObject.transform.forward.z), bsSkill);
+                        ComZENRERONetIFPvPRoot.root.SendColliderJudgeReq(torromex.OBJECT_TYPE.OBJECT_TYPE_TOWER, (int)ZENREROPvPMgr.Instance.InGame.GetEnemyTower().TeamType, new Vector2(pvpChar.gameObject.transform.forward.x, pvpChar.gameObject.transform.forward.z), bsSkill);
                         
                         return true;
                     }

@@ -251,7 +251,7 @@ public class ComBSAnimationEventUnit : MonoBehaviour {
 			if (csCharacter != null && DefineNGCGamePlay.IS_MAIN_PLAYER(csCharacter))
 			{
 				//推绝技BUFF给服务器
-				ComNGCNetIFPvPRoot.root.SendActionReq(torromex.ACTION_TYPE.ACTION_JUEJI_BUFF);
+				ComNGCNetIFPvPRoot.root.SendActionReq(torromex.ACTION_TYPE.ACTION_TYPE_BUFF);
 			}
 		}
 	}

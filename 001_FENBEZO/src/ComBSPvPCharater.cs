@@ -294,11 +294,11 @@ public class ComBSPvPCharater : MonoBehaviour
     /// </summary>
     public void ActionStartFail( torromex.ActionFailRes pb )
     {
-        if( pb.ACTION_TYPE == torromex.ACTION_TYPE.BUFF )
+        if( pb.ACTION_TYPE == torromex.ACTION_TYPE.ACTION_TYPE_BUFF )
         {
             ComNGCScenePvP.root.ClearControlState( ComNGCScenePvP.UI_CONTROL_STATE.USE_BUFF );
         }
-        else if(pb.ACTION_TYPE == torromex.ACTION_TYPE.AWAKEN )
+        else if(pb.ACTION_TYPE == torromex.ACTION_TYPE.ACTION_TYPE_METAMORPHOSIS )
         {
             ComNGCScenePvP.root.ClearControlState( ComNGCScenePvP.UI_CONTROL_STATE.AWAKE );
         }
@@ -312,11 +312,11 @@ public class ComBSPvPCharater : MonoBehaviour
     public void ActionStart( torromex.ActionInfo pb )
     {
         float remainTime = (float)pb.leftTime;
-        if( pb.ACTION_TYPE == torromex.ACTION_TYPE.BUFF )
+        if( pb.ACTION_TYPE == torromex.ACTION_TYPE.ACTION_TYPE_BUFF )
         {
             StartBuff( pb );
         }
-        else if(pb.ACTION_TYPE == torromex.ACTION_TYPE.AWAKEN )
+        else if(pb.ACTION_TYPE == torromex.ACTION_TYPE.ACTION_TYPE_METAMORPHOSIS )
         {
             this.StartAwake( remainTime );
         }
@@ -327,11 +327,11 @@ public class ComBSPvPCharater : MonoBehaviour
     /// </summary>
     public void ActionTerminate( torromex.ActionTerminateInfo pb )
     {
-        if( pb.ACTION_TYPE == torromex.ACTION_TYPE.BUFF )
+        if( pb.ACTION_TYPE == torromex.ACTION_TYPE.ACTION_TYPE_BUFF )
         {
             EndBuff( );
         }
-        else if(pb.ACTION_TYPE == torromex.ACTION_TYPE.AWAKEN )
+        else if(pb.ACTION_TYPE == torromex.ACTION_TYPE.ACTION_TYPE_METAMORPHOSIS )
         {
             this.EndAwake( );
         }

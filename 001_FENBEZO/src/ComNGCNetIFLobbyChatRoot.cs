@@ -45,7 +45,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 	private bool sendRoomOut = false;
 	private uint pid;
 	private uint kick_pid;
-	private ACCESS_TYPE m_eAccessType = ACCESS_TYPE.GENERAL_CHAT_MODE;
+	private ACCESS_TYPE m_eAccessType = ACCESS_TYPE.ONLY_FOR_CHAT;
 
 	public ACCESS_TYPE AccessType
 		{
@@ -284,7 +284,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
         if (enc == FunEncoding.kProtobuf)
             {
             FunMessage                  msg = body as FunMessage;
-            object                      reply  = network_.GetMessage( msg, MessageType.TYPE_MAINTENANCE_MSG_MAINTENANCEMESSAGE );
+            object                      reply  = network_.GetMessage( msg, MessageType.pbuf_maintenance );
 
             if( reply == null )
                 return;
@@ -394,7 +394,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		if( isSendGetTcpIp )
 			return;
 
-		NGCWCFWebMgr.Instance.Process( new NGCWCFWebGetTcpIP( ACCESS_TYPE.GENERAL_CHAT_MODE , false ) , DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.GETTING_SERVER );
+		NGCWCFWebMgr.Instance.Process( new NGCWCFWebGetTcpIP( ACCESS_TYPE.ONLY_FOR_CHAT , false ) , DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.GETTING_SERVER );
 		isSendGetTcpIp = true;
 	}
 
@@ -429,7 +429,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 
 	private void ErrorMsg( CHAT_RESULT_TYPE eType )
 	{
-		if( eType == CHAT_RESULT_TYPE.CHANNEL_FULL )
+		if( eType == CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_CHANNEL_HAS_FULL )
 			BSModalDlgMgr.root.ShowDlg( 213900074 , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
 		else
 			BSModalDlgMgr.root.ShowDlg( "INDIVIDUALY_MATCH_ACCESS_RESULT_TYPE - " + eType , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
@@ -445,13 +445,13 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		DebugUtils.Assert( body is FunMessage );
 		
 		FunMessage              msg = body as FunMessage;
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_GAMECHATTING_CHATXXRES ) ;
+		object                  reply  = network_.GetMessage( msg , MessageType.ChatXXRes_ ) ;
 		if( reply == null )
 			return ;
 		
 		ChatXXRes res = reply as ChatXXRes ;
 		
-		if( res.ACCESS_RESULT_TYPE == ACCESS_RESULT_TYPE.CREATE)
+		if( res.ACCESS_RESULT_TYPE == ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_SUCCESS)
 			{
 			if( !NGCGameDocument.Instance.ImmediatelyLoginChat && isAccessing && UI_Chat.root != null && !UI_Chat.root.IsActive )
 				{
@@ -459,7 +459,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 				return;
 				}
 			
-			m_eAccessType = ACCESS_TYPE.GENERAL_CHAT_MODE ;
+			m_eAccessType = ACCESS_TYPE.ONLY_FOR_CHAT ;
 			
 			NGCChatChannelInfo newInfo = new NGCChatChannelInfo() ;
 			newInfo.m_StartNum = 1 ;
@@ -472,7 +472,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 			NGCChatMgr.Instance.SetData( lastPack ) ;
 			NGCChatMgr.Instance.MoveChannel() ;   // 채팅 가능 이벤트
 		    }		
-		else if( res.ACCESS_RESULT_TYPE != ACCESS_RESULT_TYPE.ALREADY_ACCESS )
+		else if( res.ACCESS_RESULT_TYPE != ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_TRY_AGAIN )
 			{
 			ErrorMsg( res.ACCESS_RESULT_TYPE ) ;
 			return;
@@ -493,24 +493,24 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		DebugUtils.Assert( body is FunMessage );
 		
 		FunMessage              msg = body as FunMessage;
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_GAMECHATTING_EACHMODEACCESSRES ) ;
+		object                  reply  = network_.GetMessage( msg , MessageType.EachModeAccessRes_ ) ;
 		if( reply == null )
 			return ;
 		
 		EachModeAccessRes pb = reply as EachModeAccessRes ;
 		
-		if( pb.ACCESS_RESULT_TYPE == ACCESS_RESULT_TYPE.CREATE )
+		if( pb.ACCESS_RESULT_TYPE == ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_SUCCESS )
 		{
-            if( m_eAccessType == ACCESS_TYPE.FRIENDSHIP_MODE )
+            if( m_eAccessType == ACCESS_TYPE.FRIENDLY_MATCH )
             {
                 Access_Friendly( pb );
             }
-			else if( m_eAccessType == ACCESS_TYPE.INDIVIDUALY_MODE )
+			else if( m_eAccessType == ACCESS_TYPE.INDIVIDUALLY_MATCH )
             {
                 Send_IMSubscriptReq();
             }
         }
-		else if( pb.ACCESS_RESULT_TYPE != ACCESS_RESULT_TYPE.ALREADY_ACCESS )
+		else if( pb.ACCESS_RESULT_TYPE != ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_TRY_AGAIN )
 			{
 			ErrorMsg( pb.ACCESS_RESULT_TYPE ) ;
 			}
@@ -526,13 +526,13 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		DebugUtils.Assert( body is FunMessage );
 		
 		FunMessage              msg = body as FunMessage;
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_GAMECHATTING_ACCESSRES ) ;
+		object                  reply  = network_.GetMessage( msg , MessageType.AccessRes_ ) ;
 		if( reply == null )
 			return ;
 		
 		AccessRes pb = reply as AccessRes ;
 		
-		if( pb.ACCESS_RESULT_TYPE == ACCESS_RESULT_TYPE.SUCCESS )
+		if( pb.ACCESS_RESULT_TYPE == ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_SUCCESS )
 		{
 			this.pid = pb.pid;
 			isAccessing = true;
@@ -543,23 +543,23 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 			}
 			else if( NGCPvPMgr.Instance.Pvp_Mode == DefineNGCNetPvP.PVP_MODE.FRIENDSHIP )
 			{
-				ComNGCNetIFLobbyChatRoot.root.Send_EachModeAccessReq( ACCESS_TYPE.FRIENDSHIP_MODE , true );
+				ComNGCNetIFLobbyChatRoot.root.Send_EachModeAccessReq( ACCESS_TYPE.FRIENDLY_MATCH , true );
 			}
 			else if( NGCPvPMgr.Instance.Pvp_Mode == DefineNGCNetPvP.PVP_MODE.GUILD )
 			{
-				ComNGCNetIFLobbyChatRoot.root.Send_EachModeAccessReq( ACCESS_TYPE.GUILD_DUEL_MODE , true );
+				ComNGCNetIFLobbyChatRoot.root.Send_EachModeAccessReq( ACCESS_TYPE.GUILD_MATCH , true );
 			}
 			else if( NGCPvPMgr.Instance.Pvp_Mode == DefineNGCNetPvP.PVP_MODE.GUILD_TOURNARMENT )
 			{
-				ComNGCNetIFLobbyChatRoot.root.Send_EachModeAccessReq( ACCESS_TYPE.GUILD_TOURNAMENT_MODE , true );
+				ComNGCNetIFLobbyChatRoot.root.Send_EachModeAccessReq( ACCESS_TYPE.GUILD_TOURNAMENT_MATCH , true );
 			}
 			else if( NGCPvPMgr.Instance.Pvp_Mode == DefineNGCNetPvP.PVP_MODE.INDIVIDUAL )
 			{
-				ComNGCNetIFLobbyChatRoot.root.Send_EachModeAccessReq( ACCESS_TYPE.INDIVIDUALY_MODE , true );
+				ComNGCNetIFLobbyChatRoot.root.Send_EachModeAccessReq( ACCESS_TYPE.INDIVIDUALLY_MATCH , true );
 			}
 			else
 			{
-				ComNGCNetIFLobbyChatRoot.root.Send_EachModeAccessReq( ACCESS_TYPE.GENERAL_CHAT_MODE , false );
+				ComNGCNetIFLobbyChatRoot.root.Send_EachModeAccessReq( ACCESS_TYPE.ONLY_FOR_CHAT , false );
 			}
 		}
 		else
@@ -576,14 +576,14 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		DebugUtils.Assert( body is FunMessage );
 		
 		FunMessage              msg = body as FunMessage;
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_GAMECHATTING_IMSUBSCRIPTRES ) ;
+		object                  reply  = network_.GetMessage( msg , MessageType.IMSubscriptRes_ ) ;
 		
 		if( reply == null )
 			return ;
 		
 		IMSubscriptRes pb = reply as IMSubscriptRes ;
 		
-		if( pb.IM_SUBSCRIT_RESULT_TYPE == IM_SUBSCRIT_RESULT_TYPE.SUCCESS )
+		if( pb.IM_SUBSCRIT_RESULT_TYPE == IM_SUBSCRIT_RESULT_TYPE.IM_SUBSCRIT_RESULT_TYPE_SUCCESS )
 		{
 			string strCount = string.Format( "{0}/{1}", pb.currentMember, pb.maxMember );
 			LobbyMgr.root.selPvPMode.UI_Popup.ShowSingleMatching( strCount );
@@ -601,13 +601,13 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		DebugUtils.Assert( body is FunMessage );
 		
 		FunMessage              msg = body as FunMessage;
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_GAMECHATTING_IMSEARCHINGCANCELRES ) ;
+		object                  reply  = network_.GetMessage( msg , MessageType.IMSearchingCancelRes_ ) ;
 		if( reply == null )
 			return ;
 		
 		IMSearchingCancelRes pb = reply as IMSearchingCancelRes ;
 		
-		if( pb.IM_SEARCHING_CANCEL_RESULT_TYPE == IM_SEARCHING_CANCEL_RESULT_TYPE.SUCCESS )
+		if( pb.IM_SEARCHING_CANCEL_RESULT_TYPE == IM_SEARCHING_CANCEL_RESULT_TYPE.IM_SEARCHING_CANCEL_RESULT_TYPE_SUCCESS )
 		{
 			LobbyMgr.root.selPvPMode.UI_Popup.Close();
 		}
@@ -622,7 +622,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		DebugUtils.Assert( body is FunMessage );
 		
 		FunMessage              msg = body as FunMessage;
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_GAMECHATTING_IMUSERCOUNTINFO ) ;
+		object                  reply  = network_.GetMessage( msg , MessageType.IMUserCountInfo_ ) ;
 		if( reply == null )
 			return ;
 		
@@ -645,7 +645,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		DebugUtils.Assert( body is FunMessage );
 		
 		FunMessage              msg = body as FunMessage;
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_GAMECHATTING_BEGININFO ) ;
+		object                  reply  = network_.GetMessage( msg , MessageType.BeginInfo_ ) ;
 		if( reply == null )
 			return ;
 		
@@ -716,7 +716,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 
         if (sendRoomOut)
         {
-            NGCPvPLobbyMgr.Instance.Change_ChannelUsersList_Status(this.pid, CHANNEL_USER_INVITE_STATUS.WAITTING);
+            NGCPvPLobbyMgr.Instance.Change_ChannelUsersList_Status(this.pid, CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_NONE);
             if (LobbyMgr.root != null)
             {
                 LobbyMgr.root.selPvPMode.UI_ChannelLobby.Off_WaitRoom();
@@ -734,7 +734,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		DebugUtils.Assert( body is FunMessage );
 		
 		FunMessage              msg = body as FunMessage;
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_GAMECHATTING_CHATINFO ) ;
+		object                  reply  = network_.GetMessage( msg , MessageType.ChatInfo_ ) ;
 		if( reply == null )
 			return ;
 		
@@ -742,10 +742,10 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 
         switch( pb.CHAT_TYPE )
         {
-        case CHAT_TYPE.CHANNEL_CHAT:
+        case CHAT_TYPE.ENTIRE_CHAT:
             NGCChatMgr.Instance.ReceiveChatMsg( DefineNGCChat.MESSAGE_TYPE.GENERAL_CHAT, pb.msg, pb.name );
             break;
-		case CHAT_TYPE.GUILD_CHAT:
+		case CHAT_TYPE.GUILD_CHANNEL:
             NGCChatMgr.Instance.ReceiveChatMsg( DefineNGCChat.MESSAGE_TYPE.GUILD_CHAT, pb.msg, pb.name );
             break;	
         }
@@ -757,13 +757,13 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		FunMessage              msg = body as FunMessage;
 		
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_GAMECHATTING_CHATCHANNELCHANGERES ) ;
+		object                  reply  = network_.GetMessage( msg , MessageType.ChatChannelChangeRes_ ) ;
 		if( reply == null )
 			return ;
 		
 		ChatChannelChangeRes pb = reply as ChatChannelChangeRes ;
 		
-		if( pb.CHAT_RESULT_TYPE == CHAT_RESULT_TYPE.SUCCESS )
+		if( pb.CHAT_RESULT_TYPE == CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_SUCCESS )
 		{
 			NGCChatMgr.Instance.MoveChannel() ;
 		}
@@ -794,7 +794,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		FunMessage              msg = body as FunMessage;
 		
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_PVP_FMCHANNELINFO ) ;;
+		object                  reply  = network_.GetMessage( msg , MessageType.FMChannelInfo_ ) ;;
 		if( reply == null )
 			return ;
 		
@@ -820,13 +820,13 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		FunMessage              msg = body as FunMessage;
 		
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_PVP_FMMAKEROOMRES ) ;;
+		object                  reply  = network_.GetMessage( msg , MessageType.FMMakeRoomRes_ ) ;;
 		if( reply == null )
 			return ;
 		
 		FMMakeRoomRes pb = reply as FMMakeRoomRes ;
 		
-		if( pb.FM_RESULT_TYPE == FM_RESULT_TYPE.SUCCESS )
+		if( pb.FM_RESULT_TYPE == FM_RESULT_TYPE.FM_RESULT_TYPE_SUCCESS )
 		{
 			RoomUsers user = new RoomUsers();
 			user.pid = root.Pid;
@@ -835,7 +835,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 			user.slotIndex = 0;
 			
 			NGCPvPLobbyMgr.Instance.Change_WaitRoomUserList( user );
-			NGCPvPLobbyMgr.Instance.Change_ChannelUsersList_Status( pid , CHANNEL_USER_INVITE_STATUS.READLY );
+			NGCPvPLobbyMgr.Instance.Change_ChannelUsersList_Status( pid , CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_JOINED );
 
 			LobbyMgr.root.selPvPMode.UI_ChannelLobby.UpdateSlot( false );
 			LobbyMgr.root.selPvPMode.UI_ChannelLobby.Show_WaitRoom( true );
@@ -854,16 +854,16 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		FunMessage              msg = body as FunMessage;
 		
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_PVP_FMROOMKICKRES ) ;;
+		object                  reply  = network_.GetMessage( msg , MessageType.FMRoomKickRes_ ) ;;
 		if( reply == null )
 			return ;
 		
 		FMRoomKickRes pb = reply as FMRoomKickRes ;
 		
-		if( pb.FM_RESULT_TYPE == FM_RESULT_TYPE.SUCCESS )
+		if( pb.FM_RESULT_TYPE == FM_RESULT_TYPE.FM_RESULT_TYPE_SUCCESS )
 		{
 			NGCPvPLobbyMgr.Instance.Delete_WaitRoomUserList( this.kick_pid );
-			NGCPvPLobbyMgr.Instance.Change_ChannelUsersList_Status( this.kick_pid , CHANNEL_USER_INVITE_STATUS.WAITTING );
+			NGCPvPLobbyMgr.Instance.Change_ChannelUsersList_Status( this.kick_pid , CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_NONE );
 			LobbyMgr.root.selPvPMode.UI_ChannelLobby.UpdateSlot( false );
 			LobbyMgr.root.selPvPMode.UI_ChannelLobby.UI_WaitRoom.UpdateSlot();
 		}
@@ -881,14 +881,14 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		FunMessage              msg = body as FunMessage;
 		
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_PVP_FMROOMKICKEDBYMASTERINFO ) ;
+		object                  reply  = network_.GetMessage( msg , MessageType.FMRoomKickedByMasterInfo_ ) ;
 		if( reply == null )
 			return ;
 
 		FMRoomKickedByMasterInfo pb = reply as FMRoomKickedByMasterInfo ;
         
 		NGCPvPLobbyMgr.Instance.Delete_WaitRoomUserList( pb.pid );
-		NGCPvPLobbyMgr.Instance.Change_ChannelUsersList_Status( pb.pid , CHANNEL_USER_INVITE_STATUS.WAITTING );
+		NGCPvPLobbyMgr.Instance.Change_ChannelUsersList_Status( pb.pid , CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_NONE );
 		if( pb.pid == pid )
 		{
 			BSModalDlgMgr.root.ShowDlg( "you van" , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
@@ -907,13 +907,13 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		FunMessage              msg = body as FunMessage;
 		
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_PVP_FMBEGINRES ) ;;
+		object                  reply  = network_.GetMessage( msg , MessageType.FMBeginRes_ ) ;;
 		if( reply == null )
 			return ;
 		
 		FMBeginRes pb = reply as FMBeginRes ;
 		
-		if( pb.FM_RESULT_TYPE != FM_RESULT_TYPE.SUCCESS )
+		if( pb.FM_RESULT_TYPE != FM_RESULT_TYPE.FM_RESULT_TYPE_SUCCESS )
 		{
 			LobbyMgr.root.selPvPMode.OffProgress();
 			ErrorMsg( pb.FM_RESULT_TYPE );
@@ -928,15 +928,15 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		FunMessage              msg = body as FunMessage;
 		
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_PVP_FMROOMINVITERES ) ;;
+		object                  reply  = network_.GetMessage( msg , MessageType.FMRoomInviteRes_ ) ;;
 		if( reply == null )
 			return ;
 		
 		FMRoomInviteRes pb = reply as FMRoomInviteRes ;
 		
-		if( pb.FM_RESULT_TYPE == FM_RESULT_TYPE.SUCCESS )
+		if( pb.FM_RESULT_TYPE == FM_RESULT_TYPE.FM_RESULT_TYPE_SUCCESS )
 		{
-			NGCPvPLobbyMgr.Instance.Change_ChannelUsersList_Status( Pid , CHANNEL_USER_INVITE_STATUS.READLY );
+			NGCPvPLobbyMgr.Instance.Change_ChannelUsersList_Status( Pid , CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_JOINED );
 			LobbyMgr.root.selPvPMode.UI_Popup.Close();
 			LobbyMgr.root.selPvPMode.UI_ChannelLobby.UpdateSlot( false );
 		}
@@ -952,7 +952,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		FunMessage              msg = body as FunMessage;
 		
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_PVP_FMROOMINVITEBYMASTERRES ) ;;
+		object                  reply  = network_.GetMessage( msg , MessageType.FMRoomInviteByMasterRes_ ) ;;
 		if( reply == null )
 			return ;
 		
@@ -970,13 +970,13 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		FunMessage              msg = body as FunMessage;
 		
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_PVP_FMROOMINVITEANSWERRES ) ;;
+		object                  reply  = network_.GetMessage( msg , MessageType.FMRoomInviteAnswerRes_ ) ;;
 		if( reply == null )
 			return ;
 		
 		FMRoomInviteAnswerRes pb = reply as FMRoomInviteAnswerRes;
 		
-		if( pb.FM_RESULT_TYPE == FM_RESULT_TYPE.SUCCESS )
+		if( pb.FM_RESULT_TYPE == FM_RESULT_TYPE.FM_RESULT_TYPE_SUCCESS )
 		{
 			if( this.sendInviteAgree )
 			{
@@ -986,7 +986,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 				}
 				LobbyMgr.root.selPvPMode.UI_ChannelLobby.Show_WaitRoom( false );
 
-				NGCPvPLobbyMgr.Instance.Change_ChannelUsersList_Status( Pid , CHANNEL_USER_INVITE_STATUS.READLY );
+				NGCPvPLobbyMgr.Instance.Change_ChannelUsersList_Status( Pid , CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_JOINED );
 				LobbyMgr.root.selPvPMode.UI_ChannelLobby.UpdateSlot( false );
 			}
 		}
@@ -1001,7 +1001,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		FunMessage              msg = body as FunMessage;
 		
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_PVP_FMROOMINVITEREJECTRES ) ;;
+		object                  reply  = network_.GetMessage( msg , MessageType.FMRoomInviteRejectRes_ ) ;;
 		if( reply == null )
 			return ;
 		
@@ -1015,13 +1015,13 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		FunMessage              msg = body as FunMessage;
 		
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_PVP_FMROOMINFO ) ;;
+		object                  reply  = network_.GetMessage( msg , MessageType.FMRoomInfo_ ) ;;
 		if( reply == null )
 			return ;
 		
 		FMRoomInfo pb = reply as FMRoomInfo;
 
-		if( (pb.RoomUsers[0].name == NGCCharacterMgr.Instance.ChaInfo.Name && pb.RoomUsers[0].ROOM_USER_STATUS == ROOM_USER_STATUS.LEAVE) // 내가 제거 혹은 방이 사라짐
+		if( (pb.RoomUsers[0].name == NGCCharacterMgr.Instance.ChaInfo.Name && pb.RoomUsers[0].ROOM_USER_STATUS == ROOM_USER_STATUS.ROOM_USER_STATUS_OUT) // 내가 제거 혹은 방이 사라짐
 			)
 		{
 			NGCPvPLobbyMgr.Instance.ListRoomUser.Clear();
@@ -1052,22 +1052,22 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		FunMessage              msg = body as FunMessage;
 
 		
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_GAMECHATTING_FMINVITEDENIEDRES ) ;;
+		object                  reply  = network_.GetMessage( msg , MessageType.FMInviteDeniedRes_ ) ;;
 		if( reply == null )
 			return ;
 		
 		FMInviteDeniedRes pb = reply as FMInviteDeniedRes;
 		
-		if( pb.FM_INVITE_DENIED_RESULT_TYPE == FM_INVITE_DENIED_RESULT_TYPE.SUCCESS )
+		if( pb.FM_INVITE_DENIED_RESULT_TYPE == FM_INVITE_DENIED_RESULT_TYPE.FM_INVITE_DENIED_RESULT_TYPE_SUCCESS )
 		{
 			LobbyMgr.root.selPvPMode.UI_ChannelLobby.Set_InviteAgree( sendInviteAgree );
 			if( sendInviteAgree )
 			{
-				NGCPvPLobbyMgr.Instance.Change_ChannelUsersList_Status( Pid , CHANNEL_USER_INVITE_STATUS.WAITTING );
+				NGCPvPLobbyMgr.Instance.Change_ChannelUsersList_Status( Pid , CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_NONE );
 			}
 			else
 			{
-				NGCPvPLobbyMgr.Instance.Change_ChannelUsersList_Status( Pid , CHANNEL_USER_INVITE_STATUS.INVITE_REJECT );
+				NGCPvPLobbyMgr.Instance.Change_ChannelUsersList_Status( Pid , CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_DENIED );
 			}
 			LobbyMgr.root.selPvPMode.UI_ChannelLobby.UpdateSlot( false );
 		}
@@ -1083,7 +1083,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		FunMessage              msg = body as FunMessage;
 		
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_PVP_FMSETROOMSLOTINFO ) ;;
+		object                  reply  = network_.GetMessage( msg , MessageType.FMSetRoomSlotInfo_ ) ;;
 		if( reply == null )
 			return ;
 		
@@ -1108,13 +1108,13 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		FunMessage              msg = body as FunMessage;
 		
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_PVP_FMSETROOMSLOTRES ) ;;
+		object                  reply  = network_.GetMessage( msg , MessageType.FMSetRoomSlotRes_ ) ;;
 		if( reply == null )
 			return ;
 		
 		FMSetRoomSlotRes pb = reply as FMSetRoomSlotRes;
 		
-		if( pb.FM_RESULT_TYPE == FM_RESULT_TYPE.SUCCESS )
+		if( pb.FM_RESULT_TYPE == FM_RESULT_TYPE.FM_RESULT_TYPE_SUCCESS )
 		{
 			LobbyMgr.root.selPvPMode.UI_ChannelLobby.UI_WaitRoom.ChangePosition();
 		}
@@ -1133,7 +1133,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		FunMessage              msg = body as FunMessage;
 		
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_GAMECHATTING_FMREADYRES ) ;;
+		object                  reply  = network_.GetMessage( msg , MessageType.FMReadyRes_ ) ;;
 		if( reply == null )
 		{
 			return;
@@ -1141,7 +1141,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		FMReadyRes pb = reply as FMReadyRes;
 		
-		if( pb.FM_RESULT_TYPE == FM_RESULT_TYPE.SUCCESS )
+		if( pb.FM_RESULT_TYPE == FM_RESULT_TYPE.FM_RESULT_TYPE_SUCCESS )
 		{
 			foreach( RoomUsers user in NGCPvPLobbyMgr.Instance.ListRoomUser )
 			{
@@ -1171,7 +1171,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		FunMessage              msg = body as FunMessage;
 		
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_GAMECHATTING_GMENDINFO ) ;;
+		object                  reply  = network_.GetMessage( msg , MessageType.GMEndInfo_ ) ;;
 		if( reply == null )
 		{
 			return;
@@ -1179,7 +1179,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		GMEndInfo pb = reply as GMEndInfo;
 		
-		if( pb.GM_RESULT_TYPE == GM_RESULT_TYPE.SUCCESS )
+		if( pb.GM_RESULT_TYPE == GM_RESULT_TYPE.GM_RESULT_TYPE_SUCCESS )
 		{
             NGCPvPMgr.Instance.InGame.SetMatchInfoInTournamentOrGuild(pb);
 		}
@@ -1195,7 +1195,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		FunMessage              msg = body as FunMessage;
 		
-		object                  reply  = network_.GetMessage( msg , MessageType.TYPE_GAMECHATTING_GTMFINALRESULTINFO ) ;;
+		object                  reply  = network_.GetMessage( msg , MessageType.GTMFinalResultInfo_ ) ;;
 		if( reply == null )
 		{
 			return;
@@ -1203,7 +1203,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		GTMFinalResultInfo pb = reply as GTMFinalResultInfo;
 		
-		if( pb.GTM_RESULT_TYPE == GTM_RESULT_TYPE.SUCCESS )
+		if( pb.GTM_RESULT_TYPE == GTM_RESULT_TYPE.GTM_RESULT_TYPE_SUCCESS )
 		{
             NGCPvPMgr.Instance.InGame.SetTournamentFinalResult(pb);
         }
@@ -1226,10 +1226,10 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		pb.token = NGCGameDocument.Instance.Token ;
 		pb.sid = NPAccountMgr.Instance._npsn ;
-		pb.ACCESS_TYPE = ACCESS_TYPE.GENERAL_CHAT_MODE;
+		pb.ACCESS_TYPE = ACCESS_TYPE.ONLY_FOR_CHAT;
 
-		FunMessage msg = network_.CreateFunMessage(pb, MessageType.TYPE_GAMECHATTING_ACCESSREQ);
-		this.network.SendMessage (MessageType.TYPE_GAMECHATTING_ACCESSREQ, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
+		FunMessage msg = network_.CreateFunMessage(pb, MessageType.AccessReq_);
+		this.network.SendMessage (MessageType.AccessReq_, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
         
 		return;
 		
@@ -1246,8 +1246,8 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		pb.ACCESS_TYPE = eAccessType ;
 		m_eAccessType = eAccessType;
-		FunMessage msg = network_.CreateFunMessage(pb, MessageType.TYPE_GAMECHATTING_EACHMODEACCESSREQ);
-		this.network_.SendMessage (MessageType.TYPE_GAMECHATTING_EACHMODEACCESSREQ, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
+		FunMessage msg = network_.CreateFunMessage(pb, MessageType.EachModeAccessReq_);
+		this.network_.SendMessage (MessageType.EachModeAccessReq_, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
 		
 		if( LobbyMgr.root != null && LobbyMgr.root.selPvPMode != null && bShowProgress == true )
 			LobbyMgr.root.selPvPMode.ShowProgress();
@@ -1265,8 +1265,8 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		elletra.IMSubscriptReq pb = new elletra.IMSubscriptReq();
 		
-		FunMessage msg = network_.CreateFunMessage(pb, MessageType.TYPE_GAMECHATTING_IMSUBSCRIPTREQ);
-		this.network_.SendMessage (MessageType.TYPE_GAMECHATTING_IMSUBSCRIPTREQ, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
+		FunMessage msg = network_.CreateFunMessage(pb, MessageType.IMSubscriptReq_);
+		this.network_.SendMessage (MessageType.IMSubscriptReq_, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
 		
 		return;
 	}
@@ -1280,8 +1280,8 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		elletra.IMSearchingCancelReq pb = new elletra.IMSearchingCancelReq();
 		
-		FunMessage msg = network_.CreateFunMessage(pb, MessageType.TYPE_GAMECHATTING_IMSEARCHINGCANCELREQ);
-		this.network_.SendMessage (MessageType.TYPE_GAMECHATTING_IMSEARCHINGCANCELREQ, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
+		FunMessage msg = network_.CreateFunMessage(pb, MessageType.IMSearchingCancelReq_);
+		this.network_.SendMessage (MessageType.IMSearchingCancelReq_, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
 		
 		return;
 	}
@@ -1298,8 +1298,8 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		pb.isRoomOut = isRoomOut;
 		sendRoomOut = isRoomOut;
 		
-		FunMessage msg = network_.CreateFunMessage(pb, MessageType.TYPE_GAMECHATTING_PVPQUITREQ);
-		this.network_.SendMessage (MessageType.TYPE_GAMECHATTING_PVPQUITREQ, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);		
+		FunMessage msg = network_.CreateFunMessage(pb, MessageType.PvPQuitReq_);
+		this.network_.SendMessage (MessageType.PvPQuitReq_, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);		
 		
 		LobbyMgr.root.selPvPMode.ShowProgress();
 		return;
@@ -1317,8 +1317,8 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 
         elletra.ExitReq pb = new elletra.ExitReq();
 
-		FunMessage msg = network_.CreateFunMessage(pb, MessageType.TYPE_GAMECHATTING_EXITREQ);
-		this.network_.SendMessage (MessageType.TYPE_GAMECHATTING_EXITREQ, msg , EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
+		FunMessage msg = network_.CreateFunMessage(pb, MessageType.ExitReq_);
+		this.network_.SendMessage (MessageType.ExitReq_, msg , EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
 
         m_funcExitEnd = funcEnd;
         return;
@@ -1335,8 +1335,8 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		pb.msg				= msg;
 		pb.isYell			= isYell;
 		
-		FunMessage msg1 = network_.CreateFunMessage(pb, MessageType.TYPE_GAMECHATTING_CHATREQ);
-		this.network_.SendMessage (MessageType.TYPE_GAMECHATTING_CHATREQ, msg1, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
+		FunMessage msg1 = network_.CreateFunMessage(pb, MessageType.ChatReq_);
+		this.network_.SendMessage (MessageType.ChatReq_, msg1, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
 
 		return true;
 }
@@ -1352,8 +1352,8 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		
 		pb.index = channelIndex;
 		
-		FunMessage msg1 = network_.CreateFunMessage(pb, MessageType.TYPE_GAMECHATTING_CHATCHANNELCHANGEREQ);
-		this.network_.SendMessage (MessageType.TYPE_GAMECHATTING_CHATCHANNELCHANGEREQ, msg1, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
+		FunMessage msg1 = network_.CreateFunMessage(pb, MessageType.ChatChannelChangeReq_);
+		this.network_.SendMessage (MessageType.ChatChannelChangeReq_, msg1, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
 }
 
     public void Send_SyncCharNameReq()
@@ -1376,8 +1376,8 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
       pb.isAgreed = bAgree;
       this.sendInviteAgree	= bAgree;
 
-      FunMessage msg = network_.CreateFunMessage(pb, MessageType.TYPE_PVP_FMROOMINVITEANSWERREQ);
-	  this.network_.SendMessage (MessageType.TYPE_PVP_FMROOMINVITEANSWERREQ, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
+      FunMessage msg = network_.CreateFunMessage(pb, MessageType.FMRoomInviteAnswerReq_);
+	  this.network_.SendMessage (MessageType.FMRoomInviteAnswerReq_, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
 
 	LobbyMgr.root.selPvPMode.ShowProgress();
 
@@ -1396,8 +1396,8 @@ public void Send_FMMakeRoomReq()
 	
 	elletra.FMMakeRoomReq pb = new elletra.FMMakeRoomReq();
 	
-	FunMessage msg = network_.CreateFunMessage(pb, MessageType.TYPE_PVP_FMMAKEROOMREQ);
-	this.network_.SendMessage (MessageType.TYPE_PVP_FMMAKEROOMREQ, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
+	FunMessage msg = network_.CreateFunMessage(pb, MessageType.FMMakeRoomReq_);
+	this.network_.SendMessage (MessageType.FMMakeRoomReq_, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
 	
 	LobbyMgr.root.selPvPMode.ShowProgress();
 	
@@ -1417,8 +1417,8 @@ public void Send_FMInviteDeniedReq( bool bDenied)
 	
 	pb.isInviteDenied	= bDenied;
 	
-	FunMessage msg = network_.CreateFunMessage(pb, MessageType.TYPE_GAMECHATTING_FMINVITEDENIEDREQ);
-	this.network_.SendMessage (MessageType.TYPE_GAMECHATTING_FMINVITEDENIEDREQ, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
+	FunMessage msg = network_.CreateFunMessage(pb, MessageType.FMInviteDeniedReq_);
+	this.network_.SendMessage (MessageType.FMInviteDeniedReq_, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
 
       this.sendInviteAgree = bDenied;
 
@@ -1440,8 +1440,8 @@ public void Send_FMReadyReq( bool bReady)
 	
 	pb.readyStatus	= bReady;
 	
-	FunMessage msg = network_.CreateFunMessage(pb, MessageType.TYPE_GAMECHATTING_FMREADYREQ);
-	this.network_.SendMessage (MessageType.TYPE_GAMECHATTING_FMREADYREQ, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
+	FunMessage msg = network_.CreateFunMessage(pb, MessageType.FMReadyReq_);
+	this.network_.SendMessage (MessageType.FMReadyReq_, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
 	
 	LobbyMgr.root.selPvPMode.ShowProgress();
 
@@ -1461,8 +1461,8 @@ public void Send_FMRoomKickReq( uint pid )
 	pb.pid	= pid;
     	this.kick_pid = pid;
 	
-	FunMessage msg = network_.CreateFunMessage(pb, MessageType.TYPE_PVP_FMROOMKICKREQ);
-	this.network_.SendMessage (MessageType.TYPE_PVP_FMROOMKICKREQ, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
+	FunMessage msg = network_.CreateFunMessage(pb, MessageType.FMRoomKickReq_);
+	this.network_.SendMessage (MessageType.FMRoomKickReq_, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
 	
 	LobbyMgr.root.selPvPMode.ShowProgress();
 
@@ -1481,8 +1481,8 @@ public void Send_FMRoomInviteReq( uint pid )
 	
 	pb.pid	= pid;
 	
-	FunMessage msg = network_.CreateFunMessage(pb, MessageType.TYPE_PVP_FMROOMINVITEREQ);
-	this.network_.SendMessage (MessageType.TYPE_PVP_FMROOMINVITEREQ, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
+	FunMessage msg = network_.CreateFunMessage(pb, MessageType.FMRoomInviteReq_);
+	this.network_.SendMessage (MessageType.FMRoomInviteReq_, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
 	
 	LobbyMgr.root.selPvPMode.ShowProgress();
 
@@ -1504,8 +1504,8 @@ public void Send_FMSetRoomSlotReq( List<elletra.RoomSlot> list )
 		pb.RoomSlot.Add( list[i] );
 	}
 	
-	FunMessage msg = network_.CreateFunMessage(pb, MessageType.TYPE_PVP_FMSETROOMSLOTREQ);
-	this.network_.SendMessage (MessageType.TYPE_PVP_FMSETROOMSLOTREQ, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
+	FunMessage msg = network_.CreateFunMessage(pb, MessageType.FMSetRoomSlotReq_);
+	this.network_.SendMessage (MessageType.FMSetRoomSlotReq_, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
 	
 	LobbyMgr.root.selPvPMode.ShowProgress();
 	return;
@@ -1524,8 +1524,8 @@ public void Send_FMBeginReq()
 
 
 	
-    FunMessage msg1 = network_.CreateFunMessage(pb, MessageType.TYPE_PVP_FMBEGINREQ);
-	   this.network_.SendMessage (MessageType.TYPE_PVP_FMBEGINREQ, msg1, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
+    FunMessage msg1 = network_.CreateFunMessage(pb, MessageType.FMBeginReq_);
+	   this.network_.SendMessage (MessageType.FMBeginReq_, msg1, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
 	
 	LobbyMgr.root.selPvPMode.ShowProgress();
 }
@@ -1541,8 +1541,8 @@ public void Send_GMEndReq()
 	elletra.GMEndReq pb = new elletra.GMEndReq();
 	pb.MatchID = NGCPvPMgr.Instance.MatchID;
 
-	FunMessage msg = network_.CreateFunMessage(pb, MessageType.TYPE_GAMECHATTING_GMENDREQ);
-	this.network_.SendMessage (MessageType.TYPE_GAMECHATTING_GMENDREQ, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
+	FunMessage msg = network_.CreateFunMessage(pb, MessageType.GMEndReq_);
+	this.network_.SendMessage (MessageType.GMEndReq_, msg, EncryptionType.kDefaultEncryption, TransportProtocol.kDefault, null, 0, null);
 }
 #endregion
 }

@@ -308,7 +308,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		{
 			funapi.network.fun_message.FunMessage arMessage = body as funapi.network.fun_message.FunMessage;
 			
-			object arBody_Object = network_.GetMessage(arMessage, MessageType.kMaintenanceMessage);
+			object arBody_Object = network_.GetMessage(arMessage, MessageType.pbuf_maintenance);
 			
 			if (null == arBody_Object)
 			{
@@ -390,7 +390,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kPVP_AccessRes);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_AccessRes_);
 		
 		if (null == arMessage_Object)
 		{
@@ -398,7 +398,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		}
 		DebugUtils.Log("--- Recv Message : PVP_AccessRes ---");
 		torromex.PVP_AccessRes arMessage = arMessage_Object as torromex.PVP_AccessRes;
-		if (arMessage.PVP_ACCESS_RESULT_TYPE == torromex.PVP_ACCESS_RESULT_TYPE.OK)
+		if (arMessage.PVP_ACCESS_RESULT_TYPE == torromex.PVP_ACCESS_RESULT_TYPE.PVP_ACCESS_RESULT_TYPE_AUTHENTICATION_SUCCESS)
 		{
 			NGCPvPMgr.Instance.ReadyPvP(arMessage);
 		}
@@ -415,7 +415,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kUserInfo);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_UserInfo_);
 		
 		if (null == arMessage_Object)
 		{
@@ -446,7 +446,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kLocationInfo);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_LocationInfo_);
 		
 		if (null == arMessage_Object)
 		{
@@ -472,7 +472,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kMatchBeginInfo);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_MatchBeginInfo_);
 		
 		if (null == arMessage_Object)
 		{
@@ -498,7 +498,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kMatchEndInfo);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_MatchEndInfo_);
 		
 		if (null == arMessage_Object)
 		{
@@ -509,7 +509,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		
 		if( game != null )
 		{
-            game.End(arMessage.TEAM_TYPE == torromex.TEAM_TYPE.FIRST);
+            game.End(arMessage.TEAM_TYPE == torromex.TEAM_TYPE.TEAM_TYPE_1);
         }
 	}
 	
@@ -524,7 +524,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kMatchProgressInfo);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_MatchProgressInfo_);
 		
 		if (null == arMessage_Object)
 		{
@@ -559,7 +559,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kPeerLatencyInfo);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_PeerLatencyInfo_);
 
 		if (null == arMessage_Object)
 		{
@@ -592,7 +592,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kPVP_ExitRes);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_ExitRes_);
 		
 		if (null == arMessage_Object)
 		{
@@ -603,7 +603,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		torromex.PVP_ExitRes arMessage = arMessage_Object as torromex.PVP_ExitRes;
         ComNGCScenePvP.root.ClearControlState(ComNGCScenePvP.UI_CONTROL_STATE.EXIT);
         
-		if (arMessage.PVP_EXIT_RESULT_TYPE == torromex.PVP_EXIT_RESULT_TYPE.OK)
+		if (arMessage.PVP_EXIT_RESULT_TYPE == torromex.PVP_EXIT_RESULT_TYPE.PVP_EXIT_RESULT_TYPE_SUCCESS)
 		{
             DisConnect();
 			NGCPvPMgr.Instance.GoToLobby();
@@ -624,7 +624,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kDropPeerInfo);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_DropPeerInfo_);
 		
 		if (null == arMessage_Object)
 		{
@@ -656,7 +656,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kPongRes);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_PongRes_);
 		
 		if (null == arMessage_Object)
 		{
@@ -679,7 +679,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kUseSkillReqInfo);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_UseSkillReqInfo_);
 		
 		if (null == arMessage_Object)
 		{
@@ -733,7 +733,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kActionTerminateInfo);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_ActionTerminateInfo_);
 		
 		if (null == arMessage_Object)
 		{
@@ -764,7 +764,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kActionFailRes);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_ActionFailRes_);
 		
 		if (null == arMessage_Object)
 		{
@@ -786,7 +786,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kActionInfo);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_ActionInfo_);
 		
 		if (null == arMessage_Object)
 		{
@@ -817,7 +817,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kRevivalInfo);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_RevivalInfo_);
 		
 		if (null == arMessage_Object)
 		{
@@ -848,7 +848,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kMetamorphosisEnergyChangeInfo);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_MetamorphosisEnergyChangeInfo_);
 		
 		if (null == arMessage_Object)
 		{
@@ -871,7 +871,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kDashStartInfo);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_DashStartInfo_);
 		
 		if (null == arMessage_Object)
 		{
@@ -900,7 +900,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kDashEndInfo);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_DashEndInfo_);
 		
 		if (null == arMessage_Object)
 		{
@@ -929,7 +929,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kEffectInfo);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_EffectInfo_);
 		
 		if (null == arMessage_Object)
 		{
@@ -950,7 +950,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         
         foreach(torromex.EffectInfos eff in arMessage.EffectInfos)
         {
-            if (eff.OBJECT_TYPE == torromex.OBJECT_TYPE.GATE)
+            if (eff.OBJECT_TYPE == torromex.OBJECT_TYPE.OBJECT_TYPE_TOWER)
             {
                 NGCPvPMgr.Instance.InGame.SetHPToTower( eff );
             }
@@ -981,7 +981,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kApplyFunctionTerminateInfo);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_ApplyFunctionTerminateInfo_);
 		
 		if (null == arMessage_Object)
 		{
@@ -1016,7 +1016,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kBuffMaxHPIncreaseInfo);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_BuffMaxHPIncreaseInfo_);
 		
 		if (null == arMessage_Object)
 		{
@@ -1048,7 +1048,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
 		funapi.network.fun_message.FunMessage	arBody = body as funapi.network.fun_message.FunMessage;
 		
-		object arMessage_Object = network_.GetMessage(arBody, MessageType.kHPInfo);
+		object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_HPInfo_);
 		
 		if (null == arMessage_Object)
 		{
@@ -1080,7 +1080,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
         funapi.network.fun_message.FunMessage arBody = body as funapi.network.fun_message.FunMessage;
 
-        object arMessage_Object = network_.GetMessage(arBody, MessageType.kMoveStartGenInfo);
+        object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_MoveStartGenInfo_);
 
         if (null == arMessage_Object)
         {
@@ -1113,7 +1113,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
         funapi.network.fun_message.FunMessage arBody = body as funapi.network.fun_message.FunMessage;
 
-        object arMessage_Object = network_.GetMessage(arBody, MessageType.kMoveStartBePulledInfo);
+        object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_MoveStartBePulledInfo_);
 
         if (null == arMessage_Object)
         {
@@ -1146,7 +1146,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
         funapi.network.fun_message.FunMessage arBody = body as funapi.network.fun_message.FunMessage;
 
-        object arMessage_Object = network_.GetMessage(arBody, MessageType.kMoveStartDashInfo);
+        object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_MoveStartDashInfo_);
 
         if (null == arMessage_Object)
         {
@@ -1179,7 +1179,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
         funapi.network.fun_message.FunMessage arBody = body as funapi.network.fun_message.FunMessage;
 
-        object arMessage_Object = network_.GetMessage(arBody, MessageType.kMoveStartAnicurveInfo);
+        object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_MoveStartAnicurveInfo_);
 
         if (null == arMessage_Object)
         {
@@ -1212,7 +1212,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
         funapi.network.fun_message.FunMessage arBody = body as funapi.network.fun_message.FunMessage;
 
-        object arMessage_Object = network_.GetMessage(arBody, MessageType.kMoveMoveInfo);
+        object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_MoveMoveInfo_);
 
         if (null == arMessage_Object)
         {
@@ -1245,7 +1245,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
         funapi.network.fun_message.FunMessage arBody = body as funapi.network.fun_message.FunMessage;
 
-        object arMessage_Object = network_.GetMessage(arBody, MessageType.kMoveStopInfo);
+        object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_MoveStopInfo_);
 
         if (null == arMessage_Object)
         {
@@ -1278,7 +1278,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         DebugUtils.Assert(body is funapi.network.fun_message.FunMessage);
         funapi.network.fun_message.FunMessage arBody = body as funapi.network.fun_message.FunMessage;
 
-        object arMessage_Object = network_.GetMessage(arBody, MessageType.kMoveStopRightNowInfo);
+        object arMessage_Object = network_.GetMessage(arBody, MessageType.PVP_MoveStopRightNowInfo_);
 
         if (null == arMessage_Object)
         {
@@ -1315,8 +1315,8 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         if (network == null)
             return;
         
-		funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.kPVP_AccessReq);
-		network.SendMessage(MessageType.kPVP_AccessReq, arRequestMessage);
+		funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.PVP_AccessReq_);
+		network.SendMessage(MessageType.PVP_AccessReq_, arRequestMessage);
 		DebugUtils.Log("--- Send Message : PVP_ACCESS_REQ ---");
 	}
 
@@ -1342,8 +1342,8 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         if (network == null)
             return;
         
-		funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.kMatchProgressReq);
-		network.SendMessage(MessageType.kMatchProgressReq, arRequestMessage);
+		funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.PVP_MatchProgressReq_);
+		network.SendMessage(MessageType.PVP_MatchProgressReq_, arRequestMessage);
 		DebugUtils.Log("--- Send Message : MATCH_PROGRESS_REQ ---");
 	}
 
@@ -1360,8 +1360,8 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         if (network == null)
             return;
         
-		funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.kPeerLatencyReq);
-		network.SendMessage(MessageType.kPeerLatencyReq, arRequestMessage);
+		funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.PVP_PeerLatencyReq_);
+		network.SendMessage(MessageType.PVP_PeerLatencyReq_, arRequestMessage);
 		DebugUtils.Log("--- Send Message : PEER_LATENCY_REQ ---");
 	}
 
@@ -1378,8 +1378,8 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
             return;
         
         ComNGCScenePvP.root.SetUIControlState(ComNGCScenePvP.UI_CONTROL_STATE.EXIT);
-		funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.kPVP_ExitReq);
-		network.SendMessage(MessageType.kPVP_ExitReq, arRequestMessage);
+		funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.PVP_ExitReq_);
+		network.SendMessage(MessageType.PVP_ExitReq_, arRequestMessage);
 		DebugUtils.Log("--- Send Message : EXIT_REQ ---");
 	}
 
@@ -1396,8 +1396,8 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         if (network == null)
             return;
         
-		funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.kPingReq);
-		network.SendMessage(MessageType.kPingReq, arRequestMessage);
+		funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.PVP_PingReq_);
+		network.SendMessage(MessageType.PVP_PingReq_, arRequestMessage);
 		DebugUtils.Log("--- Send Message : PING ---");
 	}
 
@@ -1420,8 +1420,8 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         if (network == null)
             return;
         
-		funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.kUseSkillReq);
-		network.SendMessage(MessageType.kUseSkillReq, arRequestMessage);
+		funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.PVP_UseSkillReq_);
+		network.SendMessage(MessageType.PVP_UseSkillReq_, arRequestMessage);
 	}
 	
 	public void SendActionReq(torromex.ACTION_TYPE actionType)
@@ -1437,8 +1437,8 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         if (network == null)
             return;
         
-		funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.kActionReq);
-		network.SendMessage(MessageType.kActionReq, arRequestMessage);
+		funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.PVP_ActionReq_);
+		network.SendMessage(MessageType.PVP_ActionReq_, arRequestMessage);
 	}
 
 	public void SendColliderJudgeReq(Vector2 dir)
@@ -1459,8 +1459,8 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         if (network == null)
             return;
         
-		funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.kColliderJudgeReq);
-		network.SendMessage(MessageType.kColliderJudgeReq, arRequestMessage);
+		funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.PVP_ColliderJudgeReq_);
+		network.SendMessage(MessageType.PVP_ColliderJudgeReq_, arRequestMessage);
 	}
 
 	public void SendColliderJudgeReq(torromex.OBJECT_TYPE obType, int slotIdx, Vector2 dir, BSSkill bsSkill)
@@ -1483,8 +1483,8 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         if (network == null)
             return;
         
-		funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.kColliderJudgeReq);
-		network.SendMessage(MessageType.kColliderJudgeReq, arRequestMessage);
+		funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.PVP_ColliderJudgeReq_);
+		network.SendMessage(MessageType.PVP_ColliderJudgeReq_, arRequestMessage);
         DebugUtils.Log("##### Send ColliderJudgeReq #####");
 	}
 
@@ -1500,8 +1500,8 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         if (network == null)
             return;
         
-		funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.kEndReq);
-		network.SendMessage(MessageType.kEndReq, arRequestMessage);
+		funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.PVP_EndReq_);
+		network.SendMessage(MessageType.PVP_EndReq_, arRequestMessage);
         DebugUtils.Log("--- Send Message : END ---");
 	}
 
@@ -1531,8 +1531,8 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         if (network == null)
             return;
 
-        funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.kMoveStartGenReq);
-        network.SendMessage(MessageType.kMoveStartGenReq, arRequestMessage);
+        funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.PVP_MoveStartGenReq_);
+        network.SendMessage(MessageType.PVP_MoveStartGenReq_, arRequestMessage);
     }
 
     public void SendMoveStartBePulledReq(Vector3 pos, Quaternion rot)
@@ -1561,8 +1561,8 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         if (network == null)
             return;
 
-        funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.kMoveStartBePulledReq);
-        network.SendMessage(MessageType.kMoveStartBePulledReq, arRequestMessage);
+        funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.PVP_MoveStartBePulledReq_);
+        network.SendMessage(MessageType.PVP_MoveStartBePulledReq_, arRequestMessage);
     }
 
     public void SendMoveStartDashReq(Vector3 pos, Quaternion rot)
@@ -1591,8 +1591,8 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         if (network == null)
             return;
 
-        funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.kMoveStartDashReq);
-        network.SendMessage(MessageType.kMoveStartDashReq, arRequestMessage);
+        funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.PVP_MoveStartDashReq_);
+        network.SendMessage(MessageType.PVP_MoveStartDashReq_, arRequestMessage);
     }
 
     public void SendMoveStartAnicurveReq(Vector3 pos, Quaternion rot, int anicurveID)
@@ -1623,8 +1623,8 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         if (network == null)
             return;
 
-        funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.kMoveStartAnicurveReq);
-        network.SendMessage(MessageType.kMoveStartAnicurveReq, arRequestMessage);
+        funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.PVP_MoveStartAnicurveReq_);
+        network.SendMessage(MessageType.PVP_MoveStartAnicurveReq_, arRequestMessage);
     }
 
     public void SendMoveMoveReq(Vector3 pos, Quaternion rot)
@@ -1653,8 +1653,8 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         if (network == null)
             return;
 
-        funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.kMoveMoveReq);
-        network.SendMessage(MessageType.kMoveMoveReq, arRequestMessage);
+        funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.PVP_MoveMoveReq_);
+        network.SendMessage(MessageType.PVP_MoveMoveReq_, arRequestMessage);
     }
 
     public void SendMoveStopReq(Vector3 pos, Quaternion rot)
@@ -1683,8 +1683,8 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         if (network == null)
             return;
 
-        funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.kMoveStopReq);
-        network.SendMessage(MessageType.kMoveStopReq, arRequestMessage);
+        funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.PVP_MoveStopReq_);
+        network.SendMessage(MessageType.PVP_MoveStopReq_, arRequestMessage);
     }
 
     public void SendMoveStopRightNowReq()
@@ -1699,8 +1699,8 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
         if (network == null)
             return;
 
-        funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.kMoveStopRightNowReq);
-        network.SendMessage(MessageType.kMoveStopRightNowReq, arRequestMessage);
+        funapi.network.fun_message.FunMessage arRequestMessage = network.CreateFunMessage(arMessage, MessageType.PVP_MoveStopRightNowReq_);
+        network.SendMessage(MessageType.PVP_MoveStopRightNowReq_, arRequestMessage);
     }
 
     private static int GetQuickSlotPos(BSSkill bsSkill)

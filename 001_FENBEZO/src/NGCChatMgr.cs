@@ -285,7 +285,7 @@ public class NGCChatMgr
         if (false == IsReady)
             return;
 
-        if (ComNGCNetIFLobbyChatRoot.root != null && ComNGCNetIFLobbyChatRoot.root.Send_ChatReq(elletra.CHAT_TYPE.CHAT_TYPE_NORMAL, msg, false) == false)
+        if (ComNGCNetIFLobbyChatRoot.root != null && ComNGCNetIFLobbyChatRoot.root.Send_ChatReq(elletra.CHAT_TYPE.ENTIRE_CHAT, msg, false) == false)
         {
             AddClientNoticeMsg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.ChatServerConnectingStandbyMessage));
         }

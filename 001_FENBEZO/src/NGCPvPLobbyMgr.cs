@@ -96,7 +96,7 @@ public class NGCPvPLobbyMgr
 	
 	public void Change_WaitRoomUserList(RoomUsers user)
 	{
-		if (user.ROOM_USER_STATUS == ROOM_USER_STATUS.OUT)
+		if (user.ROOM_USER_STATUS == ROOM_USER_STATUS.ROOM_USER_STATUS_OUT)
 		{
 			for (int j = 0; j < m_listRoomUser.Count; j++)
 			{
@@ -133,7 +133,7 @@ public class NGCPvPLobbyMgr
 
 	public void Change_ChannelUsersList(ChannelUsers user)
 	{
-		if (user.CHANNEL_USER_STATUS == CHANNEL_USER_STATUS.OUT)
+		if (user.CHANNEL_USER_STATUS == CHANNEL_USER_STATUS.CHANNEL_USER_STATUS_OUT)
 		{
 			for (int j = 0; j < m_listUser.Count; j++)
 			{

@@ -257,7 +257,7 @@ public class NGCUIInGameEvent : MonoBehaviour
 	{
 		if( DefineNGCGamePlay.IS_PVP() == true )
 		{
-			ComNGCNetIFPvPRoot.root.SendActionReq( ACTION_TYPE.ATYPE_AWAKE );
+			ComNGCNetIFPvPRoot.root.SendActionReq( ACTION_TYPE.ACTION_TYPE_METAMORPHOSIS );
 		}
 		else
 		{

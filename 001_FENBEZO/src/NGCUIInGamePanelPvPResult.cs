@@ -200,7 +200,7 @@ public class NGCUIInGamePanelPvPResult : NGCUIInGamePanel
 			int value = 0;
 			for (int i = 0; i < endInfo.GMEndInfos.Count; i++)
 			{
-				if (endInfo.GMEndInfos[i].GM_MATCH_RESULT == elletra.GM_MATCH_RESULT.GM_MATCH_WIN)
+				if (endInfo.GMEndInfos[i].GM_MATCH_RESULT == elletra.GM_MATCH_RESULT.GM_MATCH_STATUS_WIN)
 				{
 					++value;
 				}
@@ -232,12 +232,12 @@ public class NGCUIInGamePanelPvPResult : NGCUIInGamePanel
 
 		for (int i = 0; i < endInfo.GMEndInfos.Count; i++)
 		{
-			if (endInfo.GMEndInfos[i].GM_MATCH_STATUS == elletra.GM_MATCH_STATUS.GM_MATCH_NOT_JOIN)
+			if (endInfo.GMEndInfos[i].GM_MATCH_STATUS == elletra.GM_MATCH_STATUS.GM_MATCH_STATUS_CANCELED)
 			{
 				m_ResultMatchTournamentOrGuild.m_RoomInfo[i].m_uiLabResult.text = FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.PvPGuildMach_Cancel);
 				m_ResultMatchTournamentOrGuild.m_RoomInfo[i].m_uiLabState.text = FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.PvPGuildMach_Cancel);
 			}
-			else if (endInfo.GMEndInfos[i].GM_MATCH_STATUS == elletra.GM_MATCH_STATUS.GM_MATCH_ING)
+			else if (endInfo.GMEndInfos[i].GM_MATCH_STATUS == elletra.GM_MATCH_STATUS.GM_MATCH_STATUS_PENDING)
 			{
 				m_ResultMatchTournamentOrGuild.m_RoomInfo[i].m_uiLabResult.text = string.Empty;
 				m_ResultMatchTournamentOrGuild.m_RoomInfo[i].m_uiLabState.text = FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.PvPGuildMach_Ing);
@@ -246,7 +246,7 @@ public class NGCUIInGamePanelPvPResult : NGCUIInGamePanel
 			{
 				string state = null;
 				string result = null;
-				if (endInfo.GMEndInfos[i].GM_MATCH_STATUS == elletra.GM_MATCH_STATUS.GM_MATCH_END)
+				if (endInfo.GMEndInfos[i].GM_MATCH_STATUS == elletra.GM_MATCH_STATUS.GM_MATCH_STATUS_END)
 				{
 					state = FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.PvPGuildMach_End);
 				}
@@ -255,7 +255,7 @@ public class NGCUIInGamePanelPvPResult : NGCUIInGamePanel
 					state = FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.PvPGuildMach_Ing);
 				}
 
-				if (endInfo.GMEndInfos[i].GM_MATCH_RESULT == elletra.GM_MATCH_RESULT.GM_MATCH_WIN)
+				if (endInfo.GMEndInfos[i].GM_MATCH_RESULT == elletra.GM_MATCH_RESULT.GM_MATCH_STATUS_WIN)
 				{
 					result = FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.PvPGuildMach_Win);
 				}

@@ -172,7 +172,7 @@ public class UI_PvP_RankPage : MonoBehaviour {
     public void BN_Singel_GameStart()
     {
         if (ComZENRERONetIFLobbyChatRoot.root.isAccessing)
-            ComZENRERONetIFLobbyChatRoot.root.Send_EachModeAccessReq(elletra.ACCESS_TYPE.DEFAULT, true);
+            ComZENRERONetIFLobbyChatRoot.root.Send_EachModeAccessReq(elletra.ACCESS_TYPE.INDIVIDUALLY_MATCH, true);
         else
             ComZENRERONetIFLobbyChatRoot.root.GetTcpIP();
     }

@@ -77,9 +77,9 @@ public class UI_SelPvPMode : MonoBehaviour {
         ZENREROPvPMgr.Instance.Pvp_Mode = DefineZENRERONetPvP.PVP_MODE.FRIENDSHIP;
 
         if (ComZENRERONetIFLobbyChatRoot.root != null && ComZENRERONetIFLobbyChatRoot.root.isAccessing)
-            ComZENRERONetIFLobbyChatRoot.root.Send_EachModeAccessReq(elletra.ACCESS_TYPE.DIRECT_MATCH, true);
+            ComZENRERONetIFLobbyChatRoot.root.Send_EachModeAccessReq(elletra.ACCESS_TYPE.FRIENDLY_MATCH, true);
         else
-            NGCWCFWebMgr.Instance.Process(new NGCWCFWebGetTcpIP(elletra.ACCESS_TYPE.DIRECT_MATCH, false), DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.GETTING_SERVER);
+            NGCWCFWebMgr.Instance.Process(new NGCWCFWebGetTcpIP(elletra.ACCESS_TYPE.FRIENDLY_MATCH, false), DefineZENREROGamePlay.WCFWEB_PROTOCOL_ID.GETTING_SERVER);
     }
 
     void BN_PvPModeGuild()
