@@ -26,7 +26,7 @@ public class BSJudge
                     // 같은 팀이 아니고, 내 캐릭터일 경우만 메시지를 보낸다
                     if (pvpChar.Team != pair.Team && pvpChar.BSCharacter == ComBSMainPlayer.root.BSCharacter)
                     {
-                        ComNGCNetIFPvPRoot.root.SendColliderJudgeReq(torromex.OBJECT_TYPE.OT_CHARACTER, pair.PlayerInfo.UID, new Vector2(pvpChar.gameObject.transform.forward.x,pvpChar.gameObject.transform.forward.z) ,bsSkill);
+                        ComNGCNetIFPvPRoot.root.SendColliderJudgeReq(torromex.OBJECT_TYPE.OBJECT_TYPE_UNIT, pair.PlayerInfo.UID, new Vector2(pvpChar.gameObject.transform.forward.x,pvpChar.gameObject.transform.forward.z) ,bsSkill);
 
                         return true;
                     }
@@ -35,7 +35,7 @@ public class BSJudge
                 {
                     if (NGCPvPMgr.Instance.InGame.GetMyTower() != targetGO.gameObject)
                     {
-                        ComNGCNetIFPvPRoot.root.SendColliderJudgeReq(torromex.OBJECT_TYPE.OT_TOWER, (int)NGCPvPMgr.Instance.InGame.GetEnemyTower().TeamType, new Vector2(pvpChar.gameObject.transform.forward.x, pvpChar.gameObject.transform.forward.z), bsSkill);
+                        ComNGCNetIFPvPRoot.root.SendColliderJudgeReq(torromex.OBJECT_TYPE.OBJECT_TYPE_TOWER, (int)NGCPvPMgr.Instance.InGame.GetEnemyTower().TeamType, new Vector2(pvpChar.gameObject.transform.forward.x, pvpChar.gameObject.transform.forward.z), bsSkill);
                         
                         return true;
                     }

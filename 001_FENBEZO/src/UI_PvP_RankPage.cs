@@ -172,7 +172,7 @@ public class UI_PvP_RankPage : MonoBehaviour {
     public void BN_Singel_GameStart()
     {
         if (ComNGCNetIFLobbyChatRoot.root.isAccessing)
-            ComNGCNetIFLobbyChatRoot.root.Send_EachModeAccessReq(elletra.ACCESS_TYPE.DEFAULT, true);
+            ComNGCNetIFLobbyChatRoot.root.Send_EachModeAccessReq(elletra.ACCESS_TYPE.INDIVIDUALLY_MATCH, true);
         else
             ComNGCNetIFLobbyChatRoot.root.GetTcpIP();
     }

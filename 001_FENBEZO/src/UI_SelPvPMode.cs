@@ -77,9 +77,9 @@ public class UI_SelPvPMode : MonoBehaviour {
         NGCPvPMgr.Instance.Pvp_Mode = DefineNGCNetPvP.PVP_MODE.FRIENDSHIP;
 
         if (ComNGCNetIFLobbyChatRoot.root != null && ComNGCNetIFLobbyChatRoot.root.isAccessing)
-            ComNGCNetIFLobbyChatRoot.root.Send_EachModeAccessReq(elletra.ACCESS_TYPE.DIRECT_MATCH, true);
+            ComNGCNetIFLobbyChatRoot.root.Send_EachModeAccessReq(elletra.ACCESS_TYPE.FRIENDLY_MATCH, true);
         else
-            NGCWCFWebMgr.Instance.Process(new NGCWCFWebGetTcpIP(elletra.ACCESS_TYPE.DIRECT_MATCH, false), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.GETTING_SERVER);
+            NGCWCFWebMgr.Instance.Process(new NGCWCFWebGetTcpIP(elletra.ACCESS_TYPE.FRIENDLY_MATCH, false), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.GETTING_SERVER);
     }
 
     void BN_PvPModeGuild()
