@@ -45,7 +45,7 @@ namespace UnityEngine
 			}
 			if (!more || co.m_Done)
 			{
-				Finish(co);
+				Completed(co);
 				return;
 			}
 			Wait(co, co.m_Routine.Current);
@@ -55,6 +55,14 @@ namespace UnityEngine
 		{
 			co.m_Done = true;
 			s_Running.Remove(co);
+		}
+
+		// A coroutine that ran to its end resumes the one that yielded it at once.
+		static void Completed(Coroutine co)
+		{
+			Finish(co);
+			foreach (Coroutine parent in s_Running.ToArray())
+				if (parent.m_Waiting == co && !parent.m_Done && !parent.m_Owner.m_Destroyed) Step(parent);
 		}
 
 		static void Wait(Coroutine co, object yielded)

@@ -63,6 +63,7 @@ namespace UnityEngine
 			Coroutines.Clear();
 			Invokes.Clear();
 			Animations.Clear();
+			NavAgents.Clear();
 			s_PendingLevel = null;
 			s_PendingLevelOperation = null;
 			s_FixedAccumulator = 0;
@@ -105,6 +106,7 @@ namespace UnityEngine
 			Invokes.Run();
 			Coroutines.Resume(Coroutines.Phase.Update);
 			Animations.Advance(Time.deltaTime);
+			NavAgents.Step(Time.deltaTime);
 			RunStarts();
 			CallAll(Messaging.Kind.LateUpdate);
 			Coroutines.Resume(Coroutines.Phase.EndOfFrame);

@@ -1,0 +1,150 @@
+// Stand-in for the Unity engine's navigation (NavMesh, NavMeshAgent, NavMeshHit, NavMeshObstacle; root
+// namespace as in Unity 4/5.4): there is no baked navigation mesh here, so a sample finds no point; an agent
+// walks straight at its speed toward its destination each frame.
+namespace UnityEngine
+{
+	public sealed class NavMesh
+	{
+		public const int AllAreas = -1;
+
+		public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
+		{
+			hit = new NavMeshHit { position = sourcePosition, distance = float.PositiveInfinity };
+			return false;
+		}
+
+		public static bool Raycast(Vector3 sourcePosition, Vector3 targetPosition, out NavMeshHit hit, int areaMask)
+		{
+			hit = new NavMeshHit { position = targetPosition };
+			return false;
+		}
+
+		public static int GetNavMeshLayerFromName(string layerName)
+		{
+			switch (layerName)
+			{
+				case "Default": return 0;
+				case "Not Walkable": return 1;
+				case "Jump": return 2;
+				default: return -1;
+			}
+		}
+
+		public static int GetAreaFromName(string areaName) { return GetNavMeshLayerFromName(areaName); }
+	}
+
+	public struct NavMeshHit
+	{
+		public Vector3 position { get; set; }
+		public Vector3 normal { get; set; }
+		public float distance { get; set; }
+		public int mask { get; set; }
+		public bool hit { get; set; }
+	}
+
+	public sealed class NavMeshAgent : Behaviour
+	{
+		Vector3 m_Destination;
+		bool m_HasPath;
+
+		public float speed { get; set; } = 3.5f;
+		public float angularSpeed { get; set; } = 120f;
+		public float acceleration { get; set; } = 8f;
+		public float stoppingDistance { get; set; }
+		public float radius { get; set; } = 0.5f;
+		public float height { get; set; } = 2f;
+		public float baseOffset { get; set; }
+		public bool updatePosition { get; set; } = true;
+		public bool updateRotation { get; set; } = true;
+		public bool autoBraking { get; set; } = true;
+		public int walkableMask { get; set; } = -1;
+		public int avoidancePriority { get; set; } = 50;
+		public ObstacleAvoidanceType obstacleAvoidanceType { get; set; }
+		public Vector3 velocity { get; private set; }
+		public bool isStopped { get; set; }
+		public bool pathPending { get { return false; } }
+		public bool hasPath { get { return m_HasPath; } }
+		public Vector3 nextPosition { get { return transform.position; } set { transform.position = value; } }
+
+		public Vector3 destination
+		{
+			get { return m_Destination; }
+			set { SetDestination(value); }
+		}
+
+		public float remainingDistance { get { return m_HasPath ? Vector3.Distance(transform.position, m_Destination) : 0f; } }
+
+		public bool SetDestination(Vector3 target)
+		{
+			m_Destination = target;
+			m_HasPath = true;
+			isStopped = false;
+			NavAgents.Track(this);
+			return true;
+		}
+
+		public void Stop() { isStopped = true; velocity = Vector3.zero; }
+		public void Stop(bool stopUpdates) { Stop(); }
+		public void Resume() { isStopped = false; }
+		public void ResetPath() { m_HasPath = false; velocity = Vector3.zero; }
+
+		public bool Warp(Vector3 newPosition)
+		{
+			transform.position = newPosition;
+			return true;
+		}
+
+		public void Move(Vector3 offset) { transform.position += offset; }
+
+		internal void Step(float dt)
+		{
+			if (!m_HasPath || isStopped || !enabled || !gameObject.activeInHierarchy) { velocity = Vector3.zero; return; }
+			Vector3 pos = transform.position;
+			Vector3 to = m_Destination - pos;
+			float dist = to.magnitude;
+			if (dist <= Mathf.Max(stoppingDistance, 1e-4f)) { velocity = Vector3.zero; return; }
+			Vector3 step = Vector3.MoveTowards(pos, m_Destination, speed * dt) - pos;
+			velocity = dt > 0f ? step / dt : Vector3.zero;
+			if (updatePosition) transform.position = pos + step;
+			if (updateRotation && step.sqrMagnitude > 1e-8f) transform.rotation = Quaternion.LookRotation(new Vector3(step.x, 0f, step.z).sqrMagnitude > 1e-8f ? new Vector3(step.x, 0f, step.z) : step);
+		}
+	}
+
+	// Moves the agents that have a path (called by FrameLoop after Update).
+	internal static class NavAgents
+	{
+		static readonly System.Collections.Generic.List<NavMeshAgent> s_Agents = new System.Collections.Generic.List<NavMeshAgent>();
+
+		internal static void Track(NavMeshAgent a) { if (!s_Agents.Contains(a)) s_Agents.Add(a); }
+
+		internal static void Step(float dt)
+		{
+			foreach (NavMeshAgent a in s_Agents.ToArray())
+			{
+				if (a.m_Destroyed) { s_Agents.Remove(a); continue; }
+				a.Step(dt);
+			}
+		}
+
+		internal static void Clear() { s_Agents.Clear(); }
+	}
+
+	public enum ObstacleAvoidanceType
+	{
+		NoObstacleAvoidance = 0,
+		LowQualityObstacleAvoidance = 1,
+		MedQualityObstacleAvoidance = 2,
+		GoodQualityObstacleAvoidance = 3,
+		HighQualityObstacleAvoidance = 4,
+	}
+
+	public sealed class NavMeshObstacle : Behaviour
+	{
+		public float radius { get; set; } = 0.5f;
+		public float height { get; set; } = 2f;
+		public Vector3 center { get; set; }
+		public Vector3 size { get; set; } = Vector3.one;
+		public bool carving { get; set; }
+		public Vector3 velocity { get; set; }
+	}
+}
