@@ -1,5 +1,5 @@
-// Stand-in for NGUI (UILabel): a text widget. It keeps its text, fonts and effect style without
-// rendering glyphs; with autoResizeBoxCollider its BoxCollider follows the widget's size.
+// Stand-in for NGUI (UILabel): a text widget. It keeps its text, fonts, effect style and spacing
+// without rendering glyphs; with autoResizeBoxCollider its BoxCollider follows the widget's size.
 using UnityEngine;
 
 public class UILabel : UIWidget
@@ -28,6 +28,9 @@ public class UILabel : UIWidget
 	public Font trueTypeFont;
 
 	public Effect effectStyle = Effect.None;
+
+	/// <summary>Extra horizontal space between characters, in pixels.</summary>
+	public int spacingX = 0;
 
 	public bool autoResizeBoxCollider = false;
 
