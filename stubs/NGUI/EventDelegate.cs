@@ -13,8 +13,6 @@ public class EventDelegate
 	string mMethodName;
 	Callback mCallback;
 
-	public EventDelegate() { }
-
 	public EventDelegate(Callback call) { mCallback = call; }
 
 	public EventDelegate(MonoBehaviour target, string methodName)
