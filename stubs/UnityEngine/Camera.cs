@@ -47,6 +47,12 @@ namespace UnityEngine
 			set { rect = new Rect(value.x / Screen.width, value.y / Screen.height, value.width / Screen.width, value.height / Screen.height); }
 		}
 
+		// World to camera space (Unity's camera space looks down -z).
+		public Matrix4x4 worldToCameraMatrix
+		{
+			get { return Matrix4x4.Scale(new Vector3(1f, 1f, -1f)) * transform.worldToLocalMatrix; }
+		}
+
 		public int pixelWidth { get { return (int)pixelRect.width; } }
 		public int pixelHeight { get { return (int)pixelRect.height; } }
 

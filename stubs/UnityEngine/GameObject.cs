@@ -294,6 +294,12 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
+		// Poses the object as the clip would at the time: no clip data is held here, so nothing moves.
+		public void SampleAnimation(AnimationClip clip, float time)
+		{
+			if (clip != null) clip.SampleAnimation(this, time);
+		}
+
 		// Shortcut properties of Unity 4.x.
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
