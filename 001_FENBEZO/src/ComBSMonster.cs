@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-using Master = __DataTableMaster;
-using MasterClass = __DataTableMasterClass;
 
 [AddComponentMenu("BS/Object/ComBSMonster")]
 public class ComBSMonster : ComBSUnit

@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using Master = __DataTableMaster;
-using MasterClass = __DataTableMasterClass;
 
 [AddComponentMenu("BS/Object/ComBSMonsterBoss")]
 public class ComBSMonsterBoss : ComBSMonster

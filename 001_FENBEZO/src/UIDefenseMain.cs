@@ -96,7 +96,7 @@ public class UIDefenseMain : MonoBehaviour {
         if(m_dbSchedule == null) {
             // 디펜스 모드 DB 세팅
             DBSchedule tmpDBSchedule = new DBSchedule();
-            tmpDBSchedule.Schedule_Type = (int)DBSchedule.SCHEDULE_TYPE.DEFENSE_PERIOD;
+            tmpDBSchedule.Schedule_Type = (int)DefineNGCGamePlay.SCHEDULE_TYPE.DEFENSE;
             m_dbSchedule = NGCDataMgr.Instance.DBNScheduleListB.Get(tmpDBSchedule, new DBScheduleComparer());
         }
     }

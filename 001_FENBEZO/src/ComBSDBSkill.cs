@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+//-------------------------------------------------------------
+[AddComponentMenu( "BS/SystemData/Skill/DBSkill" )]
+public class ComBSDBSkill : MonoBehaviour
+{
+	//---------------------------------------------------------------------
+	public List<BSDBSkill> datas = new List<BSDBSkill>();
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+//-------------------------------------------------------------
+[AddComponentMenu( "BS/SystemData/Skill/DBSkillInfo" )]
+public class ComBSDBSkillInfo : MonoBehaviour
+{
+	//---------------------------------------------------------------------
+	public List<BSDBSkillInfo> datas = new List<BSDBSkillInfo>();
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+//-------------------------------------------------------------
+[AddComponentMenu( "BS/SystemData/Skill/DBSkillLink" )]
+public class ComBSDBSkillLink : MonoBehaviour
+{
+	//---------------------------------------------------------------------
+	public List<BSDBSkillLink> datas = new List<BSDBSkillLink>();
+}

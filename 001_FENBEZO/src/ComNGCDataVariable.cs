@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[AddComponentMenu ("BS/SystemDataNG/Single/ComNGCDataVariable")]
+public class ComNGCDataVariable : MonoBehaviour
+{
+	public NGCDataVariable dataVar = new NGCDataVariable ();
+}

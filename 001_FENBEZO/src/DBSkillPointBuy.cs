@@ -1,0 +1,10 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+//-------------------------------------------------------------
+[System.Serializable]
+public class DBSkillPointBuy
+{
+    public int AddSkillPoint;
+    public int Cost;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+
+[Serializable]
+public class NGCDBRewardSetTable
+{
+}

@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class NGCDataCashShopCountryInfo
+{
+	public string countryCode;
+	public string currencyCode;
+}

@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class NGCDataChaSystem
+{
+	public int lobbyCharacterModelPoolCnt;
+	public int lobbyWeaponModelPoolCnt;
+}

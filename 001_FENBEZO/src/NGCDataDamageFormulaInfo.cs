@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class NGCDataDamageFormulaInfo
+{
+	public float DefenseAddFactor;
+}

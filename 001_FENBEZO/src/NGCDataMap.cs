@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class NGCDataMap
+{
+	public int invenSpaceCount;
+}

@@ -1,0 +1,11 @@
+using System;
+
+[Serializable]
+public class NGCDataPvPLoadImage
+{
+	public NGCPvPLoadImageInfo PvPUnRank;
+	public NGCPvPLoadImageInfo PvPPrivate;
+	public NGCPvPLoadImageInfo PvPGuild;
+	public NGCPvPLoadImageInfo PvPGuildTnmt;
+	public float TimeLimitShowTime;
+}

@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class NGCDataQuestInfo
+{
+	public int questRefreshTime;
+}

@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class NGCDataShader
+{
+	public float beAttackedMaxAlphaIntensity;
+	public float beAttackedAlphaTime;
+}
