@@ -2351,7 +2351,7 @@ public class NGCDataMgr
 
     NGCDBSystemListBSearch<NGCDBMapOpen, NGCDBMapOpenComparer> dbMapOpenListB;
     NGCDBSystemListBSearch<NGCDBLevel, NGCDBLevelComparer>     dbLevelListB;
-    NGCDBSystemDictonary<NGCDBRewardSetTable>     dbMapRewardSetDic;
+    NGCDBSystemDictonary<DBRewardSet>             dbMapRewardSetDic;
 
     public NGCItemSummon itemSummonTrust;
     

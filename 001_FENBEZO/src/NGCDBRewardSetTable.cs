@@ -1,8 +1,0 @@
-using UnityEngine;
-using System;
-using System.Collections.Generic;
-
-[Serializable]
-public class NGCDBRewardSetTable
-{
-}
