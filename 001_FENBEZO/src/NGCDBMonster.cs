@@ -13,8 +13,8 @@ public class NGCDBMonster
 	public int M_ATTACK;
 	public int P_DEFENSE;
 	public int M_DEFENSE;
-	public float MOVE_SPEED;
-	public float ATTACK_SPEED;
+	public int MOVE_SPEED;
+	public int ATTACK_SPEED;
 	public float D_RANGE;
 	public int GAIN_CON;
 	public int DAMAGE_FORMULA_TYPE;
