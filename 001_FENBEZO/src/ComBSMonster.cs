@@ -8,6 +8,19 @@ using MasterClass = __DataTableMasterClass;
 [AddComponentMenu("BS/Object/ComBSMonster")]
 public class ComBSMonster : ComBSUnit
 {
+    // 몬스터 FSM 상태 ID (ChangeState(int) 에 그대로 넘기므로 int 상수; BS_MONSTER_GEN_FSM_STATE_TYPE_ID 참고)
+    public class StateType
+    {
+        public const int STATE_DIE          = (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.DIE;
+        public const int STATE_DISAPPEAR    = (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.DISAPPEAR;
+        public const int STATE_DELAY        = (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.DELAY;
+        public const int STATE_GUARD        = (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.GUARD;
+        public const int STATE_OBSERVE      = (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.OBSERVE;
+        public const int STATE_WAIT         = (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.WAIT_GAMECLEAR_PROC;
+        public const int STATE_KEEP_DISTANCE = (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.BACKDOWN_MOVE;    // 거리 유지 = 뒤로 물러남 (추정)
+        public const int STATE_DIE_CLEAR    = (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.END + 1;    // 몬스터 FSM 에 없는 상태: 값은 근거 없음
+    }
+
     public DefineGamePlay.MONSTER_TYPE      monTypeID;
     public NGCMonDataEtc                    monDataEtc;
     public BSChainInfo                      chainInfo;

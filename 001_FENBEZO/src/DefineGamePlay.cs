@@ -1061,4 +1061,116 @@ public class DefineGamePlay
 		HIT_MON_MOI				= 412101, // 몬스터가 HIT
 		HIT_MON_TOTO			= 412201, // 몬스터가 HIT
 	}
+
+	//====================================================================================
+	//	FSM 상태 ID (FSM 의 TypeID 와 비교하거나 ChangeState(int) 에 그대로 넘기므로 int 상수)
+	//	값은 BS_PLAYER_FSM_STATE_TYPE_ID (캐릭터) / BS_MONSTER_GEN_FSM_STATE_TYPE_ID (몬스터) 를 따른다.
+	//====================================================================================
+	public class BS_STATE_TYPE
+	{
+		public const int HIT			= (int)BS_PLAYER_FSM_STATE_TYPE_ID.HIT;
+		public const int STUN			= (int)BS_PLAYER_FSM_STATE_TYPE_ID.STUN;
+		public const int STOP_ICE		= (int)BS_PLAYER_FSM_STATE_TYPE_ID.STOP_ICE;
+		public const int PVP_HIT		= (int)BS_PLAYER_FSM_STATE_TYPE_ID.HIT;
+		public const int PVP_REPELED	= (int)BS_PLAYER_FSM_STATE_TYPE_ID.BE_PUSHED;
+		public const int PVP_ATTRACT	= (int)BS_PLAYER_FSM_STATE_TYPE_ID.BE_PULLED;
+		public const int PVP_BUMP_BACK	= (int)BS_PLAYER_FSM_STATE_TYPE_ID.HIT_UP;		// 몬스터 쪽 MON_AIRHIT 와 같은 자리에서 쓰임
+		public const int PVP_DOWN		= (int)BS_PLAYER_FSM_STATE_TYPE_ID.KONCKDOWN;
+
+		public const int ATTACK			= (int)BS_MONSTER_GEN_FSM_STATE_TYPE_ID.ATTACK;	// 몬스터의 현재 상태와 비교
+		public const int BERSERK		= (int)BS_MONSTER_GEN_FSM_STATE_TYPE_ID.HIT;		// 값은 근거 없음: 캐릭터 HIT 자리의 몬스터 쪽이라 몬스터 HIT 로 둠
+		public const int MON_STUN		= (int)BS_MONSTER_GEN_FSM_STATE_TYPE_ID.STUN;
+		public const int MON_REPELED	= (int)BS_MONSTER_GEN_FSM_STATE_TYPE_ID.BE_PUSHED;
+		public const int MON_ATTRACT	= (int)BS_MONSTER_GEN_FSM_STATE_TYPE_ID.BE_PULLED;
+		public const int MON_AIRHIT		= (int)BS_MONSTER_GEN_FSM_STATE_TYPE_ID.HIT_UP;
+		public const int MON_DOWN		= (int)BS_MONSTER_GEN_FSM_STATE_TYPE_ID.KONCKDOWN;
+		public const int MON_STOP		= (int)BS_MONSTER_GEN_FSM_STATE_TYPE_ID.STOP_ICE;
+	}
+
+	public class CHARACTER_FSM_STATE
+	{
+		public const int IDLE			= (int)BS_PLAYER_FSM_STATE_TYPE_ID.IDLE;
+		public const int MOVE			= (int)BS_PLAYER_FSM_STATE_TYPE_ID.MOVE;
+		public const int DEAD			= (int)BS_PLAYER_FSM_STATE_TYPE_ID.DIE;
+		public const int REVIVAL		= (int)BS_PLAYER_FSM_STATE_TYPE_ID.REVIVAL;
+		public const int AWAKE			= (int)BS_PLAYER_FSM_STATE_TYPE_ID.AWAKE;
+		public const int STOP			= (int)BS_PLAYER_FSM_STATE_TYPE_ID.STOP_ICE;
+		// 아래는 캐릭터 FSM 에 같은 이름의 상태가 없다: 값은 근거 없음 (END 뒤의 미등록 ID)
+		public const int MOVE_UP		= (int)BS_PLAYER_FSM_STATE_TYPE_ID.END + 1;
+		public const int A_MOVE_UP		= (int)BS_PLAYER_FSM_STATE_TYPE_ID.END + 2;
+		public const int A_RUN_BWD		= (int)BS_PLAYER_FSM_STATE_TYPE_ID.END + 3;
+	}
+
+	public enum CHARACTER_STATE
+	{
+		IDLE		= (int)BS_PLAYER_FSM_STATE_TYPE_ID.IDLE,
+		MOVE		= (int)BS_PLAYER_FSM_STATE_TYPE_ID.MOVE,
+		SKILL_FLEE	= (int)BS_PLAYER_FSM_STATE_TYPE_ID.FLEE,
+		PUT_IDLE	= (int)BS_PLAYER_FSM_STATE_TYPE_ID.OBJECT_IDLE,
+		PUT_THROW	= (int)BS_PLAYER_FSM_STATE_TYPE_ID.OBJECT_DROPING,
+		LIFT		= (int)BS_PLAYER_FSM_STATE_TYPE_ID.OBJECT_LIFT,
+		LIFT_PUT	= (int)BS_PLAYER_FSM_STATE_TYPE_ID.OBJECT_LIFT_DOWN,
+		LIFT_IDLE	= (int)BS_PLAYER_FSM_STATE_TYPE_ID.OBJECT_LIFT_IDLE,
+		LIFT_MOVE	= (int)BS_PLAYER_FSM_STATE_TYPE_ID.OBJECT_LIFT_MOVE,
+		LIFT_THROW	= (int)BS_PLAYER_FSM_STATE_TYPE_ID.OBJECT_LIFT_THROW,
+	}
+
+	public enum CHARACTER_STATE_TYPE
+	{
+		IDLE				= (int)BS_PLAYER_FSM_STATE_TYPE_ID.IDLE,
+		MOVE				= (int)BS_PLAYER_FSM_STATE_TYPE_ID.MOVE,
+		SKILL_FLEE			= (int)BS_PLAYER_FSM_STATE_TYPE_ID.FLEE,
+		// 아래 둘은 캐릭터 FSM 에 없는 상태: 값은 근거 없음 (END 뒤의 미등록 ID)
+		SKILL_GENARAL_FLEE	= (int)BS_PLAYER_FSM_STATE_TYPE_ID.END + 1,
+		SKILL_ACTIVE_FLEE	= (int)BS_PLAYER_FSM_STATE_TYPE_ID.END + 2,
+	}
+
+	public enum BS_MFSM_TYPE
+	{
+		TYPE_STATE_IDLE					= (int)BS_MONSTER_GEN_FSM_STATE_TYPE_ID.IDLE,
+		TYPE_STATE_DIE_TO_USE_ANICURVE	= (int)BS_MONSTER_GEN_FSM_STATE_TYPE_ID.DIE_ANICURVE,
+		TYPE_STATE_WAIT					= (int)BS_MONSTER_GEN_FSM_STATE_TYPE_ID.WAIT_GAMECLEAR_PROC,
+	}
+
+	// 조건 비트 (MyBitMask.SetBit/ClearBit 의 비트 번호)
+	public class CONDITION_MASK
+	{
+		public const int FLEE = (int)UNIT_CONDITION_TYPE.FLEE;
+	}
+
+	public enum CONDITION_BIT
+	{
+		ANIM_KEEP_ATTACK_OR_DEATH = (int)UNIT_CONDITION_TYPE.SPAWN + 1,	// 값은 근거 없음: UNIT_CONDITION_TYPE 다음 비트
+	}
+
+	public enum CONTROL_ACTION_BITMASK
+	{
+		CLEAR_AUTO_HUNT_MOVE_FLAG = 1 << 0,	// 값은 근거 없음: 쓰는 곳은 이 비트 하나뿐
+	}
+
+	public enum CONTROL_TPS_ACTION_ID
+	{
+		MOVE = (int)SKILL_ALLOW_KEY_BIT_MASK.MOVE,	// DBSkill.Allow_Key 와 & 하므로 SKILL_ALLOW_KEY_BIT_MASK 의 비트
+	}
+
+	// 유니티 레이어 번호 (DefineSystem.LAYER_TYPE 참고)
+	public enum LAYER_TYPE
+	{
+		LAYER_PLAYER			= (int)DefineSystem.LAYER_TYPE.PLAYER,
+		LAYER_MONSTER			= (int)DefineSystem.LAYER_TYPE.MONSTER,
+		LAYER_COLLIDER_OBJECT	= (int)DefineSystem.LAYER_TYPE.OBJECT,
+		LAYER_WALL				= (int)DefineSystem.LAYER_TYPE.WALL,
+		WALL					= (int)DefineSystem.LAYER_TYPE.WALL,
+		LAYER_LANDING_COLLIDER	= (int)DefineSystem.LAYER_TYPE.GROUND,
+		LAYER_DOWN_COLLIDER		= (int)DefineSystem.LAYER_TYPE.MON_HIT_UP,		// 쓰러진 몬스터용 레이어 (추정)
+		TILE_WALL				= (int)DefineSystem.LAYER_TYPE.TRANSPARENT_WALL,	// 값은 근거 없음
+	}
+
+	public enum BS_LAYER
+	{
+		PLAYER		= (int)DefineSystem.LAYER_TYPE.PLAYER,
+		IMMORTAL	= (int)DefineSystem.LAYER_TYPE.IGNORE_UNIT,		// 몬스터 및 케릭터를 무시하는 레이어
+		WALL		= (int)DefineSystem.LAYER_TYPE.WALL,
+		TRAP_WALL	= (int)DefineSystem.LAYER_TYPE.TRANSPARENT_WALL,	// 값은 근거 없음
+	}
 }

@@ -1882,4 +1882,88 @@ public class DefineNGCGamePlay
 		NGCDataCashShopCountryInfo countryInfo = GetCashShopCountryInfo();
 		return (countryInfo != null) ? countryInfo.currencyCode : NGCDataMgr.Instance.DataVar.cashShopInfo.defaultCountry.currencyCode;
 	}
+
+	//====================================================================================
+	//	웹 결과 코드 (서버의 ErrorCode 와 비교하거나 ErrorCodeMgr.Process 에 넘긴다; DefineError.ERROR_NO 참고)
+	//====================================================================================
+	public enum APIWCFEWB_ERROR_CODE
+	{
+		RESULTCODE__SUCCESS			= 0,	// 서버 ErrorCode 0 = 성공
+		RESULT_JSON_PARSING_FAILURE	= (int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR,
+	}
+
+	public enum ERROR_CODE_DEFAULT
+	{
+		INVALID_WEB_REPLY	= (int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR,	// 응답을 읽지 못했을 때
+	}
+
+	public enum WEB_API_RESULT_ERROR_CODE
+	{
+		UNKNOWN	= (int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR,	// 응답 데이터가 없을 때; 값은 근거 없음 (JSON 파싱 실패 코드로 둠)
+	}
+
+	//====================================================================================
+	//	몬스터 FSM 상태 (BS_MONSTER_GEN_FSM_STATE_TYPE_ID 참고)
+	//====================================================================================
+	public enum BS_MFSM_TYPE
+	{
+		TYPE_STATE_IDLE				= (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.IDLE,
+		TYPE_STATE_ATTACK			= (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.ATTACK,
+		TYPE_STATE_WAIT				= (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.WAIT_GAMECLEAR_PROC,
+		TYPE_STATE_AIR_DIE			= (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.DIE_ANICURVE,	// 공중 사망 = 애니커브 사망 (추정)
+		TYPE_STATE_GAMECLEAR_DIE	= (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.DIE,			// (추정)
+		// 아래 둘은 몬스터 FSM 에 없는 상태: 값은 근거 없음 (END 뒤의 미등록 ID)
+		TYPE_STATE_GROGGY			= (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.END + 1,
+		TYPE_STATE_GROGGY_END		= (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.END + 2,
+	}
+
+	// 경직 적용시 돌아갈 상태 ID (FSM TypeID 와 비교하고 NGCUnitStiff.Apply(int) 에 넘기므로 int 상수)
+	public class NGC_CHA_STATE
+	{
+		public const int ATTACK			= (int)DefineGamePlay.BS_PLAYER_FSM_STATE_TYPE_ID.ATTACK;	// 공격자(캐릭터)
+		public const int BE_ATTACKED	= (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.HIT;	// 피격된 몬스터
+	}
+
+	public enum KEEP_ANIMATION_TYPE
+	{
+		DIE_UNTIL_ANIMATION_END	= 1,	// DBSkill.Is_Keep_Animation 값; 값은 근거 없음
+	}
+
+	public enum SKILL_ACTIVE_ID
+	{
+		AWAKE_GEN_ATTACK01	= (int)DefineGamePlay.ANIMATION_PLAYER_ID.ATTACK_AWAKE_1,	// 각성공격1 (추정)
+	}
+
+	// DBSkillPoint 의 스킬 종류 (SKILL_TYPE 과 같은 값)
+	public class SKILL_POINT_TYPE
+	{
+		public const int BUFF = (int)SKILL_TYPE.BUFF;
+	}
+
+	//====================================================================================
+	//	옵션 / UI
+	//====================================================================================
+	public enum OPTION_QUALITY	// 배열 인덱스; Max 는 갯수 (DefineSystem.NGC_UNITY_QUALITY 의 순서)
+	{
+		High = 0,
+		Low,
+		Max,
+	}
+
+	public enum E_DIFFICULTY	// 난이도 아이콘 이름 배열 인덱스
+	{
+		NONE = 0,
+		HALF,
+		FULL,
+	}
+
+	public enum CASHSHOP_RANDOMBOX_TYPE
+	{
+		RELAY = (int)CASHSHOP_RANDOM_BOX_TYPE.BIG_BOX + 1,	// DBCashShop.RandomBoxType 값; 값은 근거 없음 (CASHSHOP_RANDOM_BOX_TYPE 다음)
+	}
+
+	public class ITEM_ICON_DEPTH
+	{
+		public const int ITEM = 10;	// 아이콘 depth; 값은 근거 없음
+	}
 }

@@ -112,6 +112,20 @@ public class DefineNGCPvP
     public const float UPDATE_GAUGE_MAX = 100f;
     public const int UPDATE_COUNT_MAX = 3000;
 
+    public class Jinn
+    {
+        // 진 속성 (진의 Attribute 값과 비교; DefineNGCGamePlay.JINN_ATTRIBUTE 처럼 1부터; 순서는 쓰는 곳의 순서이며 값의 근거는 없음)
+        public enum Attribute
+        {
+            WIND = 1,
+            FLAME,
+            EARTH,
+            WATER_FLAME,
+            WATER,
+            LUV,
+        }
+    }
+
     public enum BATTLELOG_EVENT
     {
         BATTLELOG_EVENT_NONE = 0,
@@ -828,6 +842,22 @@ public class DefineSystem
         CDN_NETWORK_FAILURE,
         MAINTENANCE,
         CRC_MISMATCH,
+    }
+
+    // 클라이언트 치명적 오류 (ErrorCodeMgr.Process / ProcessClientFatalError 에 넘긴다; DefineError.ERROR_NO 의 번호)
+    public enum CLIENT_FATAL_ERROR
+    {
+        LOAD_LOGIN_COMMON_DATA_FAIL = (int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_DATA_LOAD,
+        LOAD_LOGIN_COMMON_TEXTURE_DATA_FAIL = (int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_COMMON,
+        LOAD_COMMON_BAN_TEXT_FAIL = (int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_COMMON_BAN_TEXT,
+        LOAD_INGAME_DATA_FAIL = (int)DefineError.ERROR_NO.IN_GAME_LOAD_PROSET,
+        IN_GAME_RES_DOWNLOAD_FAIL = (int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_IN_GAME,
+    }
+
+    // 로비 사운드 (ComLobbySound 의 클립 리스트 인덱스; 리스트는 인스펙터에서 채워지므로 값의 근거는 없음)
+    public enum LOBBY_SOUND
+    {
+        LOBBY_SOUND_IN_GAME_LOADING = 2,
     }
 
     public static string GOOGLE_PUBLIC_KEY_VERSION_PLAYERPREFS_KEY = "public_key_version";

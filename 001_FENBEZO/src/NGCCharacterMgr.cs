@@ -4,6 +4,11 @@ using CodeStage.AntiCheat.ObscuredTypes;
 
 public class NGCCharacterMgr
 {
+    public enum GENDER
+    {
+        NORMAL = 0,    // 캐릭터 커스터마이즈 풀의 인덱스; 값은 근거 없음
+    }
+
     private static volatile NGCCharacterMgr instance;
     private string selChaPK;
 

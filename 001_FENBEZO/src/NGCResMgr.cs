@@ -30,6 +30,12 @@ public class NGCResMgr
 	public const string ERROR_MSG_SET_DOWNLOAD_DATA		= "error set data of download";
 	public const string ERROR_IS_DOWNLOADING			= "it is already downloading already ";
 	
+	// 진 이미지 로더 (TextureLoader.Init 의 최대 갯수로 넘긴다; 값은 근거 없음)
+	public enum NGC_IMG_JINN
+	{
+		LARGE = 1,
+	}
+
 	/// <summary>
 	/// Kinds of resource. Each value is also the index into pathNames, so this order must match
 	/// that table's order, which Initialize restores by sorting on type.

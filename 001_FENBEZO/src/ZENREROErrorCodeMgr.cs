@@ -2,6 +2,26 @@ using UnityEngine;
 
 public class ZENREROErrorCodeMgr : SolriRel.FLErrorCodeMgr
 {
+	// 웹 결과 ErrorCode (DefineError.ERROR_NO 의 번호)
+	public enum DB_ERROR_CODE
+	{
+		NONE				= 0,
+		PARSE				= (int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR,
+		GOLD_NEED_CHECK		= (int)DefineError.ERROR_NO.NOT_ENOUGH_GOLD,
+		DB_NEED_JEWEL		= (int)DefineError.ERROR_NO.NOT_ENOUGH_JEWEL,
+		DUPLICATED_ENTRY	= (int)DefineError.ERROR_NO.ALREADY_BUYING_RECEIPT,	// 중복 영수증 (추정)
+		PERMISSION_DENIED	= -1,	// 값은 근거 없음: DefineError.ERROR_NO 에 해당 번호가 없음
+	}
+
+	// 동기화 함수 ID (에러 코드 데이터의 동기화 함수 번호; 값은 근거 없음, 등록 순서대로 1부터)
+	public enum ZENRERO_ERROR_SYNC_FUNC_ID
+	{
+		SUMMON_INVEN_LIST = 1,
+		BOARD_LIST,
+		POSTBOX_LIST,
+		RENEW_SEASON,
+	}
+
 	private ZENREROErrorCodeMgr() {}
 
 	private static volatile ZENREROErrorCodeMgr instance;

@@ -26,6 +26,19 @@ namespace FENBEZO
             END
         }
 
+        // ELVARO.MySystem 의 GUIStyle 배열 인덱스 (DEFAULT_ERR_UI_STYLE 과 같은 순서; MAX 는 갯수)
+        public enum DefaultGUIType
+        {
+            WARNING_MSG,
+            TYPE_FIRST_CATE_INFO,
+            TYPE_SECOND_CATE_INFO,
+            TYPE_ERROR_ID_INFO,
+            TYPE_FIRST_CATE_INFO_FILED,
+            TYPE_SECOND_CATE_INFO_FILED,
+            TYPE_ERROR_ID_INFO_FILED,
+            MAX
+        }
+
         public class ErrorInfo
         {
             public string firstCategory;
