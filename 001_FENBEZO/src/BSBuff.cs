@@ -72,7 +72,7 @@ public class BSBuff
 		this.dbBuffInfo = dbBuffInfo ;
 		this.attkerArgs = attkerArgs ;
 
-		if ( dbBuffInfo.Apply_Type == DefineNGCGamePlay.BUFF_APPLY_TYPE.ONCE )
+		if ( dbBuffInfo.Apply_Type == DefineGamePlay.SKILL_BUFF_APPLY_TYPE.ONCE )
 		{
 			totalTime = dbBuffInfo.Time ;
 			saveArgsForOnce = null ;
@@ -91,7 +91,7 @@ public class BSBuff
 
 		isApplyFunction = false ;
 
-		if(NGCUIInGamePanelPlay.root != null && unit.BSOBType == ComBSObject.TYPE.PLAYER)
+		if(NGCUIInGamePanelPlay.root != null && unit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
 			if(dbBuffInfo.Effect_ID == 6)
 			{
@@ -145,7 +145,7 @@ public class BSBuff
 
 	public void Reset(ComBSUnit unit, BSSkill bsSkill, BSBuffAttackerArgs attkerArgs, BSDBBuffInfo dbBuffInfo)
 	{
-		if ( dbBuffInfo.Apply_Type == DefineNGCGamePlay.BUFF_APPLY_TYPE.ONCE )
+		if ( dbBuffInfo.Apply_Type == DefineGamePlay.SKILL_BUFF_APPLY_TYPE.ONCE )
 		{
 			BSSkillFunction.ApplyBuffForOnce(unit, this, true) ;
 		}
@@ -156,7 +156,7 @@ public class BSBuff
 
 	public void Reset()
 	{
-		if ( dbBuffInfo.Apply_Type == DefineNGCGamePlay.BUFF_APPLY_TYPE.ONCE )
+		if ( dbBuffInfo.Apply_Type == DefineGamePlay.SKILL_BUFF_APPLY_TYPE.ONCE )
 		{
 			BSSkillFunction.ApplyBuffForOnce(unit, this, true) ;
 		}

@@ -1,5 +1,6 @@
 using UnityEngine;
 using FENBEZO;
+using DEFINE = DefineGamePlay;
 
 public class BSFSMActionMPAttack : BSFSMActionMP
 {
@@ -69,7 +70,7 @@ public class BSFSMActionMPAttack : BSFSMActionMP
 	#region member function
 	private void SetMoveSpeed()
 	{
-		if( ((int)curSkill.DBSkill.Allow_Key & ( (int)DefineGamePlay.SKILL_ALLOW_KEY.MOVE ) ) > 0 )
+		if( ((int)curSkill.DBSkill.Allow_Key & ( (int)DefineGamePlay.SKILL_ALLOW_KEY_BIT_MASK.MOVE ) ) > 0 )
 		{
 			isAllowMove				= true;
 		}
@@ -110,7 +111,7 @@ public class BSFSMActionMPAttack : BSFSMActionMP
 			}
 		}
 	
-		if( ( (int)curSkill.DBSkill.Allow_Key & ( (int)DefineGamePlay.SKILL_ALLOW_KEY.ROTATE ) ) > 0 )
+		if( ( (int)curSkill.DBSkill.Allow_Key & ( (int)DefineGamePlay.SKILL_ALLOW_KEY_BIT_MASK.ROTATE ) ) > 0 )
 		{
 			if( comGeneral.Oneself.AutoHunt.IsActive && !BSControlMgr.Instance.IsMove() )
 			{

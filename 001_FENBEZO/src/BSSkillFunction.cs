@@ -313,7 +313,7 @@ public class BSSkillFunction{
     bool isPvP = DefineZENREROGamePlay.IS_PVP();
 
     // 몬스터이며 동작 상태가 클라이언트에게 선공권인 경우 플레이어가 저항한 경우
-    if (!isPvP && dest.BSOBType == DefineGamePlay.OBJECT_TYPE.MONSTER && bsSkill.IsHaveEffectForChangeMotionState){ 
+    if (!isPvP && dest.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.MONSTER && bsSkill.IsHaveEffectForChangeMotionState){ 
       BSSkillLink link = ZENREROCharacterMgr.Instance.ChaSkillTree.GetActiveSkillLink(DefineZENREROGamePlay.SKILL_PASSIVE_TYPE.PASSIVE_1);
       DBSkillPoint point = ZENRERODataMgr.Instance.DBNSkillPointListB.Get(new DBSkillPoint(3, link.DBSkillLink.Order, link.EnchantLevel), new DBSkillPointComparer() );
       if (point != null) {

@@ -38,7 +38,7 @@ public class BSUnitBuff
 
 	public bool AddBuff (ComBSUnit src, ComBSUnit dest, BSSkill bsSkill, BSDBBuffInfo info, BSBuffAttackerArgs attkerArgs)
 	{
-		if (info.Type == DefineNGCGamePlay.BUFF_TYPE.BUFF) {
+		if (info.Type == DefineGamePlay.SKILL_BUFF_TYPE.BUFF) {
 				BSBuff buff = this.GetBuff (info);
 				if (buff == null) {
 						BSBuff bSBuff = new BSBuff ();

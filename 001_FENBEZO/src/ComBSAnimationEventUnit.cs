@@ -39,7 +39,7 @@ public class ComBSAnimationEventUnit : MonoBehaviour {
 
 	private void RMASkipEffectWhenAttk( string msg )
 	{
-		if( unit.BSOBType == GAME_OBJECT_TYPE.CHARACTER )
+		if( unit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER )
 		{
 			//判断位置是攻击状态
 			if (unit.MyFsm.Fsm.CurState.TypeID != BSStateID.ATTACK)

@@ -284,7 +284,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 
 	private void OnTransportClosed(TransportProtocol protocol)
 	{
-		if (NGCPvPMgr.Instance.InGame != null && NGCPvPMgr.Instance.InGame.MatchResultState == NGCPvPInGame.RESULT_STATE.SEND_END)
+		if (NGCPvPMgr.Instance.InGame != null && NGCPvPMgr.Instance.InGame.MatchResultState == NGCPvPInGame.MATCH_RESULT_STATE.SEND_END)
         {
             AddFuncAvoidSubThread(NGCPvPMgr.Instance.GoToLobby);
         }

@@ -602,7 +602,7 @@ public class NGCMonAI
 	/// </summary>
 	public void ResetBackMVCoolTimeInHit()
 	{
-		if (m_DBMon.BACK_MV_COOL_REFRESH_TYPE == DefineNGCGamePlay.MON_DATA_BACK_MV_COOL_REFRESH.HIT)
+		if (m_DBMon.BACK_MV_COOL_REFRESH_TYPE == DefineNGCGamePlay.MON_DATA_BACK_MV_COOL_REFRESH_TYPE.HIT)
 		{
 			m_AICool[(int)AI_COOL_TYPE.BACK_MV].Use();
 		}

@@ -20,7 +20,8 @@ public class NGCPvPInGame
 	{
 		NONE	= 0x00,
 		KEEP,
-		END
+		END,
+		SEND_END
 	}
 
 	

@@ -1162,7 +1162,7 @@ public class NGCUIInGamePanelPlay : NGCUIInGamePanel
 	{
 		this.pvpElems.pvpUIComTower.gameObject.SetActive(true);
 		ComNGCPvPTower myTower = NGCPvPMgr.Instance.InGame.GetMyTower();
-		if (NGCPvPMgr.Instance.InGame.GetMyTower().TeamType == NGCPvPTeam.TEAM_TYPE.DOWN)
+		if (NGCPvPMgr.Instance.InGame.GetMyTower().TeamType == DefineNGCNetPvP.TEAM_TYPE.RED)
 		{
 			this.pvpElems.pvpUIComTower.SetValue(true);
 		}

@@ -78,7 +78,7 @@ public class NGCUIPvPLoadingMgr : MonoBehaviour
         this.m_ModeText.text = SolriRel.FLLocalizeMgr.Instance.Find(tip1);
         this.m_PvPText.text = SolriRel.FLLocalizeMgr.Instance.Find(tip2);
 
-        if (NGCPvPMgr.Instance.InGame.MyPlayerInfo.TeamElem.Team.TeamType == ETeam.TEAM_A)
+        if (NGCPvPMgr.Instance.InGame.MyPlayerInfo.TeamElem.Team.TeamType == DefineNGCNetPvP.TEAM_TYPE.RED)
         {
             this.m_ATeamMine.gameObject.SetActive(true);
             this.m_ATeamEnemy.gameObject.SetActive(false);

@@ -237,74 +237,74 @@ public class UI_Option : UI_BaseEntity
     void SetShadowToggle()
     {
         m_UILobbyToggles[(int)ToggleType_Lobby.Shadow].setUIToggleStatus(NGCGameDocument.Instance.Option.IsOnShadow == true ? 
-            UI_ComUIToggle.UIDirection.LEFT : UI_ComUIToggle.UIDirection.RIGHT);
+            UI_ComUIToggle.ToggleState.LEFT : UI_ComUIToggle.ToggleState.RIGHT);
         m_UIInGameToggles[(int)ToggleType_InGame.Shadow].setUIToggleStatus(NGCGameDocument.Instance.Option.IsOnShadow == true ? 
-            UI_ComUIToggle.UIDirection.LEFT : UI_ComUIToggle.UIDirection.RIGHT);
+            UI_ComUIToggle.ToggleState.LEFT : UI_ComUIToggle.ToggleState.RIGHT);
         NGCGameDocument.Instance.Option.TurnOnShadow(NGCGameDocument.Instance.Option.IsOnShadow);   
     }
     
     void SetBGMToggle()
     {
         m_UILobbyToggles[(int)ToggleType_Lobby.BGM].setUIToggleStatus(NGCGameDocument.Instance.Option.IsOnBGMSound == true ? 
-            UI_ComUIToggle.UIDirection.LEFT : UI_ComUIToggle.UIDirection.RIGHT);
+            UI_ComUIToggle.ToggleState.LEFT : UI_ComUIToggle.ToggleState.RIGHT);
         m_UIInGameToggles[(int)ToggleType_InGame.BGM].setUIToggleStatus(NGCGameDocument.Instance.Option.IsOnBGMSound == true ? 
-            UI_ComUIToggle.UIDirection.LEFT : UI_ComUIToggle.UIDirection.RIGHT);
+            UI_ComUIToggle.ToggleState.LEFT : UI_ComUIToggle.ToggleState.RIGHT);
         NGCGameDocument.Instance.Option.TurnOnBGMSound(NGCGameDocument.Instance.Option.IsOnBGMSound);   
     }
     
     void SetEFMToggle()
     {
         m_UILobbyToggles[(int)ToggleType_Lobby.EFM].setUIToggleStatus(NGCGameDocument.Instance.Option.IsOnFXSound == true ? 
-            UI_ComUIToggle.UIDirection.LEFT : UI_ComUIToggle.UIDirection.RIGHT);
+            UI_ComUIToggle.ToggleState.LEFT : UI_ComUIToggle.ToggleState.RIGHT);
         m_UIInGameToggles[(int)ToggleType_InGame.EFM].setUIToggleStatus(NGCGameDocument.Instance.Option.IsOnFXSound == true ? 
-            UI_ComUIToggle.UIDirection.LEFT : UI_ComUIToggle.UIDirection.RIGHT);
+            UI_ComUIToggle.ToggleState.LEFT : UI_ComUIToggle.ToggleState.RIGHT);
         NGCGameDocument.Instance.Option.TurnOnFXSound(NGCGameDocument.Instance.Option.IsOnFXSound);   
     }
     
     void SetAutoComboToggle()
     {
         m_UILobbyToggles[(int)ToggleType_Lobby.AutoCombo].setUIToggleStatus(NGCGameDocument.Instance.Option.IsOnAutoCombo == true ? 
-            UI_ComUIToggle.UIDirection.LEFT : UI_ComUIToggle.UIDirection.RIGHT);
+            UI_ComUIToggle.ToggleState.LEFT : UI_ComUIToggle.ToggleState.RIGHT);
         m_UIInGameToggles[(int)ToggleType_InGame.AutoCombo].setUIToggleStatus(NGCGameDocument.Instance.Option.IsOnAutoCombo == true ? 
-            UI_ComUIToggle.UIDirection.LEFT : UI_ComUIToggle.UIDirection.RIGHT);
+            UI_ComUIToggle.ToggleState.LEFT : UI_ComUIToggle.ToggleState.RIGHT);
         SetInGameAutoCombo(NGCGameDocument.Instance.Option.IsOnAutoCombo);
     }
     
     void SetAutoComboPvPToggle()
     {
         m_UIInGameToggles[(int)ToggleType_InGame.AutoCombo_PVP].setUIToggleStatus(NGCGameDocument.Instance.Option.IsOnAutoCombo_PVP == true ? 
-            UI_ComUIToggle.UIDirection.LEFT : UI_ComUIToggle.UIDirection.RIGHT);
+            UI_ComUIToggle.ToggleState.LEFT : UI_ComUIToggle.ToggleState.RIGHT);
         SetInGameAutoCombo_PVP(NGCGameDocument.Instance.Option.IsOnAutoCombo_PVP);
     }
     
     void SetFriendToggle()
     {
         m_UILobbyToggles[(int)ToggleType_Lobby.Friend].setUIToggleStatus(NGCGameDocument.Instance.Option.IsOnFriendNotify == true ? 
-            UI_ComUIToggle.UIDirection.LEFT : UI_ComUIToggle.UIDirection.RIGHT);
+            UI_ComUIToggle.ToggleState.LEFT : UI_ComUIToggle.ToggleState.RIGHT);
 
     }
     
     void SetPushToggle()
     {
         m_UILobbyToggles[(int)ToggleType_Lobby.Push].setUIToggleStatus(NGCGameDocument.Instance.Option.IsOnPushNotify == true ? 
-            UI_ComUIToggle.UIDirection.LEFT : UI_ComUIToggle.UIDirection.RIGHT);
+            UI_ComUIToggle.ToggleState.LEFT : UI_ComUIToggle.ToggleState.RIGHT);
 
     }
     
     void SetTextToggle()
     {
         m_UILobbyToggles[(int)ToggleType_Lobby.Text].setUIToggleStatus(NGCGameDocument.Instance.Option.IsOnTextPlay == true ? 
-            UI_ComUIToggle.UIDirection.LEFT : UI_ComUIToggle.UIDirection.RIGHT);
+            UI_ComUIToggle.ToggleState.LEFT : UI_ComUIToggle.ToggleState.RIGHT);
         m_UIInGameToggles[(int)ToggleType_InGame.Text].setUIToggleStatus(NGCGameDocument.Instance.Option.IsOnTextPlay == true ? 
-            UI_ComUIToggle.UIDirection.LEFT : UI_ComUIToggle.UIDirection.RIGHT);
+            UI_ComUIToggle.ToggleState.LEFT : UI_ComUIToggle.ToggleState.RIGHT);
     }
     
     void SetVideoToggle()
     {
         m_UILobbyToggles[(int)ToggleType_Lobby.Video].setUIToggleStatus(NGCGameDocument.Instance.Option.IsOnVideoPlayOnce == true ? 
-            UI_ComUIToggle.UIDirection.LEFT : UI_ComUIToggle.UIDirection.RIGHT);
+            UI_ComUIToggle.ToggleState.LEFT : UI_ComUIToggle.ToggleState.RIGHT);
         m_UIInGameToggles[(int)ToggleType_InGame.Video].setUIToggleStatus(NGCGameDocument.Instance.Option.IsOnVideoPlayOnce == true ? 
-            UI_ComUIToggle.UIDirection.LEFT : UI_ComUIToggle.UIDirection.RIGHT);
+            UI_ComUIToggle.ToggleState.LEFT : UI_ComUIToggle.ToggleState.RIGHT);
     }
 
     void SetLanguage()

@@ -127,7 +127,7 @@ public class FLTrigger {
             
             // 이벤트 타임의 경우, 의무 조건을 처리가 필요하다.
             if(this.eventTimeNeedCondition != null)
-                if(this.eventTimeNeedCondition.State == FLTriggerEventTime.EVENT_TIME_NEED_CONDITION_STATE.ACTIVE) 
+                if(this.eventTimeNeedCondition.State == FLTriggerEventTime.STATE.PLAY) 
                     this.eventTimeNeedCondition.SetComplete();
         }
         else
@@ -143,7 +143,7 @@ public class FLTrigger {
             
             // 이벤트 타임의 경우, 의무 조건을 처리가 필요하다.
             if(this.eventTimeNeedCondition != null)
-                if(this.eventTimeNeedCondition.State == FLTriggerEventTime.EVENT_TIME_NEED_CONDITION_STATE.ACTIVE) 
+                if(this.eventTimeNeedCondition.State == FLTriggerEventTime.STATE.PLAY) 
                     this.eventTimeNeedCondition.SetComplete();
         }
     }
