@@ -359,7 +359,7 @@ public class BSControlQView : BSControl
     {
         if (controlMgr.IsMoveWhenAttack && controlMgr.IsMove())
         {
-            if ((bsCharacter.UnitSkill.CurSkill.DBSkill.Allow_Key & (int)DefineGamePlay.CONTROL_TPS_ACTION_ID.MOVE) > 0)
+            if (((int)bsCharacter.UnitSkill.CurSkill.DBSkill.Allow_Key & (int)DefineGamePlay.CONTROL_TPS_ACTION_ID.MOVE) > 0)
             {
                 UpdateMoveInput(false, true);
             }

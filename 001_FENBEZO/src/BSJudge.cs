@@ -50,7 +50,7 @@ public class BSJudge
             if (src != null)
             {
                 // PC 라면
-                if (src.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+                if (src.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
                 {
                     ComBSCharacter srcCharacter = src as ComBSCharacter;
 
@@ -108,7 +108,7 @@ public class BSJudge
                         return false;
                     }
 
-                    if (targetObject.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+                    if (targetObject.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
                     {
                         ComBSCharacter targetCharacter = targetObject as ComBSCharacter;
 
@@ -163,7 +163,7 @@ public class BSJudge
                     return false;
                 }
 
-                if (targetObject.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+                if (targetObject.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
                 {
                     ComBSCharacter targetCharacter = targetObject as ComBSCharacter;
 
@@ -225,7 +225,7 @@ public class BSJudge
                         return false;
                     }
 
-                    if (target.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+                    if (target.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
                     {
                         ComBSCharacter player = target as ComBSCharacter;
                         // 무적상태 

@@ -14,7 +14,7 @@ public class BSSkillFunctionBuffRepeat
 		{
 			attkerArgs = new BSBuffAttackerArgs();
 			int damage = 0;
-			if (src.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+			if (src.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 			{
 				int subDamage = 0;
 				bool aPPlus = false;

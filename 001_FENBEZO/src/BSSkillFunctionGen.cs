@@ -50,7 +50,7 @@ public class BSSkillFunctionGen
 			return true;
 		}
 		
-		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
 			if (BSSkillFunctionGen.CanChangeBeAttackedState(targetUnit as ComBSCharacter))
 			{
@@ -99,7 +99,7 @@ public class BSSkillFunctionGen
 			return true;
 		}
 		
-		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
 			if (BSSkillFunctionGen.CanChangeBeAttackedState(targetUnit as ComBSCharacter))
 			{
@@ -176,7 +176,7 @@ public class BSSkillFunctionGen
 		
 		BSStateBePushedArgs args = new BSStateBePushedArgs(dir, pushedSpeed);
 		
-		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
             if (isPvp)
             {
@@ -256,7 +256,7 @@ public class BSSkillFunctionGen
 		
 		BSStateBePulledArgs args = new BSStateBePulledArgs(dir, center, (int)para1, para2, para3, para4, para5);
 		
-		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
             if (isPvp)
             {
@@ -333,7 +333,7 @@ public class BSSkillFunctionGen
                 targetUnit.MyFsm.Fsm.ChangeState(DefineGamePlay.BS_STATE_TYPE.MON_AIRHIT, args, true, true);
 			}
 		}
-		else if(targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+		else if(targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
             if (isPvp)
             {
@@ -494,7 +494,7 @@ public class BSSkillFunctionGen
 			return false;
 		}
 		
-		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
 			if (BSSkillFunctionGen.CanChangeBeAttackedState(targetUnit as ComBSCharacter))
 			{
@@ -531,7 +531,7 @@ public class BSSkillFunctionGen
 			return false;
 		}
 		
-		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
 			if (BSSkillFunctionGen.CanChangeBeAttackedState(targetUnit as ComBSCharacter))
 			{
@@ -568,7 +568,7 @@ public class BSSkillFunctionGen
 			return false;
 		}
 		
-		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
 			if (BSSkillFunctionGen.CanChangeBeAttackedState(targetUnit as ComBSCharacter))
 			{
@@ -605,7 +605,7 @@ public class BSSkillFunctionGen
 			return false;
 		}
 		
-		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
 			if (BSSkillFunctionGen.CanChangeBeAttackedState(targetUnit as ComBSCharacter))
 			{
@@ -673,7 +673,7 @@ public class BSSkillFunctionGen
 		if (src!= null)
 		{
 			int layerMask = 0;
-			if (src.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+			if (src.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 			{
 				 layerMask = 2048;
 			}
@@ -763,7 +763,7 @@ public class BSSkillFunctionGen
 		
 		BSStateKnockdownArgs args = new BSStateKnockdownArgs(dir, pushedSpeed);
 		
-		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+		if (targetUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 		{
             if (isPvp)
             {

@@ -582,7 +582,7 @@ public class ComBSMonster : ComBSUnit
 
     public override bool Attack(ComBSObject dest, BSSkill bsSkill)
     {
-        if (dest.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+        if (dest.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
         {
             var comUnit = dest as ComBSUnit;
             if (comUnit != null)
@@ -611,7 +611,7 @@ public class ComBSMonster : ComBSUnit
     {
         ComBSUnit destUnit = dest as ComBSUnit; 
 
-        if (destUnit != null && destUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+        if (destUnit != null && destUnit.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
         {
             NGCStatus defStatus = destUnit.UnitStatus.GetStatus(DefineNGCGamePlay.STATUS_BIND_TYPE.DEFAULT);
             NGCStatus cashBuffStatus = destUnit.UnitStatus.GetStatus(DefineNGCGamePlay.STATUS_BIND_TYPE.CASH_BUFF);

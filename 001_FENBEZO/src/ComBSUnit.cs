@@ -298,7 +298,7 @@ public abstract class ComBSUnit : ComBSObject
                 return false;
             }
 
-            if (bsOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARACTER)
+            if (bsOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
             {
                 if (!comMyFsm.Initialize(NGCDataMgr.Instance.FsmPlayer))
                 {
@@ -660,7 +660,7 @@ public abstract class ComBSUnit : ComBSObject
     /** 보여지거나 안보여지게 함. */
     public override void Disappear(bool isShow)
     {
-        if ((DefineGamePlay.PLAY_MODE)NGCGameDocument.Instance.PlayMode == DefineGamePlay.PLAY_MODE.STORY)
+        if ((NGCGameDocument.PLAY_MODE)NGCGameDocument.Instance.PlayMode == NGCGameDocument.PLAY_MODE.STORY)
         {
             if (!isShow)
             {

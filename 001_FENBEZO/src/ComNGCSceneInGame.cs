@@ -74,7 +74,7 @@ public class ComNGCSceneInGame : ComNGCScene
 	private void CompleteDownload()
 	{
 		SolriRel.FLEffectMgr.Instance.Start();
-		NGCResProcSet procSet = NGCResMgr.Instance.ProcSetList.Get((int)NGCResMgr.PROC_SET_TYPE.COMMON_TYPE);
+		NGCResProcSet procSet = NGCResMgr.Instance.ProcSetList.Get((int)NGCResMgr.PROC_SET_TYPE.COMMON_DATA);
 		procSet.Unload();
 
 		if(ComBSMainPlayer.root.BSCharacter.RePosByBug != null)

@@ -141,7 +141,7 @@ public class ComNGCSceneInGameLoading : ComNGCScene
 			TutorialMgr.Instance.ScreenLock = false;
 		}
 		
-		if(NGCGameDocument.Instance.PlayMode == NGCGameDocument.PLAY_MODE.STORY_MODE ||
+		if(NGCGameDocument.Instance.PlayMode == NGCGameDocument.PLAY_MODE.STORY ||
 		   NGCGameDocument.Instance.PlayMode == NGCGameDocument.PLAY_MODE.SPECIAL ||
 		   NGCGameDocument.Instance.PlayMode == NGCGameDocument.PLAY_MODE.TUTORIAL)
 		{

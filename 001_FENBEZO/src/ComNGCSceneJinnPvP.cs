@@ -35,7 +35,7 @@ public class ComNGCSceneJinnPvP : ComNGCScene
 		if(string.IsNullOrEmpty(error))
 		{
 			SolriRel.FLEffectMgr.Instance.Start();
-			NGCResProcSet procSet = NGCResMgr.Instance.ProcSetList.Get((int)NGCResMgr.PROC_SET_TYPE.COMMON_TYPE);
+			NGCResProcSet procSet = NGCResMgr.Instance.ProcSetList.Get((int)NGCResMgr.PROC_SET_TYPE.COMMON_DATA);
 			procSet.Unload();
 			
 			// Process Complete

@@ -62,6 +62,7 @@ public class DefineGamePlay
 		REVIVAL_INVINCIBLE			= 1 << 2,
 		FLEE						= 1 << 3,
 		SPAWN						= 1 << 4,
+		DEAD						= 1 << 5,
 	}
 
 	public enum KEY_RESTRICT_BIT_MASK_TYPE
