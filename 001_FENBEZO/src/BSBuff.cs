@@ -116,7 +116,7 @@ public class BSBuff
 
 				if(bsSkill.SkillLink != null && bsSkill.SkillLink.DBSkillLink.Skill_Type == DefineNGCGamePlay.SKILL_TYPE.BUFF)
 				{
-					for(int i = (int)DefineNGCGamePlay.EQUIP_JINN_TYPE.FIRST ; i <= (int)DefineNGCGamePlay.EQUIP_JINN_TYPE.FOURTH ; i++)
+					for(int i = (int)DefineNGCGamePlay.EQUIP_JINN_TYPE.FRIEND ; i <= (int)DefineNGCGamePlay.EQUIP_JINN_TYPE.SUB_2 ; i++)
 					{
 						NGCItemJinn jinnInfo = NGCCharacterMgr.Instance.ChaEquip.GetJinn((DefineNGCGamePlay.EQUIP_JINN_TYPE)i);
 						if(jinnInfo != null)

@@ -1028,7 +1028,7 @@ public class ComBSCharacter : ComBSUnit
 			}
 
 			// 진 공
-			for(int i = (int)DefineNGCGamePlay.EQUIP_JINN_TYPE.JINN01; i <= (int)DefineNGCGamePlay.EQUIP_JINN_TYPE.JINN04; i++){
+			for(int i = (int)DefineNGCGamePlay.EQUIP_JINN_TYPE.FRIEND; i <= (int)DefineNGCGamePlay.EQUIP_JINN_TYPE.SUB_2; i++){
 				NGCItemJinn jinn = NGCCharacterMgr.Instance.ChaEquip.GetJinn((DefineNGCGamePlay.EQUIP_JINN_TYPE)i);
 				if(jinn != null){
 					statusMePAttack += jinn.PAttack;
@@ -1050,7 +1050,7 @@ public class ComBSCharacter : ComBSUnit
 			int skillAttackAddFromJinn = 0;
 			int skillAttackUpRate = 0;
 			if(bsSkill.SkillLink != null && bsSkill.SkillLink.DBSkillLink.Skill_Type == DefineNGCGamePlay.SKILL_TYPE.ACTIVE){ 
-				for(int i = (int)DefineNGCGamePlay.EQUIP_JINN_TYPE.JINN01; i <= (int)DefineNGCGamePlay.EQUIP_JINN_TYPE.JINN04; i++){
+				for(int i = (int)DefineNGCGamePlay.EQUIP_JINN_TYPE.FRIEND; i <= (int)DefineNGCGamePlay.EQUIP_JINN_TYPE.SUB_2; i++){
 					NGCItemJinn jinn = NGCCharacterMgr.Instance.ChaEquip.GetJinn((DefineNGCGamePlay.EQUIP_JINN_TYPE)i);
 					if(jinn != null && bsSkill.SkillLink != null) {
 						int jinnSkillLinkIncreaseRate = jinn.GetActiveValueFormOrder(bsSkill.SkillLink.DBSkillLink.Order);

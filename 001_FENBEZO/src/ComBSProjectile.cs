@@ -126,9 +126,9 @@ public class ComBSProjectile : MonoBehaviour {
 	{
 		//함수 호출때마다 포지션을 가져오기 때문에 처음출발위치가 계속 바뀐다.. 그것을 고정한다
 		Vector3 startPos = Vector3.zero;
-		if(m_ProjectileData.m_ShootType == DefineNGCGamePlay.ProjectileShootType.STRAIGHT)
+		if(m_ProjectileData.m_ShootType == DefineNGCGamePlay.ProjectileShootType.LINE)
 		{
-			if(m_ProjectileData.m_TargetType == DefineNGCGamePlay.ProjectileTargetType.POSITION || 
+			if(m_ProjectileData.m_TargetType == DefineNGCGamePlay.ProjectileTargetType.STATIC || 
 			m_ProjectileData.m_TargetType == DefineNGCGamePlay.ProjectileTargetType.DIRECTION)
 			{
 				startPos = m_StartPosition;
@@ -149,10 +149,10 @@ public class ComBSProjectile : MonoBehaviour {
 	{
 		//함수 호출때마다 포지션을 가져오기 때문에 처음출발위치가 계속 바뀐다.. 그것을 고정한다
 		Vector3 targetPos = Vector3.zero;
-		if(m_ProjectileData.m_ShootType == DefineNGCGamePlay.ProjectileShootType.STRAIGHT)
+		if(m_ProjectileData.m_ShootType == DefineNGCGamePlay.ProjectileShootType.LINE)
 		{
 			// 스킬을 사용하는 시점의 당시 목표를 향한다
-			if(m_ProjectileData.m_TargetType == DefineNGCGamePlay.ProjectileTargetType.POSITION || 
+			if(m_ProjectileData.m_TargetType == DefineNGCGamePlay.ProjectileTargetType.STATIC || 
 			m_ProjectileData.m_TargetType == DefineNGCGamePlay.ProjectileTargetType.DIRECTION)
 			{
 				targetPos = m_TargetPosition;
@@ -192,9 +192,9 @@ public class ComBSProjectile : MonoBehaviour {
 	float GetTime()
 	{
 		float time = 0;
-		if(m_ProjectileData.m_ShootType == DefineNGCGamePlay.ProjectileShootType.STRAIGHT)
+		if(m_ProjectileData.m_ShootType == DefineNGCGamePlay.ProjectileShootType.LINE)
 		{
-			if(m_ProjectileData.m_TargetType == DefineNGCGamePlay.ProjectileTargetType.POSITION || 
+			if(m_ProjectileData.m_TargetType == DefineNGCGamePlay.ProjectileTargetType.STATIC || 
 			m_ProjectileData.m_TargetType == DefineNGCGamePlay.ProjectileTargetType.DIRECTION)
 			{
 				time = Time.time - m_StartTime;
@@ -330,7 +330,7 @@ public class ComBSProjectile : MonoBehaviour {
 			return;
 		}
 		
-		if(m_ProjectileData.m_ShootType == DefineNGCGamePlay.ProjectileShootType.STRAIGHT)
+		if(m_ProjectileData.m_ShootType == DefineNGCGamePlay.ProjectileShootType.LINE)
 		{
 			Vector3 pos = GetStartPosition() + GetDirection() * GetTime() * m_ProjectileData.m_Velocity;
 			transform.position = pos;

@@ -88,7 +88,7 @@ public class NGCChatMgr
 
         NGCDataChat chatData = NGCDataMgr.Instance.DataVar.chat;
 
-        m_ChatList = new NGCChat[(int)DefineNGCChat.CHAT_TYPE.MAX];
+        m_ChatList = new NGCChat[(int)DefineNGCChat.CHAT_TYPE.END];
 
         int totalMsgCount = 0;
         foreach (NGCDataChatInfo info in chatData.chatInfos)

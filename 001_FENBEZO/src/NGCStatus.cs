@@ -6,29 +6,29 @@ public class NGCStatus
     {
         initValues();
 
-        values[(int)DefineNGCGamePlay.STATUS_TYPE.P_ATTACK] = dbLevel.P_Attack;
-        values[(int)DefineNGCGamePlay.STATUS_TYPE.M_ATTACK] = dbLevel.M_Attack;
-        values[(int)DefineNGCGamePlay.STATUS_TYPE.P_DEFENSE] = dbLevel.P_Defense;
-        values[(int)DefineNGCGamePlay.STATUS_TYPE.M_DEFENSE] = dbLevel.M_Defense;
+        values[(int)DefineNGCGamePlay.STATUS_TYPE.PHYSICAL_ATTACK] = dbLevel.P_Attack;
+        values[(int)DefineNGCGamePlay.STATUS_TYPE.MAGICAL_ATTACK] = dbLevel.M_Attack;
+        values[(int)DefineNGCGamePlay.STATUS_TYPE.PHYSICAL_DEFENSE] = dbLevel.P_Defense;
+        values[(int)DefineNGCGamePlay.STATUS_TYPE.MAGICAL_DEFENSE] = dbLevel.M_Defense;
         values[(int)DefineNGCGamePlay.STATUS_TYPE.HP] = dbLevel.HP;
-        values[(int)DefineNGCGamePlay.STATUS_TYPE.CRITICAL_RATE] = dbCharacter.DefCriRate;
-        values[(int)DefineNGCGamePlay.STATUS_TYPE.ATTACK_SPEED] = dbCharacter.DefAttSpeed;
-        values[(int)DefineNGCGamePlay.STATUS_TYPE.CRITICAL_ABSORBLIFE_RATE] = dbCharacter.DefCriAbsorbLife;
-        values[(int)DefineNGCGamePlay.STATUS_TYPE.DEF_MOVE_SPEED] = dbCharacter.DefMoveSpeed;
-        values[(int)DefineNGCGamePlay.STATUS_TYPE.CRITICAL_DMG] = dbCharacter.DefCriMultiple;
+        values[(int)DefineNGCGamePlay.STATUS_TYPE.CRITICAL_PROBABILITY_PER] = dbCharacter.DefCriRate;
+        values[(int)DefineNGCGamePlay.STATUS_TYPE.ATTACK_SPEED_PER] = dbCharacter.DefAttSpeed;
+        values[(int)DefineNGCGamePlay.STATUS_TYPE.CRITICAL_ABSORB_LIFE_PER] = dbCharacter.DefCriAbsorbLife;
+        values[(int)DefineNGCGamePlay.STATUS_TYPE.MOVE_SPEED_PER] = dbCharacter.DefMoveSpeed;
+        values[(int)DefineNGCGamePlay.STATUS_TYPE.CRITICAL_PER] = dbCharacter.DefCriMultiple;
     }
 
     public NGCStatus(NGCDBMonster monster)
     {
         initValues();
 
-        values[(int)DefineNGCGamePlay.STATUS_TYPE.P_ATTACK] = monster.P_ATTACK;
-        values[(int)DefineNGCGamePlay.STATUS_TYPE.M_ATTACK] = monster.M_ATTACK;
-        values[(int)DefineNGCGamePlay.STATUS_TYPE.P_DEFENSE] = monster.P_DEFENSE;
-        values[(int)DefineNGCGamePlay.STATUS_TYPE.M_DEFENSE] = monster.M_DEFENSE;
+        values[(int)DefineNGCGamePlay.STATUS_TYPE.PHYSICAL_ATTACK] = monster.P_ATTACK;
+        values[(int)DefineNGCGamePlay.STATUS_TYPE.MAGICAL_ATTACK] = monster.M_ATTACK;
+        values[(int)DefineNGCGamePlay.STATUS_TYPE.PHYSICAL_DEFENSE] = monster.P_DEFENSE;
+        values[(int)DefineNGCGamePlay.STATUS_TYPE.MAGICAL_DEFENSE] = monster.M_DEFENSE;
         values[(int)DefineNGCGamePlay.STATUS_TYPE.HP] = monster.HP;
-        values[(int)DefineNGCGamePlay.STATUS_TYPE.DEF_MOVE_SPEED] = monster.MOVE_SPEED;
-        values[(int)DefineNGCGamePlay.STATUS_TYPE.ATTACK_SPEED] = monster.ATTACK_SPEED;
+        values[(int)DefineNGCGamePlay.STATUS_TYPE.MOVE_SPEED_PER] = monster.MOVE_SPEED;
+        values[(int)DefineNGCGamePlay.STATUS_TYPE.ATTACK_SPEED_PER] = monster.ATTACK_SPEED;
 	}
 
 	public NGCStatus()

@@ -263,7 +263,7 @@ public class NGCUnitStatus
             mDefense += armor.MDefense;
         }
 
-        for (int i = (int)DefineNGCGamePlay.EQUIP_JINN_TYPE.JINN_TYPE_1; i <= (int)DefineNGCGamePlay.EQUIP_JINN_TYPE.JINN_TYPE_4; i++)
+        for (int i = (int)DefineNGCGamePlay.EQUIP_JINN_TYPE.FRIEND; i <= (int)DefineNGCGamePlay.EQUIP_JINN_TYPE.SUB_2; i++)
         {
             NGCItemJinn jinn = chaEquip.GetJinn((DefineNGCGamePlay.EQUIP_JINN_TYPE)i);
 

@@ -90,7 +90,7 @@ public class NGCUnitStiff
 
                 m_Unit.MyFsm.Fsm.ChangeState(32, new NGCUnitStiffArgInfo(m_SaveStateID, m_CameraShakeDist, m_CameraShakeTime, m_StiffTime, m_MotionType, args));
 
-                if (m_MotionType == DefineNGCGamePlay.STIFF_APPLY_SKIP_MOTION_TYPE.TRUE)
+                if (m_MotionType == DefineNGCGamePlay.STIFF_APPLY_SKIP_MOTION_TYPE.SKIP_MOTION)
                 {
                     if ((m_TargetType == DefineNGCGamePlay.STIFF_APPLY_TARGET_TYPE.ATTACK) 
                         || (m_TargetType == DefineNGCGamePlay.STIFF_APPLY_TARGET_TYPE.ATTACK_AND_BE_ATTACKED))

@@ -433,7 +433,7 @@ public class PatchMgr
 	public void ResultServerVersionCallBack( DefineError.ERROR_NO recvMsg_ )
 	{
 		// 응답 메시지 처리.
-		if( recvMsg_ == DefineError.ERROR_NO.OK || recvMsg_ == DefineError.ERROR_NO.VERSION_MISMACH_RESOURCE || recvMsg_ == DefineError.ERROR_NO.VERSION_MISMACH_SERVER )
+		if( recvMsg_ == DefineError.ERROR_NO.NO_ERROR || recvMsg_ == DefineError.ERROR_NO.VERSION_MISMACH_RESOURCE || recvMsg_ == DefineError.ERROR_NO.VERSION_MISMACH_SERVER )
 		{
 			// OK and both resource and server mismatches continue the patch: asset bundle builds
 			// request the download list, and any other load type completes at once.

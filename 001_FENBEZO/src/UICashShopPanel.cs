@@ -283,7 +283,7 @@ public class UICashShopPanel : MonoBehaviour
     {
         // shopCatecoryType 이 CATEROGY_NONE 인 경우, 서버로 부터 정보를 받아 tab 을 추가 해야 하지만 그런 경우는 없다고 한다.
 
-        if (shopCatecoryType == DefineNGCGamePlay.CASHSHOP_CATEGORY_TYPE.CATEROGY_NONE)
+        if (shopCatecoryType == DefineNGCGamePlay.CASHSHOP_CATEGORY_TYPE.NONE)
         {
             return null;
         }

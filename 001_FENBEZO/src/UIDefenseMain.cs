@@ -294,7 +294,7 @@ public class UIDefenseMain : MonoBehaviour {
                     if(db_reward != null && db_reward.Items != null && db_reward.Items.Count > 0) {
                         m_ClearFloor.text = SolriRel.FLLocalizeMgr.Instance.Find((int)enTextID.IDS_TEXTID_211110008, new object[] { clearFloor });
                         m_ClearItemName.text = DefineNGCGamePlay.GetItemName(db_reward.Items[0].Type, db_reward.Items[0].ItemID);
-                        if(db_reward.Items[0].Type == (int)DefineNGCGamePlay.E_REWARD_TYPE.CASH || db_reward.Items[0].Type == (int)DefineNGCGamePlay.E_REWARD_TYPE.GOLD) {
+                        if(db_reward.Items[0].Type == (int)DefineNGCGamePlay.E_REWARD_TYPE.JEWEL || db_reward.Items[0].Type == (int)DefineNGCGamePlay.E_REWARD_TYPE.GOLD) {
                             if(db_reward.Items[0].Max > 0)
                                 m_ClearItemCount.text = string.Format("x {0:n0} ~ {1:n0}", db_reward.Items[0].Min, db_reward.Items[0].Max);
                             else

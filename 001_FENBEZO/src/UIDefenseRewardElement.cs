@@ -79,7 +79,7 @@ public class UIDefenseRewardElement : MonoBehaviour {
         if(rewardSet != null && rewardSet.Items.Count > 0) {
             m_ItemName.text = DefineNGCGamePlay.GetItemName(rewardSet.Items[0].Type, rewardSet.Items[0].ItemID);
             m_ItemIcon.spriteName = DefineNGCGamePlay.GetItemIconName(rewardSet.Items[0].Type, rewardSet.Items[0].ItemID);
-            if(rewardSet.Items[0].Type == (int)DefineNGCGamePlay.E_REWARD_TYPE.CASH || rewardSet.Items[0].Type == (int)DefineNGCGamePlay.E_REWARD_TYPE.GOLD) {
+            if(rewardSet.Items[0].Type == (int)DefineNGCGamePlay.E_REWARD_TYPE.JEWEL || rewardSet.Items[0].Type == (int)DefineNGCGamePlay.E_REWARD_TYPE.GOLD) {
                 if(rewardSet.Items[0].Max > 0)
                     m_ItemCount.text = string.Format("x {0:n0} ~ {1:n0}", rewardSet.Items[0].Min, rewardSet.Items[0].Max);
                 else

@@ -55,7 +55,7 @@ public class UI_DropItemSpecial : MonoBehaviour
 		// For item rewards, itemData is replaced by one built from the table item, so the icon
 		// fields set above only apply to other reward types. The item's name is formatted with its
 		// star grade.
-		if (rewardItem.Type == (int)DefineNGCGamePlay.E_REWARD_TYPE.REWARD_TYPE_ITEM)
+		if (rewardItem.Type == (int)DefineNGCGamePlay.E_REWARD_TYPE.ITEM)
 		{
 			NGCItem item = NGCItem.CreateItemFromTable(rewardItem.ItemID);
 			itemData = new NGCUIIconData(item);

@@ -35,10 +35,10 @@ public class UI_PostboxMailReceiveMail : UI_PostboxMailEntity {
 		vo_.amount = 0;
 
 		m_NewIcon.gameObject.SetActive(vo_.isNew);
-		if (vo_.attachType == (int)DefineNGCGamePlay.E_REWARD_TYPE.E_GET_NONE) {
+		if (vo_.attachType == (int)DefineNGCGamePlay.E_REWARD_TYPE.NONE) {
 			m_IconRoot.gameObject.SetActive(false);
 		}
-		else if (vo_.attachType == (int)DefineNGCGamePlay.E_REWARD_TYPE.E_GET_ITEM) {
+		else if (vo_.attachType == (int)DefineNGCGamePlay.E_REWARD_TYPE.ITEM) {
 			NGCItem tempItem = NGCItem.CreateItem(vo_.attachInfo);
 
 			MakeIcon();
@@ -74,7 +74,7 @@ public class UI_PostboxMailReceiveMail : UI_PostboxMailEntity {
 			DefineNGCGamePlay.E_REWARD_TYPE rewardType;
 
 			// 아이템일 때.
-			if (vo_.attachType == (int)DefineNGCGamePlay.E_REWARD_TYPE.E_GET_ITEM) {
+			if (vo_.attachType == (int)DefineNGCGamePlay.E_REWARD_TYPE.ITEM) {
 				NGCWCFWebTempItem tempItem = null;
 				NGCWCFWebResult<NGCWCFWebTempItem>.GetData(vo_.attachInfo, out tempItem);
 
