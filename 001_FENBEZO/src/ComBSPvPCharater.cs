@@ -453,7 +453,7 @@ public class ComBSPvPCharater : MonoBehaviour
             NGCUIInGamePanelPlay.root.StartRespawnTimeToOtherPlayOnPvP( m_PlayerInfo.UID , false , m_PlayerInfo.ConnectState == NGCPvPPlayerInfo.CONNECT_STATE.CONNECT );
 
             // 切断状態
-            if( m_PlayerInfo.ConnectState == NGCPvPPlayerInfo.CONNECT_STATE.DISCONNECT )
+            if( m_PlayerInfo.ConnectState == NGCPvPPlayerInfo.CONNECT_STATE.DROP )
             {
                 NGCUIInGamePanelPlay.root.DeadToOtherPlayOnPvP( m_PlayerInfo.UID , false );
             }
@@ -648,7 +648,7 @@ public class ComBSPvPCharater : MonoBehaviour
             NGCUIInGamePanelPlay.root.SetRespawnTimeToOtherPlayOnPvP( m_PlayerInfo.UID , respawnSec , false );
 
             // 切断状態
-            if( m_PlayerInfo.ConnectState == NGCPvPPlayerInfo.CONNECT_STATE.DISCONNECT )
+            if( m_PlayerInfo.ConnectState == NGCPvPPlayerInfo.CONNECT_STATE.DROP )
             {
                 NGCUIInGamePanelPlay.root.DeadToOtherPlayOnPvP( m_PlayerInfo.UID , true );
             }

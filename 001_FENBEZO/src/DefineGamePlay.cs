@@ -356,6 +356,7 @@ public class DefineGamePlay
 	//====================================================================================
 	public enum MONSTER_TYPE
 	{
+		TYPE_NONE = 0,
 		Mon_Moi_A_01	= 2101,
 		Mon_Moi_D_01	= 2102,
 		Mon_Moi_B_01	= 2111,

@@ -25,6 +25,7 @@ public class DefineGameSound
 	// 게임 사운드 재생 방식
 	public enum LoopType
 	{
+		NONE = -1,			// 재생 방식 없음
 		ONCE = 0,			// 한번 재생
 		LOOP,				// 루프 재생
 		INFINITE,			// 무한 재생
@@ -35,6 +36,7 @@ public class DefineGameSound
 	{
 		SEQUENCE = 0,		// 차례 방식 재생
 		TIMELINE,			// 타임 라인 방식 재생
+		LINK,				// 연결 방식 재생
 	};
 	
 	// 게임 로비사운드 종류

@@ -64,6 +64,7 @@ public class DefineNGCGamePlay
 	public static int OVERFLOW_INPUT_COMMENT = 4100002;
 	public static int TEXT_ID_OK = 1005002;
 	public static int TEXT_ID_Cancel = 1005001;
+	public static int Defense_First_Floor = 1;	// 방어전 첫 층; 값은 근거 없음 (층은 1부터로 봄)
 
 	// 텍스트 문자열 txt
 	public static string TEXT_COLOR_INVEN_SPACE_WARNING = "[FF0000]";
@@ -550,6 +551,8 @@ public class DefineNGCGamePlay
 		BOSS_KEY,	
 		SPECIAL_KEY,
 		AUTOSTART,
+		CONTENT_MAP,						// 값은 근거 없음
+		E_GET_BUMPERCANDY_ETERNITY_TIME,	// 값은 근거 없음
 
 	}
 
@@ -573,6 +576,8 @@ public class DefineNGCGamePlay
 		AWAKE,		// 3
 		CASH_BUFF,	// 4
 		RESULT,		// 5
+		GLOBAL_BUFF, // 6
+		EQUIP_SET_STATUS, // 7
 		END,
 	}
 
@@ -977,6 +982,7 @@ public class DefineNGCGamePlay
 		FRIEND	 = 0,
 		REQUEST,
 		RECOMMEND,
+		RESPONSE,	// 수락 대기 목록
 		END
 	}
 
@@ -1000,7 +1006,8 @@ public class DefineNGCGamePlay
 	public enum SHADER_TYPE
 	{
 		BUMP_SPEC_SELF,
-		BUMP_SPEC_SELF_RIM
+		BUMP_SPEC_SELF_RIM,
+		DEFAULT,	// 값은 근거 없음
 	}
 
 	// 소환 이펙트 ID

@@ -90,6 +90,8 @@ public class DefineStatistics
 		Item,
 		Scenario,
 		Social,
+		Currency_Buy_Mstone,	// 값은 근거 없음
+		Currency_Buy_Gold,		// 값은 근거 없음
 	}
 	
 	public enum Mat

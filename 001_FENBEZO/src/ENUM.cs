@@ -150,10 +150,12 @@ public class DefineNGCPvP
     }
 
     public enum BT_SKILL_PK	{
+        BATTLE_INIT = 1,    // 2부터 시작하는 목록의 빈 1 (추정)
 		RECOVERY		= 2,    
 		STRONG_ATTACK	= 3,
 		BLOODSUCKING	= 4,
 		REVENGE			= 5,
+        SPEED_ATTACK = 6,   // 값은 근거 없음
 	}
 
     public static string BT_SKILL_NAME (int nBTSkill_pk )
@@ -665,6 +667,7 @@ public class DefineSystem
 		PATCH,
         PVP,
         PVP_LOADING,
+        SCENE_COMMON,
     }
 
     public const int NGC_RESOURCE_LOAD_SCENE_COUNT = 5;
@@ -768,6 +771,7 @@ public class DefineSystem
 		WIFI,
 		MOBILE,
 		NOT_AVAILABLE,
+		OTHER,
 	}
 
 	public enum MARKET_TYPE

@@ -11,6 +11,7 @@ public class NGCChaInventorySummon
 		SUMMON_PROCESS_STATUS_COMPLETE			= SUMMON_PROCESS_STATUS_NORMAL + 2,
 		SUMMON_PROCESS_STATUS_TIME_EXPIRED		= SUMMON_PROCESS_STATUS_NORMAL + 3,
 		SUMMON_PROCESS_STATUS_PROCESSED			= SUMMON_PROCESS_STATUS_NORMAL + 4,
+		SUMMON_PROCESS_STATUS_WAIT				= SUMMON_PROCESS_STATUS_NORMAL + 5,	// 값은 근거 없음
 	}
 
 	private int     					m_nOpenSlotCount = 0;					// 열린 슬롯 개수  // "열린 슬롯 개수 > 보유 아이템 개수" 또는 "열린 슬롯 개수 < 보유 아이템 개수"가 정상적인 상황이 됨

@@ -8,7 +8,7 @@ public class NGCDefine
 		NONE = 0,	// 컷신 없음
 	}
 
-	// 리더 버프 종류 (NGCBuffInfo 에 넘긴다; 값은 근거 없음)
+	// 리더 버프 종류 (NGCBuffInfo 에 넘긴다; 값은 Bratevia.Chatting.GSToMain.E_SUB_TYPE_BUY_LEADER_BUFF 와 같게 둠)
 	public enum LEADER_BUFF_TYPE
 	{
 		PVP = 1,

@@ -1,5 +1,6 @@
 public enum PVP_Production_List_Type
 {
+	NULL = -1,
 	READY_ANI_CARD01_LEFT		,	
 	READY_ANI_CARD01_RIGHT	,	
 	START_UI_2DROOT			,	

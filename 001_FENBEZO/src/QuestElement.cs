@@ -243,7 +243,7 @@ public class QuestElement
 	
 	public bool IsProgressQuest()
 	{
-		if(questInfo != null && questInfo.CompleteType == (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.IN_PROGRESS)
+		if(questInfo != null && questInfo.CompleteType == (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.QUEST_PROGRESS)
 		{
 			return true;
 		}
@@ -255,9 +255,9 @@ public class QuestElement
 	{
 		if(questInfo != null)
 		{
-			if(questInfo.CompleteType == (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.IN_PROGRESS ||
-			   questInfo.CompleteType == (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.COMPLETE ||
-			   questInfo.CompleteType == (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.REWARD_ACCEPT)
+			if(questInfo.CompleteType == (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.QUEST_PROGRESS ||
+			   questInfo.CompleteType == (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.REWARD_READY ||
+			   questInfo.CompleteType == (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.REWARD_COMPLETE)
 			{
 				return IsValidateQuest();
 			}

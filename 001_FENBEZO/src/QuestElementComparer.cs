@@ -16,13 +16,13 @@ public class QuestElementComparer : IComparer<QuestElement>
 	{
 		if(isRewardOrder == true)
 		{
-			if(x.questInfo.CompleteType == (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.COMPLETE &&
-				y.questInfo.CompleteType != (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.COMPLETE)
+			if(x.questInfo.CompleteType == (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.REWARD_READY &&
+				y.questInfo.CompleteType != (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.REWARD_READY)
 			{
 				return -1;
 			}
-			else if(x.questInfo.CompleteType != (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.COMPLETE &&
-				y.questInfo.CompleteType == (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.COMPLETE)
+			else if(x.questInfo.CompleteType != (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.REWARD_READY &&
+				y.questInfo.CompleteType == (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.REWARD_READY)
 			{
 				return 1;
 			}

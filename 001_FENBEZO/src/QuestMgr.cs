@@ -164,7 +164,7 @@ public class QuestMgr
 		{
 				if(webQuestInfo != null)
 				{
-						if(IsLastQuest(webQuestInfo.QuestID) == false && webQuestInfo.CompleteType == (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.COMPLETE)
+						if(IsLastQuest(webQuestInfo.QuestID) == false && webQuestInfo.CompleteType == (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.REWARD_READY)
 						{
 								NextQuest(webQuestInfo.QuestID);
 						}
@@ -208,7 +208,7 @@ public class QuestMgr
 						{
 								questElement.ApplyCompleteFullCount();
 								questElement.ApplyMissionCompleteFullCount();
-								questElement.ApplyCompleteType((int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.COMPLETE);
+								questElement.ApplyCompleteType((int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.REWARD_READY);
 						}
 				}
 		}
@@ -223,7 +223,7 @@ public class QuestMgr
 				{
 						questElement.ApplyCompleteFullCount();
 						questElement.ApplyMissionCompleteFullCount();
-						questElement.ApplyCompleteType((int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.COMPLETE);
+						questElement.ApplyCompleteType((int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.REWARD_READY);
 				}
 		}
 
@@ -521,7 +521,7 @@ public class QuestMgr
 						questInfo.QuestID = questID;
 						questInfo.CompleteCount = 0;
 						questInfo.GoalCount = dbQuest.GoalCount;
-						questInfo.CompleteType = (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.WAITING;
+						questInfo.CompleteType = (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.QUEST_PROGRESS;
 						questInfo.Missions = null;
 						
 						if(missionCount > 0)

@@ -7,6 +7,7 @@ public static class DefineVideo
 	{
 		WEB = 0,
 		LOCAL,
+		BY_DATA,
 	}
 
 	public enum VIDEO

@@ -13,6 +13,7 @@ namespace SolriRel
 
 	public enum TRIGGER_COLLIDER_TYPE
 	{
+		NONE = -1,
 		ENTER,
 		EXIT
 	}

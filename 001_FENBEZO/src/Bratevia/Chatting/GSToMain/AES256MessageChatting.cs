@@ -29,10 +29,12 @@ namespace Bratevia.Chatting.GSToMain {
 	
 	public enum E_SUB_TYPE_ITEM_ENCHANT {
 		NONE				= 0,
+		EQUIP				=	1,	// 값은 근거 없음
 	}
 	
 	public enum E_SUB_TYPE_REGIST_COOPERATION {
 		NONE				= 0,
+		SCROLL				=	1,	// 값은 근거 없음
 	}
 
 	public enum E_SUB_TYPE_BUY_LEADER_BUFF {
@@ -43,6 +45,7 @@ namespace Bratevia.Chatting.GSToMain {
 	
 	public enum E_SUB_TYPE_OPEN_WORLD_BOSS {
 		NONE				=	0,
+		OPEN				=	1,	// 값은 근거 없음
 	}
 	
 	public enum E_SUB_TYPE_GUILD {
