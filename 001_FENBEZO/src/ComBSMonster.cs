@@ -620,7 +620,7 @@ public class ComBSMonster : ComBSUnit
             float FinalDefense = defStatus.GetValue(DefineNGCGamePlay.STATUS_TYPE.PHYSICAL_DEFENSE);
             float FinalMDefense = defStatus.GetValue(DefineNGCGamePlay.STATUS_TYPE.MAGICAL_DEFENSE);
 
-            for (int i = (int)DefineNGCGamePlay.EQUIP_TYPE.SUB_WR; i <= (int)DefineNGCGamePlay.EQUIP_TYPE.SHOES; ++i)
+            for (int i = (int)DefineNGCGamePlay.EQUIP_TYPE.ARMOR; i <= (int)DefineNGCGamePlay.EQUIP_TYPE.WEAPON; ++i)
             {
                 // 장비 방어력
                 NGCItemEquip item = NGCCharacterMgr.Instance.ChaEquip.GetEquipItem((DefineNGCGamePlay.EQUIP_TYPE)i);

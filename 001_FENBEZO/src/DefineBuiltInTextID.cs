@@ -588,4 +588,6 @@ public enum DefineBuiltInTextID
     Summons_Material_Storage 	= 212210018,
     Summons_Impossible_OpenItem 	= 212210019,
     Summons_SelectChoice_Part_ErrorCode 	= 212210020,
+    COMMON_OK 	= 1005002,	// BSModalDlgMgr.ShowDlg 의 기본 확인 텍스트 ID
+    COMMON_CANCEL 	= 1005001,	// BSModalDlgMgr.ShowDlg 의 기본 취소 텍스트 ID
 }

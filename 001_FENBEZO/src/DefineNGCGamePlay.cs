@@ -1137,7 +1137,8 @@ public class DefineNGCGamePlay
 		CHALLENGE	= 3,
 		SPECIAL		= 4,
 
-		END
+		END,
+		ALL,		// 전체 (탭 없음); 값은 근거 없음
 	};
 
 

@@ -305,6 +305,8 @@ public class DefineNvidia
 
     public enum SCENE_ID
     {
+        NONE = -1,
+
         /// <summary>
         /// 로고
         /// </summary>

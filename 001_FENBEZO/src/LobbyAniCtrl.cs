@@ -45,7 +45,7 @@ public class LobbyAniCtrl : MonoBehaviour
 	{
 		if( state != STATE_TYPE.IDLE || isForcedChange )
 		{
-			int idleAniID = (int)DefineGamePlay.ANIMATION_PLAYER_ID.IDLE_01;
+			int idleAniID = (int)DefineGamePlay.ANIMATION_PLAYER_ID.LOBBY_IDLE;
 			if( bsAnimation != null && bsAnimation.IsAniIDExist(idleAniID) )
 			{
 				bsAnimation.CrossFadeClip(idleAniID);
@@ -58,7 +58,7 @@ public class LobbyAniCtrl : MonoBehaviour
 	{
 		if( state != STATE_TYPE.SEL_CHAR || isForcedChange )
 		{
-			int idleAniID = (int)DefineGamePlay.ANIMATION_PLAYER_ID.JUMP_01;
+			int idleAniID = (int)DefineGamePlay.ANIMATION_PLAYER_ID.SEL_CHAR;
 			if( bsAnimation != null && bsAnimation.IsAniIDExist(idleAniID) )
 			{
 				bsAnimation.CrossFadeClip(idleAniID);
@@ -107,8 +107,8 @@ public class LobbyAniCtrl : MonoBehaviour
 	void UpdateSelChar()
 	{
 		if( bsAnimation != null 
-		&& bsAnimation.IsAniIDExist((int)DefineGamePlay.ANIMATION_PLAYER_ID.JUMP_01) 
-		&& bsAnimation.IsFullNormalize((int)DefineGamePlay.ANIMATION_PLAYER_ID.JUMP_01) )
+		&& bsAnimation.IsAniIDExist((int)DefineGamePlay.ANIMATION_PLAYER_ID.SEL_CHAR) 
+		&& bsAnimation.IsFullNormalize((int)DefineGamePlay.ANIMATION_PLAYER_ID.SEL_CHAR) )
 		{
 			Idle(false);
 		}

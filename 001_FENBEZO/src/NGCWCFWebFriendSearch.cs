@@ -34,7 +34,7 @@ public class NGCWCFWebFriendSearch : FLWCFWeb
 			{
 				if( result.FriendInfo == null )
 				{
-					BSModalDlgMgr.root.ShowDlg( "not found", BSModalDlgMgr.TYPE.OK, null, null, DefineBuiltInTextID.COMMON_OK, DefineBuiltInTextID.COMMON_CANCEL );
+					BSModalDlgMgr.root.ShowDlg( "not found", BSModalDlgMgr.TYPE.OK, null, null, (int)DefineBuiltInTextID.COMMON_OK, (int)DefineBuiltInTextID.COMMON_CANCEL );
                     LobbyMgr.root.UI_Friend.SearchEnd(false);
 					return;
 				}

@@ -46,7 +46,7 @@ public class NGCWCFWebGetTcpIP : FLWCFWeb
                 {
                     BSModalDlgMgr.root.ShowDlg(SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.DisconnectGame_Popup), BSModalDlgMgr.TYPE.OKCANCEL,
                                                 new BSModalDlgMgr.DelegateFunc(Retry), new BSModalDlgMgr.DelegateFunc(NGCPvPMgr.Instance.ExitInGmae),
-                                                DefineBuiltInTextID.COMMON_OK, DefineBuiltInTextID.COMMON_CANCEL);
+                                                (int)DefineBuiltInTextID.COMMON_OK, (int)DefineBuiltInTextID.COMMON_CANCEL);
                 }
             }
             else if (result.ErrorCode == ((int)DefineNGCGamePlay.APIWCFEWB_ERROR_CODE.RESULTCODE__SUCCESS)

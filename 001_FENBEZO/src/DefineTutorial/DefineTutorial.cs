@@ -380,6 +380,8 @@ namespace DefineTutorial
 		ARRANGE_INVEN = 34,
 		ARRANGE_SUMMON_TYPE = 35,
 		CENTERON_STORYMAP = 36, //튜토에서 사용하는 스토리맵 선택
+		MAIL_LOOTING_ENABLE,			// 값은 근거 없음
+		GUILD_FIRST_EVERYDAY_MAIL,		// 값은 근거 없음
 	};
 
 	public enum TUTORIAL_NO{
