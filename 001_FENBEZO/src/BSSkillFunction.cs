@@ -30,25 +30,25 @@ public class BSSkillFunction{
   
   private static void ReigsterSkillFunction()
   {
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.ATTACK] = BSSkillFunctionGen.BaseAttack;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.CHANGE_KNOCKDOWN_STATE] = BSSkillFunctionGen.ChangeKnockdownState;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.CHANGE_STUN_STATE] = BSSkillFunctionGen.ChangeStunState;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.CHANGE_BEPUSHED_STATE] = BSSkillFunctionGen.ChangeBePushedState;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.CHANGE_BEPULLED_STATE] = BSSkillFunctionGen.ChangeBePulledState;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.CREATE_FLOOR_COVERED_WITH_OILPAPER] = BSSkillFunctionGen.CreateFloorCoveredWithOilPaper;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.BASE_ATTACK] = BSSkillFunctionGen.BaseAttack;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.KNOCK_DOWN] = BSSkillFunctionGen.ChangeKnockdownState;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.STUN] = BSSkillFunctionGen.ChangeStunState;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.BE_PUSHED] = BSSkillFunctionGen.ChangeBePushedState;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.BE_PULLED] = BSSkillFunctionGen.ChangeBePulledState;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.CREATE_FLOOR] = BSSkillFunctionGen.CreateFloorCoveredWithOilPaper;
     skillFuncList[ (int)SKILL_FUNCTION_TYPE.ATTACK_DESCENT] = BSSkillFunctionGen.AttackDescent;
     skillFuncList[ (int)SKILL_FUNCTION_TYPE.ATTACK_DASH] = BSSkillFunctionGen.AttackDash;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.CHANGE_HITUP_STATE] = BSSkillFunctionGen.ChangeHitUpState;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.APPLY_SLOW] = BSSkillFunctionGen.ApplySlow;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.HIT_UP] = BSSkillFunctionGen.ChangeHitUpState;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.SLOW] = BSSkillFunctionGen.ApplySlow;
     skillFuncList[ (int)SKILL_FUNCTION_TYPE.STOP_ICE] = BSSkillFunctionGen.StopIce;
     skillFuncList[ (int)SKILL_FUNCTION_TYPE.STOP_BLOOD] = BSSkillFunctionGen.StopBlood;
     skillFuncList[ (int)SKILL_FUNCTION_TYPE.STOP] = BSSkillFunctionGen.Stop;
     skillFuncList[ (int)SKILL_FUNCTION_TYPE.STOP_COLOR] = BSSkillFunctionGen.StopColor;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.INVINCIBILITY] = BSSkillFunctionGen.Invincibility;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.INVINCIBLIITY] = BSSkillFunctionGen.Invincibility;
     skillFuncList[ (int)SKILL_FUNCTION_TYPE.ATTACK_AREA] = BSSkillFunctionGen.AttackArea;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.APPLY_INC_ATTACK] = BSSkillFunctionGen.ApplyIncAttack;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.APPLY_INC_DEFENSE] = BSSkillFunctionGen.ApplyIncDefense;
-    skillFuncList[ (int)SKILL_FUNCTION_TYPE.APPLY_FAST_AND_COOLTIME] = BSSkillFunctionGen.ApplyFastAndSkillCoolTime;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.INC_ATTACK] = BSSkillFunctionGen.ApplyIncAttack;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.INC_DEFENSE] = BSSkillFunctionGen.ApplyIncDefense;
+    skillFuncList[ (int)SKILL_FUNCTION_TYPE.TOTEM_FAST_AND_SKILL_GLB_COOL] = BSSkillFunctionGen.ApplyFastAndSkillCoolTime;
 
   }
 
@@ -61,9 +61,9 @@ public class BSSkillFunction{
   
   private static void ReigsterBuffForOnceFunction()
   {
-    buffForOnceFuncList[ (int)SKILL_BUFF_FUNCTION_FOR_ONCE_TYPE.INVINCIBILITY] = BSSkillFunctionBuffOnce.Invincibility;
+    buffForOnceFuncList[ (int)SKILL_BUFF_FUNCTION_FOR_ONCE_TYPE.INVINCIBLIITY] = BSSkillFunctionBuffOnce.Invincibility;
     buffForOnceFuncList[ (int)SKILL_BUFF_FUNCTION_FOR_ONCE_TYPE.SLOW_MOVE] = BSSkillFunctionBuffOnce.SlowMove;
-    buffForOnceFuncList[ (int)SKILL_BUFF_FUNCTION_FOR_ONCE_TYPE.SLOW_ATTK] = BSSkillFunctionBuffOnce.SlowAttk;
+    buffForOnceFuncList[ (int)SKILL_BUFF_FUNCTION_FOR_ONCE_TYPE.SLOW_ATTACK] = BSSkillFunctionBuffOnce.SlowAttk;
     buffForOnceFuncList[ (int)SKILL_BUFF_FUNCTION_FOR_ONCE_TYPE.CHANGE_STATUS] = BSSkillFunctionBuffOnce.ChangeStatus;
     buffForOnceFuncList[ (int)SKILL_BUFF_FUNCTION_FOR_ONCE_TYPE.STOP_AWAKE_TIME] = BSSkillFunctionBuffOnce.StopAwakeTime;
     buffForOnceFuncList[ (int)SKILL_BUFF_FUNCTION_FOR_ONCE_TYPE.REVIVAL] = BSSkillFunctionBuffOnce.Revival;
@@ -183,7 +183,7 @@ public class BSSkillFunction{
     }
     
     
-    if (bsSkill.DBSkill.Projectile_ID > 0 && bsSkill.DBSkill.Projectile_Apply_Type == SKILL_PROJECTILE_APPLY_TYPE.INIT) {
+    if (bsSkill.DBSkill.Projectile_ID > 0 && bsSkill.DBSkill.Projectile_Apply_Type == SKILL_PROJECTILE_APPLY_TYPE.NOW) {
 
       ComBSTowerObject owner = src as ComBSTowerObject;
 
@@ -211,9 +211,9 @@ public class BSSkillFunction{
 
         BSDBSkillFunctionInfo skillFuncInfo = BSSkillMgr.Instance.DBSkillFunctionInfoHash[(int)info.ApplyFunctionID];
 
-        if ((skillFuncInfo.Effect_ID == (int)SKILL_FUNCTION_TYPE.CHANGE_BEPUSHED_STATE 
+        if ((skillFuncInfo.Effect_ID == (int)SKILL_FUNCTION_TYPE.BE_PUSHED 
              && (int)skillFuncInfo.Efffect_Para1 == (int)AFFECT_SLOW_TYPE.EVERY_ATTACK)
-            || (skillFuncInfo.Effect_ID == (int)SKILL_FUNCTION_TYPE.CHANGE_KNOCKDOWN_STATE && (int)skillFuncInfo.Efffect_Para1 == (int)ATTACK_TYPE_KIND.RANGE)) {
+            || (skillFuncInfo.Effect_ID == (int)SKILL_FUNCTION_TYPE.KNOCK_DOWN && (int)skillFuncInfo.Efffect_Para1 == (int)ATTACK_TYPE_KIND.RANGE)) {
 
           skillFuncList[skillFuncInfo.Effect_ID](src, target, bsSkill, false, skillFuncInfo.Is_Self, skillFuncInfo.Efffect_Para1, (float)info.arg1, skillFuncInfo.Efffect_Para3, skillFuncInfo.Efffect_Para4, skillFuncInfo.Efffect_Para5);
         }

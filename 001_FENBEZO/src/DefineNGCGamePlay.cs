@@ -556,6 +556,16 @@ public class DefineNGCGamePlay
 
 	}
 
+	// 드롭 검색 데이터의 보상 종류 (보상 아이템 Type 과 비교; 값은 E_REWARD_TYPE)
+	public enum SEARCH_DROP_DATA
+	{
+		GOLD_ID			= (int)E_REWARD_TYPE.GOLD,
+		ITEM_ID			= (int)E_REWARD_TYPE.ITEM,
+		CASH_ID			= (int)E_REWARD_TYPE.JEWEL,
+		BOSS_ID			= (int)E_REWARD_TYPE.BOSS_KEY,
+		UPPER_BOSS_ID	= (int)E_REWARD_TYPE.SPECIAL_KEY,	// (추정)
+	}
+
 	// 버프 상태 종류
 	public enum BUFF_CHANGE_STATUS_TYPE
 	{
@@ -1031,6 +1041,12 @@ public class DefineNGCGamePlay
 	{
 		GOLD	= 1,
 		JEWEL	= 2,
+	}
+
+	// CostType 의 int 값 (DBCashShop.CostType 과 비교)
+	public class CostTypeValue
+	{
+		public const int GOLD	= (int)CostType.GOLD;
 	}
 
 	// 캐시샵 구매자 등급

@@ -13,6 +13,12 @@ public class ZENREROErrorCodeMgr : SolriRel.FLErrorCodeMgr
 		PERMISSION_DENIED	= -1,	// 값은 근거 없음: DefineError.ERROR_NO 에 해당 번호가 없음
 	}
 
+	// 클라이언트 에러 코드 (ProcessClientFatalError(int ...) 에 넘기므로 int 상수; DefineError.ERROR_NO 의 번호)
+	public class CLIENT_ERR_CODE
+	{
+		public const int UI_INITIALIZE_ERROR = (int)DefineError.ERROR_NO.UI_LOBBY_INFINITE_SCROLLVIEW_INIT;	// UI_InfiniteScrollView 초기화 실패
+	}
+
 	// 동기화 함수 ID (에러 코드 데이터의 동기화 함수 번호; 값은 근거 없음, 등록 순서대로 1부터)
 	public enum ZENRERO_ERROR_SYNC_FUNC_ID
 	{
