@@ -128,7 +128,7 @@ public class ComBSProjectile : MonoBehaviour {
 		Vector3 startPos = Vector3.zero;
 		if(m_ProjectileData.m_ShootType == DefineNGCGamePlay.ProjectileShootType.LINE)
 		{
-			if(m_ProjectileData.m_TargetType == DefineNGCGamePlay.ProjectileTargetType.POSITION || 
+			if(m_ProjectileData.m_TargetType == DefineNGCGamePlay.ProjectileTargetType.STATIC || 
 			m_ProjectileData.m_TargetType == DefineNGCGamePlay.ProjectileTargetType.DIRECTION)
 			{
 				startPos = m_StartPosition;
@@ -152,7 +152,7 @@ public class ComBSProjectile : MonoBehaviour {
 		if(m_ProjectileData.m_ShootType == DefineNGCGamePlay.ProjectileShootType.LINE)
 		{
 			// 스킬을 사용하는 시점의 당시 목표를 향한다
-			if(m_ProjectileData.m_TargetType == DefineNGCGamePlay.ProjectileTargetType.POSITION || 
+			if(m_ProjectileData.m_TargetType == DefineNGCGamePlay.ProjectileTargetType.STATIC || 
 			m_ProjectileData.m_TargetType == DefineNGCGamePlay.ProjectileTargetType.DIRECTION)
 			{
 				targetPos = m_TargetPosition;
@@ -194,7 +194,7 @@ public class ComBSProjectile : MonoBehaviour {
 		float time = 0;
 		if(m_ProjectileData.m_ShootType == DefineNGCGamePlay.ProjectileShootType.LINE)
 		{
-			if(m_ProjectileData.m_TargetType == DefineNGCGamePlay.ProjectileTargetType.POSITION || 
+			if(m_ProjectileData.m_TargetType == DefineNGCGamePlay.ProjectileTargetType.STATIC || 
 			m_ProjectileData.m_TargetType == DefineNGCGamePlay.ProjectileTargetType.DIRECTION)
 			{
 				time = Time.time - m_StartTime;

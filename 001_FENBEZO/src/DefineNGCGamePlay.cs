@@ -64,6 +64,7 @@ public class DefineNGCGamePlay
 	public static int OVERFLOW_INPUT_COMMENT = 4100002;
 	public static int TEXT_ID_OK = 1005002;
 	public static int TEXT_ID_Cancel = 1005001;
+	public static int Defense_First_Floor = 1;	// 방어전 첫 층; 값은 근거 없음 (층은 1부터로 봄)
 
 	// 텍스트 문자열 txt
 	public static string TEXT_COLOR_INVEN_SPACE_WARNING = "[FF0000]";
@@ -550,7 +551,19 @@ public class DefineNGCGamePlay
 		BOSS_KEY,	
 		SPECIAL_KEY,
 		AUTOSTART,
+		CONTENT_MAP,						// 값은 근거 없음
+		E_GET_BUMPERCANDY_ETERNITY_TIME,	// 값은 근거 없음
 
+	}
+
+	// 드롭 검색 데이터의 보상 종류 (보상 아이템 Type 과 비교; 값은 E_REWARD_TYPE)
+	public enum SEARCH_DROP_DATA
+	{
+		GOLD_ID			= (int)E_REWARD_TYPE.GOLD,
+		ITEM_ID			= (int)E_REWARD_TYPE.ITEM,
+		CASH_ID			= (int)E_REWARD_TYPE.JEWEL,
+		BOSS_ID			= (int)E_REWARD_TYPE.BOSS_KEY,
+		UPPER_BOSS_ID	= (int)E_REWARD_TYPE.SPECIAL_KEY,	// (추정)
 	}
 
 	// 버프 상태 종류
@@ -573,6 +586,8 @@ public class DefineNGCGamePlay
 		AWAKE,		// 3
 		CASH_BUFF,	// 4
 		RESULT,		// 5
+		GLOBAL_BUFF, // 6
+		EQUIP_SET_STATUS, // 7
 		END,
 	}
 
@@ -977,6 +992,7 @@ public class DefineNGCGamePlay
 		FRIEND	 = 0,
 		REQUEST,
 		RECOMMEND,
+		RESPONSE,	// 수락 대기 목록
 		END
 	}
 
@@ -1000,7 +1016,8 @@ public class DefineNGCGamePlay
 	public enum SHADER_TYPE
 	{
 		BUMP_SPEC_SELF,
-		BUMP_SPEC_SELF_RIM
+		BUMP_SPEC_SELF_RIM,
+		DEFAULT,	// 값은 근거 없음
 	}
 
 	// 소환 이펙트 ID
@@ -1024,6 +1041,12 @@ public class DefineNGCGamePlay
 	{
 		GOLD	= 1,
 		JEWEL	= 2,
+	}
+
+	// CostType 의 int 값 (DBCashShop.CostType 과 비교)
+	public class CostTypeValue
+	{
+		public const int GOLD	= (int)CostType.GOLD;
 	}
 
 	// 캐시샵 구매자 등급
@@ -1130,7 +1153,8 @@ public class DefineNGCGamePlay
 		CHALLENGE	= 3,
 		SPECIAL		= 4,
 
-		END
+		END,
+		ALL,		// 전체 (탭 없음); 값은 근거 없음
 	};
 
 
@@ -1881,5 +1905,89 @@ public class DefineNGCGamePlay
 	{
 		NGCDataCashShopCountryInfo countryInfo = GetCashShopCountryInfo();
 		return (countryInfo != null) ? countryInfo.currencyCode : NGCDataMgr.Instance.DataVar.cashShopInfo.defaultCountry.currencyCode;
+	}
+
+	//====================================================================================
+	//	웹 결과 코드 (서버의 ErrorCode 와 비교하거나 ErrorCodeMgr.Process 에 넘긴다; DefineError.ERROR_NO 참고)
+	//====================================================================================
+	public enum APIWCFEWB_ERROR_CODE
+	{
+		RESULTCODE__SUCCESS			= 0,	// 서버 ErrorCode 0 = 성공
+		RESULT_JSON_PARSING_FAILURE	= (int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR,
+	}
+
+	public enum ERROR_CODE_DEFAULT
+	{
+		INVALID_WEB_REPLY	= (int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR,	// 응답을 읽지 못했을 때
+	}
+
+	public enum WEB_API_RESULT_ERROR_CODE
+	{
+		UNKNOWN	= (int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR,	// 응답 데이터가 없을 때; 값은 근거 없음 (JSON 파싱 실패 코드로 둠)
+	}
+
+	//====================================================================================
+	//	몬스터 FSM 상태 (BS_MONSTER_GEN_FSM_STATE_TYPE_ID 참고)
+	//====================================================================================
+	public enum BS_MFSM_TYPE
+	{
+		TYPE_STATE_IDLE				= (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.IDLE,
+		TYPE_STATE_ATTACK			= (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.ATTACK,
+		TYPE_STATE_WAIT				= (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.WAIT_GAMECLEAR_PROC,
+		TYPE_STATE_AIR_DIE			= (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.DIE_ANICURVE,	// 공중 사망 = 애니커브 사망 (추정)
+		TYPE_STATE_GAMECLEAR_DIE	= (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.DIE,			// (추정)
+		// 아래 둘은 몬스터 FSM 에 없는 상태: 값은 근거 없음 (END 뒤의 미등록 ID)
+		TYPE_STATE_GROGGY			= (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.END + 1,
+		TYPE_STATE_GROGGY_END		= (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.END + 2,
+	}
+
+	// 경직 적용시 돌아갈 상태 ID (FSM TypeID 와 비교하고 NGCUnitStiff.Apply(int) 에 넘기므로 int 상수)
+	public class NGC_CHA_STATE
+	{
+		public const int ATTACK			= (int)DefineGamePlay.BS_PLAYER_FSM_STATE_TYPE_ID.ATTACK;	// 공격자(캐릭터)
+		public const int BE_ATTACKED	= (int)DefineGamePlay.BS_MONSTER_GEN_FSM_STATE_TYPE_ID.HIT;	// 피격된 몬스터
+	}
+
+	public enum KEEP_ANIMATION_TYPE
+	{
+		DIE_UNTIL_ANIMATION_END	= 1,	// DBSkill.Is_Keep_Animation 값; 값은 근거 없음
+	}
+
+	public enum SKILL_ACTIVE_ID
+	{
+		AWAKE_GEN_ATTACK01	= (int)DefineGamePlay.ANIMATION_PLAYER_ID.ATTACK_AWAKE_1,	// 각성공격1 (추정)
+	}
+
+	// DBSkillPoint 의 스킬 종류 (SKILL_TYPE 과 같은 값)
+	public class SKILL_POINT_TYPE
+	{
+		public const int BUFF = (int)SKILL_TYPE.BUFF;
+	}
+
+	//====================================================================================
+	//	옵션 / UI
+	//====================================================================================
+	public enum OPTION_QUALITY	// 배열 인덱스; Max 는 갯수 (DefineSystem.NGC_UNITY_QUALITY 의 순서)
+	{
+		High = 0,
+		Low,
+		Max,
+	}
+
+	public enum E_DIFFICULTY	// 난이도 아이콘 이름 배열 인덱스
+	{
+		NONE = 0,
+		HALF,
+		FULL,
+	}
+
+	public enum CASHSHOP_RANDOMBOX_TYPE
+	{
+		RELAY = (int)CASHSHOP_RANDOM_BOX_TYPE.BIG_BOX + 1,	// DBCashShop.RandomBoxType 값; 값은 근거 없음 (CASHSHOP_RANDOM_BOX_TYPE 다음)
+	}
+
+	public class ITEM_ICON_DEPTH
+	{
+		public const int ITEM = 10;	// 아이콘 depth; 값은 근거 없음
 	}
 }

@@ -256,8 +256,8 @@ public class QuestElement
 		if(questInfo != null)
 		{
 			if(questInfo.CompleteType == (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.QUEST_PROGRESS ||
-			   questInfo.CompleteType == (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.COMPLETE ||
-			   questInfo.CompleteType == (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.REWARD_ACCEPT)
+			   questInfo.CompleteType == (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.REWARD_READY ||
+			   questInfo.CompleteType == (int)DefineNGCGamePlay.QUEST_COMPLETE_TYPE.REWARD_COMPLETE)
 			{
 				return IsValidateQuest();
 			}
