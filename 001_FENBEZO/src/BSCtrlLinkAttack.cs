@@ -1,4 +1,3 @@
-using NSDefine;
 
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using FENBEZO;
 using System.Collections.Generic;
-using FunBitMask;
 
 public class BSFSMCheckStatePlayer
 {

@@ -1,5 +1,4 @@
 using SolriRel;
-using MessagePacket;
 using UnityEngine;
 using DefineGamePlay;
  

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using MessagePacket;
 
 using DefineGamePlay;
 using SolriRel;
-using FunMessagePacket;
 
 using UnityEngine;
  

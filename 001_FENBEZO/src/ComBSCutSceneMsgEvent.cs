@@ -7,7 +7,6 @@
  * that fail to parse.
  */
 using SolriRel;
-using RenewalMessage;
 
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using DefineSystem;
 using DefineNGCGamePlay;
 using SolriRel;
-using Boomlagoon.JSON;
 using JsonFx.Json;
 using FunMessageSerializer;
 using UnityEngine;

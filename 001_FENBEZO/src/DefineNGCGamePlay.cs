@@ -1,10 +1,7 @@
 using UnityEngine;
 
 using SolriRel;
-using ItemData;
-using BSDefine;
 using System;
-using UI;
 
 // 게임 플레이
 public class DefineNGCGamePlay

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using SolriRel;
 using UnityEngine;
-using LitJson2;
-using LitJson2.Extension;
 
 public class NGCWebEnterLobby : FLWCFWeb
 {

@@ -8,7 +8,6 @@ using System.Collections;
 using System.Collections.Generic;
 using SolriRel;
 using UnityEngine;
-using Global;
 
 public class NGCChatChannel
 {

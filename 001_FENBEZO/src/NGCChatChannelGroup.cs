@@ -4,7 +4,6 @@
  */
 using SolriRel;
 using UnityEngine;
-using Global;
 
 public class NGCChatChannelGroup
 {

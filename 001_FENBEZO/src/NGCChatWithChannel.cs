@@ -3,7 +3,6 @@
  * dropped along with the chat's own state on Clear.
  */
 using SolriRel;
-using Global;
 using JsonFx.Json;
 
 public class NGCChatWithChannel : NGCChat

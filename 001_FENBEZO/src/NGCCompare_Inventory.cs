@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Define;
 
 public class NGCCompare_Inven_Item_Star : IComparer<NGCItem>
 {

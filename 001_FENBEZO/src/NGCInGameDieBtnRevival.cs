@@ -1,5 +1,4 @@
 using UnityEngine;
-using FLNetwork;
 
 public class NGCInGameDieBtnRevival : MonoBehaviour
 {

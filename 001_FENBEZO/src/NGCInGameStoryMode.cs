@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using SolriRel;
-using FreeNet;
 
 public class NGCInGameStoryMode
 {

@@ -8,7 +8,6 @@
  * Update, because effects reach the monster through ComMonster.
  */
 using SolriRel;
-using RenewalMessage;
 using System.Collections.Generic;
 
 using UnityEngine;

@@ -1,6 +1,4 @@
-using Defines;
 using SolriRel;
-using SBGraphic;
 using UnityEngine;
 using System.Collections.Generic;
 using System;

@@ -9,7 +9,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using SolriRel;
-using FLComponentLib;
 
 public class NGCResPSPvP : NGCResProcSet
 {

@@ -8,7 +8,6 @@
  */
 using UnityEngine;
 using SolriRel;
-using FLComponentLib;
 using System.Collections.Generic;
 
 public class NGCResPSWorldBoss : NGCResProcSet {

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using SolriRel;
-using AI;
-using monster;
 
 public class NGCUIGetItem : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using InGameService;
 
 public class NGCUIInGameCashBuffIconPosition
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using SolriRel;
-using bratevia;
 using torromex;
 
 public class NGCUIInGameEvent : MonoBehaviour

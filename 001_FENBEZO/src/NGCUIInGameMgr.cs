@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using SolriRel;
-using SolriRel.WWW;
 
 public class NGCUIInGameMgr : MonoBehaviour
 {

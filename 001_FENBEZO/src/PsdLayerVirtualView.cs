@@ -1,4 +1,3 @@
-using UI2D;
 using UnityEngine;
 
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FLNetwork.UNITY;
 
 public class UIBSHudTextAni : MonoBehaviour
 {

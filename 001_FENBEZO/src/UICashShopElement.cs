@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using SolriRel;
 using UnityEngine;
-using boost;
 
 public class UICashShopElement : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using SolriRel;
-using monster;
 
 
 public class UICashShopPackageItemElement : MonoBehaviour

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Shared_Enum;
 
 public class UIEnterableBossElement : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Shared_Enum;
 
 public class UIEnterableRoomComparer : IComparer<GameObject>
 {

@@ -10,8 +10,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using SBFramework;
-using Lib;
 using System.Linq;
 
 public class UIStoryBookPanel : UI_BaseEntity

@@ -1,4 +1,3 @@
-using NGC.NetworkHelper;
 
 public class UIWorldBossMode : UI_ActionControl_Popup
 {

@@ -1,8 +1,6 @@
 using UnityEngine;
 
 using SolriRel;
-using FreeMessage;
-using FreePanel;
 
 public class UI_ChaInfo : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using SolriRel;
-using SolriRel.PropertyUI;
 
 //길드 메뉴
 public class UI_Guild_Menu : UI_ActionControl_Popup

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using SolriRel;
-using messages;
 using ProtoBuf;
 
 // 인벤토리 UI.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Define;
 
 public class UI_Inven_Line : MonoBehaviour 
 {

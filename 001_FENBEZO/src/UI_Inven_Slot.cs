@@ -1,5 +1,4 @@
 using UnityEngine;
-using Define;
 using SolriRel;
 
 public class UI_Inven_Slot : MonoBehaviour 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Define;
 using SolriRel;
 
 public class UI_Item_Compose : UI_ActionControl_Popup

@@ -1,10 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
-using FreeMessage;
-using FreeNet;
 using SolriRel;
 using System;
-using FreePanel;
 
 public class UI_Item_Info_Card : UI_ActionControl_Popup
 {

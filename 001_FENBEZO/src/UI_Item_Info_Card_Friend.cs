@@ -1,6 +1,4 @@
 using UnityEngine;
-using FreeMessage;
-using FreeNet;
 using SolriRel;
 
 public class UI_Item_Info_Card_Friend : MonoBehaviour

@@ -1,7 +1,5 @@
 using UnityEngine;
 using SolriRel;
-using SolriRel.WCF;
-using FunMessages;
 using D = DefineNGCGamePlay;
 public class UI_Item_Info_Medal : UI_ActionControl_Popup {
 	public  Transform m_trIconParent;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Network;
 
 public class UI_Option : UI_BaseEntity
 {

@@ -13,7 +13,6 @@ using System.Collections;
 using JsonFx.Json;
 using System.Collections.Generic;
 using System.Text;
-using FENBEZO.UI;
 using System.Runtime.Serialization.Json;
 
 namespace SolriRel
