@@ -13,8 +13,6 @@ public class iTween : MonoBehaviour
 		Shake
 	}
 
-	private static readonly System.Random random = new System.Random();
-
 	private Kind kind;
 	private float duration;
 	private float elapsed;
@@ -93,7 +91,7 @@ public class iTween : MonoBehaviour
 
 	private static float Offset(float amount)
 	{
-		return amount * (float)(random.NextDouble() * 2.0 - 1.0);
+		return UnityEngine.Random.Range(-amount, amount);
 	}
 
 	private void Finish()
