@@ -1,4 +1,4 @@
-// Stand-in for PoolManager (PathologicalGames.PrefabPool): the instances of one prefab in a spawn pool, those
+// Stand-in for PoolManager by Path-o-logical Games (PrefabPool): the instances of one prefab in a spawn pool, those
 // in use (spawned) and those put away inactive (despawned) to be used again.
 using System.Collections.Generic;
 using UnityEngine;

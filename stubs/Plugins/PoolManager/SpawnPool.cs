@@ -1,4 +1,4 @@
-// Stand-in for PoolManager (PathologicalGames.SpawnPool): a named pool of prefab instances on its own object.
+// Stand-in for PoolManager by Path-o-logical Games (SpawnPool): a named pool of prefab instances on its own object.
 // Spawn hands out a put-away instance when there is one, and makes a new one only when there is none;
 // Despawn puts an instance away, inactive, under the pool's object.
 using System.Collections;

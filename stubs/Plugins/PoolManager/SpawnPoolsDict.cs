@@ -1,4 +1,4 @@
-// Stand-in for PoolManager (PathologicalGames.SpawnPoolsDict): the spawn pools by name. Each pool lives on
+// Stand-in for PoolManager by Path-o-logical Games (SpawnPoolsDict): the spawn pools by name. Each pool lives on
 // its own object in the scene and leaves the table when that object is destroyed.
 using System.Collections.Generic;
 using UnityEngine;
