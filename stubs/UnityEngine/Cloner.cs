@@ -7,6 +7,9 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
+// [Serializable] and [NonSerialized] are what Unity reads too (SYSLIB0050 marks them for formatters only).
+#pragma warning disable SYSLIB0050
+
 namespace UnityEngine
 {
 	internal static class Cloner
