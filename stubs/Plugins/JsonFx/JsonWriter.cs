@@ -9,7 +9,7 @@ namespace JsonFx.Json
 	{
 		// As JsonFx writes: public fields and readable public properties by their names, dictionaries
 		// as objects, arrays and lists as arrays, enums by name, on one line.
-		internal static readonly JsonSerializerSettings Settings = new JsonSerializerSettings
+		private static readonly JsonSerializerSettings Settings = new JsonSerializerSettings
 		{
 			Converters = { new StringEnumConverter() },
 			Formatting = Formatting.None,
