@@ -11,7 +11,7 @@ namespace UnityEngine
 		static int s_NextInstanceID = 1;
 		internal readonly int m_InstanceID;
 		internal bool m_Destroyed;
-		string m_Name;
+		string m_Name = "";
 
 		public Object()
 		{
