@@ -1,7 +1,6 @@
 using static DefineSystem;
 using static DefineNGCGamePlay;
 using SolriRel;
-using Boomlagoon.JSON;
 using JsonFx.Json;
 using static FunMessageSerializer;
 using UnityEngine;
