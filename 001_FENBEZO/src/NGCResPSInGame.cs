@@ -8,7 +8,7 @@ public class NGCResPSInGame : NGCResProcSet
     private int m_MapThemeID;
     private int m_MapNo;
     private int m_MapID;
-    private ZENREROResMapData m_MapData;
+    private NGCResMapData m_MapData;
 
     //Public Interface
     public NGCResPSInGame() { }
@@ -34,7 +34,7 @@ public class NGCResPSInGame : NGCResProcSet
         get { return m_MapID; }
     }
 
-    public ZENREROResMapData MapData
+    public NGCResMapData MapData
     {
         get
         {
