@@ -13,7 +13,6 @@ namespace SolriRel
 	public class FLAniCurveData
 	{
 		public int				id;
-		public string			name;
 		public ANICURVE_TYPE	aniCurveType = ANICURVE_TYPE.VELOCITY;
 
 		public bool				isUseaniCurveFleeZ;

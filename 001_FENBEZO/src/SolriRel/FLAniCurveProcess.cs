@@ -39,7 +39,7 @@ namespace SolriRel
 			get { return curveData; }
 		}
 		
-		public bool IsEnd
+		private bool IsEnd
 		{
 			get { return curveData == null || curTime >= endTime; }
 		}
@@ -77,7 +77,7 @@ namespace SolriRel
 			return isDeltaTime ? value * deltaTime : value;
 		}
 		
-		static public float GetEndTime(AnimationCurve curve)
+		static internal float GetEndTime(AnimationCurve curve)
 		{
 			if (curve == null || curve.length == 0)
 			{

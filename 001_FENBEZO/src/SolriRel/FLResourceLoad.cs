@@ -17,8 +17,6 @@ namespace SolriRel
 	/// </summary>
 	public static class FLResourceLoad {
 		
-		public const string EXPORT_EXT_FILE_NAME	= ".unity3d";
-		
 		// Load single resource
 		public static IEnumerator Load( FLResourceMgr mgr, FL_RESOURCE_LOAD_TYPE loadType, FL_ASSET_TYPE assetType, string path, string name, FLResourceMgr.DelegateResultFunc func ) {
 			mgr.error = null;
@@ -157,7 +155,7 @@ namespace SolriRel
 					}
 					
 					string depPath = string.Format( "{0}/{1}", depFolder, obj.FilePath );
-					yield return mgr.Mono.StartCoroutine( mgr.DownloadAssetBundle( depType, obj.name, depPath, obj.fileName + EXPORT_EXT_FILE_NAME, false ) );
+					yield return mgr.Mono.StartCoroutine( mgr.DownloadAssetBundle( depType, obj.name, depPath, obj.fileName + DefineSystem.EXPORT_EXT_FILE_NAME, false ) );
 					
 					if ( !string.IsNullOrEmpty( mgr.error ) ) {
 						yield break;
@@ -166,7 +164,7 @@ namespace SolriRel
 				
 				ABTool_ObjectData rootObj = dependencyData.objData[dependencyData.objData.Count - 1];
 				if ( !string.IsNullOrEmpty( rootObj.fileName ) ) {
-					fileName = rootObj.fileName + EXPORT_EXT_FILE_NAME;
+					fileName = rootObj.fileName + DefineSystem.EXPORT_EXT_FILE_NAME;
 				}
 			}
 			else {
@@ -239,16 +237,16 @@ namespace SolriRel
 		}
 		
 		static string GetBundleFileName( FL_ASSET_TYPE assetType, string name ) {
-			if ( name.EndsWith( EXPORT_EXT_FILE_NAME ) ) {
+			if ( name.EndsWith( DefineSystem.EXPORT_EXT_FILE_NAME ) ) {
 				return name;
 			}
 			
 			string ext = GetExtName( assetType );
 			if ( ext != null && !name.EndsWith( ext ) ) {
-				return name + ext + EXPORT_EXT_FILE_NAME;
+				return name + ext + DefineSystem.EXPORT_EXT_FILE_NAME;
 			}
 			
-			return name + EXPORT_EXT_FILE_NAME;
+			return name + DefineSystem.EXPORT_EXT_FILE_NAME;
 		}
 		
 		// 텍스쳐, 사운드처럼 원본 확장자가 하나로 정해지지 않은 종류는 null : {name}.unity3d
