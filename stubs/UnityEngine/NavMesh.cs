@@ -94,6 +94,13 @@ namespace UnityEngine
 			return true;
 		}
 
+		// The nearest edge of the navigation mesh: with no mesh here the agent is on none, so false.
+		public bool FindClosestEdge(out NavMeshHit hit)
+		{
+			hit = new NavMeshHit { position = transform.position, distance = float.PositiveInfinity };
+			return false;
+		}
+
 		public void Move(Vector3 offset) { transform.position += offset; }
 
 		internal void Step(float dt)
