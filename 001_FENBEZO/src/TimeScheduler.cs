@@ -191,9 +191,9 @@ public class TimeScheduler
 			return;
 
 		obj.transform.localPosition = d.tweenFrom.position;
-		TweenPosition tween = TweenPosition.Begin(obj, d.duration, d.tweenTo.position);
+		TweenPosition tween = UITweener.Begin<TweenPosition>(obj, d.duration);
 		tween.from = d.tweenFrom.position;
-		tween.animationCurve = d.aniCurve;
+		tween.to = d.tweenTo.position;
 	}
 
 	public void playTweenColor(int index_)
@@ -203,9 +203,9 @@ public class TimeScheduler
 		if (obj == null)
 			return;
 
-		TweenColor tween = TweenColor.Begin(obj, d.duration, d.tweenTo.color);
+		TweenColor tween = UITweener.Begin<TweenColor>(obj, d.duration);
 		tween.from = d.tweenFrom.color;
-		tween.animationCurve = d.aniCurve;
+		tween.to = d.tweenTo.color;
 	}
 
 	public void playTweenScale(int index_)
@@ -216,9 +216,9 @@ public class TimeScheduler
 			return;
 
 		obj.transform.localScale = d.tweenFrom.scale;
-		TweenScale tween = TweenScale.Begin(obj, d.duration, d.tweenTo.scale);
+		TweenScale tween = UITweener.Begin<TweenScale>(obj, d.duration);
 		tween.from = d.tweenFrom.scale;
-		tween.animationCurve = d.aniCurve;
+		tween.to = d.tweenTo.scale;
 	}
 
 	public void playUITweener(int index_)
@@ -230,7 +230,7 @@ public class TimeScheduler
 		UITweener[] tweens = obj.GetComponents<UITweener>();
 		for (int i = 0; i < tweens.Length; i++)
 		{
-			tweens[i].ResetToBeginning();
+			tweens[i].Reset();
 			tweens[i].PlayForward();
 		}
 	}
