@@ -210,6 +210,23 @@ public class UITutorialMgr : MonoBehaviour
         }
     }
 
+    public void SetSpecialObject(string uiPath_, ref GameObject uiObject_, ref Rect pos_, ref GameObject uiMask_)
+    {
+        uiObject_ = TutorialMgr.Instance.getUIObject(uiPath_);
+        if (uiObject_ == null)
+        {
+            return;
+        }
+        uiMask_ = (GameObject)Instantiate(BG_Mask);
+        uiMask_.name = BG_Mask.name;
+        uiMask_.transform.parent = uiObject_.transform;
+        uiMask_.transform.localPosition = Vector3.zero;
+        uiMask_.transform.localScale = Vector3.one;
+        UIWidget widget = uiObject_.GetComponent<UIWidget>();
+        Vector3 local = transform.InverseTransformPoint(uiObject_.transform.position);
+        pos_ = new Rect(local.x, local.y, widget != null ? widget.width : 0, widget != null ? widget.height : 0);
+    }
+
     public GameObject SelectMovedSpecialObject(string uiPath_)
     {
         string[] paths = uiPath_.Split( new char[1] { '/' } );
