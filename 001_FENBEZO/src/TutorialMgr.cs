@@ -167,6 +167,11 @@ public class TutorialMgr
 		activeIndex = -1;
 		activeTutorialNo = -1;
 
+		clearTutorialNo = 0;
+		clearGroupIDs.Clear();
+		isInGameTutorial = false;
+		isRepeatInGameTutorial = false;
+
 		if (ComNGCApp.root != null)
 		{
 			// 인스펙터에서 지정한 완료 상태 (테스트용)
