@@ -1,4 +1,4 @@
-using SolriRel;
+using MyMath = SolriRel.MyMath;
 using UnityEngine;
 using Xunit;
 

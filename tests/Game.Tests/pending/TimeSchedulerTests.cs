@@ -30,20 +30,19 @@ public class TimeSchedulerTests
 		TimeSchedulerMgr.Instance.init();
 		GameObject root = new GameObject("AnimationRoot");
 		List<string> calls = new List<string>();
-		float clock = 0f;
+		int step = 0;
 
-		TimeSchedulerMgr.Instance.playTimeScheduler(7, Schedule(0.5f, 2.0f, 1.0f, 0.2f), root.transform,
-			arg => calls.Add("event " + arg + " at " + clock),
-			arg => calls.Add("complete " + arg + " at " + clock));
+		// delay 0.5 s, entries at 1.0 s and 0.25 s, total 2 s; frames of 0.25 s.
+		TimeSchedulerMgr.Instance.playTimeScheduler(7, Schedule(0.5f, 2.0f, 1.0f, 0.25f), root.transform,
+			arg => calls.Add("event " + arg + " at frame " + step),
+			arg => calls.Add("complete " + arg + " at frame " + step));
 
-		for (int i = 0; i < 30; i++)
+		for (step = 1; step <= 12; step++)
 		{
-			clock = (i + 1) * 0.1f;
-			TimeSchedulerMgr.Instance.update(0.1f);
+			TimeSchedulerMgr.Instance.update(0.25f);
 		}
 
-		Assert.Equal(new List<string> { "event 7 at " + 0.7f, "event 7 at " + 1.5f, "complete 7 at " + 2.5f },
-			calls.ConvertAll(c => c));
+		Assert.Equal(new List<string> { "event 7 at frame 3", "event 7 at frame 6", "complete 7 at frame 10" }, calls);
 	}
 
 	[Fact]
@@ -54,13 +53,13 @@ public class TimeSchedulerTests
 		List<int> completed = new List<int>();
 
 		TimeSchedulerMgr.Instance.playTimeScheduler(1, Schedule(0f, 1.0f), root.transform, null, arg => completed.Add((int)arg));
-		TimeSchedulerMgr.Instance.playTimeScheduler(2, Schedule(0f, 0.4f), root.transform, null, arg => completed.Add((int)arg));
-		TimeSchedulerMgr.Instance.playTimeScheduler(3, Schedule(0f, 0.6f), root.transform, null, arg => completed.Add((int)arg));
+		TimeSchedulerMgr.Instance.playTimeScheduler(2, Schedule(0f, 0.5f), root.transform, null, arg => completed.Add((int)arg));
+		TimeSchedulerMgr.Instance.playTimeScheduler(3, Schedule(0f, 0.75f), root.transform, null, arg => completed.Add((int)arg));
 		TimeSchedulerMgr.Instance.stopTimeScheduler(3);
 
-		for (int i = 0; i < 12; i++)
+		for (int i = 0; i < 6; i++)
 		{
-			TimeSchedulerMgr.Instance.update(0.1f);
+			TimeSchedulerMgr.Instance.update(0.25f);
 		}
 
 		Assert.Equal(new List<int> { 2, 1 }, completed);
