@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using SolriRel;
 
 // 흡수 (피흡) 발사체 설정값: 몬스터가 죽을 때 만들어 캐릭터에게 날아오는 흡수체
 [Serializable]
@@ -13,7 +12,7 @@ public class BSDataVarAbsorb
 	public float speedWeightMax;
 	public float sppedWeightSpace;				// 흡수체끼리 속도 가중치 최소 차이
 	public int tryCount;						// 가중치 뽑기 최대 재시도
-	public FLAniCurveData speedCurveData;		// 속도 커브
+	public AnimationCurve speedCurveData;		// 속도 (가속도) 커브
 	public float absorbAllowMinDist;			// 이 거리 안이면 흡수
 	public float lifeTime;						// 최대 생존 시간
 	public int absorbDamageEffectID;			// 흡수 시 이펙트
