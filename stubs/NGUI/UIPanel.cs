@@ -5,12 +5,20 @@ using UnityEngine;
 public class UIPanel : MonoBehaviour
 {
 	float mAlpha = 1f;
+	int mDepth = 0;
 	Vector4 mClipRange = new Vector4(0f, 0f, 300f, 200f);
 
 	public float alpha
 	{
 		get { return mAlpha; }
 		set { mAlpha = Mathf.Clamp01(value); }
+	}
+
+	/// <summary>The panel's draw order among panels; kept, since nothing is drawn.</summary>
+	public int depth
+	{
+		get { return mDepth; }
+		set { mDepth = value; }
 	}
 
 	public Vector4 clipRange
