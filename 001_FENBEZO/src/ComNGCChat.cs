@@ -4,7 +4,6 @@
  * connect confirms the version and a slave-server connect logs in, and both end retries, while
  * UpdateTryConnect reconnects in the lobby whenever the retry interval elapses.
  */
-using FunapiMessage;
 using UnityEngine;
 using UnityEngine.UI;
 

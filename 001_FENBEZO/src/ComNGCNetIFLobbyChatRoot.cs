@@ -4,9 +4,6 @@ using System.Collections.Generic;
 
 using JsonFx.Json;
 using funapi.network.fun_message;
-using funapi.store.purchase_validation;
-using funapi.service.login_message;
-using funapi.management.ping_pong_message;
 using funapi.management.maintenance_message;
 using elletra;
 
