@@ -65,7 +65,18 @@ namespace Fun
 			connect_clock_.Restart();
 			DebugUtils.Log("Tcp transport: connecting to " + addr_.host + ":" + addr_.port);
 
-			client.ConnectAsync(addr_.host, addr_.port).ContinueWith(task =>
+			System.Threading.Tasks.Task connect;
+			try
+			{
+				connect = client.ConnectAsync(addr_.host, addr_.port);
+			}
+			catch (Exception e)
+			{
+				Close();
+				OnFailure(ErrorCode.kConnectFailed, e.Message);
+				return;
+			}
+			connect.ContinueWith(task =>
 			{
 				if (task.IsFaulted || task.IsCanceled)
 					events_.Enqueue(new Event(generation, EventKind.ConnectFailed, null,
