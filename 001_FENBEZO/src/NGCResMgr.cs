@@ -113,8 +113,6 @@ public class NGCResMgr
 		COM_UI						= (int)PROC_ELEM_TYPE.UI + 0,
 		COM_SHADER					= (int)PROC_ELEM_TYPE.COM_SHADER + 0,
 		COM_DEPENDENCY_ETC			= (int)PROC_ELEM_TYPE.COM_DEPENDENCY_ETC + 0,
-		INTRO_IMAGE			= (int)PROC_ELEM_TYPE.TEXTURE + 0,		// 인트로/로그인/로딩/로비가 함께 쓰는 이미지 (공통 그룹)
-		PATCH				= (int)PROC_ELEM_TYPE.UI_ETC + 0,		// 패치 씬 전용 그룹이 없어 공통 그룹에 둠 (추정)
 		/// <summary>
 		/// These two use offsets of 10000 and 11000, so they keep the COM_SCENE type while staying
 		/// apart from COM_SCENE itself: 10003 % 100 and 11003 % 100 both give 3, which is
@@ -174,12 +172,10 @@ public class NGCResMgr
 		
 		// CHARACTER
 		CHARACTER_ETC				= (int)PROC_ELEM_TYPE.UI_ETC + 700,
-		CHARACTER_CHARACTER	= (int)PROC_ELEM_TYPE.CHARACTER + 700,
 		
 		// LOBBY
 		LOBBY_ETC					= (int)PROC_ELEM_TYPE.UI_ETC + 800,
 		LOBBY_DATA					= (int)PROC_ELEM_TYPE.DATA + 800,
-		LOBBY_UI			= (int)PROC_ELEM_TYPE.UI + 800,
 		
 		// LOADING
 		LOADING_TEXTURE_PVP			= (int)PROC_ELEM_TYPE.TEXTURE + 900,

@@ -33,7 +33,7 @@ public class NGCResPSCharacter : NGCResProcSet
         if (null == peComText)
             return false;
 
-        NGCResProcElem peCharacter = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.CHARACTER_CHARACTER);
+        NGCResProcElem peCharacter = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.COM_SCENE);
         if (null == peCharacter)
             return false;
 

@@ -1,5 +1,5 @@
 /*
- * Describes the patch scene's load: a single PATCH element, registered without per-element memory
+ * Describes the patch scene's load: a single COM_SCENE element, registered without per-element memory
  * release, with no progress weights and no post-download work.
  */
 using UnityEngine;
@@ -23,7 +23,7 @@ public class NGCResPSPatch : NGCResProcSet
 
     public override bool OnRegisterProcElem()
     {
-        NGCResProcElem elem = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.PATCH);
+        NGCResProcElem elem = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.COM_SCENE);
         if (elem == null)
         {
             return false;

@@ -17,7 +17,7 @@ public class ZENREROResPSIntro : NGCResProcSet
 
     public override bool OnRegisterProcElem()
     {
-        NGCResProcElem procElem = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.INTRO_IMAGE);
+        NGCResProcElem procElem = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.COM_SCENE);
         if (procElem == null)
         {
             return false;

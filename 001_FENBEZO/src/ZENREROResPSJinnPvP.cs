@@ -24,7 +24,7 @@ public class ZENREROResPSJinnPvP : NGCResProcSet
             new NGCRegisterProcElemInfo((int)NGCResMgr.PROC_ELEM_ID.JINN_PVP_TEXTURE, true),
             new NGCRegisterProcElemInfo((int)NGCResMgr.PROC_ELEM_ID.JINN_PVP_SOUND, true),        
             new NGCRegisterProcElemInfo((int)NGCResMgr.PROC_ELEM_ID.JINN_PVP_EFFECT, true),
-            new NGCRegisterProcElemInfo((int)NGCResMgr.PROC_ELEM_ID.JINN_PVP_UI, true),
+            new NGCRegisterProcElemInfo((int)NGCResMgr.PROC_ELEM_ID.COM_SCENE, true),
         };
 
         foreach (var register_info in procInfo)

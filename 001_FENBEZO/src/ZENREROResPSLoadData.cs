@@ -18,7 +18,7 @@ public class ZENREROResPSLoadData : NGCResProcSet
 
     public override bool OnRegisterProcElem()
     {
-        NGCResProcElem procElem = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.LOAD_DATA_IMAGE);
+        NGCResProcElem procElem = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.COM_SCENE);
         if (procElem == null)
         {
             return false;

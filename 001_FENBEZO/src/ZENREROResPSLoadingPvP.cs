@@ -17,7 +17,7 @@ public class ZENREROResPSLoadingPvP : NGCResProcSet
 
     public override bool OnRegisterProcElem()
     {
-        NGCResProcElem procElem0 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.INTRO_IMAGE);
+        NGCResProcElem procElem0 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.COM_SCENE);
         if (procElem0 == null)
         {
             return false;

@@ -29,7 +29,7 @@ public class ZENREROResPSLobby : NGCResProcSet
             return false;
         }
 
-        NGCResProcElem procElem2 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.INTRO_IMAGE);
+        NGCResProcElem procElem2 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.COM_SCENE);
         if (procElem2 == null)
         {
             return false;
@@ -47,7 +47,7 @@ public class ZENREROResPSLobby : NGCResProcSet
             return false;
         }
 
-        NGCResProcElem procElem5 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.LOBBY_UI);
+        NGCResProcElem procElem5 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.LOBBY_ETC);
         if (procElem5 == null)
         {
             return false;

@@ -29,7 +29,7 @@ public class ZENREROResPSLogin : NGCResProcSet
             return false;
         }
 
-        NGCResProcElem procElem2 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.INTRO_IMAGE);
+        NGCResProcElem procElem2 = NGCResMgr.Instance.ProcElemList.Get((int)NGCResMgr.PROC_ELEM_ID.COM_SCENE);
         if (procElem2 == null)
         {
             return false;
