@@ -41,7 +41,7 @@ public class IFunWebProcCharacterList : IWebProcess
         NGCWCFWebResultCharacterList result = null;
 
         // 전송한 메시지로부터 반환된 JSON 결과 데이터를 FL클래스 형식으로 변환하여 반환
-        if (NGCWCFWebResult<NGCWCFWebResultCharacterList>.GetData(resultText, out result))
+        if (NGCWCFWebResult<NGCWCFWebResultCharacterList>.GetData(resultText, ref result))
         {
             // 게임서버로부터 정상적으로 JSON 결과가 반환되었는지 검사한다.
             if (result.ErrorCode == 0)

@@ -34,7 +34,7 @@ public class IFunWebProcCreateCharacter : IWebProcess {
 
     public void OnSuccess(string resultText) {
         NGCWCFWebResultCharacterAdd wcfResult = null;
-        if (NGCWCFWebResult<NGCWCFWebResultCharacterAdd>.GetData(resultText, out wcfResult)) {
+        if (NGCWCFWebResult<NGCWCFWebResultCharacterAdd>.GetData(resultText, ref wcfResult)) {
             if (wcfResult.ErrorCode == 0) {
                 NGCStatisticsMgr.Instance.Send_CashShop_GetCharacter((DefineNGCGamePlay.CHARACTER_CLASS)_jobCode, wcfResult);
 

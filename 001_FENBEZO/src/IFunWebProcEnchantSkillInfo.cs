@@ -22,7 +22,7 @@ public class IFunWebProcEnchantSkillInfo : IWebProcess {
     public static bool SetData(FLWCFWeb _web, string resultText) {
         bool bRes = false;
         NGCWCFWebResultEnchantSkillInfo wcfResult = null;
-        if(NGCWCFWebResult<NGCWCFWebResultEnchantSkillInfo>.GetData(resultText, out wcfResult)) {
+        if(NGCWCFWebResult<NGCWCFWebResultEnchantSkillInfo>.GetData(resultText, ref wcfResult)) {
             if(wcfResult.ErrorCode == 0) {
                 foreach(NGCWCFWebAIPEnchantSkillInfoVo info in wcfResult.EnchantSkillList) {
                     int job = Convert.ToInt32(info.SkillLinkId.ToString().Substring(0, 1));

@@ -26,7 +26,7 @@ public class IFunWebProcEnterGameServer : IWebProcess {
         bool bRes = false;
 
         NGCWCFWebResultEnterGameServer wcfResult = null;
-        if (NGCWCFWebResult<NGCWCFWebResultEnterGameServer>.GetData(resultText, out wcfResult)) {
+        if (NGCWCFWebResult<NGCWCFWebResultEnterGameServer>.GetData(resultText, ref wcfResult)) {
             if (wcfResult.ErrorCode == 0) {
                 NGCCharacterMgr.Instance.GameEnterData = wcfResult;
 

@@ -34,7 +34,7 @@ public class IFunWebProcLogin : IWebProcess {
 		// 정상적으로 유저 인증되었는지 확인
 
 		NGCWCFWebResultLogin wcfResult = null;
-		if (NGCWCFWebResult<NGCWCFWebResultLogin>.GetData(resultText, out wcfResult)) {
+		if (NGCWCFWebResult<NGCWCFWebResultLogin>.GetData(resultText, ref wcfResult)) {
             NGCWCFWebMgr.Instance.Process(new NGCWCFWebCheckSignature(wcfResult.RandCode), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.CHECK_SIGNATURE);
 		}
 		else {

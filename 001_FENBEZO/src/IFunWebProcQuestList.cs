@@ -100,7 +100,7 @@ public class IFunWebProcQuestList : IWebProcess {
         bool bRes = false;
 
         NGCWCFWebResultQuestList wcfResult = null;
-        if (NGCWCFWebResult<NGCWCFWebResultQuestList>.GetData(resultText, out wcfResult)) {
+        if (NGCWCFWebResult<NGCWCFWebResultQuestList>.GetData(resultText, ref wcfResult)) {
             if (wcfResult.ErrorCode == 0) {
 
                 if (((IFunWebProcQuestList)_webProc)._page <= 1) {

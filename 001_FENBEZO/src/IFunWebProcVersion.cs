@@ -29,7 +29,7 @@ public class IFunWebProcVersion : IWebProcess {
 		// 실패 시 Error 처리
 		// ex) 클라이언트 버전을 확인해주세요
 		NGCWCFWebResultVersion wcfResult = null;
-		if (NGCWCFWebResult<NGCWCFWebResultVersion>.GetData(resultText, out wcfResult)) {
+		if (NGCWCFWebResult<NGCWCFWebResultVersion>.GetData(resultText, ref wcfResult)) {
 
 			if (wcfResult.ErrorCode == 0 ||
 				wcfResult.ErrorCode == 7 ||

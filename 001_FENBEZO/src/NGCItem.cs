@@ -217,19 +217,19 @@ public abstract class NGCItem
 	public static NGCItemSummon CreateSummon(string strItemInfo)
 	{
 		NGCWCFWebAPIUserSummonsVo summon = null;
-		NGCWCFWebResult<NGCWCFWebAPIUserSummonsVo>.GetData(strItemInfo, out summon);
+		NGCWCFWebResult<NGCWCFWebAPIUserSummonsVo>.GetData(strItemInfo, ref summon);
 		NGCItemSummon item = CreateSummon(summon);
 		if (item.SUMMON_TYPE == DefineNGCGamePlay.ITEM_SUMMON_TYPE.COOPERTAION)
 		{
 			NGCWCFWebAPIUserSummonsCooperationVo cooperation = null;
-            NGCWCFWebResult<NGCWCFWebAPIUserSummonsCooperationVo>.GetData(strItemInfo, out cooperation);
+            NGCWCFWebResult<NGCWCFWebAPIUserSummonsCooperationVo>.GetData(strItemInfo, ref cooperation);
 			item.JoinCount = cooperation.JoinCount;
             item.RegisterName = cooperation.RegisterName;
         }
         else if(item.SUMMON_TYPE == DefineNGCGamePlay.ITEM_SUMMON_TYPE.FRIEND )
         {
             NGCWCFWebAPIUserSummonsTrustVo trust = null;
-            NGCWCFWebResult<NGCWCFWebAPIUserSummonsTrustVo>.GetData(strItemInfo, out trust);
+            NGCWCFWebResult<NGCWCFWebAPIUserSummonsTrustVo>.GetData(strItemInfo, ref trust);
             item.ConsignerUID = trust.ConsignerUID;
         }
         return item;
@@ -407,7 +407,7 @@ public abstract class NGCItem
 		NGCItem newItem = null;
 		
 		NGCWCFWebTempItem dbWeb = null;
-        NGCWCFWebResult<NGCWCFWebTempItem>.GetData(strItemInfo, out dbWeb);
+        NGCWCFWebResult<NGCWCFWebTempItem>.GetData(strItemInfo, ref dbWeb);
 		
 		if (dbWeb == null)
 			return null;
@@ -417,19 +417,19 @@ public abstract class NGCItem
 		if (itemType == DefineNGCGamePlay.ITEM_TYPE.ARMOR)
 		{
 			NGCWCFWebAPIUserArmorVo armor = null;
-            NGCWCFWebResult<NGCWCFWebAPIUserArmorVo>.GetData(strItemInfo, out armor);
+            NGCWCFWebResult<NGCWCFWebAPIUserArmorVo>.GetData(strItemInfo, ref armor);
             newItem = CreateArmor(armor);
 		}
 		else if (itemType == DefineNGCGamePlay.ITEM_TYPE.WEAPON)
 		{
 			NGCWCFWebAPIUserWeaponVo weapon = null;
-            NGCWCFWebResult<NGCWCFWebAPIUserWeaponVo>.GetData(strItemInfo, out weapon);
+            NGCWCFWebResult<NGCWCFWebAPIUserWeaponVo>.GetData(strItemInfo, ref weapon);
             newItem = CreateWeapon(weapon);
 		}
 		else if (itemType == DefineNGCGamePlay.ITEM_TYPE.JINN)
 		{
 			NGCWCFWebAPIUserJinnVo jinn = null;
-            NGCWCFWebResult<NGCWCFWebAPIUserJinnVo>.GetData(strItemInfo, out jinn);
+            NGCWCFWebResult<NGCWCFWebAPIUserJinnVo>.GetData(strItemInfo, ref jinn);
             newItem = CreateJinn(jinn);
 		}
 		else if (itemType == DefineNGCGamePlay.ITEM_TYPE.SUMMON_SCROLL)
@@ -439,19 +439,19 @@ public abstract class NGCItem
 		else if (itemType == DefineNGCGamePlay.ITEM_TYPE.RANDOM_BOX)
 		{
 			NGCWCFWebAPIUserRandomBoxVo randomBox = null;
-            NGCWCFWebResult<NGCWCFWebAPIUserRandomBoxVo>.GetData(strItemInfo, out randomBox);
+            NGCWCFWebResult<NGCWCFWebAPIUserRandomBoxVo>.GetData(strItemInfo, ref randomBox);
             newItem = CreateRandomBox(randomBox);
 		}
 		else if (itemType == DefineNGCGamePlay.ITEM_TYPE.FAME_MEDAL)
 		{
 			NGCWCFWebItemEtcVo etc = null;
-            NGCWCFWebResult<NGCWCFWebItemEtcVo>.GetData(strItemInfo, out etc);
+            NGCWCFWebResult<NGCWCFWebItemEtcVo>.GetData(strItemInfo, ref etc);
             newItem = CreateFamMedal(etc);
 		}
 		else
 		{	
 			NGCWCFWebItemEtcVo stuff = null;
-            NGCWCFWebResult<NGCWCFWebItemEtcVo>.GetData(strItemInfo, out stuff);
+            NGCWCFWebResult<NGCWCFWebItemEtcVo>.GetData(strItemInfo, ref stuff);
             newItem = CreateStuff(stuff);
 		}
 		

@@ -74,7 +74,7 @@ public class NGCWCFWebAbleBuying : SolriRel.FLWCFWeb
     {
     	NGCWCFWebResultAbleBuying webResult = null;
     	
-    	if(NGCWCFWebResult<NGCWCFWebResultAbleBuying>.GetData(resultText, out webResult))
+    	if(NGCWCFWebResult<NGCWCFWebResultAbleBuying>.GetData(resultText, ref webResult))
     	{
     		if(webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.NONE)
     		{

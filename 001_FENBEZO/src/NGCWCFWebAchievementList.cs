@@ -25,7 +25,7 @@ public class NGCWCFWebAchievementList : SolriRel.FLWCFWeb
     {
     	NGCWCFWebResultAchievementList webResult = null;
     	
-    	if(NGCWCFWebResult<NGCWCFWebResultAchievementList>.GetData(resultText, out webResult))
+    	if(NGCWCFWebResult<NGCWCFWebResultAchievementList>.GetData(resultText, ref webResult))
     	{
     		if(webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.NONE)
     		{

@@ -43,7 +43,7 @@ public class NGCWCFWebAttendance : SolriRel.FLWCFWeb
     {
     	NGCWCFWebResultAttendance webResult = null;
     	
-    	if(NGCWCFWebResult<NGCWCFWebResultAttendance>.GetData(resultText, out webResult))
+    	if(NGCWCFWebResult<NGCWCFWebResultAttendance>.GetData(resultText, ref webResult))
     	{
     		if(webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.NONE)
     		{

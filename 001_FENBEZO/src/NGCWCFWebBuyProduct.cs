@@ -45,7 +45,7 @@ public class NGCWCFWebBuyProduct : SolriRel.FLWCFWeb
     {
     	NGCWCFWebResultBuyProduct webResult = null;
     	
-    	if(NGCWCFWebResult<NGCWCFWebResultBuyProduct>.GetData(resultText, out webResult))
+    	if(NGCWCFWebResult<NGCWCFWebResultBuyProduct>.GetData(resultText, ref webResult))
     	{
     		if(webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.NONE)
     		{

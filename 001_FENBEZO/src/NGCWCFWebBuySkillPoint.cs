@@ -18,7 +18,7 @@ public class NGCWCFWebBuySkillPoint : SolriRel.FLWCFWeb
     {
     	NGCWCFWebResultBuySkillPoint webResult = null;
     	
-    	if(NGCWCFWebResult<NGCWCFWebResultBuySkillPoint>.GetData(resultText, out webResult))
+    	if(NGCWCFWebResult<NGCWCFWebResultBuySkillPoint>.GetData(resultText, ref webResult))
     	{
     		if(webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.NONE)
     		{

@@ -21,7 +21,7 @@ public class NGCWCFWebCharacterChangeComment : SolriRel.FLWCFWeb
     {
     	NGCWCFWebResultDefaultAndGold webResult = null;
     	
-    	if(NGCWCFWebResult<NGCWCFWebResultDefaultAndGold>.GetData(resultText, out webResult))
+    	if(NGCWCFWebResult<NGCWCFWebResultDefaultAndGold>.GetData(resultText, ref webResult))
     	{
     		if(webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.NONE)
     		{

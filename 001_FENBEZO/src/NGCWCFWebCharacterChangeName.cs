@@ -22,7 +22,7 @@ public class NGCWCFWebCharacterChangeName : SolriRel.FLWCFWeb
     {
     	NGCWCFWebResultDefaultAndJewel webResult = null;
     	
-    	if(NGCWCFWebResult<NGCWCFWebResultDefaultAndJewel>.GetData(resultText, out webResult))
+    	if(NGCWCFWebResult<NGCWCFWebResultDefaultAndJewel>.GetData(resultText, ref webResult))
     	{
     		if(webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.NONE)
     		{

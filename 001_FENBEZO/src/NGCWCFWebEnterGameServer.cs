@@ -64,7 +64,7 @@ public class NGCWCFWebEnvironmentOption : FLWCFWeb
 	protected override void OnSuccess( string resultText )
 	{
 		NGCWCFWebResultEnvironmentOption result = null;
-		if( NGCWCFWebResult<NGCWCFWebResultEnvironmentOption>.GetData( resultText, out result ) == true )
+		if( NGCWCFWebResult<NGCWCFWebResultEnvironmentOption>.GetData( resultText, ref result ) == true )
 		{
 			if( result.ErrorCode == ((int)DefineNGCGamePlay.APIWCFEWB_ERROR_CODE.RESULTCODE__SUCCESS) )
 			{

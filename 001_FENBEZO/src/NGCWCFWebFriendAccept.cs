@@ -28,7 +28,7 @@ public class NGCWCFWebFriendAccept : FLWCFWeb
 	protected override void OnSuccess( string resultText )
 	{
 		NGCWCFWebResultFriendAccept result = null;
-		if( NGCWCFWebResult<NGCWCFWebResultFriendAccept>.GetData( resultText, out result ) == true )
+		if( NGCWCFWebResult<NGCWCFWebResultFriendAccept>.GetData( resultText, ref result ) == true )
 		{
 			if( result.ErrorCode == ((int)DefineNGCGamePlay.APIWCFEWB_ERROR_CODE.RESULTCODE__SUCCESS) )
 			{

@@ -25,7 +25,7 @@ public class NGCWCFWebFriendDelegateCardList : FLWCFWeb
 	protected override void OnSuccess( string resultText )
 	{
 		NGCWCFWebResultFriendDelegateCardList result = null;
-		if( NGCWCFWebResult<NGCWCFWebResultFriendDelegateCardList>.GetData( resultText, out result ) == true )
+		if( NGCWCFWebResult<NGCWCFWebResultFriendDelegateCardList>.GetData( resultText, ref result ) == true )
 		{
 			if( result.ErrorCode == ((int)DefineNGCGamePlay.APIWCFEWB_ERROR_CODE.RESULTCODE__SUCCESS) )
 			{

@@ -33,7 +33,7 @@ public class NGCWCFWebFriendInfo : FLWCFWeb
     protected override void OnSuccess( string resultText )
     {
 		NGCWCFWebResultFriendInfo result = null;
-		if( NGCWCFWebResult<NGCWCFWebResultFriendInfo>.GetData( resultText, out result ) == true )
+		if( NGCWCFWebResult<NGCWCFWebResultFriendInfo>.GetData( resultText, ref result ) == true )
 		{
 			if( result.ErrorCode == ((int)DefineNGCGamePlay.APIWCFEWB_ERROR_CODE.RESULTCODE__SUCCESS) )
 			{

@@ -28,7 +28,7 @@ public class NGCWCFWebFriendInvite : FLWCFWeb
 	protected override void OnSuccess( string resultText )
 	{
 		NGCWCFWebResultFriendInvite result = null;
-		if( NGCWCFWebResult<NGCWCFWebResultFriendInvite>.GetData( resultText, out result ) == true )
+		if( NGCWCFWebResult<NGCWCFWebResultFriendInvite>.GetData( resultText, ref result ) == true )
 		{
 			if( result.ErrorCode == ((int)DefineNGCGamePlay.APIWCFEWB_ERROR_CODE.RESULTCODE__SUCCESS) )
 			{

@@ -27,7 +27,7 @@ public class NGCWCFWebFriendList : FLWCFWeb
     protected override void OnSuccess( string resultText )
     {
 		NGCWCFWebResultFriendList result = null;
-		if( NGCWCFWebResult<NGCWCFWebResultFriendList>.GetData( resultText, out result ) == true )
+		if( NGCWCFWebResult<NGCWCFWebResultFriendList>.GetData( resultText, ref result ) == true )
 		{
 			if( result.ErrorCode == ((int)DefineNGCGamePlay.APIWCFEWB_ERROR_CODE.RESULTCODE__SUCCESS) )
 			{

@@ -26,7 +26,7 @@ public class NGCWCFWebFriendRecommendList : FLWCFWeb
     protected override void OnSuccess( string resultText )
     {
 		NGCWCFWebResultFriendRecommendList result = null;
-		if( NGCWCFWebResult<NGCWCFWebResultFriendRecommendList>.GetData( resultText, out result ) == true )
+		if( NGCWCFWebResult<NGCWCFWebResultFriendRecommendList>.GetData( resultText, ref result ) == true )
 		{
 			if( result.ErrorCode == ((int)DefineNGCGamePlay.APIWCFEWB_ERROR_CODE.RESULTCODE__SUCCESS) )
 			{

@@ -28,7 +28,7 @@ public class NGCWCFWebFriendReject : FLWCFWeb
 	protected override void OnSuccess( string resultText )
 	{
 		NGCWCFWebResultFriendReject result = null;
-		if( NGCWCFWebResult<NGCWCFWebResultFriendReject>.GetData( resultText, out result ) == true )
+		if( NGCWCFWebResult<NGCWCFWebResultFriendReject>.GetData( resultText, ref result ) == true )
 		{
 			if( result.ErrorCode == ((int)DefineNGCGamePlay.APIWCFEWB_ERROR_CODE.RESULTCODE__SUCCESS) )
 			{

@@ -28,7 +28,7 @@ public class NGCWCFWebFriendRemove : FLWCFWeb
 	protected override void OnSuccess( string resultText )
 	{
 		NGCWCFWebResultFriendRemove result = null;
-		if( NGCWCFWebResult<NGCWCFWebResultFriendRemove>.GetData( resultText, out result ) == true )
+		if( NGCWCFWebResult<NGCWCFWebResultFriendRemove>.GetData( resultText, ref result ) == true )
 		{
 			if( result.ErrorCode == ((int)DefineNGCGamePlay.APIWCFEWB_ERROR_CODE.RESULTCODE__SUCCESS) )
 			{

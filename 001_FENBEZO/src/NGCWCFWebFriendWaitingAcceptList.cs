@@ -26,7 +26,7 @@ public class NGCWCFWebFriendWaitingAcceptList : FLWCFWeb
 	protected override void OnSuccess( string resultText )
 	{
 		NGCWCFWebResultFriendWaitingAcceptList result = null;
-		if( NGCWCFWebResult<NGCWCFWebResultFriendWaitingAcceptList>.GetData( resultText, out result ) == true )
+		if( NGCWCFWebResult<NGCWCFWebResultFriendWaitingAcceptList>.GetData( resultText, ref result ) == true )
 		{
 			if( result.ErrorCode == ((int)DefineNGCGamePlay.APIWCFEWB_ERROR_CODE.RESULTCODE__SUCCESS) )
 			{

@@ -31,7 +31,7 @@ public class NGCWCFWebGetPushMessageWhilePlaying : FLWCFWeb
 	protected override void OnSuccess( string resultText )
 	{
 		NGCWCFWebResultGetPushMessageWhilePlaying result = null;
-		if( NGCWCFWebResult<NGCWCFWebResultGetPushMessageWhilePlaying>.GetData( resultText, out result ) == true )
+		if( NGCWCFWebResult<NGCWCFWebResultGetPushMessageWhilePlaying>.GetData( resultText, ref result ) == true )
 		{
 			if( result.ErrorCode == ((int)DefineNGCGamePlay.APIWCFEWB_ERROR_CODE.RESULTCODE__SUCCESS) )
 			{

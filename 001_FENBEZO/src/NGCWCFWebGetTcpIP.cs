@@ -33,7 +33,7 @@ public class NGCWCFWebGetTcpIP : FLWCFWeb
 	protected override void OnSuccess( string resultText )
 	{
 		NGCWCFWebResultGetTcpIP result = null;
-		if( NGCWCFWebResult<NGCWCFWebResultGetTcpIP>.GetData( resultText, out result ) == true )
+		if( NGCWCFWebResult<NGCWCFWebResultGetTcpIP>.GetData( resultText, ref result ) == true )
 		{
             if (m_IsConnectRightNow && NGCPvPMgr.Instance.InGame != null)
             {

@@ -22,7 +22,7 @@ public class NGCWCFWebGuild_ChangeName : FLWCFWeb
 	{
 		NGCWCFWebResultGuild_ChangeName	result	= null;
 
-		if (NGCWCFWebResult<NGCWCFWebResultGuild_ChangeName>.GetData(resultText, out result))
+		if (NGCWCFWebResult<NGCWCFWebResultGuild_ChangeName>.GetData(resultText, ref result))
 		{
 			if (result.ErrorCode == 0)
 			{
@@ -80,7 +80,7 @@ public class NGCWCFWebGuild_ChangeNoty : FLWCFWeb
 	{
 		NGCWCFWebResultDefault result = null;
 
-		if (NGCWCFWebResult<NGCWCFWebResultDefault>.GetData(resultText, out result))
+		if (NGCWCFWebResult<NGCWCFWebResultDefault>.GetData(resultText, ref result))
 		{
 			if (result.ErrorCode == 0)
 			{

@@ -28,7 +28,7 @@ public	class NGCWCFWebGuild_Find : FLWCFWeb
 	{
 		NGCWCFWebResultGuild_Find	result	= null;
 
-		if (NGCWCFWebResult<NGCWCFWebResultGuild_Find>.GetData(resultText, out result))
+		if (NGCWCFWebResult<NGCWCFWebResultGuild_Find>.GetData(resultText, ref result))
 		{
 			if (result.ErrorCode == 0)
 			{

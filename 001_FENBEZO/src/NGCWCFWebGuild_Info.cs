@@ -35,7 +35,7 @@ public class NGCWCFWebGuild_Info : FLWCFWeb
 	{
 		NGCWCFWebResultGuild_Info	result	= null;
 
-		if (NGCWCFWebResult<NGCWCFWebResultGuild_Info>.GetData(resultText, out result))
+		if (NGCWCFWebResult<NGCWCFWebResultGuild_Info>.GetData(resultText, ref result))
 		{
 			if (result.ErrorCode == 0)
 			{

@@ -21,7 +21,7 @@ public class NGCWCFWebGuild_Invite : FLWCFWeb
 	{
 		NGCWCFWebResultDefault	result	= null;
 
-		if (NGCWCFWebResult<NGCWCFWebResultDefault>.GetData(resultText, out result))
+		if (NGCWCFWebResult<NGCWCFWebResultDefault>.GetData(resultText, ref result))
 		{
 			if (result.ErrorCode == 0)
 			{

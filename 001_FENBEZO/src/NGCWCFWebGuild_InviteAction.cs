@@ -24,7 +24,7 @@ public class NGCWCFWebGuild_InviteAction : FLWCFWeb
 	{
 		NGCWCFWebResultDefault	result	= null;
 
-		if (NGCWCFWebResult<NGCWCFWebResultDefault>.GetData(resultText, out result))
+		if (NGCWCFWebResult<NGCWCFWebResultDefault>.GetData(resultText, ref result))
 		{
 			if (result.ErrorCode == 0)
 			{

@@ -28,7 +28,7 @@ public class NGCWCFWebGuild_InviteList : FLWCFWeb
 	{
 		NGCWCFWebResultGuild_InviteList	result	= null;
 
-		if (NGCWCFWebResult<NGCWCFWebResultGuild_InviteList>.GetData(resultText, out result))
+		if (NGCWCFWebResult<NGCWCFWebResultGuild_InviteList>.GetData(resultText, ref result))
 		{
 			if (result.ErrorCode == 0)
 			{

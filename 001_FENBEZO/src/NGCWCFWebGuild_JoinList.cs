@@ -31,7 +31,7 @@ public class NGCWCFWebGuild_JoinList : FLWCFWeb
 	{
 		NGCWCFWebResultGuild_JoinList	result	= null;
 
-		if (NGCWCFWebResult<NGCWCFWebResultGuild_JoinList>.GetData(resultText, out result))
+		if (NGCWCFWebResult<NGCWCFWebResultGuild_JoinList>.GetData(resultText, ref result))
 		{
 			if (result.ErrorCode == 0)
 			{

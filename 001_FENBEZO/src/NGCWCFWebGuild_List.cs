@@ -47,7 +47,7 @@ public class NGCWCFWebGuild_List : FLWCFWeb
 	{
 		NGCWCFWebResultGuild_List	result	= null;
 
-		if (NGCWCFWebResult<NGCWCFWebResultGuild_List>.GetData(resultText, out result))
+		if (NGCWCFWebResult<NGCWCFWebResultGuild_List>.GetData(resultText, ref result))
 		{
 			if (result.ErrorCode == 0)
 			{
@@ -68,7 +68,7 @@ public class NGCWCFWebGuild_List : FLWCFWeb
 	{
 		NGCWCFWebDataGuild_FullInfo	result	= null;
 
-		if (NGCWCFWebResult<NGCWCFWebDataGuild_FullInfo>.GetData(resultText, out result))
+		if (NGCWCFWebResult<NGCWCFWebDataGuild_FullInfo>.GetData(resultText, ref result))
 		{
 			UI_ChaInfo.root.SetGuildinfo(result.GuildInfo);
 		}

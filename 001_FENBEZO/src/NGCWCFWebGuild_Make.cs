@@ -29,7 +29,7 @@ public	class NGCWCFWebGuild_Make : FLWCFWeb
 	{
 		NGCWCFWebResultGuild_Make	result	= null;
 
-		if (NGCWCFWebResult<NGCWCFWebResultGuild_Make>.GetData(resultText, out result))
+		if (NGCWCFWebResult<NGCWCFWebResultGuild_Make>.GetData(resultText, ref result))
 		{
 			if (result.ErrorCode == 0)
 			{

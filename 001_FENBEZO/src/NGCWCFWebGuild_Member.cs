@@ -36,7 +36,7 @@ public class NGCWCFWebGuild_Member : FLWCFWeb
 	{
 		NGCWCFWebResultGuild_Member	result	= null;
 
-		if (NGCWCFWebResult<NGCWCFWebResultGuild_Member>.GetData(resultText, out result))
+		if (NGCWCFWebResult<NGCWCFWebResultGuild_Member>.GetData(resultText, ref result))
 		{
 			if (result.ErrorCode == 0)
 			{

@@ -28,7 +28,7 @@ public class NGCWCFWebGuild_SymbolChange : FLWCFWeb
 	{
 		NGCWCFWebResultDefaultAndGold	result	= null;
 
-		if (NGCWCFWebResult<NGCWCFWebResultDefaultAndGold>.GetData(resultText, out result))
+		if (NGCWCFWebResult<NGCWCFWebResultDefaultAndGold>.GetData(resultText, ref result))
 		{
 			if (result.ErrorCode == 0)
 			{
@@ -88,7 +88,7 @@ public class NGCWCFWebGuild_SymbolList : FLWCFWeb
 	{
 		NGCWCFWebResultGuild_SymbolList	result	= null;
 
-		if (NGCWCFWebResult<NGCWCFWebResultGuild_SymbolList>.GetData(resultText, out result))
+		if (NGCWCFWebResult<NGCWCFWebResultGuild_SymbolList>.GetData(resultText, ref result))
 		{
 			if (result.ErrorCode == 0)
 			{

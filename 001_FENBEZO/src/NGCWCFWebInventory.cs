@@ -32,7 +32,7 @@ public class NGCWCFWebInventory : FLWCFWeb
     protected override void OnSuccess( string resultText )
     {
 		NGCWCFWebResultInventory result = null;
-		if( NGCWCFWebResult<NGCWCFWebResultInventory>.GetData( resultText, out result ) == true )
+		if( NGCWCFWebResult<NGCWCFWebResultInventory>.GetData( resultText, ref result ) == true )
 		{
 			if( result.ErrorCode == ((int)DefineNGCGamePlay.APIWCFEWB_ERROR_CODE.RESULTCODE__SUCCESS) )
 			{

@@ -37,7 +37,7 @@ public class NGCWCFWebInventoryExpend : FLWCFWeb
 	protected override void OnSuccess( string resultText )
 	{
 		NGCWCFWebResultInventoryExpend result = null;
-		if( NGCWCFWebResult<NGCWCFWebResultInventoryExpend>.GetData( resultText, out result ) == true )
+		if( NGCWCFWebResult<NGCWCFWebResultInventoryExpend>.GetData( resultText, ref result ) == true )
 		{
 			if( result.ErrorCode == ((int)DefineNGCGamePlay.APIWCFEWB_ERROR_CODE.RESULTCODE__SUCCESS) )
 			{

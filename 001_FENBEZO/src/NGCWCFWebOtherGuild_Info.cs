@@ -21,7 +21,7 @@ public class NGCWCFWebOtherGuild_Info : FLWCFWeb
 	{
 		NGCWCFWebResultGuild_Info	result	= null;
 
-		if (NGCWCFWebResult<NGCWCFWebResultGuild_Info>.GetData(resultText, out result))
+		if (NGCWCFWebResult<NGCWCFWebResultGuild_Info>.GetData(resultText, ref result))
 		{
 			if (result.ErrorCode == 0)
 			{

@@ -20,7 +20,7 @@ public class NGCWCFWebPvPTournamentRank : FLWCFWeb
     protected override void OnSuccess(string resultText)
     {
         NGCWCFWebResultPvPTournamentRank resultData = null;
-        if (NGCWCFWebResult<NGCWCFWebResultPvPTournamentRank>.GetData(resultText, out resultData) == true)
+        if (NGCWCFWebResult<NGCWCFWebResultPvPTournamentRank>.GetData(resultText, ref resultData) == true)
         {
             if (resultData.ErrorCode == 0)
             {

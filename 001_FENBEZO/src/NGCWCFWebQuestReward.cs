@@ -32,7 +32,7 @@ public class NGCWCFWebQuestReward : FLWCFWeb {
 
     protected override void OnSuccess(string resultText) {
         NGCWCFWebResultQuestReward wcfResult = null;
-        if (NGCWCFWebResult<NGCWCFWebResultQuestReward>.GetData(resultText, out wcfResult)) {
+        if (NGCWCFWebResult<NGCWCFWebResultQuestReward>.GetData(resultText, ref wcfResult)) {
             if (wcfResult.ErrorCode == 0) {
 
                 if(TutorialMgr.Instance.IsMatchPlayingTutorialID(41) == true) {

@@ -21,7 +21,7 @@ public class NGCWCFWebQuestRewardAll : FLWCFWeb {
 
     protected override void OnSuccess(string resultText) {
         NGCWCFWebResultQuestRewardAll wcfResult = null;
-        if (NGCWCFWebResult<NGCWCFWebResultQuestRewardAll>.GetData(resultText, out wcfResult)) {
+        if (NGCWCFWebResult<NGCWCFWebResultQuestRewardAll>.GetData(resultText, ref wcfResult)) {
             if (wcfResult.ErrorCode == 0) {
 
                 if (wcfResult.RecvQuests.Length > 0) {

@@ -52,7 +52,7 @@ public class NGCWCFWebQuickSlotSet : FLWCFWeb
     protected override void OnSuccess(string resultText)
     {
         NGCWCFWebResultQuickSlotSet resultData = null;
-        if (NGCWCFWebResult<NGCWCFWebResultQuickSlotSet>.GetData(resultText, out resultData) == true)
+        if (NGCWCFWebResult<NGCWCFWebResultQuickSlotSet>.GetData(resultText, ref resultData) == true)
         {
             if (resultData.ErrorCode != 0)
             {

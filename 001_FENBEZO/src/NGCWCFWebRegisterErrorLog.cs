@@ -37,7 +37,7 @@ public	class NGCWCFWebRegisterErrorLog : FLWCFWeb
 	{
 		NGCWCFWebResultRegisterErrorLog	result	= null;
 
-		if (NGCWCFWebResult<NGCWCFWebResultRegisterErrorLog>.GetData(resultText, out result))
+		if (NGCWCFWebResult<NGCWCFWebResultRegisterErrorLog>.GetData(resultText, ref result))
 		{
 			NGCErrorCodeMgr.Instance.CompleteSendServer();
 		}

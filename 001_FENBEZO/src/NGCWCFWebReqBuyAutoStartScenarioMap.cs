@@ -51,7 +51,7 @@ public class NGCWCFWebReqBuyAutoStartScenarioMap : FLWCFWeb {
     public static void SetData(FLWCFWeb web, string resultText, BSModalDlgMgr.DelegateFunc callFunc, bool isFree = false )
     {
         NGCWCFWebResultReqBuyAutoStartScenarioMap resultData = null;
-        if (NGCWCFWebResult<NGCWCFWebResultReqBuyAutoStartScenarioMap>.GetData(resultText, out resultData) == true)
+        if (NGCWCFWebResult<NGCWCFWebResultReqBuyAutoStartScenarioMap>.GetData(resultText, ref resultData) == true)
         {
             if (0 == resultData.ErrorCode)
             {

@@ -49,7 +49,7 @@ public class NGCWCFWebReqBuyDefenseLeaderBuff : FLWCFWeb
     protected override void OnSuccess(string resultText)
     {
         NGCWCFWebResultReqBuyDefenseLeaderBuff resultData = null;
-        if (NGCWCFWebResult<NGCWCFWebResultReqBuyDefenseLeaderBuff>.GetData(resultText, out resultData) == true)
+        if (NGCWCFWebResult<NGCWCFWebResultReqBuyDefenseLeaderBuff>.GetData(resultText, ref resultData) == true)
         {
             if (0 == resultData.ErrorCode)
             {

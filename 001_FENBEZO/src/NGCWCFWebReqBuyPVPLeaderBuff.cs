@@ -49,7 +49,7 @@ public class NGCWCFWebReqBuyPVPLeaderBuff : FLWCFWeb
     protected override void OnSuccess(string resultText)
     {
         NGCWCFWebResultReqBuyPVPLeaderBuff resultData = null;
-        if (NGCWCFWebResult<NGCWCFWebResultReqBuyPVPLeaderBuff>.GetData(resultText, out resultData) == true)
+        if (NGCWCFWebResult<NGCWCFWebResultReqBuyPVPLeaderBuff>.GetData(resultText, ref resultData) == true)
         {
             if (0 == resultData.ErrorCode)
             {

@@ -49,7 +49,7 @@ public class NGCWCFWebReqBuyTowerBattleLeaderBuff : FLWCFWeb
     protected override void OnSuccess(string resultText)
     {
         NGCWCFWebResultReqBuyTowerBattleLeaderBuff resultData = null;
-        if (NGCWCFWebResult<NGCWCFWebResultReqBuyTowerBattleLeaderBuff>.GetData(resultText, out resultData) == true)
+        if (NGCWCFWebResult<NGCWCFWebResultReqBuyTowerBattleLeaderBuff>.GetData(resultText, ref resultData) == true)
         {
             if (0 == resultData.ErrorCode)
             {

@@ -39,7 +39,7 @@ public class NGCWCFWebReqUnLockScenarioMap : FLWCFWeb
     protected override void OnSuccess(string resultText)
     {
         NGCWCFWebResultReqUnLockScenarioMap resultData = null;
-        if (NGCWCFWebResult<NGCWCFWebResultReqUnLockScenarioMap>.GetData(resultText, out resultData) == true)
+        if (NGCWCFWebResult<NGCWCFWebResultReqUnLockScenarioMap>.GetData(resultText, ref resultData) == true)
         {
             if(0 == resultData.ErrorCode)
             {

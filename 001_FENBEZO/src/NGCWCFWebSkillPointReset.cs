@@ -37,7 +37,7 @@ public class NGCWCFWebSkillPointReset : FLWCFWeb
     protected override void OnSuccess(string resultText)
     {
         NGCWCFWebResultSkillPointReset resultData = null;
-        if (NGCWCFWebResult<NGCWCFWebResultSkillPointReset>.GetData(resultText, out resultData) == true)
+        if (NGCWCFWebResult<NGCWCFWebResultSkillPointReset>.GetData(resultText, ref resultData) == true)
         {
             if (0 == resultData.ErrorCode)
             {

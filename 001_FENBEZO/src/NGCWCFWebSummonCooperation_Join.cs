@@ -18,7 +18,7 @@ public class NGCWCFWebSummonCooperation_Join : FLWCFWeb {
 
     protected override void OnSuccess(string resultText) {
         NGCWCFWebResultDefault wcfResult = null;
-        if (NGCWCFWebResult<NGCWCFWebResultDefault>.GetData(resultText, out wcfResult)) {
+        if (NGCWCFWebResult<NGCWCFWebResultDefault>.GetData(resultText, ref wcfResult)) {
             if (wcfResult.ErrorCode == 0) {
                 // Success Protocol
                 NGCItemSummon item = LobbyMgr.root.UI_Summon_Board.UI_Cooperation.Item;

@@ -26,7 +26,7 @@ public class NGCWCFWebSummonCooperation_Reward : FLWCFWeb {
 
     protected override void OnSuccess(string resultText) {
         NGCWCFWebResultSummonCooperation_Reward wcfResult = null;
-        if (NGCWCFWebResult<NGCWCFWebResultSummonCooperation_Reward>.GetData(resultText, out wcfResult)) {
+        if (NGCWCFWebResult<NGCWCFWebResultSummonCooperation_Reward>.GetData(resultText, ref wcfResult)) {
             if (wcfResult.ErrorCode == 0) {
                 // Success Protocol
                 NGCItem item = NGCItem.CreateItem(wcfResult.ItemInfo);

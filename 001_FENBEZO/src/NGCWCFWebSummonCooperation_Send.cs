@@ -19,7 +19,7 @@ public class NGCWCFWebSummonCooperation_Send : FLWCFWeb {
 
     protected override void OnSuccess(string resultText) {
         NGCWCFWebResultDefaultAndGold wcfResult = null;
-        if (NGCWCFWebResult<NGCWCFWebResultDefaultAndGold>.GetData(resultText, out wcfResult)) {
+        if (NGCWCFWebResult<NGCWCFWebResultDefaultAndGold>.GetData(resultText, ref wcfResult)) {
             if (wcfResult.ErrorCode == 0) {
                 // Success Protocol
                 NGCCharacterMgr.Instance.Gold = wcfResult.Gold;

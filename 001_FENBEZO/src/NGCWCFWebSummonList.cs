@@ -26,7 +26,7 @@ public class NGCWCFWebSummonList : FLWCFWeb {
 
     protected override void OnSuccess(string resultText) {
         NGCWCFWebResultSummonList wcfResult = null;
-        if (NGCWCFWebResult<NGCWCFWebResultSummonList>.GetData(resultText, out wcfResult)) {
+        if (NGCWCFWebResult<NGCWCFWebResultSummonList>.GetData(resultText, ref wcfResult)) {
             if (wcfResult.ErrorCode == 0) {
                 List<NGCItemSummon> itemList = new List<NGCItemSummon>();
                 for (int i = 0; i < wcfResult.Items.Length; i++) {

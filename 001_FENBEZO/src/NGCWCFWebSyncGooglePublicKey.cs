@@ -46,7 +46,7 @@ public class NGCWCFWebSyncGooglePublicKey : FLWCFWeb
     protected override void OnSuccess(string resultText)
     {
         NGCWCFWebResultSyncGooglePublicKey resultData = null;
-        if (NGCWCFWebResult<NGCWCFWebResultSyncGooglePublicKey>.GetData(resultText, out resultData) == true)
+        if (NGCWCFWebResult<NGCWCFWebResultSyncGooglePublicKey>.GetData(resultText, ref resultData) == true)
         {
             if (resultData.ErrorCode == 0)
             {

@@ -59,7 +59,7 @@ public class NGCWCFWebWorldBossJoinList : FLWCFWeb
 	protected override void OnSuccess(string resultText)
 	{
         NGCWCFWebResultWorldBossJoinList resultData = null;
-        if(NGCWCFWebResult<NGCWCFWebResultWorldBossJoinList>.GetData(resultText, out resultData))
+        if(NGCWCFWebResult<NGCWCFWebResultWorldBossJoinList>.GetData(resultText, ref resultData))
         {
             if (0 == resultData.ErrorCode)
 		    {

@@ -59,7 +59,7 @@ public class NGCWCFWebWorldBossMapList : FLWCFWeb
 	protected override void OnSuccess(string resultText)
 	{
         NGCWCFWebResultWorldBossMapList resultData = null;
-        if (NGCWCFWebResult<NGCWCFWebResultWorldBossMapList>.GetData(resultText, out resultData))
+        if (NGCWCFWebResult<NGCWCFWebResultWorldBossMapList>.GetData(resultText, ref resultData))
         {
             if (0 == resultData.ErrorCode)
 		    {

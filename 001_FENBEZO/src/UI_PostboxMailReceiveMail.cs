@@ -76,7 +76,7 @@ public class UI_PostboxMailReceiveMail : UI_PostboxMailEntity {
 			// 아이템일 때.
 			if (vo_.attachType == (int)DefineNGCGamePlay.E_REWARD_TYPE.ITEM) {
 				NGCWCFWebTempItem tempItem = null;
-				NGCWCFWebResult<NGCWCFWebTempItem>.GetData(vo_.attachInfo, out tempItem);
+				NGCWCFWebResult<NGCWCFWebTempItem>.GetData(vo_.attachInfo, ref tempItem);
 
 				// 행운상자, 명성훈장일 때만 아이템명이 들어간다.
 				if (NGCItem.GetItemTypeByID(tempItem.ID) == DefineNGCGamePlay.ITEM_TYPE.RANDOM_BOX ||

@@ -50,7 +50,7 @@ public class NGCWCFWebCardBTSetDeck : SolriRel.FLWCFWeb
 	{
 		NGCWCFWebResultSetDeck webResult = null;
 
-		if(NGCWCFWebResult<NGCWCFWebResultSetDeck>.GetData(resultText, out webResult))
+		if(NGCWCFWebResult<NGCWCFWebResultSetDeck>.GetData(resultText, ref webResult))
 		{
 			if(webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.NONE)
 			{
