@@ -61,7 +61,7 @@ public class BSFSMActionMonDie :
 			// 보스 몬스터인 경우 사망씬이 있는지
 			NGCDBMonsterBoss bossData	= (NGCDBMonsterBoss)oneself.DBMonster;
 			
-			if(bossData.ClearCutSceneType != NGCDefine.BOSS_CLEAR_CUT_SCENE.NONE)
+			if(bossData.ClearCutSceneType != (int)NGCDefine.BOSS_CLEAR_CUT_SCENE.NONE)
 			{
 				state.Fsm.ChangeState(ComBSMonster.StateType.STATE_DIE_CLEAR);
 				

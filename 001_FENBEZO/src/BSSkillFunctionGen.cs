@@ -883,7 +883,7 @@ public class BSSkillFunctionGen
 				return false;
 			}
 
-			if (bsMon.DBMonster.BE_ATTACKED_TYPE == DefineNGCGamePlay.MON_DATA_BE_ATTACKED_TYPE.ACTIVE)
+			if (bsMon.DBMonster.BE_ATTACKED_TYPE == DefineNGCGamePlay.MON_DATA_BE_ATTACKED_TYPE.APPLY_EFFECT_ALWAYS)
 			{
 				return true;					
 			}

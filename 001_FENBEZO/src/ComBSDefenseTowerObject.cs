@@ -34,7 +34,7 @@ public class ComBSDefenseTowerObject : ComBSStructureObject
 			return false;
 
 		// ID Number -------------------------------------
-		this.bsOBType = (UInt32)(DefineGamePlay.BS_OBJECT_TYPE.DEFENSE_TOWER);
+		this.bsOBType = (DefineGamePlay.BS_OBJECT_TYPE.DEFENSE_TOWER);
 
 		m_ShaderHit = gameObject.AddComponent<ComBSShaderHit>();
 		if( m_ShaderHit == null )

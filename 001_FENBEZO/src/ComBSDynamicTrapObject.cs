@@ -45,7 +45,7 @@ public class ComBSDynamicTrapObject : ComBSStructureObject
 		OnResetData();
 		
 		// ID Number -------------------------------------
-		this.bsOBType = (UInt32)(DefineGamePlay.BS_OBJECT_TYPE.DYNAMIC_TRAP);
+		this.bsOBType = (DefineGamePlay.BS_OBJECT_TYPE.DYNAMIC_TRAP);
 		
 		return true;
 	}

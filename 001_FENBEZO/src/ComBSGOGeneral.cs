@@ -8,7 +8,7 @@ public class ComBSGOGeneral : ComBSGameObject
 	private void Awake()
 	{	
 		// ID Number -------------------------------------
-		this.bsOBType = (UInt32)(DefineGamePlay.BS_OBJECT_TYPE.GPOBJECT_GENERAL);
+		this.bsOBType = (DefineGamePlay.BS_OBJECT_TYPE.GPOBJECT_GENERAL);
 
 		OnAwake();
 	}

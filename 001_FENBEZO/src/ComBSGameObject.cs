@@ -57,7 +57,7 @@ public class ComBSGameObject : ComBSObject
 		}
 
 		if(gameObject.layer == 14) {
-			this.bsOBType = (UInt32)(DefineGamePlay.BS_OBJECT_TYPE.GPOBJECT_BREAKABLE);
+			this.bsOBType = (DefineGamePlay.BS_OBJECT_TYPE.GPOBJECT_BREAKABLE);
 			isDestory = true;
 		}
 

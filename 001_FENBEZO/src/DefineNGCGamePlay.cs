@@ -129,6 +129,7 @@ public class DefineNGCGamePlay
 		SPECAIL,
 		CARD_BATTLE,
 		PVP,
+		BEGIN,	// 값은 근거 없음 (UI_BattleMode 만 읽음)
 	}
 
 	// 지역 ID

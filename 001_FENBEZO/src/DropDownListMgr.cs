@@ -48,7 +48,7 @@ public class DropDownListMgr : MonoBehaviour
 	{
 		Test();
 		
-		if(this.closeProc.Process() == true)
+		if(this.closeProc.Process(null, null) == true)
 		{
 			Close();
 		}

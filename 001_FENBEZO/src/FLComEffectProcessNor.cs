@@ -28,7 +28,7 @@ public class FLComEffectProcessNor : FLComEffectProcess
     //-------------------------------------------------------------------------
     protected override bool OnInitialize()
     {
-        timeEvent.Initialize(base.gameObject);
+        timeEvent.Initialize(base.gameObject, 0.0f, false);
         isCallDestory = false;
 
         Attach();

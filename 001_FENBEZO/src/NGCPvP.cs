@@ -671,7 +671,7 @@ public class NGCPvPPlayerInfo
     {
         if (NGCUIInGamePanelPlay.root != null)
         {
-            NGCUIInGamePanelPlay.root.DropOtherPlayerOnPvP(m_UID);
+            NGCUIInGamePanelPlay.root.DropOtherPlayerOnPvP(m_UID, m_IsMine);
         }
     }
 

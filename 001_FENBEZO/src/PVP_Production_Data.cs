@@ -203,7 +203,7 @@ public class PVP_Production_Data_KeyFrame
 	public PVP_Production_Data_KeyFrame_Type keyFrameType = PVP_Production_Data_KeyFrame_Type.NULL;
 	public int resourceID = 0; // 실제 사용되는 resource id
 	public string resourceFileName;
-	public PVP_Production_Animation_Root animationRoot = null;
+	public PVP_Production_Animation_Root animationRoot = PVP_Production_Animation_Root.NULL;
 	public bool useMirror = false; // 거울 여부
 	public bool fixedPosition = false;
 	

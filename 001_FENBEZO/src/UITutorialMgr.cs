@@ -53,10 +53,10 @@ public class UITutorialMgr : MonoBehaviour
         ArrowDir(Vector3.zero, DefineTutorial.ARROW_DIR.TOP, false);
         ArrowDir(Vector3.zero, DefineTutorial.ARROW_DIR.LEFT, false);
         ArrowDir(Vector3.zero, DefineTutorial.ARROW_DIR.RIGHT, false);
-        GetTextWindowUILabel(DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_BASE_L, 0, false, new Rect(0, 0, 0, 0));
-        GetTextWindowUILabel(DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_BASE_C, 0, false, new Rect(0, 0, 0, 0));
-        GetTextWindowUILabel(DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_BASE_R, 0, false, new Rect(0, 0, 0, 0));
-        GetTextWindowUILabel(DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_InGAME, 0, false, new Rect(0, 0, 0, 0));
+        GetTextWindowUILabel((int)DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_BASE_L, 0, false, new Rect(0, 0, 0, 0));
+        GetTextWindowUILabel((int)DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_BASE_C, 0, false, new Rect(0, 0, 0, 0));
+        GetTextWindowUILabel((int)DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_BASE_R, 0, false, new Rect(0, 0, 0, 0));
+        GetTextWindowUILabel((int)DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_InGAME, 0, false, new Rect(0, 0, 0, 0));
         SetObjectTextSpeaker(false, Vector3.zero, false);
         setHighLight(true, 0, new Rect(0,0,0,0), null, false);
         setHighLight(true, 1, new Rect(0, 0, 0, 0), null, false);
@@ -227,19 +227,19 @@ public class UITutorialMgr : MonoBehaviour
     {
 
         UILabel label = null;    
-        if (type_ == DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_BASE_L)
+        if (type_ == (int)DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_BASE_L)
         {
            label =  setTextWindow_Sliced_L(type_, fontSize_, active_, rect_);
         }
-        else if (type_ == DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_BASE_R)
+        else if (type_ == (int)DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_BASE_R)
         {
             label = setTextWindow_Sliced_R(type_, fontSize_, active_, rect_);
         }
-        else if (type_ == DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_BASE_C)
+        else if (type_ == (int)DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_BASE_C)
         {
             label =   setTextWindow_Sliced_C(type_, fontSize_, active_, rect_);
         }
-        else if (type_ == DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_InGAME)
+        else if (type_ == (int)DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_InGAME)
         {
             label =  setTextWindow_Fixed(type_, active_, rect_);
         }
@@ -365,25 +365,25 @@ public class UITutorialMgr : MonoBehaviour
 
     public void finishTextWindow_Sliced_C()
     {
-        UI_TextWindow info = TextWindows[DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_BASE_C];
+        UI_TextWindow info = TextWindows[(int)DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_BASE_C];
         info.speechEnd() ;
     }
 
     public void finishTextWindow_Sliced_L()
     {
-        UI_TextWindow info = TextWindows[DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_BASE_L];
+        UI_TextWindow info = TextWindows[(int)DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_BASE_L];
         info.speechEnd() ;
     }
 
     public void finishTextWindow_Sliced_R()
     {
-        UI_TextWindow info = TextWindows[DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_BASE_R];
+        UI_TextWindow info = TextWindows[(int)DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_BASE_R];
         info.speechEnd() ;
     }
 
     public void finishTextWindow_Fixed()
     {
-        UI_TextWindow info = TextWindows[DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_InGAME];
+        UI_TextWindow info = TextWindows[(int)DefineTutorial.TEXT_WINDOW_TYPE.SECNARIO_InGAME];
         info.speechEnd();
     }
 

@@ -58,7 +58,7 @@ public class UI_Item_OptionChangeResult : UI_ActionControl_Popup
         }
 			
 
-		m_laCost.text = m_targetItem.GetOptionChangeCost().ChangeWon();
+		m_laCost.text = DefineNGCGamePlay.ChangeWon(m_targetItem.GetOptionChangeCost());
 
 		m_objResult.SetActive(true);
     }

@@ -92,7 +92,7 @@ namespace SolriRel
 		// idx: 이펙트 리스트에 있는 이펙트 인덱스
 		// args : 오브젝트 생성시 필요한 인자들
 		// isChildRotate : 자식 오브젝트의 파티클의 회전값도 설정한다
-		public GameObject MakeEffect(int idx, GameObject haveEffectGO, Vector3 srcPos, object args, 
+		public GameObject MakeEffect(int idx, GameObject haveEffectGO, Vector3 srcPos, object args = null, 
 			DelegateCompleteFunc completeFunc = null, object completeArgs = null, bool isChildRotate = false)
 		{
 			return MakeEffect(idx, haveEffectGO, null, true, srcPos, null, 0.0f, args, completeFunc, completeArgs, isChildRotate);
