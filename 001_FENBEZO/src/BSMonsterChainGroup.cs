@@ -132,7 +132,7 @@ public class BSMonsterChain
 			targetPos.y += 0.5f;
 			
 			ComBSCharacter character = ComBSMainPlayer.root.BSCharacter;
-		    List<ComBSUnitHitCollider> hitCollider = character.ComHitColliders;
+		    ComBSUnitHitCollider[] hitCollider = character.ComHitColliders;
 		    
 			Vector3 dir = (targetPos - startPos);
 			Ray ray = new Ray(startPos, dir.normalized);

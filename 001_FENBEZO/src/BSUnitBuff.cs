@@ -35,7 +35,7 @@ public class BSUnitBuff
 		this.deBuffList.Clear ();
 	}
 
-	public bool AddBuff (ComBSUnit src, ComBSUnit dest, BSSkill bsSkill, BSDBBuffInfo info, BSBuffAttackerArgs attkerArgs)
+	public bool AddBuff (ComBSUnit src, ComBSUnit dest, BSSkill bsSkill, BSDBBuffInfo info, BSBuffAttackerArgs attkerArgs = null)
 	{
 		if (info.Type == DefineGamePlay.SKILL_BUFF_TYPE.BUFF) {
 				BSBuff buff = this.GetBuff (info);

@@ -644,7 +644,7 @@ public class ComNGCApp : MonoBehaviour
         }
         else
         {
-            BuiltInSystemText.ShowDlg(DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.EXIT_GAME, string.Empty, Terminate);
+            BuiltInSystemText.ShowDlg(DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.EXIT_GAME, string.Empty, Terminate, null);
         }
     }
 }

@@ -588,7 +588,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 			string strCount = string.Format( "{0}/{1}", pb.currentMember, pb.maxMember );
 			LobbyMgr.root.selPvPMode.UI_Popup.ShowSingleMatching( strCount );
 			matchUserMaxCount = (int)pb.maxMember;
-			NGCWCFWebMgr.Instance.EndProcess();
+			NGCWCFWebMgr.Instance.EndProcess(null);
 		}
 		else
 		{

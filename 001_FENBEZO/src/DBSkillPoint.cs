@@ -22,9 +22,4 @@ public class DBSkillPoint
         this.Order = Order;
         this.Level = Level;
     }
-
-    public DBSkillPoint(DefineNGCGamePlay.SKILL_POINT_TYPE Type, int Order, int Level)
-        : this((int)Type, Order, Level)
-    {
-    }
 }

@@ -293,7 +293,7 @@ public class NGCUIInGamePanelStageResult : NGCUIInGamePanel
     public void TaskUILevelUP(object arg)
     {
     	m_LevelupAndQuest.setLevelBlock(NGCCharacterMgr.Instance.ChaInfo.Level,
-    									NGCDataMgr.Instance.DBNLevelListB.Get(new DBLevel ((int)NGCCharacterMgr.Instance.ChaInfo.Class, (int)NGCCharacterMgr.Instance.ChaInfo.Level), new DBLevelComparer ()).AddSkillPoint,
+    									NGCDataMgr.Instance.DBNLevelListB.Get(new DBLevel (NGCCharacterMgr.Instance.ChaInfo.Class, (int)NGCCharacterMgr.Instance.ChaInfo.Level), new DBLevelComparer ()).AddSkillPoint,
     									FinishProcess);
     }
     

@@ -114,7 +114,7 @@ public class NGCWCFWebPost : FLWCFWeb
                 UI_Postbox.Instance.MyMailCntFromServer = post_req_data_.Count;
                 if (post_req_data_.AttachType == 7)//자동 스토리
                 {
-                    NGCWCFWebReqBuyAutoStartScenarioMap.SetData(this, resultText);
+                    NGCWCFWebReqBuyAutoStartScenarioMap.SetData(this, resultText, null, true);
                     UI_Postbox.Instance.resultConfirmMail(post_vo, post_req_data_, false);
                 }
                 else {

@@ -154,11 +154,11 @@ public class UI_Item_EnchanResult : UI_ActionControl_Popup
             }
             int ehchantItemCnt = dbEnchant.EhchantItemCnt;
             m_laEnchanStone.text = ((takeCount >= ehchantItemCnt) ? "[FFFFFF]" : "[FF0000]");
-            m_laEnchanStone.text += SolriRel.FLLocalizeMgr.Instance.Find(212110007u, new object[]
+            m_laEnchanStone.text += SolriRel.FLLocalizeMgr.Instance.Find(212110007, new object[]
             {
                 ehchantItemCnt
             });
-            m_laEnchanStoneHaveCnt.text = SolriRel.FLLocalizeMgr.Instance.Find(212110008u, new object[]
+            m_laEnchanStoneHaveCnt.text = SolriRel.FLLocalizeMgr.Instance.Find(212110008, new object[]
             {
                 takeCount
             });

@@ -86,7 +86,7 @@ namespace SolriRel
 		public void Initialize(FLTrigger trigger)
 		{
 			// The trigger is set before the elements initialize, because
-			// FLTriggerConditionElementState reads Condition.Trigger.id when it logs a missing
+			// FLTriggerConditionElementState reads Condition.Trigger.triggerID when it logs a missing
 			// state component.
 			this.trigger = trigger;
 
@@ -214,7 +214,7 @@ namespace SolriRel
 			if (comState == null)
 			{
 				SolriRelCore.DebugLogError( string.Format("름트리거 {0} : 트리거 상태 {1}가 없음",
-				                                        Condition.Trigger.id,state));
+				                                        Condition.Trigger.triggerID,state));
 			}
 		}
 		#endregion

@@ -65,6 +65,8 @@ namespace SolriRel
         #region Abstract Method
         protected abstract void OnAppPause(bool isPause);
         protected virtual void OnUpdate() { }
+        // 로딩 레벨의 비동기 로드가 끝나면 MySceneMobileMgr 가 부른다 (Android); 필요한 앱이 재정의
+        public virtual void LoadCompleteEvent() { }
         #endregion Abstract Method
 
         #region Event
