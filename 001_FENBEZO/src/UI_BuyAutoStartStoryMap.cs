@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using SolriRel;
+using FENBEZO;
 
 [System.Serializable]
 public class UI_AutoStartItemData

@@ -43,6 +43,12 @@ namespace FENBEZO
             fileHandle.Flush();
         }
 
+        // 한 줄 메시지를 로그 창에 보인다 (파일 없이)
+        public static void Show(string content)
+        {
+            Debug.Log(content);
+        }
+
         public void Release()
         {
             if (fileHandle == null)
