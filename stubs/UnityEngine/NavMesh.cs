@@ -103,13 +103,6 @@ namespace UnityEngine
 
 		public void Move(Vector3 offset) { transform.position += offset; }
 
-		// No baked mesh: the agent stands on none, so no edge is found.
-		public bool FindClosestEdge(out NavMeshHit hit)
-		{
-			hit = new NavMeshHit { position = transform.position, distance = float.PositiveInfinity };
-			return false;
-		}
-
 		internal void Step(float dt)
 		{
 			if (!m_HasPath || isStopped || !enabled || !gameObject.activeInHierarchy) { velocity = Vector3.zero; return; }
