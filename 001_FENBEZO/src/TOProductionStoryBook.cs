@@ -26,6 +26,6 @@ public class TOProductionStoryBook : TutorialProcess<TOProductionData>
     }
     
     void FinishFunc() {
-        TutorialMgr.Instance.recvEvent(EventType.STORY_BOOK_FINISH, 0);
+        TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_MSG.STORYBOOK_COMPLETE, 0);
     }
 }

@@ -13,6 +13,9 @@ public class UIPanel : MonoBehaviour
 		set { mAlpha = Mathf.Clamp01(value); }
 	}
 
+	/// <summary>Draw order among panels (higher draws on top); kept for the callers that raise a panel.</summary>
+	public int depth { get; set; }
+
 	public Vector4 clipRange
 	{
 		get { return mClipRange; }
