@@ -5,6 +5,7 @@ using UnityEngine;
 public class UIPanel : MonoBehaviour
 {
 	float mAlpha = 1f;
+	int mDepth = 0;
 	Vector4 mClipRange = new Vector4(0f, 0f, 300f, 200f);
 
 	public float alpha
@@ -13,8 +14,12 @@ public class UIPanel : MonoBehaviour
 		set { mAlpha = Mathf.Clamp01(value); }
 	}
 
-	/// <summary>Draw order among panels (higher draws on top); kept for the callers that raise a panel.</summary>
-	public int depth { get; set; }
+	/// <summary>The panel's draw order among panels; kept, since nothing is drawn.</summary>
+	public int depth
+	{
+		get { return mDepth; }
+		set { mDepth = value; }
+	}
 
 	public Vector4 clipRange
 	{
