@@ -212,8 +212,8 @@ public class PVP_Production_Data_KeyFrame
 	public string callBackMsg2 = string.Empty;
 	
 	/// <summary>
-	/// Matches the field initializers; id, groupId and resourceID stay 0, and resourceFileName and
-	/// animationRoot stay null.
+	/// Matches the field initializers; id, groupId and resourceID stay 0, resourceFileName stays null and
+	/// animationRoot stays NULL.
 	/// </summary>
 	public PVP_Production_Data_KeyFrame()
 	{
