@@ -233,7 +233,7 @@ public class PVP_Production_Data_KeyFrame
 		keyFrameType = data_.keyFrameType;
 		resourceID = data_.resourceID;
 		resourceFileName = data_.resourceFileName;
-		// The animation root is shared, not cloned, so changes to it show in both keyframes.
+		// The animation root is an enum value, so it is copied as is.
 		animationRoot = data_.animationRoot;
 		useMirror = data_.useMirror;
 		fixedPosition = data_.fixedPosition;
