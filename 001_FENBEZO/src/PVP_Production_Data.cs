@@ -203,7 +203,7 @@ public class PVP_Production_Data_KeyFrame
 	public PVP_Production_Data_KeyFrame_Type keyFrameType = PVP_Production_Data_KeyFrame_Type.NULL;
 	public int resourceID = 0; // 실제 사용되는 resource id
 	public string resourceFileName;
-	public PVP_Production_Animation_Root animationRoot = null;
+	public PVP_Production_Animation_Root animationRoot = PVP_Production_Animation_Root.NULL;
 	public bool useMirror = false; // 거울 여부
 	public bool fixedPosition = false;
 	
@@ -212,8 +212,8 @@ public class PVP_Production_Data_KeyFrame
 	public string callBackMsg2 = string.Empty;
 	
 	/// <summary>
-	/// Matches the field initializers; id, groupId and resourceID stay 0, and resourceFileName and
-	/// animationRoot stay null.
+	/// Matches the field initializers; id, groupId and resourceID stay 0, resourceFileName stays null and
+	/// animationRoot stays NULL.
 	/// </summary>
 	public PVP_Production_Data_KeyFrame()
 	{
@@ -233,7 +233,7 @@ public class PVP_Production_Data_KeyFrame
 		keyFrameType = data_.keyFrameType;
 		resourceID = data_.resourceID;
 		resourceFileName = data_.resourceFileName;
-		// The animation root is shared, not cloned, so changes to it show in both keyframes.
+		// The animation root is an enum value, so it is copied as is.
 		animationRoot = data_.animationRoot;
 		useMirror = data_.useMirror;
 		fixedPosition = data_.fixedPosition;
