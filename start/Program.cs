@@ -201,12 +201,7 @@ static class Program
 		public void AddTo(GameObject go)
 		{
 			Component c = go.AddComponent(m_Class);
-			if (c == null)
-			{
-				Debug.LogWarning("The referenced script (" + m_Class + ") on object '" + go.name + "' is missing!");
-				return;
-			}
-			Serialized.Apply(c, m_Values, 0);
+			if (c != null) Serialized.Apply(c, m_Values, 0);
 		}
 	}
 
