@@ -17,13 +17,14 @@ using UnityEngine;
 static class Program
 {
 	// The bootstrap scene. ComNGCApp's object holds the scripts that ComNGCApp finds beside itself or that stay
-	// with it for the whole run (it alone is kept by DontDestroyOnLoad, with BSModalDlgMgr's); the modal UI has
-	// its child "Camera"; the scene object holds the first scene script, which later sets swap for theirs.
+	// with it for the whole run; the modal UI (kept by DontDestroyOnLoad) holds its child "Camera" and the panels
+	// that the code looks up by tag in m_EntityArray; the system dialog and the title/patch UI have the widgets
+	// their fields name; the scene object holds the first scene script, which later sets swap for theirs.
 	static SceneObject[] BootstrapScene()
 	{
 		return new[]
 		{
-			new SceneObject("ComNGCApp",
+			new SceneObject("ComNGCApp", Scripts(
 				new Script("ComNGCApp", new Fields
 				{
 					{ "isHttpEncryption", false },
@@ -48,14 +49,64 @@ static class Program
 				new Script("ComNGCBuiltInSystemText", SystemTexts()),
 				new Script("ComNGCNetIFPvPRoot"),
 				new Script("ComLobbySound"),
-				new Script("ComNGCAntiCheatMgr")),
-			new SceneObject("BSModalDlgMgr", new[] { new Script("BSModalDlgMgr") },
-				new SceneObject("Camera", new Script("Camera"))),
-			new SceneObject("BSModalSystemDlgMgr", new Script("BSModalSystemDlgMgr")),
-			new SceneObject("BSLoginMgr", new Script("BSLoginMgr")),
-			new SceneObject("Scene_ComNGCSceneIntro", new Script("ComNGCSceneIntro")),
+				new Script("ComNGCAntiCheatMgr"))),
+			new SceneObject("BSModalDlgMgr", Scripts(
+				new Script("BSModalDlgMgr", new Fields
+				{
+					{ "m_Depth", 50 },
+					{ "m_EntityArray", new object[] { Ref("BSModalDlgMgr/BSModalDlgPanel"), Ref("BSModalDlgMgr/BSProgressPanel"),
+						Ref("BSModalDlgMgr/BSModalScreenLockPanel"), Ref("BSModalDlgMgr/BSModalDlgPanelAutoRepeatTimer"),
+						Ref("BSModalDlgMgr/UIQuestCompletePanel"), Ref("BSModalDlgMgr/UI_Option") } },
+				})),
+				new SceneObject("Camera", Scripts(new Script("Camera"), new Script("UICamera"))),
+				new SceneObject("BSModalDlgPanel", Scripts(new Script("UIPanel"), new Script("BSModalDlgPanel", new Fields
+					{
+						{ "obBN_Ok", Ref("BSModalDlgMgr/BSModalDlgPanel/BN_Ok") }, { "obBN_Cancel", Ref("BSModalDlgMgr/BSModalDlgPanel/BN_Cancel") },
+						{ "labelOk", Ref("BSModalDlgMgr/BSModalDlgPanel/BN_Ok/Label") }, { "labelCancel", Ref("BSModalDlgMgr/BSModalDlgPanel/BN_Cancel/Label") },
+						{ "labelContent", Ref("BSModalDlgMgr/BSModalDlgPanel/Content") }, { "labelTitle", Ref("BSModalDlgMgr/BSModalDlgPanel/Title") },
+						{ "panelMain", Ref("BSModalDlgMgr/BSModalDlgPanel") },
+					})),
+					Button("BN_Ok"), Button("BN_Cancel"), Label("Content"), Label("Title")),
+				new SceneObject("BSProgressPanel", Scripts(new Script("UIPanel"), new Script("BSProgressPanel", new Fields
+					{ { "maskGO", Ref("BSModalDlgMgr/BSProgressPanel/Mask") }, { "progressGO", Ref("BSModalDlgMgr/BSProgressPanel/Progress") } })),
+					new SceneObject("Mask", Scripts(new Script("UISprite"))), new SceneObject("Progress", Scripts(new Script("UISprite")))),
+				new SceneObject("BSModalScreenLockPanel", Scripts(new Script("UIPanel"), new Script("BSModalScreenLockPanel"))),
+				new SceneObject("BSModalDlgPanelAutoRepeatTimer", Scripts(new Script("UIPanel"), new Script("BSModalDlgPanelAutoRepeatTimer", new Fields
+					{ { "labelTimer", Ref("BSModalDlgMgr/BSModalDlgPanelAutoRepeatTimer/Timer") } })),
+					Label("Timer")),
+				new SceneObject("UIQuestCompletePanel", Scripts(new Script("UIPanel"), new Script("UIQuestCompletePanel", new Fields
+					{ { "m_Scroll", Ref("BSModalDlgMgr/UIQuestCompletePanel/Scroll") }, { "m_Grid", Ref("BSModalDlgMgr/UIQuestCompletePanel/Scroll/Grid") } })),
+					new SceneObject("Scroll", Scripts(new Script("UIScrollView")), new SceneObject("Grid", Scripts()))),
+				new SceneObject("UI_Option", Scripts(new Script("UIPanel"), new Script("UI_Option")))),
+			new SceneObject("BSModalSystemDlgMgr", Scripts(new Script("UIPanel"), new Script("BSModalSystemDlgMgr", new Fields
+				{
+					{ "objDlg", Ref("BSModalSystemDlgMgr/Dlg") },
+					{ "obBN_Ok", Ref("BSModalSystemDlgMgr/Dlg/BN_Ok") }, { "obBN_Cancel", Ref("BSModalSystemDlgMgr/Dlg/BN_Cancel") },
+					{ "labelOk", Ref("BSModalSystemDlgMgr/Dlg/BN_Ok/Label") }, { "labelCancel", Ref("BSModalSystemDlgMgr/Dlg/BN_Cancel/Label") },
+					{ "labelContent", Ref("BSModalSystemDlgMgr/Dlg/Content") },
+				})),
+				new SceneObject("Dlg", Scripts(), Button("BN_Ok"), Button("BN_Cancel"), Label("Content"))),
+			new SceneObject("BSLoginMgr", Scripts(new Script("UIPanel"), new Script("BSLoginMgr", new Fields
+				{
+					{ "objBG", Ref("BSLoginMgr/BG") }, { "objProgress", Ref("BSLoginMgr/Progress") }, { "objTitle", Ref("BSLoginMgr/Title") },
+					{ "progressBar", Ref("BSLoginMgr/Progress/Bar") }, { "labelProgress", Ref("BSLoginMgr/Progress/Percent") },
+					{ "labelDesc", Ref("BSLoginMgr/Progress/Desc") }, { "labelVersion", Ref("BSLoginMgr/Version") },
+				})),
+				new SceneObject("BG", Scripts(new Script("UITexture"))),
+				new SceneObject("Progress", Scripts(), new SceneObject("Bar", Scripts(new Script("UISlider"))), Label("Percent"), Label("Desc")),
+				new SceneObject("Title", Scripts(new Script("UISprite"))),
+				Label("Version")),
+			new SceneObject("Scene_ComNGCSceneIntro", Scripts(new Script("ComNGCSceneIntro"))),
 		};
 	}
+
+	static Script[] Scripts(params Script[] scripts) { return scripts; }
+
+	static ObjectRef Ref(string path) { return new ObjectRef(path); }
+
+	static SceneObject Label(string name) { return new SceneObject(name, Scripts(new Script("UILabel"))); }
+
+	static SceneObject Button(string name) { return new SceneObject(name, Scripts(new Script("UIButton")), Label("Label")); }
 
 	// ComNGCApp.resourceFileNameList: each scene's ID and Unity scene name (NGCSystemSceneInfo).
 	static object[] SceneList()
@@ -111,6 +162,9 @@ static class Program
 			return 0;
 		}
 
+		// Unity has every script assembly loaded before a scene names its scripts.
+		foreach (AssemblyName name in app.Assembly.GetReferencedAssemblies()) Assembly.Load(name);
+
 		// The settings that point the game at this machine, before any script wakes.
 		foreach (string field in new[] { "SERVER_URL_DEVELOP", "SERVER_URL_KD", "SERVER_URL_YH", "SERVER_URL_YSK", "SERVER_URL_PHONE_STAGE",
 			"SERVER_URL_PHONE_USA", "SERVER_URL_PHONE_SERVICE", "SERVER_URL", "SERVER_ERROR_URL_DEVELOP", "SERVER_ERROR_URL_IFUN_PHONE", "SERVER_ERROR_URL" })
@@ -124,8 +178,10 @@ static class Program
 
 		// Load the scene: every object is built inactive with its inspector values, then the objects are
 		// activated in order, which wakes their scripts (Awake, OnEnable) as Unity does on a scene load.
+		SceneLoad load = new SceneLoad();
 		List<GameObject> roots = new List<GameObject>();
-		foreach (SceneObject so in BootstrapScene()) roots.Add(so.Build(null));
+		foreach (SceneObject so in BootstrapScene()) roots.Add(so.Build(null, "", load));
+		load.ApplyValues();
 		foreach (GameObject go in roots) go.SetActive(true);
 
 		int ran = FrameLoop.Run(frames);
@@ -166,8 +222,6 @@ static class Program
 		readonly Script[] m_Scripts;
 		readonly SceneObject[] m_Children;
 
-		public SceneObject(string name, params Script[] scripts) : this(name, scripts, new SceneObject[0]) { }
-
 		public SceneObject(string name, Script[] scripts, params SceneObject[] children)
 		{
 			m_Name = name;
@@ -175,13 +229,20 @@ static class Program
 			m_Children = children;
 		}
 
-		public GameObject Build(Transform parent)
+		// Builds the object inactive with its scripts (their values are set once every object exists).
+		public GameObject Build(Transform parent, string parentPath, SceneLoad load)
 		{
 			GameObject go = new GameObject(m_Name);
 			go.SetActive(false);
 			if (parent != null) go.transform.parent = parent;
-			foreach (Script s in m_Scripts) s.AddTo(go);
-			foreach (SceneObject child in m_Children) child.Build(go.transform).SetActive(true);
+			string path = parentPath + m_Name;
+			load.Objects[path] = go;
+			foreach (Script s in m_Scripts)
+			{
+				Component c = go.AddComponent(s.Class);
+				if (c != null) load.Values.Add(new KeyValuePair<Component, Fields>(c, s.Values));
+			}
+			foreach (SceneObject child in m_Children) child.Build(go.transform, path + "/", load).SetActive(true);
 			return go;
 		}
 	}
@@ -189,24 +250,39 @@ static class Program
 	// A script on an object, named by class, with its inspector values.
 	sealed class Script
 	{
-		readonly string m_Class;
-		readonly Fields m_Values;
+		public readonly string Class;
+		public readonly Fields Values;
 
 		public Script(string className, Fields values = null)
 		{
-			m_Class = className;
-			m_Values = values ?? new Fields();
+			Class = className;
+			Values = values ?? new Fields();
 		}
+	}
 
-		public void AddTo(GameObject go)
+	// A reference to an object of the scene by its path ("Root/Child"): the GameObject, or its component of
+	// the field's type.
+	sealed class ObjectRef
+	{
+		public readonly string Path;
+		public ObjectRef(string path) { Path = path; }
+	}
+
+	// The objects of the scene being loaded and the values still to set.
+	sealed class SceneLoad
+	{
+		public readonly Dictionary<string, GameObject> Objects = new Dictionary<string, GameObject>();
+		public readonly List<KeyValuePair<Component, Fields>> Values = new List<KeyValuePair<Component, Fields>>();
+
+		public void ApplyValues()
 		{
-			Component c = go.AddComponent(m_Class);
-			if (c != null) Serialized.Apply(c, m_Values, 0);
+			Serialized.Scene = this;
+			foreach (KeyValuePair<Component, Fields> kv in Values) Serialized.Apply(kv.Key, kv.Value, 0);
 		}
 	}
 
 	// Inspector values by field name: a bool, number or string as it is; an enum by its member's name; a nested
-	// [Serializable] class as Fields; a list or array as object[].
+	// [Serializable] class as Fields; a list or array as object[]; an object of the scene as Ref(path).
 	sealed class Fields : List<KeyValuePair<string, object>>
 	{
 		public void Add(string field, object value) { Add(new KeyValuePair<string, object>(field, value)); }
@@ -218,6 +294,8 @@ static class Program
 	static class Serialized
 	{
 		const BindingFlags Instance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+		public static SceneLoad Scene;
 
 		public static void Apply(object target, Fields values, int depth)
 		{
@@ -254,13 +332,13 @@ static class Program
 
 		static bool IsSerialized(FieldInfo f)
 		{
-			if (f.IsStatic || f.IsInitOnly || f.IsLiteral || f.IsNotSerialized) return false;
+			if (f.IsStatic || f.IsInitOnly || f.IsLiteral || (f.Attributes & FieldAttributes.NotSerialized) != 0) return false;
 			return f.IsPublic || f.IsDefined(typeof(SerializeField), true);
 		}
 
 		static bool IsSerializableClass(Type t)
 		{
-			return t.IsClass && !t.IsAbstract && t != typeof(string) && t.IsSerializable && !typeof(UnityEngine.Object).IsAssignableFrom(t)
+			return t.IsClass && !t.IsAbstract && t != typeof(string) && (t.Attributes & TypeAttributes.Serializable) != 0 && !typeof(UnityEngine.Object).IsAssignableFrom(t)
 				&& !typeof(IEnumerable).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null;
 		}
 
@@ -283,6 +361,12 @@ static class Program
 		static object Convert(object value, Type type, int depth)
 		{
 			if (value is string name && type.IsEnum) return Enum.Parse(type, name);
+			if (value is ObjectRef r)
+			{
+				GameObject go;
+				if (!Scene.Objects.TryGetValue(r.Path, out go)) throw new ArgumentException("no object " + r.Path + " in the scene");
+				return type == typeof(GameObject) ? go : (object)go.GetComponent(type);
+			}
 			if (value is Fields fields)
 			{
 				object instance = Activator.CreateInstance(type);
