@@ -338,7 +338,7 @@ static class Program
 
 		static bool IsSerializableClass(Type t)
 		{
-			return t.IsClass && !t.IsAbstract && t != typeof(string) && (t.Attributes & TypeAttributes.Serializable) != 0 && !typeof(UnityEngine.Object).IsAssignableFrom(t)
+			return t.IsClass && !t.IsAbstract && t.Assembly != typeof(object).Assembly && (t.Attributes & TypeAttributes.Serializable) != 0 && !typeof(UnityEngine.Object).IsAssignableFrom(t)
 				&& !typeof(IEnumerable).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null;
 		}
 
