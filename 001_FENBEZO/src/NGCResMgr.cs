@@ -137,7 +137,6 @@ public class NGCResMgr
 		JINN_PVP_SOUND				= (int)PROC_ELEM_TYPE.SOUND + 200,
 		JINN_PVP_EFFECT				= (int)PROC_ELEM_TYPE.EFFECT + 200,
 		JINN_PVP_TEXTURE			= (int)PROC_ELEM_TYPE.TEXTURE + 200,
-		JINN_PVP_UI					= (int)PROC_ELEM_TYPE.UI + 200,		// ZENREROResPSJinnPvP 이 등록 (그룹 규칙대로)
 		
 		// LOADING
 		LOADING_TEXTURE				= (int)PROC_ELEM_TYPE.TEXTURE + 300,
@@ -181,8 +180,6 @@ public class NGCResMgr
 		// LOADING
 		LOADING_TEXTURE_PVP			= (int)PROC_ELEM_TYPE.TEXTURE + 900,
 
-		// LOAD_DATA (데이터 로딩 씬 이미지; 전용 그룹이 없어 다음 오프셋을 씀, 값은 근거 없음)
-		LOAD_DATA_IMAGE				= (int)PROC_ELEM_TYPE.TEXTURE + 1000,
 	}
 
 	/// <summary>
