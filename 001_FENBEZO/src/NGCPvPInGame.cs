@@ -159,7 +159,7 @@ public class NGCPvPInGame
 					{
 						return false;
 					}
-					if (elem.PlayerInfo.ConnectState == NGCNetPvP.CONNECT_STATE.IN)
+					if (elem.PlayerInfo.ConnectState == NGCPvPPlayerInfo.CONNECT_STATE.CONNECT)
 					{
 						if (elem.PlayerInfo.ComBSPvPCha.ApplyServerData())
 						{

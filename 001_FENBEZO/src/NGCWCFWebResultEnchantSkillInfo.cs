@@ -1,0 +1,9 @@
+public class NGCWCFWebResultEnchantSkillInfo
+{
+	#region Public Properties
+
+	public int		ErrorCode		{ get; set; }
+	public NGCWCFWebAIPEnchantSkillInfoVo[]	EnchantSkillList	{ get; set; }
+
+	#endregion
+}
