@@ -22,4 +22,11 @@ public class NGCWCFWebResult<T>
      
         return false;
     }
+
+    // Callers that hand over the result variable with out instead of ref.
+    static public bool GetData<U>(string result, out U outT) where U : T
+    {
+        outT = JsonReader.Deserialize<U>(result);
+        return null != outT;
+    }
 }
