@@ -24,7 +24,7 @@ public class NGCWebUrlElement
         this.isUseOneWebConnectting = isUseOneWebConnectting;
     }
 
-    public NGCWebUrlElement(string url, string key, bool isUseFormData, bool isUseProcessFunc = true, object processFuncArgs = null, bool isRetry = true, bool isUseOneWebConnectting = true) 
+    public NGCWebUrlElement(string url, string key, bool isUseFormData = true, bool isUseProcessFunc = true, object processFuncArgs = null, bool isRetry = true, bool isUseOneWebConnectting = true) 
     {
         this.url = url;
         this.key = key;
