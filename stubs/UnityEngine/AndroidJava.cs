@@ -26,8 +26,6 @@ namespace UnityEngine
 		public void Set<T>(string fieldName, T val) { }
 		public T GetStatic<T>(string fieldName) { return Default<T>(); }
 		public void SetStatic<T>(string fieldName, T val) { }
-		public IntPtr GetRawObject() { return IntPtr.Zero; }
-		public IntPtr GetRawClass() { return IntPtr.Zero; }
 
 		public void Dispose() { }
 
@@ -37,11 +35,5 @@ namespace UnityEngine
 	public class AndroidJavaClass : AndroidJavaObject
 	{
 		public AndroidJavaClass(string className) : base(className) { }
-	}
-
-	public class AndroidJavaProxy
-	{
-		public readonly string javaInterface;
-		public AndroidJavaProxy(string javaInterface) { this.javaInterface = javaInterface; }
 	}
 }

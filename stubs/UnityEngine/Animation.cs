@@ -14,8 +14,6 @@ namespace UnityEngine
 		public AnimationClip clip { get; set; }
 		public bool playAutomatically { get; set; } = true;
 		public WrapMode wrapMode { get; set; }
-		public bool animatePhysics { get; set; }
-		public AnimationCullingType cullingType { get; set; }
 
 		// The names of the clips played, in order (what a device would have shown).
 		public readonly List<string> playedClips = new List<string>();
@@ -24,8 +22,6 @@ namespace UnityEngine
 		{
 			get { return m_States.Find(s => s.name == name); }
 		}
-
-		public int GetClipCount() { return m_States.Count; }
 
 		public AnimationClip GetClip(string name)
 		{
@@ -78,29 +74,6 @@ namespace UnityEngine
 		public void CrossFade(string animation, float fadeLength) { CrossFade(animation, fadeLength, PlayMode.StopSameLayer); }
 		public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation, mode); }
 
-		public AnimationState PlayQueued(string animation) { return PlayQueued(animation, QueueMode.CompleteOthers, PlayMode.StopSameLayer); }
-		public AnimationState PlayQueued(string animation, QueueMode queue) { return PlayQueued(animation, queue, PlayMode.StopSameLayer); }
-
-		public AnimationState PlayQueued(string animation, QueueMode queue, PlayMode mode)
-		{
-			if (queue == QueueMode.PlayNow || !isPlaying) { Play(animation, mode); return this[animation]; }
-			AnimationState state = this[animation];
-			if (state != null) state.m_Queued = true;
-			return state;
-		}
-
-		public void Blend(string animation) { Blend(animation, 1f, 0.3f); }
-		public void Blend(string animation, float targetWeight) { Blend(animation, targetWeight, 0.3f); }
-
-		public void Blend(string animation, float targetWeight, float fadeLength)
-		{
-			AnimationState state = this[animation];
-			if (state == null) return;
-			state.Start(targetWeight);
-			playedClips.Add(animation);
-			Animations.Track(this);
-		}
-
 		public void Stop() { foreach (AnimationState s in m_States) s.Stop(); }
 
 		public void Stop(string name)
@@ -118,8 +91,6 @@ namespace UnityEngine
 		}
 
 		public void Sample() { }
-
-		public void SyncLayer(int layer) { }
 
 		public IEnumerator GetEnumerator() { return m_States.ToArray().GetEnumerator(); }
 
@@ -193,7 +164,6 @@ namespace UnityEngine
 		public float time { get; set; }
 		public float speed { get; set; } = 1f;
 		public int layer { get; set; }
-		public AnimationBlendMode blendMode { get; set; }
 		public float length { get { return clip.length; } }
 
 		public float normalizedTime
@@ -201,16 +171,6 @@ namespace UnityEngine
 			get { return length > 0f ? time / length : 0f; }
 			set { time = value * length; }
 		}
-
-		public float normalizedSpeed
-		{
-			get { return length > 0f ? speed / length : 0f; }
-			set { speed = value * length; }
-		}
-
-		public void AddMixingTransform(Transform mix) { }
-		public void AddMixingTransform(Transform mix, bool recursive) { }
-		public void RemoveMixingTransform(Transform mix) { }
 
 		internal void Start(float targetWeight)
 		{
@@ -234,10 +194,8 @@ namespace UnityEngine
 		public AnimationClip() { }
 
 		public float length { get; set; } = 1f;
-		public float frameRate { get; set; } = 30f;
 		public WrapMode wrapMode { get; set; }
 		public bool legacy { get; set; } = true;
-		public Bounds localBounds { get; set; }
 
 		public AnimationEvent[] events
 		{
@@ -248,19 +206,11 @@ namespace UnityEngine
 		public void AddEvent(AnimationEvent evt) { if (evt != null) m_Events.Add(evt); }
 
 		public void SampleAnimation(GameObject go, float time) { }
-
-		public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve) { }
-
-		public void ClearCurves() { }
 	}
 
 	public sealed class AnimationEvent
 	{
 		public string functionName { get; set; }
-		public string stringParameter { get; set; }
-		public float floatParameter { get; set; }
-		public int intParameter { get; set; }
-		public Object objectReferenceParameter { get; set; }
 		public float time { get; set; }
 	}
 
@@ -274,8 +224,6 @@ namespace UnityEngine
 
 		public int length { get { return keys.Length; } }
 		public Keyframe this[int index] { get { return keys[index]; } }
-		public WrapMode preWrapMode { get; set; }
-		public WrapMode postWrapMode { get; set; }
 
 		public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
 
@@ -315,11 +263,6 @@ namespace UnityEngine
 			float tangent = (valueEnd - valueStart) / (timeEnd - timeStart);
 			return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, tangent), new Keyframe(timeEnd, valueEnd, tangent, 0f));
 		}
-
-		public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
-		{
-			return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, 0f), new Keyframe(timeEnd, valueEnd, 0f, 0f));
-		}
 	}
 
 	[Serializable]
@@ -345,23 +288,5 @@ namespace UnityEngine
 	{
 		StopSameLayer = 0,
 		StopAll = 4,
-	}
-
-	public enum QueueMode
-	{
-		CompleteOthers = 0,
-		PlayNow = 2,
-	}
-
-	public enum AnimationBlendMode
-	{
-		Blend = 0,
-		Additive = 1,
-	}
-
-	public enum AnimationCullingType
-	{
-		AlwaysAnimate = 0,
-		BasedOnRenderers = 1,
 	}
 }

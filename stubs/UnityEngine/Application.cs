@@ -33,7 +33,6 @@ namespace UnityEngine
 		public static string dataPath { get { return Slashes(Path.Combine(rootPath, "Assets")); } }
 		public static string streamingAssetsPath { get { return Slashes(Path.Combine(rootPath, "Assets", "StreamingAssets")); } }
 		public static string persistentDataPath { get { return Folder(Path.Combine(rootPath, "Persistent")); } }
-		public static string temporaryCachePath { get { return Folder(Path.Combine(rootPath, "Cache")); } }
 
 		static string Folder(string path)
 		{
@@ -52,20 +51,11 @@ namespace UnityEngine
 				return RuntimePlatform.LinuxEditor;
 			}
 		}
-
-		public static bool isEditor { get { return true; } }
 		public static bool isPlaying { get { return true; } }
-		public static bool isMobilePlatform { get { return false; } }
-		public static bool runInBackground { get; set; }
-		public static int targetFrameRate { get; set; } = -1;
 		public static string version { get { return "1.0"; } }
-		public static string unityVersion { get { return "4.6.0f1"; } }
-		public static string bundleIdentifier { get { return "com.standin.game"; } }
 		public static SystemLanguage systemLanguage { get { return SystemLanguage.Korean; } }
-		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
 		public static int loadedLevel { get { return 0; } }
-		public static string loadedLevelName { get { return s_LoadedLevelName; } }
 		public static bool isLoadingLevel { get { return FrameLoop.s_PendingLevel != null; } }
 
 		// Loads a scene at the end of the frame: destroys the objects not kept by DontDestroyOnLoad and asks
@@ -99,11 +89,6 @@ namespace UnityEngine
 			s_LegacyLogCallback = handler;
 		}
 
-		public static void RegisterLogCallbackThreaded(LogCallback handler)
-		{
-			s_LegacyLogCallback = handler;
-		}
-
 		internal static void Log(LogType type, object message, string stackTrace)
 		{
 			string text = message == null ? "Null" : message.ToString();
@@ -121,24 +106,10 @@ namespace UnityEngine
 	public enum RuntimePlatform
 	{
 		OSXEditor = 0,
-		OSXPlayer = 1,
-		WindowsPlayer = 2,
-		OSXWebPlayer = 3,
-		OSXDashboardPlayer = 4,
-		WindowsWebPlayer = 5,
 		WindowsEditor = 7,
 		IPhonePlayer = 8,
 		Android = 11,
-		LinuxPlayer = 13,
 		LinuxEditor = 16,
-		WP8Player = 20,
-	}
-
-	public enum NetworkReachability
-	{
-		NotReachable = 0,
-		ReachableViaCarrierDataNetwork = 1,
-		ReachableViaLocalAreaNetwork = 2,
 	}
 
 	public enum SystemLanguage

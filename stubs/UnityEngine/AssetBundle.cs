@@ -16,28 +16,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static AssetBundle CreateFromMemoryImmediate(byte[] binary) { return FromBytes(binary, "Memory"); }
-
-		public static AssetBundleCreateRequest CreateFromMemory(byte[] binary)
-		{
-			AssetBundleCreateRequest request = new AssetBundleCreateRequest();
-			request.Finish();
-			FromBytes(binary, "Memory");
-			return request;
-		}
-
-		public static AssetBundle CreateFromFile(string path)
-		{
-			if (!File.Exists(path))
-			{
-				Debug.LogError("Unable to open archive file: " + path);
-				return null;
-			}
-			return FromBytes(File.ReadAllBytes(path), path);
-		}
-
-		public static AssetBundle LoadFromFile(string path) { return CreateFromFile(path); }
-
 		public Object mainAsset { get { return null; } }
 
 		public bool Contains(string name) { return false; }
@@ -47,28 +25,9 @@ namespace UnityEngine
 		public Object LoadAsset(string name, Type type) { return null; }
 		public T LoadAsset<T>(string name) where T : Object { return null; }
 
-		public AssetBundleRequest LoadAsync(string name, Type type)
-		{
-			AssetBundleRequest request = new AssetBundleRequest();
-			request.Finish();
-			return request;
-		}
-
-		public AssetBundleRequest LoadAssetAsync(string name, Type type) { return LoadAsync(name, type); }
-
 		public Object[] LoadAll() { return new Object[0]; }
 		public Object[] LoadAll(Type type) { return new Object[0]; }
 
 		public void Unload(bool unloadAllLoadedObjects) { m_Destroyed = true; }
-	}
-
-	public sealed class AssetBundleRequest : AsyncOperation
-	{
-		public Object asset { get { return null; } }
-	}
-
-	public sealed class AssetBundleCreateRequest : AsyncOperation
-	{
-		public AssetBundle assetBundle { get { return null; } }
 	}
 }

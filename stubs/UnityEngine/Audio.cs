@@ -7,8 +7,6 @@ namespace UnityEngine
 		public float length { get; set; }
 		public int samples { get; set; }
 		public int channels { get; set; } = 1;
-		public int frequency { get; set; } = 44100;
-		public bool isReadyToPlay { get { return true; } }
 	}
 
 	public sealed class AudioSource : Behaviour
@@ -19,12 +17,8 @@ namespace UnityEngine
 		public float volume { get; set; } = 1f;
 		public float pitch { get; set; } = 1f;
 		public bool loop { get; set; }
-		public bool mute { get; set; }
-		public bool playOnAwake { get; set; } = true;
 		public float minDistance { get; set; } = 1f;
 		public float maxDistance { get; set; } = 500f;
-		public int priority { get; set; } = 128;
-		public AudioRolloffMode rolloffMode { get; set; }
 		public float time { get; set; }
 
 		public bool isPlaying
@@ -43,16 +37,6 @@ namespace UnityEngine
 		public void Pause() { m_EndTime = double.NegativeInfinity; }
 		public void PlayOneShot(AudioClip clip) { }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { }
-
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
-	}
-
-	public enum AudioRolloffMode
-	{
-		Logarithmic = 0,
-		Linear = 1,
-		Custom = 2,
 	}
 
 	public sealed class AudioListener : Behaviour

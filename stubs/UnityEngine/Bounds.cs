@@ -24,18 +24,11 @@ namespace UnityEngine
 
 		public void Encapsulate(Vector3 point) { SetMinMax(Vector3.Min(min, point), Vector3.Max(max, point)); }
 		public void Encapsulate(Bounds bounds) { Encapsulate(bounds.min); Encapsulate(bounds.max); }
-		public void Expand(float amount) { m_Extents += new Vector3(amount, amount, amount) * 0.5f; }
 
 		public bool Contains(Vector3 point)
 		{
 			Vector3 a = min, b = max;
 			return point.x >= a.x && point.y >= a.y && point.z >= a.z && point.x <= b.x && point.y <= b.y && point.z <= b.z;
-		}
-
-		public bool Intersects(Bounds bounds)
-		{
-			Vector3 a = min, b = max, c = bounds.min, d = bounds.max;
-			return a.x <= d.x && b.x >= c.x && a.y <= d.y && b.y >= c.y && a.z <= d.z && b.z >= c.z;
 		}
 
 		public override string ToString() { return "Center: " + m_Center + ", Extents: " + m_Extents; }

@@ -23,22 +23,13 @@ namespace UnityEngine
 
 		public static Camera current { get { return main; } }
 
-		public static Camera[] allCameras
-		{
-			get { return s_Cameras.FindAll(c => !c.m_Destroyed && c.m_GameObject != null && c.isActiveAndEnabled).ToArray(); }
-		}
-
 		public float fieldOfView { get; set; } = 60f;
 		public float nearClipPlane { get; set; } = 0.3f;
-		public float farClipPlane { get; set; } = 1000f;
 		public float depth { get; set; }
 		public int cullingMask { get; set; } = -1;
 		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
-		public Color backgroundColor { get; set; }
-		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
 		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
-		public RenderTexture targetTexture { get; set; }
 		public float aspect { get { return pixelHeight == 0 ? 1f : (float)pixelWidth / pixelHeight; } }
 
 		public Rect pixelRect
@@ -104,31 +95,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 ScreenToWorldPoint(Vector3 position) { return ViewportToWorldPoint(ScreenToViewportPoint(position)); }
-
-		public Ray ScreenPointToRay(Vector3 position)
-		{
-			Vector3 v = ScreenToViewportPoint(position);
-			Vector3 near = ViewportToWorldPoint(new Vector3(v.x, v.y, nearClipPlane));
-			Vector3 origin = orthographic ? near : transform.position;
-			return new Ray(origin, orthographic ? transform.forward : near - transform.position);
-		}
-
-		public Ray ViewportPointToRay(Vector3 position)
-		{
-			Rect p = pixelRect;
-			return ScreenPointToRay(new Vector3(p.x + position.x * p.width, p.y + position.y * p.height, position.z));
-		}
-
-		public void Render() { }
-	}
-
-	public enum CameraClearFlags
-	{
-		Skybox = 1,
-		Color = 2,
-		SolidColor = 2,
-		Depth = 3,
-		Nothing = 4,
 	}
 
 	public class Light : Behaviour
@@ -137,16 +103,12 @@ namespace UnityEngine
 		public Color color { get; set; } = Color.white;
 		public float intensity { get; set; } = 1f;
 		public float range { get; set; } = 10f;
-		public float spotAngle { get; set; } = 30f;
 		public LightShadows shadows { get; set; }
-		public float shadowStrength { get; set; } = 1f;
 		public int cullingMask { get; set; } = -1;
 	}
 
 	public enum LightType
 	{
-		Spot = 0,
-		Directional = 1,
 		Point = 2,
 		Area = 3,
 	}
@@ -154,7 +116,5 @@ namespace UnityEngine
 	public enum LightShadows
 	{
 		None = 0,
-		Hard = 1,
-		Soft = 2,
 	}
 }

@@ -48,9 +48,6 @@ namespace UnityEngine
 		public void BroadcastMessage(string methodName, object parameter) { m_GameObject.BroadcastMessage(methodName, parameter); }
 		public void BroadcastMessage(string methodName, SendMessageOptions options) { m_GameObject.BroadcastMessage(methodName, options); }
 		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { m_GameObject.BroadcastMessage(methodName, parameter, options); }
-		public void SendMessageUpwards(string methodName) { m_GameObject.SendMessageUpwards(methodName); }
-		public void SendMessageUpwards(string methodName, object value) { m_GameObject.SendMessageUpwards(methodName, value); }
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) { m_GameObject.SendMessageUpwards(methodName, value, options); }
 
 		// Shortcut properties of Unity 4.x.
 		public Renderer renderer { get { return m_GameObject.renderer; } }
@@ -61,8 +58,6 @@ namespace UnityEngine
 		public AudioSource audio { get { return m_GameObject.audio; } }
 		public Light light { get { return m_GameObject.light; } }
 		public ParticleSystem particleSystem { get { return m_GameObject.particleSystem; } }
-		public ParticleEmitter particleEmitter { get { return m_GameObject.particleEmitter; } }
-		public GUITexture guiTexture { get { return m_GameObject.guiTexture; } }
 	}
 
 	// Stand-in for the Unity engine (UnityEngine.Behaviour): a component that can be enabled or disabled.

@@ -14,8 +14,6 @@ namespace UnityEngine
 		public static void LogError(object message) { Application.Log(LogType.Error, message, null); }
 		public static void LogError(object message, Object context) { Application.Log(LogType.Error, message, null); }
 		public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
-		public static void LogWarningFormat(string format, params object[] args) { LogWarning(string.Format(format, args)); }
-		public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
 
 		public static void LogException(Exception exception)
 		{

@@ -18,11 +18,8 @@ namespace UnityEngine
 		}
 
 		public static Color color { get; set; } = Color.white;
-		public static Color backgroundColor { get; set; } = Color.white;
-		public static Color contentColor { get; set; } = Color.white;
 		public static bool enabled { get; set; } = true;
 		public static int depth { get; set; }
-		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
 		public static bool changed { get; set; }
 
 		public static void Label(Rect position, string text) { }
@@ -32,24 +29,15 @@ namespace UnityEngine
 		public static void Box(Rect position, string text) { }
 		public static void Box(Rect position, string text, GUIStyle style) { }
 		public static void Box(Rect position, Texture image) { }
-		public static void DrawTexture(Rect position, Texture image) { }
-		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { }
 		public static bool Button(Rect position, string text) { return false; }
 		public static bool Button(Rect position, string text, GUIStyle style) { return false; }
 		public static bool Button(Rect position, Texture image) { return false; }
 		public static bool Button(Rect position, GUIContent content) { return false; }
-		public static bool RepeatButton(Rect position, string text) { return false; }
 		public static bool Toggle(Rect position, bool value, string text) { return value; }
 		public static string TextField(Rect position, string text) { return text; }
 		public static string TextField(Rect position, string text, int maxLength) { return text; }
 		public static string TextField(Rect position, string text, GUIStyle style) { return text; }
 		public static string TextField(Rect position, string text, int maxLength, GUIStyle style) { return text; }
-		public static string TextArea(Rect position, string text) { return text; }
-		public static string PasswordField(Rect position, string password, char maskChar) { return password; }
-		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue) { return value; }
-		public static float VerticalSlider(Rect position, float value, float topValue, float bottomValue) { return value; }
-		public static int Toolbar(Rect position, int selected, string[] texts) { return selected; }
-		public static int SelectionGrid(Rect position, int selected, string[] texts, int xCount) { return selected; }
 
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
 		{
@@ -62,8 +50,6 @@ namespace UnityEngine
 
 		public static void DragWindow() { }
 		public static void DragWindow(Rect position) { }
-		public static void FocusWindow(int windowID) { }
-		public static void BringWindowToFront(int windowID) { }
 
 		public static void BeginGroup(Rect position) { }
 		public static void BeginGroup(Rect position, GUIStyle style) { }
@@ -74,10 +60,6 @@ namespace UnityEngine
 		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect, GUIStyle horizontalScrollbar, GUIStyle verticalScrollbar) { return scrollPosition; }
 		public static void EndScrollView() { }
 		public static void EndScrollView(bool handleScrollWheel) { }
-
-		public static void FocusControl(string name) { }
-		public static void SetNextControlName(string name) { }
-		public static string GetNameOfFocusedControl() { return ""; }
 	}
 
 	public class GUILayout
@@ -89,29 +71,17 @@ namespace UnityEngine
 		public static bool Button(string text, params GUILayoutOption[] options) { return false; }
 		public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) { return false; }
 		public static bool Button(Texture image, params GUILayoutOption[] options) { return false; }
-		public static bool RepeatButton(string text, params GUILayoutOption[] options) { return false; }
 		public static bool Toggle(bool value, string text, params GUILayoutOption[] options) { return value; }
 		public static bool Toggle(bool value, string text, GUIStyle style, params GUILayoutOption[] options) { return value; }
 		public static string TextField(string text, params GUILayoutOption[] options) { return text; }
 		public static string TextField(string text, int maxLength, params GUILayoutOption[] options) { return text; }
 		public static string TextField(string text, GUIStyle style, params GUILayoutOption[] options) { return text; }
-		public static string TextArea(string text, params GUILayoutOption[] options) { return text; }
-		public static float HorizontalSlider(float value, float leftValue, float rightValue, params GUILayoutOption[] options) { return value; }
-		public static int Toolbar(int selected, string[] texts, params GUILayoutOption[] options) { return selected; }
-		public static int SelectionGrid(int selected, string[] texts, int xCount, params GUILayoutOption[] options) { return selected; }
 		public static void Space(float pixels) { }
-		public static void FlexibleSpace() { }
 
 		public static void BeginArea(Rect screenRect) { }
 		public static void BeginArea(Rect screenRect, string text) { }
 		public static void BeginArea(Rect screenRect, GUIStyle style) { }
 		public static void EndArea() { }
-		public static void BeginHorizontal(params GUILayoutOption[] options) { }
-		public static void BeginHorizontal(GUIStyle style, params GUILayoutOption[] options) { }
-		public static void EndHorizontal() { }
-		public static void BeginVertical(params GUILayoutOption[] options) { }
-		public static void BeginVertical(GUIStyle style, params GUILayoutOption[] options) { }
-		public static void EndVertical() { }
 		public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options) { return scrollPosition; }
 		public static Vector2 BeginScrollView(Vector2 scrollPosition, GUIStyle style, params GUILayoutOption[] options) { return scrollPosition; }
 		public static Vector2 BeginScrollView(Vector2 scrollPosition, bool alwaysShowHorizontal, bool alwaysShowVertical, params GUILayoutOption[] options) { return scrollPosition; }
@@ -119,12 +89,6 @@ namespace UnityEngine
 
 		public static GUILayoutOption Width(float width) { return new GUILayoutOption("Width", width); }
 		public static GUILayoutOption Height(float height) { return new GUILayoutOption("Height", height); }
-		public static GUILayoutOption MinWidth(float minWidth) { return new GUILayoutOption("MinWidth", minWidth); }
-		public static GUILayoutOption MaxWidth(float maxWidth) { return new GUILayoutOption("MaxWidth", maxWidth); }
-		public static GUILayoutOption MinHeight(float minHeight) { return new GUILayoutOption("MinHeight", minHeight); }
-		public static GUILayoutOption MaxHeight(float maxHeight) { return new GUILayoutOption("MaxHeight", maxHeight); }
-		public static GUILayoutOption ExpandWidth(bool expand) { return new GUILayoutOption("ExpandWidth", expand ? 1f : 0f); }
-		public static GUILayoutOption ExpandHeight(bool expand) { return new GUILayoutOption("ExpandHeight", expand ? 1f : 0f); }
 	}
 
 	public sealed class GUILayoutOption
@@ -163,33 +127,12 @@ namespace UnityEngine
 		public TextAnchor alignment { get; set; }
 		public bool wordWrap { get; set; }
 		public bool richText { get; set; }
-		public bool stretchWidth { get; set; } = true;
-		public bool stretchHeight { get; set; }
 		public float fixedWidth { get; set; }
 		public float fixedHeight { get; set; }
 		public TextClipping clipping { get; set; }
 		public GUIStyleState normal { get; set; } = new GUIStyleState();
 		public GUIStyleState hover { get; set; } = new GUIStyleState();
 		public GUIStyleState active { get; set; } = new GUIStyleState();
-		public GUIStyleState focused { get; set; } = new GUIStyleState();
-		public RectOffset margin { get; set; } = new RectOffset();
-		public RectOffset padding { get; set; } = new RectOffset();
-		public RectOffset border { get; set; } = new RectOffset();
-
-		// Size of the text in a fixed-width font: no font rasteriser here.
-		public Vector2 CalcSize(GUIContent content)
-		{
-			int size = fontSize > 0 ? fontSize : 12;
-			string text = content == null ? "" : content.text ?? "";
-			return new Vector2(text.Length * size * 0.6f, size * 1.2f);
-		}
-
-		public float CalcHeight(GUIContent content, float width)
-		{
-			Vector2 s = CalcSize(content);
-			if (!wordWrap || width <= 0f) return s.y;
-			return Mathf.Max(1f, Mathf.Ceil(s.x / width)) * s.y;
-		}
 
 		public static implicit operator GUIStyle(string str) { return new GUIStyle { name = str }; }
 	}
@@ -201,32 +144,15 @@ namespace UnityEngine
 		public Color textColor { get; set; } = Color.black;
 	}
 
-	[Serializable]
-	public sealed class RectOffset
-	{
-		public RectOffset() { }
-		public RectOffset(int left, int right, int top, int bottom) { this.left = left; this.right = right; this.top = top; this.bottom = bottom; }
-		public int left { get; set; }
-		public int right { get; set; }
-		public int top { get; set; }
-		public int bottom { get; set; }
-		public int horizontal { get { return left + right; } }
-		public int vertical { get { return top + bottom; } }
-	}
-
 	public sealed class GUISkin : Object
 	{
 		public Font font { get; set; }
 		public GUIStyle box { get; set; } = new GUIStyle { name = "box" };
 		public GUIStyle label { get; set; } = new GUIStyle { name = "label" };
 		public GUIStyle button { get; set; } = new GUIStyle { name = "button" };
-		public GUIStyle textField { get; set; } = new GUIStyle { name = "textfield" };
-		public GUIStyle textArea { get; set; } = new GUIStyle { name = "textarea" };
 		public GUIStyle toggle { get; set; } = new GUIStyle { name = "toggle" };
 		public GUIStyle window { get; set; } = new GUIStyle { name = "window" };
 		public GUIStyle scrollView { get; set; } = new GUIStyle { name = "scrollview" };
-		public GUIStyle verticalScrollbar { get; set; } = new GUIStyle { name = "verticalscrollbar" };
-		public GUIStyle horizontalScrollbar { get; set; } = new GUIStyle { name = "horizontalscrollbar" };
 	}
 
 	public class GUIContent
@@ -250,36 +176,19 @@ namespace UnityEngine
 
 	public enum TextAnchor
 	{
-		UpperLeft = 0,
-		UpperCenter = 1,
-		UpperRight = 2,
 		MiddleLeft = 3,
 		MiddleCenter = 4,
-		MiddleRight = 5,
-		LowerLeft = 6,
-		LowerCenter = 7,
-		LowerRight = 8,
 	}
 
 	public enum FontStyle
 	{
 		Normal = 0,
 		Bold = 1,
-		Italic = 2,
-		BoldAndItalic = 3,
 	}
 
 	public enum TextClipping
 	{
-		Overflow = 0,
 		Clip = 1,
-	}
-
-	public enum ScaleMode
-	{
-		StretchToFill = 0,
-		ScaleAndCrop = 1,
-		ScaleToFit = 2,
 	}
 
 	public sealed class Font : Object
@@ -287,13 +196,6 @@ namespace UnityEngine
 		public Font() { }
 		public Font(string name) { this.name = name; }
 		public Material material { get; set; }
-		public string[] fontNames { get; set; } = new string[0];
-		public bool dynamic { get { return true; } }
 		public int fontSize { get; set; }
-
-		public bool HasCharacter(char c) { return true; }
-		public void RequestCharactersInTexture(string characters) { }
-		public void RequestCharactersInTexture(string characters, int size) { }
-		public void RequestCharactersInTexture(string characters, int size, FontStyle style) { }
 	}
 }

@@ -6,7 +6,5 @@ namespace UnityEngine
 		public Texture texture { get; set; }
 		public Color color { get; set; } = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 		public Rect pixelInset { get; set; }
-
-		public bool HitTest(Vector3 screenPosition) { return pixelInset.Contains(screenPosition); }
 	}
 }

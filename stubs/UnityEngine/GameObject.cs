@@ -238,19 +238,6 @@ namespace UnityEngine
 				Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
 		}
 
-		public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards(string methodName, object value) { SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver); }
-
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-		{
-			bool received = false;
-			for (Transform t = transform; t != null; t = t.m_Parent)
-				if (t.m_GameObject.activeInHierarchy)
-					received |= Messaging.Send(t.m_GameObject, methodName, value, SendMessageOptions.DontRequireReceiver);
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-
 		// Finds an active GameObject by name, or by a path "a/b/c" from a root.
 		public static GameObject Find(string name)
 		{
@@ -309,7 +296,5 @@ namespace UnityEngine
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Light light { get { return GetComponent<Light>(); } }
 		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
-		public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
-		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 	}
 }

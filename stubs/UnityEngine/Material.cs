@@ -42,7 +42,6 @@ namespace UnityEngine
 		public void SetInt(string propertyName, int value) { m_Properties[propertyName] = (float)value; }
 		public int GetInt(string propertyName) { return (int)Get(propertyName, 0f); }
 		public void SetVector(string propertyName, Vector4 vector) { m_Properties[propertyName] = vector; }
-		public Vector4 GetVector(string propertyName) { return Get(propertyName, Vector4.zero); }
 		public void SetTexture(string propertyName, Texture texture) { m_Properties[propertyName] = texture; }
 		public Texture GetTexture(string propertyName) { return Get<Texture>(propertyName, null); }
 		public void SetTextureOffset(string propertyName, Vector2 offset) { m_Properties[propertyName + "_ST_Offset"] = offset; }
@@ -70,9 +69,5 @@ namespace UnityEngine
 			if (!s_Shaders.TryGetValue(name, out s)) s_Shaders[name] = s = new Shader(name);
 			return s;
 		}
-
-		public bool isSupported { get { return true; } }
-		public int maximumLOD { get; set; }
-		public static int globalMaximumLOD { get; set; }
 	}
 }

@@ -22,7 +22,6 @@ namespace UnityEngine
 		}
 
 		public void Clear() { vertices = new Vector3[0]; normals = new Vector3[0]; uv = new Vector2[0]; colors = new Color[0]; triangles = new int[0]; }
-		public void RecalculateNormals() { }
 		public void RecalculateBounds() { }
 	}
 

@@ -12,35 +12,23 @@ namespace UnityEngine
 		static int s_Level = 3;
 
 		public static string[] names { get { return (string[])s_Names.Clone(); } }
-		public static int GetQualityLevel() { return s_Level; }
 		public static void SetQualityLevel(int index) { SetQualityLevel(index, true); }
 		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { s_Level = Mathf.Clamp(index, 0, s_Names.Length - 1); }
-		public static int vSyncCount { get; set; }
-		public static int antiAliasing { get; set; }
-		public static int masterTextureLimit { get; set; }
-		public static float shadowDistance { get; set; } = 150f;
-		public static ColorSpace activeColorSpace { get { return ColorSpace.Gamma; } }
 	}
 
 	public enum ColorSpace
 	{
-		Uninitialized = -1,
-		Gamma = 0,
 		Linear = 1,
 	}
 
 	public enum LightmapsMode
 	{
 		Single = 0,
-		Dual = 1,
-		Directional = 2,
 	}
 
 	public sealed class LightmapData
 	{
 		public Texture2D lightmap { get; set; }
-		public Texture2D lightmapFar { get { return lightmap; } set { lightmap = value; } }
-		public Texture2D lightmapNear { get; set; }
 	}
 
 	public sealed class LightProbes : Object { }
@@ -56,14 +44,9 @@ namespace UnityEngine
 	public sealed class Gizmos
 	{
 		public static Color color { get; set; } = Color.white;
-		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
 		public static void DrawLine(Vector3 from, Vector3 to) { }
 		public static void DrawRay(Vector3 from, Vector3 direction) { }
 		public static void DrawRay(Ray r) { }
-		public static void DrawWireSphere(Vector3 center, float radius) { }
-		public static void DrawSphere(Vector3 center, float radius) { }
-		public static void DrawWireCube(Vector3 center, Vector3 size) { }
-		public static void DrawCube(Vector3 center, Vector3 size) { }
 	}
 
 	// Movies and vibration of a handheld device: none here; a movie "plays" for no time.
@@ -78,18 +61,11 @@ namespace UnityEngine
 			Debug.Log("Handheld.PlayFullScreenMovie: " + path);
 			return true;
 		}
-
-		public static void Vibrate() { }
-		public static void SetActivityIndicatorStyle(int style) { }
-		public static void StartActivityIndicator() { }
-		public static void StopActivityIndicator() { }
 	}
 
 	public enum FullScreenMovieControlMode
 	{
 		Full = 0,
-		Minimal = 1,
-		CancelOnInput = 2,
 		Hidden = 3,
 	}
 
@@ -97,7 +73,6 @@ namespace UnityEngine
 	{
 		None = 0,
 		AspectFit = 1,
-		AspectFill = 2,
 		Fill = 3,
 	}
 
@@ -107,8 +82,6 @@ namespace UnityEngine
 		public static bool CleanCache() { return true; }
 		public static bool ready { get { return true; } }
 		public static bool enabled { get; set; } = true;
-		public static long spaceOccupied { get { return 0; } }
-		public static bool IsVersionCached(string url, int version) { return false; }
 	}
 
 	public sealed class StackTraceUtility
@@ -117,26 +90,15 @@ namespace UnityEngine
 		{
 			return new StackTrace(1, true).ToString();
 		}
-
-		public static string ExtractStringFromException(object exception)
-		{
-			Exception e = exception as Exception;
-			return e == null ? "" : e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace;
-		}
 	}
 
 	public sealed class LineRenderer : Renderer
 	{
 		Vector3[] m_Positions = new Vector3[2];
-
-		public bool useWorldSpace { get; set; } = true;
 		public Color startColor { get; private set; } = Color.white;
 		public Color endColor { get; private set; } = Color.white;
 		public float startWidth { get; private set; } = 1f;
 		public float endWidth { get; private set; } = 1f;
-		public int positionCount { get { return m_Positions.Length; } }
-
-		public void SetVertexCount(int count) { Array.Resize(ref m_Positions, Math.Max(0, count)); }
 		public void SetPosition(int index, Vector3 position) { if (index >= 0 && index < m_Positions.Length) m_Positions[index] = position; }
 		public Vector3 GetPosition(int index) { return m_Positions[index]; }
 		public void SetColors(Color start, Color end) { startColor = start; endColor = end; }

@@ -13,8 +13,6 @@ namespace UnityEngine
 		internal bool m_Started;
 		internal bool m_StartQueued;
 
-		public bool useGUILayout { get; set; } = true;
-
 		public static void print(object message) { Debug.Log(message); }
 
 		public Coroutine StartCoroutine(IEnumerator routine)
@@ -49,7 +47,6 @@ namespace UnityEngine
 		public void StopCoroutine(string methodName) { Coroutines.Stop(this, methodName); }
 		public void StopCoroutine(IEnumerator routine) { Coroutines.Stop(this, routine); }
 		public void StopCoroutine(Coroutine routine) { Coroutines.Stop(this, routine); }
-		public void StopAllCoroutines() { Coroutines.StopAll(this); }
 
 		public void Invoke(string methodName, float time) { Invokes.Add(this, methodName, time, -1f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Invokes.Add(this, methodName, time, repeatRate); }

@@ -5,7 +5,6 @@ namespace UnityEngine
 {
 	public sealed class NavMesh
 	{
-		public const int AllAreas = -1;
 
 		public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
 		{
@@ -29,8 +28,6 @@ namespace UnityEngine
 				default: return -1;
 			}
 		}
-
-		public static int GetAreaFromName(string areaName) { return GetNavMeshLayerFromName(areaName); }
 	}
 
 	public struct NavMeshHit
@@ -53,18 +50,11 @@ namespace UnityEngine
 		public float stoppingDistance { get; set; }
 		public float radius { get; set; } = 0.5f;
 		public float height { get; set; } = 2f;
-		public float baseOffset { get; set; }
 		public bool updatePosition { get; set; } = true;
 		public bool updateRotation { get; set; } = true;
-		public bool autoBraking { get; set; } = true;
 		public int walkableMask { get; set; } = -1;
-		public int avoidancePriority { get; set; } = 50;
-		public ObstacleAvoidanceType obstacleAvoidanceType { get; set; }
 		public Vector3 velocity { get; private set; }
 		public bool isStopped { get; set; }
-		public bool pathPending { get { return false; } }
-		public bool hasPath { get { return m_HasPath; } }
-		public Vector3 nextPosition { get { return transform.position; } set { transform.position = value; } }
 
 		public Vector3 destination
 		{
@@ -87,12 +77,6 @@ namespace UnityEngine
 		public void Stop(bool stopUpdates) { Stop(); }
 		public void Resume() { isStopped = false; }
 		public void ResetPath() { m_HasPath = false; velocity = Vector3.zero; }
-
-		public bool Warp(Vector3 newPosition)
-		{
-			transform.position = newPosition;
-			return true;
-		}
 
 		// The nearest edge of the navigation mesh: with no mesh here the agent is on none, so false.
 		public bool FindClosestEdge(out NavMeshHit hit)
@@ -136,22 +120,12 @@ namespace UnityEngine
 		internal static void Clear() { s_Agents.Clear(); }
 	}
 
-	public enum ObstacleAvoidanceType
-	{
-		NoObstacleAvoidance = 0,
-		LowQualityObstacleAvoidance = 1,
-		MedQualityObstacleAvoidance = 2,
-		GoodQualityObstacleAvoidance = 3,
-		HighQualityObstacleAvoidance = 4,
-	}
-
 	public sealed class NavMeshObstacle : Behaviour
 	{
 		public float radius { get; set; } = 0.5f;
 		public float height { get; set; } = 2f;
 		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = Vector3.one;
-		public bool carving { get; set; }
 		public Vector3 velocity { get; set; }
 	}
 }

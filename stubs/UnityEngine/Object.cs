@@ -24,8 +24,6 @@ namespace UnityEngine
 			set { m_Name = value; }
 		}
 
-		public HideFlags hideFlags { get; set; }
-
 		public int GetInstanceID() { return m_InstanceID; }
 
 		public override string ToString()
@@ -124,17 +122,6 @@ namespace UnityEngine
 			go.transform.root.gameObject.m_DontDestroyOnLoad = true;
 		}
 
-		public static Object FindObjectOfType(Type type)
-		{
-			Object[] all = FindObjectsOfType(type);
-			return all.Length > 0 ? all[0] : null;
-		}
-
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			return (T)FindObjectOfType(typeof(T));
-		}
-
 		public static Object[] FindObjectsOfType(Type type)
 		{
 			List<Object> found = new List<Object>();
@@ -157,19 +144,5 @@ namespace UnityEngine
 			for (int i = 0; i < all.Length; i++) result[i] = (T)all[i];
 			return result;
 		}
-	}
-
-	[Flags]
-	public enum HideFlags
-	{
-		None = 0,
-		HideInHierarchy = 1,
-		HideInInspector = 2,
-		DontSaveInEditor = 4,
-		NotEditable = 8,
-		DontSaveInBuild = 16,
-		DontUnloadUnusedAsset = 32,
-		DontSave = 52,
-		HideAndDontSave = 61,
 	}
 }

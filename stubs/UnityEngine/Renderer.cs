@@ -11,8 +11,6 @@ namespace UnityEngine
 		public bool isVisible { get { return m_Enabled && gameObject.activeInHierarchy; } }
 		public bool castShadows { get; set; }
 		public bool receiveShadows { get; set; }
-		public int sortingOrder { get; set; }
-		public int lightmapIndex { get; set; } = -1;
 
 		public Material sharedMaterial
 		{
@@ -58,16 +56,11 @@ namespace UnityEngine
 	{
 		public Mesh sharedMesh { get; set; }
 		public Transform[] bones { get; set; } = new Transform[0];
-		public Transform rootBone { get; set; }
-		public bool updateWhenOffscreen { get; set; }
 		public SkinQuality quality { get; set; }
 	}
 
 	public enum SkinQuality
 	{
 		Auto = 0,
-		Bone1 = 1,
-		Bone2 = 2,
-		Bone4 = 4,
 	}
 }

@@ -64,7 +64,6 @@ namespace UnityEngine
 	public enum NPOTSupport
 	{
 		None = 0,
-		Restricted = 1,
 		Full = 2,
 	}
 }

@@ -10,9 +10,7 @@ namespace UnityEngine
 
 		public virtual int width { get { return m_Width; } set { m_Width = value; } }
 		public virtual int height { get { return m_Height; } set { m_Height = value; } }
-		public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
 		public TextureWrapMode wrapMode { get; set; }
-		public int anisoLevel { get; set; } = 1;
 	}
 
 	public class Texture2D : Texture
@@ -30,34 +28,6 @@ namespace UnityEngine
 		}
 
 		public TextureFormat format { get; private set; }
-
-		public Color GetPixel(int x, int y)
-		{
-			if (m_Width == 0 || m_Height == 0) return Color.clear;
-			x = Mathf.Clamp(x, 0, m_Width - 1);
-			y = Mathf.Clamp(y, 0, m_Height - 1);
-			return m_Pixels[y * m_Width + x];
-		}
-
-		public void SetPixel(int x, int y, Color color)
-		{
-			if (x < 0 || y < 0 || x >= m_Width || y >= m_Height) return;
-			m_Pixels[y * m_Width + x] = color;
-		}
-
-		public Color[] GetPixels()
-		{
-			Color[] result = new Color[m_Pixels.Length];
-			for (int i = 0; i < result.Length; i++) result[i] = m_Pixels[i];
-			return result;
-		}
-
-		public void SetPixels(Color[] colors)
-		{
-			for (int i = 0; i < colors.Length && i < m_Pixels.Length; i++) m_Pixels[i] = colors[i];
-		}
-
-		public Color32[] GetPixels32() { return (Color32[])m_Pixels.Clone(); }
 
 		public void SetPixels32(Color32[] colors)
 		{
@@ -118,42 +88,12 @@ namespace UnityEngine
 			}
 			return false;
 		}
-
-		public byte[] EncodeToPNG() { return new byte[0]; }
-	}
-
-	public class RenderTexture : Texture
-	{
-		public RenderTexture(int width, int height, int depth) { m_Width = width; m_Height = height; }
-		public bool Create() { return true; }
-		public void Release() { }
-		public static RenderTexture active { get; set; }
 	}
 
 	public enum TextureFormat
 	{
-		Alpha8 = 1,
-		ARGB4444 = 2,
 		RGB24 = 3,
 		RGBA32 = 4,
-		ARGB32 = 5,
-		RGB565 = 7,
-		DXT1 = 10,
-		DXT5 = 12,
-		RGBA4444 = 13,
-		BGRA32 = 14,
-		PVRTC_RGB2 = 30,
-		PVRTC_RGBA2 = 31,
-		PVRTC_RGB4 = 32,
-		PVRTC_RGBA4 = 33,
-		ETC_RGB4 = 34,
-	}
-
-	public enum FilterMode
-	{
-		Point = 0,
-		Bilinear = 1,
-		Trilinear = 2,
 	}
 
 	public enum TextureWrapMode

@@ -13,14 +13,9 @@ namespace UnityEngine
 
 		public static float time { get { return s_InFixedUpdate ? (float)s_FixedTime : (float)s_Time; } }
 		public static float deltaTime { get { return s_InFixedUpdate ? s_FixedDeltaTime : s_DeltaTime; } }
-		public static float unscaledTime { get { return (float)s_UnscaledTime; } }
 		public static float unscaledDeltaTime { get { return s_UnscaledDeltaTime; } }
-		public static float smoothDeltaTime { get { return s_DeltaTime; } }
-		public static float fixedTime { get { return (float)s_FixedTime; } }
 		public static float realtimeSinceStartup { get { return (float)s_UnscaledTime; } }
-		public static float timeSinceLevelLoad { get { return (float)(s_Time - s_LevelLoadTime); } }
 		public static int frameCount { get { return s_FrameCount; } }
-		public static int renderedFrameCount { get { return s_FrameCount; } }
 
 		public static float fixedDeltaTime
 		{
@@ -35,7 +30,5 @@ namespace UnityEngine
 			get { return s_TimeScale; }
 			set { s_TimeScale = value < 0f ? 0f : value; }
 		}
-
-		public static int captureFramerate { get; set; }
 	}
 }

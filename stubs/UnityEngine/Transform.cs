@@ -115,31 +115,6 @@ namespace UnityEngine
 
 		public Transform GetChild(int index) { return m_Children[index]; }
 
-		public int GetSiblingIndex() { return m_Parent == null ? 0 : m_Parent.m_Children.IndexOf(this); }
-
-		public void SetSiblingIndex(int index)
-		{
-			if (m_Parent == null) return;
-			List<Transform> list = m_Parent.m_Children;
-			list.Remove(this);
-			list.Insert(Math.Max(0, Math.Min(index, list.Count)), this);
-		}
-
-		public void SetAsFirstSibling() { SetSiblingIndex(0); }
-		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-
-		public void DetachChildren()
-		{
-			foreach (Transform child in m_Children.ToArray()) child.SetParent(null, true);
-		}
-
-		public bool IsChildOf(Transform parent)
-		{
-			for (Transform t = this; t != null; t = t.m_Parent)
-				if (t == parent) return true;
-			return false;
-		}
-
 		// Finds a descendant by a path of child names "a/b/c" (direct children at each step).
 		public Transform Find(string name)
 		{
@@ -188,8 +163,6 @@ namespace UnityEngine
 
 		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
 		public Vector3 TransformDirection(float x, float y, float z) { return TransformDirection(new Vector3(x, y, z)); }
-		public Vector3 InverseTransformDirection(Vector3 direction) { return Quaternion.Inverse(rotation) * direction; }
-		public Vector3 TransformVector(Vector3 vector) { return rotation * Vector3.Scale(lossyScale, vector); }
 
 		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
 
@@ -227,13 +200,6 @@ namespace UnityEngine
 			Quaternion q = Quaternion.AngleAxis(angle, axis);
 			if (relativeTo == Space.Self) localRotation = localRotation * q;
 			else rotation = q * rotation;
-		}
-
-		public void RotateAround(Vector3 point, Vector3 axis, float angle)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
 		}
 
 		public void LookAt(Transform target) { if (target != null) LookAt(target.position, Vector3.up); }

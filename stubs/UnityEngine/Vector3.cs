@@ -53,9 +53,6 @@ namespace UnityEngine
 
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 
-		public static float Magnitude(Vector3 v) { return v.magnitude; }
-		public static float SqrMagnitude(Vector3 v) { return v.sqrMagnitude; }
-
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
@@ -92,11 +89,6 @@ namespace UnityEngine
 			return current + d / mag * maxDistanceDelta;
 		}
 
-		public static Vector3 ClampMagnitude(Vector3 vector, float maxLength)
-		{
-			return vector.sqrMagnitude > maxLength * maxLength ? vector.normalized * maxLength : vector;
-		}
-
 		public static float Angle(Vector3 from, Vector3 to)
 		{
 			float denom = (float)Math.Sqrt(from.sqrMagnitude * to.sqrMagnitude);
@@ -110,16 +102,6 @@ namespace UnityEngine
 			float sqr = Dot(onNormal, onNormal);
 			if (sqr < Mathf.Epsilon) return zero;
 			return onNormal * Dot(vector, onNormal) / sqr;
-		}
-
-		public static Vector3 ProjectOnPlane(Vector3 vector, Vector3 planeNormal)
-		{
-			return vector - Project(vector, planeNormal);
-		}
-
-		public static Vector3 Reflect(Vector3 inDirection, Vector3 inNormal)
-		{
-			return -2f * Dot(inNormal, inDirection) * inNormal + inDirection;
 		}
 
 		public static Vector3 Min(Vector3 a, Vector3 b) { return new Vector3(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Min(a.z, b.z)); }

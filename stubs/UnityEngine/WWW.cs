@@ -118,10 +118,8 @@ namespace UnityEngine
 		public string url { get { return m_Url; } }
 		public bool isDone { get { return m_Done; } }
 		public float progress { get { return m_Done ? 1f : 0f; } }
-		public float uploadProgress { get { return m_Done ? 1f : 0f; } }
 		public string error { get { return m_Done ? m_Error : null; } }
 		public byte[] bytes { get { return m_Done ? m_Bytes : new byte[0]; } }
-		public int bytesDownloaded { get { return bytes.Length; } }
 		public Dictionary<string, string> responseHeaders { get { return m_Done ? m_Headers : new Dictionary<string, string>(); } }
 
 		public string text
@@ -164,9 +162,6 @@ namespace UnityEngine
 		{
 			return new WWW(url);
 		}
-
-		public static string EscapeURL(string s) { return Uri.EscapeDataString(s ?? "").Replace("%20", "+"); }
-		public static string UnEscapeURL(string s) { return Uri.UnescapeDataString((s ?? "").Replace('+', ' ')); }
 	}
 
 	public sealed class WWWForm
@@ -175,18 +170,6 @@ namespace UnityEngine
 		readonly List<string[]> m_Files = new List<string[]>();
 		readonly List<byte[]> m_FileData = new List<byte[]>();
 		readonly string m_Boundary = "stand-in-" + Guid.NewGuid().ToString("N");
-
-		public void AddField(string fieldName, string value) { m_Fields.Add(new KeyValuePair<string, byte[]>(fieldName, Encoding.UTF8.GetBytes(value ?? ""))); }
-		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-
-		public void AddBinaryData(string fieldName, byte[] contents) { AddBinaryData(fieldName, contents, "file.dat", "application/octet-stream"); }
-		public void AddBinaryData(string fieldName, byte[] contents, string fileName) { AddBinaryData(fieldName, contents, fileName, "application/octet-stream"); }
-
-		public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)
-		{
-			m_Files.Add(new[] { fieldName, fileName, mimeType ?? "application/octet-stream" });
-			m_FileData.Add(contents ?? new byte[0]);
-		}
 
 		public Dictionary<string, string> headers
 		{
