@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine.Application): the data folders live under one root chosen by the
 // environment variable UNITY_STANDIN_ROOT (default: <temp>/unity-standin), laid out as a Unity editor project:
 //   <root>/Assets (dataPath), <root>/Assets/Resources (Resources.Load), <root>/Assets/StreamingAssets,
-//   <root>/Persistent (persistentDataPath, PlayerPrefs), <root>/Cache (temporaryCachePath).
+//   <root>/Persistent (persistentDataPath, PlayerPrefs).
 // Quit asks FrameLoop to stop; LoadLevel swaps scenes at the end of the frame through FrameLoop.SceneLoader.
 using System;
 using System.IO;

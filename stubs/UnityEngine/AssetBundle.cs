@@ -1,8 +1,7 @@
-// Stand-in for the Unity engine (UnityEngine.AssetBundle, AssetBundleRequest): there is no bundle format
-// here; loading from data or a file fails as Unity reports data that is not a bundle of its build
-// (an error logged, null returned), so the callers' own failure paths run.
+// Stand-in for the Unity engine (UnityEngine.AssetBundle): there is no bundle format here; the data a WWW
+// fetched fails to load as Unity reports data that is not a bundle of its build (an error logged, null
+// returned), so the callers' own failure paths run.
 using System;
-using System.IO;
 
 namespace UnityEngine
 {

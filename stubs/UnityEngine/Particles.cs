@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's particles (ParticleSystem, and the legacy ParticleEmitter,
-// ParticleRenderer, ParticleAnimator): no particles are simulated; play state and settings are kept.
+// ParticleRenderer): no particles are simulated; play state and settings are kept.
 namespace UnityEngine
 {
 	public sealed class ParticleSystem : Component
