@@ -36,11 +36,8 @@ namespace UnityEngine
 			m_States.Add(new AnimationState(this, clip, newName));
 		}
 
-		public void AddClip(AnimationClip clip, string newName, int firstFrame, int lastFrame) { AddClip(clip, newName); }
-		public void AddClip(AnimationClip clip, string newName, int firstFrame, int lastFrame, bool addLoopFrame) { AddClip(clip, newName); }
 
 		public void RemoveClip(string clipName) { m_States.RemoveAll(s => s.name == clipName); }
-		public void RemoveClip(AnimationClip clip) { m_States.RemoveAll(s => s.clip == clip); }
 
 		public bool isPlaying { get { return m_States.Exists(s => s.enabled); } }
 
@@ -51,7 +48,6 @@ namespace UnityEngine
 		}
 
 		public bool Play() { return clip != null && Play(clip.name); }
-		public bool Play(PlayMode mode) { return Play(); }
 		public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
 
 		public bool Play(string animation, PlayMode mode)
@@ -70,9 +66,8 @@ namespace UnityEngine
 			return true;
 		}
 
-		public void CrossFade(string animation) { CrossFade(animation, 0.3f, PlayMode.StopSameLayer); }
-		public void CrossFade(string animation, float fadeLength) { CrossFade(animation, fadeLength, PlayMode.StopSameLayer); }
-		public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation, mode); }
+		public void CrossFade(string animation) { Play(animation, PlayMode.StopSameLayer); }
+		public void CrossFade(string animation, float fadeLength) { Play(animation, PlayMode.StopSameLayer); }
 
 		public void Stop() { foreach (AnimationState s in m_States) s.Stop(); }
 
@@ -81,8 +76,6 @@ namespace UnityEngine
 			AnimationState s = this[name];
 			if (s != null) s.Stop();
 		}
-
-		public void Rewind() { foreach (AnimationState s in m_States) s.time = 0f; }
 
 		public void Rewind(string name)
 		{
@@ -94,27 +87,15 @@ namespace UnityEngine
 
 		public IEnumerator GetEnumerator() { return m_States.ToArray().GetEnumerator(); }
 
-		// Advances the playing states by the frame's time; starts a queued state when the others end.
+		// Advances the playing states by the frame's time.
 		internal void Advance(float dt)
 		{
-			bool anyPlaying = false;
 			foreach (AnimationState s in m_States.ToArray())
 			{
 				if (!s.enabled) continue;
 				s.time += dt * s.speed;
 				WrapMode mode = s.wrapMode == WrapMode.Default ? (wrapMode == WrapMode.Default ? s.clip.wrapMode : wrapMode) : s.wrapMode;
 				if ((mode == WrapMode.Once || mode == WrapMode.Default) && s.length > 0f && s.time >= s.length) s.Stop();
-				else if (mode == WrapMode.ClampForever && s.time > s.length) s.time = s.length;
-				else anyPlaying = true;
-			}
-			if (!anyPlaying)
-			{
-				AnimationState next = m_States.Find(s => s.m_Queued);
-				if (next != null)
-				{
-					next.m_Queued = false;
-					Play(next.name);
-				}
 			}
 		}
 	}
@@ -136,7 +117,7 @@ namespace UnityEngine
 				if (a.m_Destroyed) { s_Playing.Remove(a); continue; }
 				if (!a.enabled || !a.gameObject.activeInHierarchy) continue;
 				a.Advance(dt);
-				if (!a.isPlaying && !a.m_States.Exists(s => s.m_Queued)) s_Playing.Remove(a);
+				if (!a.isPlaying) s_Playing.Remove(a);
 			}
 		}
 
@@ -146,7 +127,6 @@ namespace UnityEngine
 	public sealed class AnimationState
 	{
 		readonly Animation m_Animation;
-		internal bool m_Queued;
 
 		internal AnimationState(Animation animation, AnimationClip clip, string name)
 		{
@@ -281,7 +261,6 @@ namespace UnityEngine
 		Clamp = 1,
 		Loop = 2,
 		PingPong = 4,
-		ClampForever = 8,
 	}
 
 	public enum PlayMode
