@@ -13,26 +13,18 @@ namespace UnityEngine
 		public static void LogWarning(object message, Object context) { Application.Log(LogType.Warning, message, null); }
 		public static void LogError(object message) { Application.Log(LogType.Error, message, null); }
 		public static void LogError(object message, Object context) { Application.Log(LogType.Error, message, null); }
-		public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
 
 		public static void LogException(Exception exception)
 		{
 			Application.Log(LogType.Exception, exception == null ? "null" : exception.GetType().Name + ": " + exception.Message, exception == null ? null : exception.ToString());
 		}
 
-		public static void LogException(Exception exception, Object context) { LogException(exception); }
 
 		public static void Assert(bool condition) { if (!condition) Application.Log(LogType.Assert, "Assertion failed", null); }
 		public static void Assert(bool condition, object message) { if (!condition) Application.Log(LogType.Assert, message, null); }
 
 		// No screen: lines and rays are not drawn.
-		public static void DrawLine(Vector3 start, Vector3 end) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration, bool depthTest) { }
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration, bool depthTest) { }
 
 		// The editor's pause button: the stand-in has no editor; it only logs.
