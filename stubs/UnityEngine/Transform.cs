@@ -83,8 +83,6 @@ namespace UnityEngine
 			set { SetParent(value, true); }
 		}
 
-		public void SetParent(Transform parent) { SetParent(parent, true); }
-
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
 			if (newParent == m_Parent) return;
@@ -150,8 +148,6 @@ namespace UnityEngine
 			return p;
 		}
 
-		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
-
 		public Vector3 InverseTransformPoint(Vector3 position)
 		{
 			Vector3 local = Quaternion.Inverse(rotation) * (position - this.position);
@@ -159,51 +155,29 @@ namespace UnityEngine
 			return new Vector3(Div(local.x, s.x), Div(local.y, s.y), Div(local.z, s.z));
 		}
 
-		public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
-
 		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
-		public Vector3 TransformDirection(float x, float y, float z) { return TransformDirection(new Vector3(x, y, z)); }
 
-		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
+		public void Translate(float x, float y, float z) { Translate(x, y, z, Space.Self); }
 
-		public void Translate(Vector3 translation, Space relativeTo)
+		public void Translate(float x, float y, float z, Space relativeTo)
 		{
+			Vector3 translation = new Vector3(x, y, z);
 			if (relativeTo == Space.World) position += translation;
 			else position += TransformDirection(translation);
 		}
 
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-		public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
+		public void Rotate(Vector3 eulerAngles) { localRotation = localRotation * Quaternion.Euler(eulerAngles); }
 
-		public void Translate(Vector3 translation, Transform relativeTo)
+		public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo)
 		{
-			if (relativeTo != null) position += relativeTo.TransformDirection(translation);
-			else position += translation;
-		}
-
-		public void Rotate(Vector3 eulerAngles) { Rotate(eulerAngles, Space.Self); }
-
-		public void Rotate(Vector3 eulerAngles, Space relativeTo)
-		{
-			Quaternion q = Quaternion.Euler(eulerAngles);
+			Quaternion q = Quaternion.Euler(xAngle, yAngle, zAngle);
 			if (relativeTo == Space.Self) localRotation = localRotation * q;
 			else rotation = q * rotation;
 		}
 
-		public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self); }
-		public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo) { Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo); }
-
-		public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
-
-		public void Rotate(Vector3 axis, float angle, Space relativeTo)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			if (relativeTo == Space.Self) localRotation = localRotation * q;
-			else rotation = q * rotation;
-		}
+		public void Rotate(Vector3 axis, float angle) { localRotation = localRotation * Quaternion.AngleAxis(angle, axis); }
 
 		public void LookAt(Transform target) { if (target != null) LookAt(target.position, Vector3.up); }
-		public void LookAt(Transform target, Vector3 worldUp) { if (target != null) LookAt(target.position, worldUp); }
 		public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
 
 		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
