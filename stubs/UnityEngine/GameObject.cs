@@ -127,88 +127,41 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component[] GetComponents(Type type)
-		{
-			List<Component> list = new List<Component>();
-			foreach (Component c in m_Components)
-				if (!c.m_Destroyed && type.IsInstanceOfType(c)) list.Add(c);
-			return list.ToArray();
-		}
-
 		public T[] GetComponents<T>() where T : Component
 		{
-			return ConvertAll<T>(GetComponents(typeof(T)));
-		}
-
-		public Component GetComponentInChildren(Type type)
-		{
-			return GetComponentInChildren(type, false);
-		}
-
-		public Component GetComponentInChildren(Type type, bool includeInactive)
-		{
-			foreach (Transform t in transform.SelfAndDescendants())
-			{
-				if (!includeInactive && !t.m_GameObject.activeInHierarchy) continue;
-				Component c = t.m_GameObject.GetComponent(type);
-				if (c != null) return c;
-			}
-			return null;
+			return ConvertAll<T>(ComponentsInChildren(typeof(T), true, false));
 		}
 
 		public T GetComponentInChildren<T>() where T : Component
 		{
-			return GetComponentInChildren(typeof(T), false) as T;
+			Component[] found = ComponentsInChildren(typeof(T), false, true);
+			return found.Length > 0 ? (T)found[0] : null;
 		}
 
-		public T GetComponentInChildren<T>(bool includeInactive) where T : Component
+		public T[] GetComponentsInChildren<T>() where T : Component
 		{
-			return GetComponentInChildren(typeof(T), includeInactive) as T;
+			return ConvertAll<T>(ComponentsInChildren(typeof(T), false, true));
 		}
 
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
+		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
+		{
+			return ConvertAll<T>(ComponentsInChildren(typeof(T), includeInactive, true));
+		}
+
+		// The components of a type on this object (and its children, active ones unless includeInactive).
+		internal Component[] ComponentsInChildren(Type type, bool includeInactive, bool children)
 		{
 			List<Component> list = new List<Component>();
-			foreach (Transform t in transform.SelfAndDescendants())
+			foreach (Transform t in children ? transform.SelfAndDescendants() : new[] { transform })
 			{
-				if (!includeInactive && !t.m_GameObject.activeInHierarchy) continue;
+				if (children && !includeInactive && !t.m_GameObject.activeInHierarchy) continue;
 				foreach (Component c in t.m_GameObject.m_Components)
 					if (!c.m_Destroyed && type.IsInstanceOfType(c)) list.Add(c);
 			}
 			return list.ToArray();
 		}
 
-		public Component[] GetComponentsInChildren(Type type)
-		{
-			return GetComponentsInChildren(type, false);
-		}
-
-		public T[] GetComponentsInChildren<T>() where T : Component
-		{
-			return ConvertAll<T>(GetComponentsInChildren(typeof(T), false));
-		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
-		{
-			return ConvertAll<T>(GetComponentsInChildren(typeof(T), includeInactive));
-		}
-
-		public Component GetComponentInParent(Type type)
-		{
-			for (Transform t = transform; t != null; t = t.m_Parent)
-			{
-				Component c = t.m_GameObject.GetComponent(type);
-				if (c != null) return c;
-			}
-			return null;
-		}
-
-		public T GetComponentInParent<T>() where T : Component
-		{
-			return GetComponentInParent(typeof(T)) as T;
-		}
-
-		internal static T[] ConvertAll<T>(Component[] list) where T : Component
+		static T[] ConvertAll<T>(Component[] list) where T : Component
 		{
 			T[] result = new T[list.Length];
 			for (int i = 0; i < list.Length; i++) result[i] = (T)list[i];
@@ -224,11 +177,7 @@ namespace UnityEngine
 			Messaging.Send(this, methodName, value, options);
 		}
 
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
+		public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			bool received = false;
 			foreach (Transform t in transform.SelfAndDescendants())

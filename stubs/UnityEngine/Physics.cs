@@ -9,7 +9,18 @@ namespace UnityEngine
 		bool m_Enabled = true;
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
 		public bool isTrigger { get; set; }
-		public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
+		public Rigidbody attachedRigidbody
+		{
+			get
+			{
+				for (Transform t = transform; t != null; t = t.parent)
+				{
+					Rigidbody body = t.GetComponent<Rigidbody>();
+					if (body != null) return body;
+				}
+				return null;
+			}
+		}
 		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
 		public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
