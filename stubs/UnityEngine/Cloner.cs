@@ -16,7 +16,7 @@ namespace UnityEngine
 	{
 		const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
-		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation, Transform parent)
+		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
 		{
 			if (ReferenceEquals(original, null) || original.m_Destroyed)
 				throw new ArgumentException("The Object you want to instantiate is null.");
@@ -30,11 +30,6 @@ namespace UnityEngine
 			GameObject copy = CopyStructure(source, map, pairs);
 			copy.name = source.name + "(Clone)";
 			Transform t = copy.transform;
-			if (parent != null)
-			{
-				t.m_Parent = parent;
-				parent.m_Children.Add(t);
-			}
 			if (position.HasValue) t.position = position.Value;
 			if (rotation.HasValue) t.rotation = rotation.Value;
 

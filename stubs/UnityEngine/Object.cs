@@ -69,27 +69,17 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original)
 		{
-			return Cloner.Clone(original, null, null, null);
+			return Cloner.Clone(original, null, null);
 		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			return Cloner.Clone(original, position, rotation, null);
-		}
-
-		public static Object Instantiate(Object original, Transform parent)
-		{
-			return Cloner.Clone(original, null, null, parent);
-		}
-
-		public static T Instantiate<T>(T original) where T : Object
-		{
-			return (T)Cloner.Clone(original, null, null, null);
+			return Cloner.Clone(original, position, rotation);
 		}
 
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			return (T)Cloner.Clone(original, position, rotation, null);
+			return (T)Cloner.Clone(original, position, rotation);
 		}
 
 		public static void Destroy(Object obj)
@@ -107,11 +97,6 @@ namespace UnityEngine
 		{
 			if (!IsAlive(obj)) return;
 			FrameLoop.DestroyNow(obj);
-		}
-
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-		{
-			DestroyImmediate(obj);
 		}
 
 		public static void DontDestroyOnLoad(Object target)
@@ -137,12 +122,5 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
-		public static T[] FindObjectsOfType<T>() where T : Object
-		{
-			Object[] all = FindObjectsOfType(typeof(T));
-			T[] result = new T[all.Length];
-			for (int i = 0; i < all.Length; i++) result[i] = (T)all[i];
-			return result;
-		}
 	}
 }
