@@ -205,7 +205,6 @@ namespace UnityEngine
 		public int length { get { return keys.Length; } }
 		public Keyframe this[int index] { get { return keys[index]; } }
 
-		public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
 
 		public int AddKey(Keyframe key)
 		{

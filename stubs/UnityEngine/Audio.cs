@@ -32,7 +32,6 @@ namespace UnityEngine
 			m_EndTime = loop ? double.PositiveInfinity : Time.s_Time + clip.length / Mathf.Max(0.01f, Mathf.Abs(pitch));
 		}
 
-		public void Play(ulong delay) { Play(); }
 		public void Stop() { m_EndTime = double.NegativeInfinity; }
 		public void Pause() { m_EndTime = double.NegativeInfinity; }
 		public void PlayOneShot(AudioClip clip) { }

@@ -46,13 +46,11 @@ namespace UnityEngine
 		public static Color color { get; set; } = Color.white;
 		public static void DrawLine(Vector3 from, Vector3 to) { }
 		public static void DrawRay(Vector3 from, Vector3 direction) { }
-		public static void DrawRay(Ray r) { }
 	}
 
 	// Movies and vibration of a handheld device: none here; a movie "plays" for no time.
 	public sealed class Handheld
 	{
-		public static bool PlayFullScreenMovie(string path) { return PlayFullScreenMovie(path, Color.black, FullScreenMovieControlMode.Full, FullScreenMovieScalingMode.AspectFit); }
 		public static bool PlayFullScreenMovie(string path, Color bgColor) { return PlayFullScreenMovie(path, bgColor, FullScreenMovieControlMode.Full, FullScreenMovieScalingMode.AspectFit); }
 		public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode) { return PlayFullScreenMovie(path, bgColor, controlMode, FullScreenMovieScalingMode.AspectFit); }
 

@@ -72,11 +72,6 @@ namespace UnityEngine
 			return Cloner.Clone(original, null, null);
 		}
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			return Cloner.Clone(original, position, rotation);
-		}
-
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
 			return (T)Cloner.Clone(original, position, rotation);

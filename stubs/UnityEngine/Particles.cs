@@ -44,7 +44,6 @@ namespace UnityEngine
 		public void Clear() { }
 		public void Clear(bool withChildren) { }
 		public void Simulate(float t) { time += t; }
-		public bool IsAlive() { return isPlaying; }
 		public bool IsAlive(bool withChildren) { return isPlaying; }
 
 		ParticleSystem[] Children()

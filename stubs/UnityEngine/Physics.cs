@@ -59,7 +59,6 @@ namespace UnityEngine
 
 		public void Sleep() { m_Sleeping = true; }
 		public void WakeUp() { m_Sleeping = false; }
-		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius) { }
 		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier) { }
 		public void MovePosition(Vector3 position) { transform.position = position; }
 	}

@@ -35,8 +35,6 @@ namespace UnityEngine
 		}
 
 		public void Apply() { }
-		public void Apply(bool updateMipmaps) { }
-		public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
 
 		public bool Resize(int width, int height)
 		{

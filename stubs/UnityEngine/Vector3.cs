@@ -36,8 +36,6 @@ namespace UnityEngine
 
 		public void Set(float newX, float newY, float newZ) { x = newX; y = newY; z = newZ; }
 
-		public void Scale(Vector3 scale) { x *= scale.x; y *= scale.y; z *= scale.z; }
-
 		public static Vector3 Normalize(Vector3 value)
 		{
 			float mag = value.magnitude;
