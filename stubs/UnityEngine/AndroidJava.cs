@@ -23,9 +23,7 @@ namespace UnityEngine
 		public void CallStatic(string methodName, params object[] args) { }
 		public T CallStatic<T>(string methodName, params object[] args) { return Default<T>(); }
 		public T Get<T>(string fieldName) { return Default<T>(); }
-		public void Set<T>(string fieldName, T val) { }
 		public T GetStatic<T>(string fieldName) { return Default<T>(); }
-		public void SetStatic<T>(string fieldName, T val) { }
 
 		public void Dispose() { }
 

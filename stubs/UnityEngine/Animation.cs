@@ -83,8 +83,6 @@ namespace UnityEngine
 			if (s != null) s.time = 0f;
 		}
 
-		public void Sample() { }
-
 		public IEnumerator GetEnumerator() { return m_States.ToArray().GetEnumerator(); }
 
 		// Advances the playing states by the frame's time.
@@ -175,23 +173,12 @@ namespace UnityEngine
 
 		public float length { get; set; } = 1f;
 		public WrapMode wrapMode { get; set; }
-		public bool legacy { get; set; } = true;
-
-		public AnimationEvent[] events
-		{
-			get { return m_Events.ToArray(); }
-			set { m_Events.Clear(); if (value != null) m_Events.AddRange(value); }
-		}
-
-		public void AddEvent(AnimationEvent evt) { if (evt != null) m_Events.Add(evt); }
 
 		public void SampleAnimation(GameObject go, float time) { }
 	}
 
 	public sealed class AnimationEvent
 	{
-		public string functionName { get; set; }
-		public float time { get; set; }
 	}
 
 	[Serializable]
@@ -200,21 +187,9 @@ namespace UnityEngine
 		public Keyframe[] keys;
 
 		public AnimationCurve() { keys = new Keyframe[0]; }
-		public AnimationCurve(params Keyframe[] keys) { this.keys = keys ?? new Keyframe[0]; }
 
 		public int length { get { return keys.Length; } }
 		public Keyframe this[int index] { get { return keys[index]; } }
-
-
-		public int AddKey(Keyframe key)
-		{
-			List<Keyframe> list = new List<Keyframe>(keys);
-			int i = list.FindIndex(k => k.time > key.time);
-			if (i < 0) i = list.Count;
-			list.Insert(i, key);
-			keys = list.ToArray();
-			return i;
-		}
 
 		// Evaluates the curve (Hermite between keys with their tangents; clamped at the ends).
 		public float Evaluate(float time)
@@ -236,20 +211,12 @@ namespace UnityEngine
 			}
 			return last.value;
 		}
-
-		public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
-		{
-			float tangent = (valueEnd - valueStart) / (timeEnd - timeStart);
-			return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, tangent), new Keyframe(timeEnd, valueEnd, tangent, 0f));
-		}
 	}
 
 	[Serializable]
 	public struct Keyframe
 	{
 		public float time, value, inTangent, outTangent;
-
-		public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = 0f; outTangent = 0f; }
 		public Keyframe(float time, float value, float inTangent, float outTangent) { this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent; }
 	}
 

@@ -51,8 +51,6 @@ namespace UnityEngine
 				return RuntimePlatform.LinuxEditor;
 			}
 		}
-		public static bool isPlaying { get { return true; } }
-		public static string version { get { return "1.0"; } }
 		public static SystemLanguage systemLanguage { get { return SystemLanguage.Korean; } }
 
 		public static int loadedLevel { get { return 0; } }

@@ -17,16 +17,6 @@ namespace UnityEngine
 
 		public Object mainAsset { get { return null; } }
 
-		public bool Contains(string name) { return false; }
-		public Object Load(string name) { return null; }
-		public Object Load(string name, Type type) { return null; }
-		public Object LoadAsset(string name) { return null; }
-		public Object LoadAsset(string name, Type type) { return null; }
-		public T LoadAsset<T>(string name) where T : Object { return null; }
-
-		public Object[] LoadAll() { return new Object[0]; }
-		public Object[] LoadAll(Type type) { return new Object[0]; }
-
 		public void Unload(bool unloadAllLoadedObjects) { m_Destroyed = true; }
 	}
 }

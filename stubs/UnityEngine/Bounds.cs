@@ -22,9 +22,6 @@ namespace UnityEngine
 			m_Center = min + m_Extents;
 		}
 
-		public void Encapsulate(Vector3 point) { SetMinMax(Vector3.Min(min, point), Vector3.Max(max, point)); }
-		public void Encapsulate(Bounds bounds) { Encapsulate(bounds.min); Encapsulate(bounds.max); }
-
 		public bool Contains(Vector3 point)
 		{
 			Vector3 a = min, b = max;

@@ -21,11 +21,8 @@ namespace UnityEngine
 			}
 		}
 
-		public static Camera current { get { return main; } }
-
 		public float fieldOfView { get; set; } = 60f;
 		public float nearClipPlane { get; set; } = 0.3f;
-		public float depth { get; set; }
 		public int cullingMask { get; set; } = -1;
 		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
@@ -99,18 +96,7 @@ namespace UnityEngine
 
 	public class Light : Behaviour
 	{
-		public LightType type { get; set; } = LightType.Point;
-		public Color color { get; set; } = Color.white;
-		public float intensity { get; set; } = 1f;
-		public float range { get; set; } = 10f;
 		public LightShadows shadows { get; set; }
-		public int cullingMask { get; set; } = -1;
-	}
-
-	public enum LightType
-	{
-		Point = 2,
-		Area = 3,
 	}
 
 	public enum LightShadows

@@ -23,8 +23,6 @@ namespace UnityEngine
 			set { m_GameObject.tag = value; }
 		}
 
-		public bool CompareTag(string tag) { return m_GameObject.CompareTag(tag); }
-
 		public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return m_GameObject.GetComponent<T>(); }
 		public Component GetComponent(string type) { return m_GameObject.GetComponent(type); }
@@ -45,9 +43,6 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return m_GameObject.rigidbody; } }
 		public Camera camera { get { return m_GameObject.camera; } }
 		public Animation animation { get { return m_GameObject.animation; } }
-		public AudioSource audio { get { return m_GameObject.audio; } }
-		public Light light { get { return m_GameObject.light; } }
-		public ParticleSystem particleSystem { get { return m_GameObject.particleSystem; } }
 	}
 
 	// Stand-in for the Unity engine (UnityEngine.Behaviour): a component that can be enabled or disabled.

@@ -21,7 +21,6 @@ namespace UnityEngine
 
 
 		public static void Assert(bool condition) { if (!condition) Application.Log(LogType.Assert, "Assertion failed", null); }
-		public static void Assert(bool condition, object message) { if (!condition) Application.Log(LogType.Assert, message, null); }
 
 		// No screen: lines and rays are not drawn.
 		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration, bool depthTest) { }

@@ -62,23 +62,10 @@ namespace UnityEngine
 			}
 		}
 
-		// Unity 3.x/4.x property: reads activeInHierarchy, sets like SetActive.
-		public bool active
-		{
-			get { return activeInHierarchy; }
-			set { SetActive(value); }
-		}
-
 		public void SetActive(bool value)
 		{
 			if (m_Destroyed || m_ActiveSelf == value) return;
 			m_ActiveSelf = value;
-			FrameLoop.RefreshActivation(this);
-		}
-
-		public void SetActiveRecursively(bool state)
-		{
-			foreach (Transform t in transform.SelfAndDescendants()) t.m_GameObject.m_ActiveSelf = state;
 			FrameLoop.RefreshActivation(this);
 		}
 
@@ -242,8 +229,5 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Light light { get { return GetComponent<Light>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 	}
 }

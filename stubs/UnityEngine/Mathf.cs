@@ -13,7 +13,6 @@ namespace UnityEngine
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Cos(float f) { return (float)Math.Cos(f); }
 		public static float Tan(float f) { return (float)Math.Tan(f); }
-		public static float Acos(float f) { return (float)Math.Acos(f); }
 		public static float Atan(float f) { return (float)Math.Atan(f); }
 		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
@@ -24,15 +23,11 @@ namespace UnityEngine
 		public static float Max(float a, float b) { return a > b ? a : b; }
 		public static int Max(int a, int b) { return a > b ? a : b; }
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
-		public static float Exp(float power) { return (float)Math.Exp(power); }
-		public static float Log(float f) { return (float)Math.Log(f); }
-		public static float Log(float f, float p) { return (float)Math.Log(f, p); }
 		public static float Floor(float f) { return (float)Math.Floor(f); }
 		public static float Round(float f) { return (float)Math.Round(f); }
 		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
 		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 		public static int RoundToInt(float f) { return (int)Math.Round(f); }
-		public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
 
 		public static float Clamp(float value, float min, float max)
 		{
@@ -51,13 +46,6 @@ namespace UnityEngine
 		public static float Clamp01(float value) { return value < 0f ? 0f : (value > 1f ? 1f : value); }
 
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-		public static float LerpUnclamped(float a, float b, float t) { return a + (b - a) * t; }
-
-		public static float MoveTowards(float current, float target, float maxDelta)
-		{
-			if (Math.Abs(target - current) <= maxDelta) return target;
-			return current + Sign(target - current) * maxDelta;
-		}
 
 		public static float Repeat(float t, float length)
 		{

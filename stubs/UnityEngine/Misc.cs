@@ -78,8 +78,6 @@ namespace UnityEngine
 	public sealed class Caching
 	{
 		public static bool CleanCache() { return true; }
-		public static bool ready { get { return true; } }
-		public static bool enabled { get; set; } = true;
 	}
 
 	public sealed class StackTraceUtility
@@ -98,7 +96,6 @@ namespace UnityEngine
 		public float startWidth { get; private set; } = 1f;
 		public float endWidth { get; private set; } = 1f;
 		public void SetPosition(int index, Vector3 position) { if (index >= 0 && index < m_Positions.Length) m_Positions[index] = position; }
-		public Vector3 GetPosition(int index) { return m_Positions[index]; }
 		public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
 		public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
 	}

@@ -13,8 +13,6 @@ namespace UnityEngine
 		internal bool m_Started;
 		internal bool m_StartQueued;
 
-		public static void print(object message) { Debug.Log(message); }
-
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			return Coroutines.Start(this, routine, null);

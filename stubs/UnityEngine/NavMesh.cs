@@ -12,12 +12,6 @@ namespace UnityEngine
 			return false;
 		}
 
-		public static bool Raycast(Vector3 sourcePosition, Vector3 targetPosition, out NavMeshHit hit, int areaMask)
-		{
-			hit = new NavMeshHit { position = targetPosition };
-			return false;
-		}
-
 		public static int GetNavMeshLayerFromName(string layerName)
 		{
 			switch (layerName)
@@ -33,10 +27,7 @@ namespace UnityEngine
 	public struct NavMeshHit
 	{
 		public Vector3 position { get; set; }
-		public Vector3 normal { get; set; }
 		public float distance { get; set; }
-		public int mask { get; set; }
-		public bool hit { get; set; }
 	}
 
 	public sealed class NavMeshAgent : Behaviour
@@ -48,8 +39,6 @@ namespace UnityEngine
 		public float angularSpeed { get; set; } = 120f;
 		public float acceleration { get; set; } = 8f;
 		public float stoppingDistance { get; set; }
-		public float radius { get; set; } = 0.5f;
-		public float height { get; set; } = 2f;
 		public bool updatePosition { get; set; } = true;
 		public bool updateRotation { get; set; } = true;
 		public int walkableMask { get; set; } = -1;
@@ -122,10 +111,5 @@ namespace UnityEngine
 
 	public sealed class NavMeshObstacle : Behaviour
 	{
-		public float radius { get; set; } = 0.5f;
-		public float height { get; set; } = 2f;
-		public Vector3 center { get; set; }
-		public Vector3 size { get; set; } = Vector3.one;
-		public Vector3 velocity { get; set; }
 	}
 }

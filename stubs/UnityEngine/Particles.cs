@@ -8,9 +8,6 @@ namespace UnityEngine
 		bool m_Paused;
 
 		public bool isPlaying { get { return m_Playing && !m_Paused; } }
-		public bool isStopped { get { return !m_Playing; } }
-		public bool loop { get; set; } = true;
-		public float duration { get; set; } = 5f;
 		public float time { get; set; }
 		public Color startColor { get; set; } = Color.white;
 		public bool enableEmission { get; set; } = true;
@@ -24,25 +21,6 @@ namespace UnityEngine
 			m_Paused = false;
 			if (withChildren) foreach (ParticleSystem p in Children()) { p.m_Playing = true; p.m_Paused = false; }
 		}
-
-		public void Stop() { Stop(true); }
-
-		public void Stop(bool withChildren)
-		{
-			m_Playing = false;
-			if (withChildren) foreach (ParticleSystem p in Children()) p.m_Playing = false;
-		}
-
-		public void Pause() { Pause(true); }
-
-		public void Pause(bool withChildren)
-		{
-			m_Paused = true;
-			if (withChildren) foreach (ParticleSystem p in Children()) p.m_Paused = true;
-		}
-
-		public void Clear() { }
-		public void Clear(bool withChildren) { }
 		public void Simulate(float t) { time += t; }
 		public bool IsAlive(bool withChildren) { return isPlaying; }
 
@@ -58,7 +36,6 @@ namespace UnityEngine
 
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
 		public bool emit { get; set; } = true;
-		public float maxSize { get; set; } = 0.1f;
 		public int particleCount { get { return 0; } }
 		public void Simulate(float deltaTime) { }
 	}

@@ -9,18 +9,6 @@ namespace UnityEngine
 		bool m_Enabled = true;
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
 		public bool isTrigger { get; set; }
-		public Rigidbody attachedRigidbody
-		{
-			get
-			{
-				for (Transform t = transform; t != null; t = t.parent)
-				{
-					Rigidbody body = t.GetComponent<Rigidbody>();
-					if (body != null) return body;
-				}
-				return null;
-			}
-		}
 		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
 		public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
@@ -47,28 +35,22 @@ namespace UnityEngine
 		public Vector3 center { get; set; }
 		public float radius { get; set; } = 0.5f;
 		public float height { get; set; } = 2f;
-		public int direction { get; set; } = 1;
 	}
 
 	public class Rigidbody : Component
 	{
 		public bool isKinematic { get; set; }
 		public bool detectCollisions { get; set; } = true;
-		public Vector3 velocity { get; set; }
 		bool m_Sleeping;
 
 		public void Sleep() { m_Sleeping = true; }
 		public void WakeUp() { m_Sleeping = false; }
 		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier) { }
-		public void MovePosition(Vector3 position) { transform.position = position; }
 	}
 
 	// Moves its transform directly: no other collider exists to stop it.
 	public class CharacterController : Collider
 	{
-		public float radius { get; set; } = 0.5f;
-		public float height { get; set; } = 2f;
-		public Vector3 center { get; set; }
 		public float slopeLimit { get; set; } = 45f;
 		public float stepOffset { get; set; } = 0.3f;
 		public Vector3 velocity { get; private set; }
@@ -95,10 +77,6 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public GameObject gameObject { get { return collider == null ? null : collider.gameObject; } }
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Vector3 point { get; internal set; }
-		public Vector3 normal { get; internal set; }
-		public Vector3 moveDirection { get; internal set; }
 	}
 
 	public class Collision
@@ -106,7 +84,6 @@ namespace UnityEngine
 		public Collider collider { get; internal set; }
 		public GameObject gameObject { get { return collider == null ? null : collider.gameObject; } }
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
 	}
 
 	public struct Ray
@@ -128,7 +105,6 @@ namespace UnityEngine
 		public float distance { get; set; }
 		public Collider collider { get; set; }
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
 	}
 
 	public static class Physics

@@ -74,7 +74,6 @@ namespace UnityEngine
 		}
 
 		public static void SetInt(string key, int value) { Set(key, value); }
-		public static void SetFloat(string key, float value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value ?? ""); }
 
 		public static int GetInt(string key) { return GetInt(key, 0); }
@@ -82,12 +81,6 @@ namespace UnityEngine
 		{
 			object v;
 			return Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
-		}
-
-		public static float GetFloat(string key, float defaultValue)
-		{
-			object v;
-			return Values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
 		}
 
 		public static string GetString(string key) { return GetString(key, ""); }
@@ -102,12 +95,6 @@ namespace UnityEngine
 		public static void DeleteKey(string key)
 		{
 			if (Values.Remove(key)) s_Dirty = true;
-		}
-
-		public static void DeleteAll()
-		{
-			Values.Clear();
-			s_Dirty = true;
 		}
 
 		public static void Save()

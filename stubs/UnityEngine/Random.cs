@@ -7,13 +7,6 @@ namespace UnityEngine
 	{
 		static System.Random s_Random = new System.Random();
 
-		public static int seed
-		{
-			set { s_Random = new System.Random(value); }
-		}
-
-		public static float value { get { return (float)s_Random.NextDouble(); } }
-
 		// Float range: min and max both inclusive.
 		public static float Range(float min, float max)
 		{
@@ -36,11 +29,6 @@ namespace UnityEngine
 				while (v.sqrMagnitude > 1f);
 				return v;
 			}
-		}
-
-		public static Quaternion rotation
-		{
-			get { return Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f)); }
 		}
 	}
 }

@@ -8,7 +8,6 @@ namespace UnityEngine
 		bool m_Enabled = true;
 
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
-		public bool isVisible { get { return m_Enabled && gameObject.activeInHierarchy; } }
 		public bool castShadows { get; set; }
 		public bool receiveShadows { get; set; }
 
@@ -46,8 +45,6 @@ namespace UnityEngine
 			}
 			set { sharedMaterials = value; }
 		}
-
-		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 	}
 
 	public class MeshRenderer : Renderer { }
@@ -56,11 +53,5 @@ namespace UnityEngine
 	{
 		public Mesh sharedMesh { get; set; }
 		public Transform[] bones { get; set; } = new Transform[0];
-		public SkinQuality quality { get; set; }
-	}
-
-	public enum SkinQuality
-	{
-		Auto = 0,
 	}
 }

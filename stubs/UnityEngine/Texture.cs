@@ -10,7 +10,6 @@ namespace UnityEngine
 
 		public virtual int width { get { return m_Width; } set { m_Width = value; } }
 		public virtual int height { get { return m_Height; } set { m_Height = value; } }
-		public TextureWrapMode wrapMode { get; set; }
 	}
 
 	public class Texture2D : Texture
@@ -92,11 +91,5 @@ namespace UnityEngine
 	{
 		RGB24 = 3,
 		RGBA32 = 4,
-	}
-
-	public enum TextureWrapMode
-	{
-		Repeat = 0,
-		Clamp = 1,
 	}
 }

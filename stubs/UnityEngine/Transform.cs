@@ -55,12 +55,6 @@ namespace UnityEngine
 			set { rotation = Quaternion.LookRotation(value); }
 		}
 
-		public Vector3 right
-		{
-			get { return rotation * Vector3.right; }
-			set { rotation = Quaternion.FromToRotation(Vector3.right, value); }
-		}
-
 		public Vector3 up
 		{
 			get { return rotation * Vector3.up; }

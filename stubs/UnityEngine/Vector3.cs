@@ -12,20 +12,11 @@ namespace UnityEngine
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public Vector3(float x, float y) { this.x = x; this.y = y; this.z = 0f; }
 
-		public float this[int index]
-		{
-			get { switch (index) { case 0: return x; case 1: return y; case 2: return z; default: throw new IndexOutOfRangeException("Invalid Vector3 index!"); } }
-			set { switch (index) { case 0: x = value; break; case 1: y = value; break; case 2: z = value; break; default: throw new IndexOutOfRangeException("Invalid Vector3 index!"); } }
-		}
-
 		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
 		public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
 		public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
-		public static Vector3 down { get { return new Vector3(0f, -1f, 0f); } }
-		public static Vector3 left { get { return new Vector3(-1f, 0f, 0f); } }
 		public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
 		public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
-		public static Vector3 back { get { return new Vector3(0f, 0f, -1f); } }
 
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
@@ -33,8 +24,6 @@ namespace UnityEngine
 		public Vector3 normalized { get { return Normalize(this); } }
 
 		public void Normalize() { this = Normalize(this); }
-
-		public void Set(float newX, float newY, float newZ) { x = newX; y = newY; z = newZ; }
 
 		public static Vector3 Normalize(Vector3 value)
 		{
@@ -59,26 +48,6 @@ namespace UnityEngine
 			return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
 		}
 
-		public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t)
-		{
-			return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
-		}
-
-		public static Vector3 Slerp(Vector3 a, Vector3 b, float t)
-		{
-			t = Mathf.Clamp01(t);
-			float magA = a.magnitude, magB = b.magnitude;
-			if (magA < kEpsilon || magB < kEpsilon) return Lerp(a, b, t);
-			Vector3 na = a / magA, nb = b / magB;
-			float dot = Mathf.Clamp(Dot(na, nb), -1f, 1f);
-			float theta = (float)Math.Acos(dot) * t;
-			Vector3 rel = nb - na * dot;
-			if (rel.sqrMagnitude < 1e-12f) return Lerp(a, b, t);
-			rel.Normalize();
-			Vector3 dir = na * (float)Math.Cos(theta) + rel * (float)Math.Sin(theta);
-			return dir * Mathf.Lerp(magA, magB, t);
-		}
-
 		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
 		{
 			Vector3 d = target - current;
@@ -94,16 +63,6 @@ namespace UnityEngine
 			float dot = Mathf.Clamp(Dot(from, to) / denom, -1f, 1f);
 			return (float)Math.Acos(dot) * Mathf.Rad2Deg;
 		}
-
-		public static Vector3 Project(Vector3 vector, Vector3 onNormal)
-		{
-			float sqr = Dot(onNormal, onNormal);
-			if (sqr < Mathf.Epsilon) return zero;
-			return onNormal * Dot(vector, onNormal) / sqr;
-		}
-
-		public static Vector3 Min(Vector3 a, Vector3 b) { return new Vector3(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Min(a.z, b.z)); }
-		public static Vector3 Max(Vector3 a, Vector3 b) { return new Vector3(Math.Max(a.x, b.x), Math.Max(a.y, b.y), Math.Max(a.z, b.z)); }
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }

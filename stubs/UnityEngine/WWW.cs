@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.WWW, UnityEngine.WWWForm): real HTTP GET/POST (and file://)
+// Stand-in for the Unity engine (UnityEngine.WWW): real HTTP GET/POST (and file://)
 // on a background task; isDone, text, bytes, error ("404 Not Found", or the connection's failure),
 // responseHeaders. A coroutine that yields it resumes once it is done. There is no asset bundle format
 // here, so assetBundle is null, as Unity gives for data that is not a bundle of its build.
@@ -28,10 +28,6 @@ namespace UnityEngine
 		bool m_AssetBundleTried;
 
 		public WWW(string url) : this(url, null, (Dictionary<string, string>)null) { }
-
-		public WWW(string url, WWWForm form) : this(url, form == null ? null : form.data, form == null ? null : form.headers) { }
-
-		public WWW(string url, byte[] postData) : this(url, postData, (Dictionary<string, string>)null) { }
 
 		public WWW(string url, byte[] postData, Hashtable headers)
 			: this(url, postData, ToDictionary(headers)) { }
@@ -114,10 +110,7 @@ namespace UnityEngine
 		{
 			if (s_InFlight > 0) Thread.Sleep((int)Math.Max(1f, FrameLoop.FrameStep * 1000f));
 		}
-
-		public string url { get { return m_Url; } }
 		public bool isDone { get { return m_Done; } }
-		public float progress { get { return m_Done ? 1f : 0f; } }
 		public string error { get { return m_Done ? m_Error : null; } }
 		public byte[] bytes { get { return m_Done ? m_Bytes : new byte[0]; } }
 		public Dictionary<string, string> responseHeaders { get { return m_Done ? m_Headers : new Dictionary<string, string>(); } }
@@ -129,16 +122,6 @@ namespace UnityEngine
 				byte[] b = bytes;
 				if (b.Length >= 3 && b[0] == 0xEF && b[1] == 0xBB && b[2] == 0xBF) return Encoding.UTF8.GetString(b, 3, b.Length - 3);
 				return Encoding.UTF8.GetString(b);
-			}
-		}
-
-		public Texture2D texture
-		{
-			get
-			{
-				Texture2D tex = new Texture2D(2, 2);
-				tex.LoadImage(bytes);
-				return tex;
 			}
 		}
 
@@ -161,61 +144,6 @@ namespace UnityEngine
 		public static WWW LoadFromCacheOrDownload(string url, int version)
 		{
 			return new WWW(url);
-		}
-	}
-
-	public sealed class WWWForm
-	{
-		readonly List<KeyValuePair<string, byte[]>> m_Fields = new List<KeyValuePair<string, byte[]>>();
-		readonly List<string[]> m_Files = new List<string[]>();
-		readonly List<byte[]> m_FileData = new List<byte[]>();
-		readonly string m_Boundary = "stand-in-" + Guid.NewGuid().ToString("N");
-
-		public Dictionary<string, string> headers
-		{
-			get
-			{
-				Dictionary<string, string> h = new Dictionary<string, string>();
-				h["Content-Type"] = m_Files.Count == 0 ? "application/x-www-form-urlencoded" : "multipart/form-data; boundary=\"" + m_Boundary + "\"";
-				return h;
-			}
-		}
-
-		public byte[] data
-		{
-			get
-			{
-				MemoryStream ms = new MemoryStream();
-				if (m_Files.Count == 0)
-				{
-					for (int i = 0; i < m_Fields.Count; i++)
-					{
-						if (i > 0) ms.WriteByte((byte)'&');
-						Write(ms, Uri.EscapeDataString(m_Fields[i].Key) + "=" + Uri.EscapeDataString(Encoding.UTF8.GetString(m_Fields[i].Value)));
-					}
-					return ms.ToArray();
-				}
-				foreach (KeyValuePair<string, byte[]> f in m_Fields)
-				{
-					Write(ms, "--" + m_Boundary + "\r\nContent-Type: text/plain; charset=\"utf-8\"\r\nContent-disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n");
-					ms.Write(f.Value, 0, f.Value.Length);
-					Write(ms, "\r\n");
-				}
-				for (int i = 0; i < m_Files.Count; i++)
-				{
-					Write(ms, "--" + m_Boundary + "\r\nContent-Type: " + m_Files[i][2] + "\r\nContent-disposition: form-data; name=\"" + m_Files[i][0] + "\"; filename=\"" + m_Files[i][1] + "\"\r\n\r\n");
-					ms.Write(m_FileData[i], 0, m_FileData[i].Length);
-					Write(ms, "\r\n");
-				}
-				Write(ms, "--" + m_Boundary + "--\r\n");
-				return ms.ToArray();
-			}
-		}
-
-		static void Write(Stream s, string text)
-		{
-			byte[] b = Encoding.UTF8.GetBytes(text);
-			s.Write(b, 0, b.Length);
 		}
 	}
 }
