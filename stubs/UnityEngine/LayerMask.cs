@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.LayerMask): a bit mask of layers, with Unity's built-in layer
-// names (0 Default, 1 TransparentFX, 2 Ignore Raycast, 4 Water, 5 UI); other layers have no name here.
+// Stand-in for the Unity engine (UnityEngine.LayerMask): a bit mask of layers.
 using System;
 
 namespace UnityEngine
@@ -8,8 +7,6 @@ namespace UnityEngine
 	public struct LayerMask
 	{
 		int m_Mask;
-
-		static readonly string[] s_Names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
 
 		public int value { get { return m_Mask; } set { m_Mask = value; } }
 

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.Object): base of every engine object; identity, Unity's
 // "destroyed equals null" comparison, Instantiate (clones a GameObject hierarchy with its components),
-// Destroy (deferred to the end of the frame), DontDestroyOnLoad and FindObject(s)OfType.
+// Destroy (deferred to the end of the frame), DontDestroyOnLoad and FindObjectsOfType.
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (Texture, Texture2D, RenderTexture): sizes and pixels are kept in memory;
+// Stand-in for the Unity engine (Texture, Texture2D): sizes and pixels are kept in memory;
 // nothing is uploaded to a GPU. LoadImage reads the size from PNG/JPEG headers.
 using System;
 
