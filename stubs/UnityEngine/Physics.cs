@@ -41,10 +41,9 @@ namespace UnityEngine
 	{
 		public bool isKinematic { get; set; }
 		public bool detectCollisions { get; set; } = true;
-		bool m_Sleeping;
 
-		public void Sleep() { m_Sleeping = true; }
-		public void WakeUp() { m_Sleeping = false; }
+		public void Sleep() { }
+		public void WakeUp() { }
 		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier) { }
 	}
 
