@@ -13,10 +13,6 @@ namespace UnityEngine
 		internal bool m_Started;
 		internal bool m_StartQueued;
 
-		public bool useGUILayout { get; set; } = true;
-
-		public static void print(object message) { Debug.Log(message); }
-
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			return Coroutines.Start(this, routine, null);
@@ -47,15 +43,11 @@ namespace UnityEngine
 		}
 
 		public void StopCoroutine(string methodName) { Coroutines.Stop(this, methodName); }
-		public void StopCoroutine(IEnumerator routine) { Coroutines.Stop(this, routine); }
-		public void StopCoroutine(Coroutine routine) { Coroutines.Stop(this, routine); }
-		public void StopAllCoroutines() { Coroutines.StopAll(this); }
 
 		public void Invoke(string methodName, float time) { Invokes.Add(this, methodName, time, -1f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Invokes.Add(this, methodName, time, repeatRate); }
 		public void CancelInvoke() { Invokes.Cancel(this, null); }
 		public void CancelInvoke(string methodName) { Invokes.Cancel(this, methodName); }
-		public bool IsInvoking() { return Invokes.IsInvoking(this, null); }
 		public bool IsInvoking(string methodName) { return Invokes.IsInvoking(this, methodName); }
 	}
 }

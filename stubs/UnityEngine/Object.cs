@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.Object): base of every engine object; identity, Unity's
 // "destroyed equals null" comparison, Instantiate (clones a GameObject hierarchy with its components),
-// Destroy (deferred to the end of the frame), DontDestroyOnLoad and FindObject(s)OfType.
+// Destroy (deferred to the end of the frame), DontDestroyOnLoad and FindObjectsOfType.
 using System;
 using System.Collections.Generic;
 
@@ -23,8 +23,6 @@ namespace UnityEngine
 			get { return m_Name; }
 			set { m_Name = value; }
 		}
-
-		public HideFlags hideFlags { get; set; }
 
 		public int GetInstanceID() { return m_InstanceID; }
 
@@ -71,27 +69,12 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original)
 		{
-			return Cloner.Clone(original, null, null, null);
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			return Cloner.Clone(original, position, rotation, null);
-		}
-
-		public static Object Instantiate(Object original, Transform parent)
-		{
-			return Cloner.Clone(original, null, null, parent);
-		}
-
-		public static T Instantiate<T>(T original) where T : Object
-		{
-			return (T)Cloner.Clone(original, null, null, null);
+			return Cloner.Clone(original, null, null);
 		}
 
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			return (T)Cloner.Clone(original, position, rotation, null);
+			return (T)Cloner.Clone(original, position, rotation);
 		}
 
 		public static void Destroy(Object obj)
@@ -111,28 +94,12 @@ namespace UnityEngine
 			FrameLoop.DestroyNow(obj);
 		}
 
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-		{
-			DestroyImmediate(obj);
-		}
-
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject;
 			if (ReferenceEquals(go, null) && target is Component) go = ((Component)target).gameObject;
 			if (!IsAlive(go)) return;
 			go.transform.root.gameObject.m_DontDestroyOnLoad = true;
-		}
-
-		public static Object FindObjectOfType(Type type)
-		{
-			Object[] all = FindObjectsOfType(type);
-			return all.Length > 0 ? all[0] : null;
-		}
-
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			return (T)FindObjectOfType(typeof(T));
 		}
 
 		public static Object[] FindObjectsOfType(Type type)
@@ -150,26 +117,5 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
-		public static T[] FindObjectsOfType<T>() where T : Object
-		{
-			Object[] all = FindObjectsOfType(typeof(T));
-			T[] result = new T[all.Length];
-			for (int i = 0; i < all.Length; i++) result[i] = (T)all[i];
-			return result;
-		}
-	}
-
-	[Flags]
-	public enum HideFlags
-	{
-		None = 0,
-		HideInHierarchy = 1,
-		HideInInspector = 2,
-		DontSaveInEditor = 4,
-		NotEditable = 8,
-		DontSaveInBuild = 16,
-		DontUnloadUnusedAsset = 32,
-		DontSave = 52,
-		HideAndDontSave = 61,
 	}
 }

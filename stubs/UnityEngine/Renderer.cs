@@ -8,11 +8,8 @@ namespace UnityEngine
 		bool m_Enabled = true;
 
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
-		public bool isVisible { get { return m_Enabled && gameObject.activeInHierarchy; } }
 		public bool castShadows { get; set; }
 		public bool receiveShadows { get; set; }
-		public int sortingOrder { get; set; }
-		public int lightmapIndex { get; set; } = -1;
 
 		public Material sharedMaterial
 		{
@@ -48,8 +45,6 @@ namespace UnityEngine
 			}
 			set { sharedMaterials = value; }
 		}
-
-		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 	}
 
 	public class MeshRenderer : Renderer { }
@@ -58,16 +53,5 @@ namespace UnityEngine
 	{
 		public Mesh sharedMesh { get; set; }
 		public Transform[] bones { get; set; } = new Transform[0];
-		public Transform rootBone { get; set; }
-		public bool updateWhenOffscreen { get; set; }
-		public SkinQuality quality { get; set; }
-	}
-
-	public enum SkinQuality
-	{
-		Auto = 0,
-		Bone1 = 1,
-		Bone2 = 2,
-		Bone4 = 4,
 	}
 }

@@ -55,12 +55,6 @@ namespace UnityEngine
 			set { rotation = Quaternion.LookRotation(value); }
 		}
 
-		public Vector3 right
-		{
-			get { return rotation * Vector3.right; }
-			set { rotation = Quaternion.FromToRotation(Vector3.right, value); }
-		}
-
 		public Vector3 up
 		{
 			get { return rotation * Vector3.up; }
@@ -82,8 +76,6 @@ namespace UnityEngine
 			get { return m_Parent; }
 			set { SetParent(value, true); }
 		}
-
-		public void SetParent(Transform parent) { SetParent(parent, true); }
 
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
@@ -114,31 +106,6 @@ namespace UnityEngine
 		public int childCount { get { return m_Children.Count; } }
 
 		public Transform GetChild(int index) { return m_Children[index]; }
-
-		public int GetSiblingIndex() { return m_Parent == null ? 0 : m_Parent.m_Children.IndexOf(this); }
-
-		public void SetSiblingIndex(int index)
-		{
-			if (m_Parent == null) return;
-			List<Transform> list = m_Parent.m_Children;
-			list.Remove(this);
-			list.Insert(Math.Max(0, Math.Min(index, list.Count)), this);
-		}
-
-		public void SetAsFirstSibling() { SetSiblingIndex(0); }
-		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-
-		public void DetachChildren()
-		{
-			foreach (Transform child in m_Children.ToArray()) child.SetParent(null, true);
-		}
-
-		public bool IsChildOf(Transform parent)
-		{
-			for (Transform t = this; t != null; t = t.m_Parent)
-				if (t == parent) return true;
-			return false;
-		}
 
 		// Finds a descendant by a path of child names "a/b/c" (direct children at each step).
 		public Transform Find(string name)
@@ -175,8 +142,6 @@ namespace UnityEngine
 			return p;
 		}
 
-		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
-
 		public Vector3 InverseTransformPoint(Vector3 position)
 		{
 			Vector3 local = Quaternion.Inverse(rotation) * (position - this.position);
@@ -184,60 +149,29 @@ namespace UnityEngine
 			return new Vector3(Div(local.x, s.x), Div(local.y, s.y), Div(local.z, s.z));
 		}
 
-		public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
-
 		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
-		public Vector3 TransformDirection(float x, float y, float z) { return TransformDirection(new Vector3(x, y, z)); }
-		public Vector3 InverseTransformDirection(Vector3 direction) { return Quaternion.Inverse(rotation) * direction; }
-		public Vector3 TransformVector(Vector3 vector) { return rotation * Vector3.Scale(lossyScale, vector); }
 
-		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
+		public void Translate(float x, float y, float z) { Translate(x, y, z, Space.Self); }
 
-		public void Translate(Vector3 translation, Space relativeTo)
+		public void Translate(float x, float y, float z, Space relativeTo)
 		{
+			Vector3 translation = new Vector3(x, y, z);
 			if (relativeTo == Space.World) position += translation;
 			else position += TransformDirection(translation);
 		}
 
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-		public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
+		public void Rotate(Vector3 eulerAngles) { localRotation = localRotation * Quaternion.Euler(eulerAngles); }
 
-		public void Translate(Vector3 translation, Transform relativeTo)
+		public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo)
 		{
-			if (relativeTo != null) position += relativeTo.TransformDirection(translation);
-			else position += translation;
-		}
-
-		public void Rotate(Vector3 eulerAngles) { Rotate(eulerAngles, Space.Self); }
-
-		public void Rotate(Vector3 eulerAngles, Space relativeTo)
-		{
-			Quaternion q = Quaternion.Euler(eulerAngles);
+			Quaternion q = Quaternion.Euler(xAngle, yAngle, zAngle);
 			if (relativeTo == Space.Self) localRotation = localRotation * q;
 			else rotation = q * rotation;
 		}
 
-		public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self); }
-		public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo) { Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo); }
-
-		public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
-
-		public void Rotate(Vector3 axis, float angle, Space relativeTo)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			if (relativeTo == Space.Self) localRotation = localRotation * q;
-			else rotation = q * rotation;
-		}
-
-		public void RotateAround(Vector3 point, Vector3 axis, float angle)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
-		}
+		public void Rotate(Vector3 axis, float angle) { localRotation = localRotation * Quaternion.AngleAxis(angle, axis); }
 
 		public void LookAt(Transform target) { if (target != null) LookAt(target.position, Vector3.up); }
-		public void LookAt(Transform target, Vector3 worldUp) { if (target != null) LookAt(target.position, worldUp); }
 		public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
 
 		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
