@@ -46,7 +46,7 @@ namespace FENBEZO.Network
         private bool isMessageQueueRunning = true;
 
         /// <summary>
-        /// Set true only after both the socket and the receive thread have started; the receive
+        /// Set true once the socket is open, before the receive thread starts; the receive
         /// loop and SendData read it from other threads.
         /// </summary>
         private bool isConnection;
@@ -325,13 +325,14 @@ namespace FENBEZO.Network
                 return;
             }
 
+            // Set before the receive thread starts: its loop ends at once while the flag is false.
+            isConnection = true;
             if (CreateThread() == false)
             {
                 Disconnect(MyNetClientTCPFH.DISCONNECT_TYPE.FAIL_TO_CONNECT);
                 return;
             }
 
-            isConnection = true;
             // The success callback runs on the connect thread, not on Unity's main thread.
             m_ConnectSuccessFunc();
         }
