@@ -97,7 +97,7 @@ public class NGCUnitStatus
         ClearBuffMutiple();
 
         this.bindStatus[(int)DefineNGCGamePlay.STATUS_BIND_TYPE.DEFAULT] = new NGCStatus(dbLevel, dbCharacter);
-        this.bindStatus[(int)DefineNGCGamePlay.STATUS_BIND_TYPE.GLOBAL_BUFF] = new NGCStatus();
+        this.bindStatus[(int)DefineNGCGamePlay.STATUS_BIND_TYPE.BUFF] = new NGCStatus();
         this.bindStatus[(int)DefineNGCGamePlay.STATUS_BIND_TYPE.AWAKE] = new NGCStatus();
         this.bindStatus[(int)DefineNGCGamePlay.STATUS_BIND_TYPE.CASH_BUFF] = new NGCStatus();
 
@@ -127,7 +127,7 @@ public class NGCUnitStatus
 
     public void Refresh()
     {
-        bindStatus[(int)DefineNGCGamePlay.STATUS_BIND_TYPE.RESULT] = bindStatus[(int)DefineNGCGamePlay.STATUS_BIND_TYPE.DEFAULT] + bindStatus[(int)DefineNGCGamePlay.STATUS_BIND_TYPE.EQUIP_SET_STATUS] + bindStatus[(int)DefineNGCGamePlay.STATUS_BIND_TYPE.GLOBAL_BUFF];
+        bindStatus[(int)DefineNGCGamePlay.STATUS_BIND_TYPE.RESULT] = bindStatus[(int)DefineNGCGamePlay.STATUS_BIND_TYPE.DEFAULT] + bindStatus[(int)DefineNGCGamePlay.STATUS_BIND_TYPE.EQUIP_ITEM] + bindStatus[(int)DefineNGCGamePlay.STATUS_BIND_TYPE.BUFF];
 
         if (DefineNGCGamePlay.IS_PVP())
             return;

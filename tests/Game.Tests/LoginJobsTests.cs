@@ -17,6 +17,7 @@ public class LoginJobsTests
 	// (one Korean package per dialog) and its inspector values. The app's own Awake does not run.
 	static ComNGCApp App()
 	{
+		SolriRel.FLWCFWeb.isWebConnectting = false;	// no request of an earlier run in flight
 		GameObject appGo = new GameObject("app");
 		ComNGCBuiltInSystemText texts = appGo.AddComponent<ComNGCBuiltInSystemText>();
 		foreach (System.Collections.Generic.List<TextPackage> list in texts.SystemTextList)
@@ -29,6 +30,7 @@ public class LoginJobsTests
 		ComNGCApp.root.signatureEncrypt = new Signer();
 		ComNGCApp.root.useWELVIVIK = false;
 		NGCGameDocument.Instance.Option.LanType = DefineSystem.NGC_LANGUAGE_NATION_TYPE.KR;
+		NGCGameDocument.Instance.ChaCustomization.Initialize(ComNGCApp.root, false, 3, 3, 3);	// as ComNGCApp.Awake
 		return ComNGCApp.root;
 	}
 
@@ -44,6 +46,35 @@ public class LoginJobsTests
 		dlg.labelCancel = dlg.obBN_Cancel.AddComponent<UILabel>();
 		dlg.objDlg.SetActive(false);
 		return dlg;
+	}
+
+	// The Character scene's system data (SystemData_All_Character): levels and classes 1-3, a weapon
+	// (1001) and an armour (2001), their enchant step 0, the game variables.
+	static void LoadCharacterData()
+	{
+		if (!NGCDataMgr.Instance.IsInit) NGCDataMgr.Instance.Initialize();
+		ComDBLevel levels = new GameObject("Level").AddComponent<ComDBLevel>();
+		ComDBCharacter classes = new GameObject("Character").AddComponent<ComDBCharacter>();
+		for (int job = 1; job <= 3; ++job)
+		{
+			classes.dataInfoList.Add(new DBCharacter { Class = (DefineNGCGamePlay.CHARACTER_CLASS)job });
+			for (int lv = 1; lv <= 10; ++lv)
+				levels.dataInfoList.Add(new DBLevel((DefineNGCGamePlay.CHARACTER_CLASS)job, lv) { FullExp = lv * 100, HP = 100 + lv });
+		}
+		ComDBEquipment equipment = new GameObject("Equipment").AddComponent<ComDBEquipment>();
+		equipment.dataInfoList.Add(new DBEquipment { ItemID = 1001 });
+		equipment.dataInfoList.Add(new DBEquipment { ItemID = 2001 });
+		ComDBEnchant enchant = new GameObject("Enchant").AddComponent<ComDBEnchant>();
+		enchant.dataInfoList.Add(new DBEnchant(0, 0, 0, 0));
+		ComNGCDataVariable variables = new GameObject("DataVariable").AddComponent<ComNGCDataVariable>();
+		variables.dataVar.lobbyInfo.EnchantMax = 15;
+		ComNGCDBSystemUnitCollect collect = new GameObject("SystemData").AddComponent<ComNGCDBSystemUnitCollect>();
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._12111_Enchant, dataGO = enchant.gameObject });
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._21_DataVariable, dataGO = variables.gameObject });
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._12110_Equipment, dataGO = equipment.gameObject });
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._10000_Level, dataGO = levels.gameObject });
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._10001_Character, dataGO = classes.gameObject });
+		Assert.True(NGCDataMgr.Instance.Load(10000, collect.gameObject));
 	}
 
 	[Fact]
@@ -89,6 +120,55 @@ public class LoginJobsTests
 		Assert.Equal(SystemInfo.deviceUniqueIdentifier, GameWeb.LastRequest("Login").Value.GetProperty("UserKey").GetString());
 		Assert.Equal("sig:R7", GameWeb.LastRequest("ClientSignature").Value.GetProperty("Signature").GetString());
 		Assert.Equal("c1", NGCCharacterMgr.Instance.SelCharacter.CharacterUID);
+	}
+
+	// A character's worn weapon and armour, as the server sends them (JSON strings).
+	const string Gear = "\"WeaponItems\":\"{\\\"ID\\\":1001,\\\"ItemUID\\\":\\\"w1\\\"}\",\"ArmorItems\":\"{\\\"ID\\\":2001,\\\"ItemUID\\\":\\\"a1\\\"}\"";
+
+	[Fact]
+	public void SelectCharacter_SendsCharacterUID_EntersGameThenFetchesCollectionBookAndPurchaseKey()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["SelectCharacter"] = req =>
+			"{\"_msgtype\":\"SelectCharacter\",\"_sid\":\"s4\",\"ErrorCode\":0,\"UID\":88,\"Gold\":5," +
+			"\"LastSelectedCharacterUID\":\"c2\",\"Characters\":[{\"CharacterUID\":\"c1\",\"Job\":1,\"Level\":4,\"Name\":\"a\"}," +
+			"{\"CharacterUID\":\"c2\",\"Job\":2,\"Level\":6,\"Name\":\"b\"," + Gear + "}]," +
+			"\"GuildUID\":\"g9\",\"GuildImageVersion\":2,\"EnchantSkillList\":[]}";
+		GameWeb.Replies["CollectionBook"] = req => "{\"_msgtype\":\"CollectionBook\",\"_sid\":\"s5\",\"ErrorCode\":0,\"CollectionBook\":[]}";
+		GameWeb.Replies["PurchaseSet"] = req => "{\"_msgtype\":\"PurchaseSet\",\"_sid\":\"s6\",\"ErrorCode\":0,\"version\":4,\"api_key\":\"QUJD\"}";
+		App().useIAB = false;
+		PlayerPrefs.DeleteKey(DefineSystem.GOOGLE_PUBLIC_KEY_VERSION_PLAYERPREFS_KEY);
+		LoadCharacterData();
+
+		// UICharSelPanel.OnSelect on a created character's slot.
+		NGCWCFWebMgr.Instance.Process(new NGCWCFWebCharacterSelect("c2"), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.CHARACTER_SELECT);
+
+		Assert.True(GameWeb.RunUntil(() => PlayerPrefs.GetInt(DefineSystem.GOOGLE_PUBLIC_KEY_VERSION_PLAYERPREFS_KEY) == 4));
+		Assert.Equal("c2", GameWeb.LastRequest("SelectCharacter").Value.GetProperty("characterUID").GetString());
+		Assert.NotNull(GameWeb.LastRequest("CollectionBook"));
+		Assert.Equal("g9", NGCCharacterMgr.Instance.GameEnterData.GuildUID);
+		Assert.Equal("g9", NGCCharacterMgr.Instance.ChaInfo.GuildUID);
+		Assert.Equal("c2", NGCCharacterMgr.Instance.SelCharacter.CharacterUID);
+	}
+
+	[Fact]
+	public void Lobby_Enter_WithoutInventoryFetchesInventoryThenEntersLobbyWithGuild()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["Inventory"] = req => "{\"_msgtype\":\"Inventory\",\"_sid\":\"s7\",\"ErrorCode\":0,\"Items\":[],\"MaxInventorySlotCount\":40}";
+		GameWeb.Replies["EnterLobby"] = req => "{\"_msgtype\":\"EnterLobby\",\"_sid\":\"s8\",\"ErrorCode\":0}";
+		App().ClearGameData(true);	// as the login scene does
+		LoadCharacterData();
+		NGCGameDocument.Instance.ImmediatelyLoginChat = false;
+		NGCCharacterMgr.Instance.CreateCharacter(new NGCWCFWebAPICharacterVo { CharacterUID = "c1", Job = 1, Level = 3, Name = "a", WeaponItems = "{\"ID\":1001,\"ItemUID\":\"w1\"}", ArmorItems = "{\"ID\":2001,\"ItemUID\":\"a1\"}" }, "g5", 1);
+
+		new GameObject("lobby").AddComponent<LobbyMgr>();
+
+		Assert.True(GameWeb.RunUntil(() => GameWeb.LastRequest("EnterLobby") != null && !SolriRel.FLWCFWeb.isWebConnectting));
+		Assert.NotNull(GameWeb.LastRequest("Inventory"));
+		Assert.True(NGCCharacterMgr.Instance.ChaInven.IsInit);
+		Assert.Equal(40, NGCCharacterMgr.Instance.ChaInven.OpenSlotCount);
+		Assert.Equal("g5", GameWeb.LastRequest("EnterLobby").Value.GetProperty("GuildUID").GetString());
 	}
 
 	[Fact]
