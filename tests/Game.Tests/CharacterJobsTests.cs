@@ -10,6 +10,37 @@ using Xunit;
 public class CharacterJobsTests
 {
 	[Fact]
+	public void Skills_BuySkillPoint_SendsBuyAndReplySetsPointsAndGold()
+	{
+		Lobby.Start();
+		NGCDataMgr.Instance.DataVar.skillInfo.maxBuySkillPoint = 10;
+		ComDBSkillPointBuy table = Lobby.Table<ComDBSkillPointBuy>(NGCDataMgr.DATA_TYPE._15001_SkillPointBuy);
+		table.dataInfoList.Add(new DBSkillPointBuy { AddSkillPoint = 1, Cost = 500 });
+		Lobby.Load(table);
+		NGCCharacterMgr.Instance.SetGold(2000);
+		GameWeb.Replies["BuySkillPoint"] = req => "{\"ErrorCode\":0,\"BuySkillPoint\":1,\"RemainSkillPoint\":7,\"Gold\":1500}";
+		UISkillPanel panel = Lobby.Build<UISkillPanel>("skill");
+		UISkillPanel.root = panel;
+		// The panel stays unstarted (its Start lists the skill tree); its popup stands alone, active when shown.
+		panel.m_PopupBuySkillPoint.transform.parent = null;
+		panel.m_BuyCost.gameObject.AddComponent<UI_DigitSetting>();
+		Lobby.Wire(panel.m_PopupBuySkillPoint.AddComponent<UI_ActionControl_Popup>());
+
+		panel.OnBuySkillPoint();
+		Assert.Contains("500", panel.m_BuyCost.text);
+		Assert.True(panel.m_PopupBuySkillPoint.activeSelf);
+		panel.OnOK_Buy();
+
+		Assert.True(GameWeb.RunUntil(() => NGCCharacterMgr.Instance.Gold == 1500));
+		Assert.NotNull(GameWeb.LastRequest("BuySkillPoint"));
+		Assert.Equal(7, NGCCharacterMgr.Instance.SelCharacter.RemainSkillPoint);
+		Assert.Equal(1, NGCCharacterMgr.Instance.SelCharacter.BuySkillPoint);
+		Assert.Equal("7", panel.m_SkillPoint.text);
+		Assert.True(GameWeb.RunUntil(() => !panel.m_PopupBuySkillPoint.activeSelf));
+		Lobby.AssertNoErrors();
+	}
+
+	[Fact]
 	public void CharacterInfo_ChangeComment_SendsCommentAndReplySetsCommentAndGold()
 	{
 		Lobby.Start();
@@ -64,7 +95,34 @@ static class Lobby
 		LobbyMgr.root = Build<LobbyMgr>("lobby");
 
 		NGCCharacterMgr.Instance.SetGold(0);
+		typeof(NGCCharacterMgr).GetField("m_SelCharacter", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, new NGCWCFWebAPICharacterVo());
 		typeof(NGCCharacterMgr).GetField("chaInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, new NGCChaInfo());
+	}
+
+	// A data table's component (rows added by the test), as the data prefab holds it.
+	public static T Table<T>(NGCDataMgr.DATA_TYPE type) where T : Component
+	{
+		T com = new GameObject(type.ToString()).AddComponent<T>();
+		s_TableTypes[com] = type;
+		return com;
+	}
+
+	static readonly Dictionary<Component, NGCDataMgr.DATA_TYPE> s_TableTypes = new Dictionary<Component, NGCDataMgr.DATA_TYPE>();
+	static int s_LoadID = 90000;
+
+	// NGCDataMgr.Load reads the table's rows in.
+	public static void Load(params Component[] tables)
+	{
+		GameObject collectGO = new GameObject("SystemData");
+		ComNGCDBSystemUnitCollect collect = collectGO.AddComponent<ComNGCDBSystemUnitCollect>();
+		foreach (Component t in tables)
+		{
+			NGCDBSystemUnitCollectInfo info = new NGCDBSystemUnitCollectInfo();
+			info.dataType = s_TableTypes[t];
+			info.dataGO = t.gameObject;
+			collect.dataList.Add(info);
+		}
+		Assert.True(NGCDataMgr.Instance.Load(s_LoadID++, collectGO));
 	}
 
 	// The screen LobbyMgr holds of that type.
@@ -110,7 +168,7 @@ static class Lobby
 		return c;
 	}
 
-	static void Wire(Component c, int depth)
+	public static void Wire(Component c, int depth = 2)
 	{
 		for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
 		{
@@ -118,7 +176,7 @@ static class Lobby
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 			{
 				if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-				if (f.GetValue(c) != null && !(f.GetValue(c) is Array a0 && a0.Length == 0)) continue;
+				if (f.GetValue(c) != null) continue;
 				object made = Make(f.FieldType, f.Name, depth, c.transform);
 				if (made != null) f.SetValue(c, made);
 			}
@@ -139,6 +197,8 @@ static class Lobby
 			go.transform.parent = parent;
 			return go.transform;
 		}
+		// Unity serializes an inspector array as empty, never null.
+		if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
 		if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
 		{
 			if (depth <= 0 && type.Assembly == typeof(LobbyMgr).Assembly) return null;
