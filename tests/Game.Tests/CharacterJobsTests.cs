@@ -31,12 +31,12 @@ public class CharacterJobsTests
 		Assert.True(panel.m_PopupBuySkillPoint.activeSelf);
 		panel.OnOK_Buy();
 
-		Assert.True(GameWeb.RunUntil(() => NGCCharacterMgr.Instance.Gold == 1500));
+		Lobby.RunUntil(() => NGCCharacterMgr.Instance.Gold == 1500);
 		Assert.NotNull(GameWeb.LastRequest("BuySkillPoint"));
 		Assert.Equal(7, NGCCharacterMgr.Instance.SelCharacter.RemainSkillPoint);
 		Assert.Equal(1, NGCCharacterMgr.Instance.SelCharacter.BuySkillPoint);
 		Assert.Equal("7", panel.m_SkillPoint.text);
-		Assert.True(GameWeb.RunUntil(() => !panel.m_PopupBuySkillPoint.activeSelf));
+		Lobby.RunUntil(() => !panel.m_PopupBuySkillPoint.activeSelf);
 		Lobby.AssertNoErrors();
 	}
 
@@ -53,7 +53,7 @@ public class CharacterJobsTests
 		// The confirm dialog's OK runs ChangeComment.
 		Lobby.Call(screen, "ChangeComment");
 
-		Assert.True(GameWeb.RunUntil(() => NGCCharacterMgr.Instance.Gold == 4321));
+		Lobby.RunUntil(() => NGCCharacterMgr.Instance.Gold == 4321);
 		Assert.Equal("hello all", GameWeb.LastRequest("CharacterCommentChange").Value.GetProperty("Comment").GetString());
 		Assert.Equal("hello all", NGCCharacterMgr.Instance.ChaInfo.Comment);
 		Assert.Contains("4,321", Lobby.Field<UILabel>(LobbyMgr.root.UI_Main, "m_laGold").text);
@@ -85,6 +85,8 @@ static class Lobby
 		if (NGCDataMgr.Instance.DataVar == null)
 			typeof(NGCDataMgr).GetField("dataVar", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCDataMgr.Instance, new NGCDataVariable());
 
+		if (NGCDataMgr.Instance.DBNMapListB == null) World();
+
 		GameObject appGo = new GameObject("app");
 		appGo.SetActive(false);
 		ComNGCApp.root = appGo.AddComponent<ComNGCApp>();
@@ -93,10 +95,23 @@ static class Lobby
 		BSModalDlgMgr.root.m_EntityArray = new UI_BaseEntity[] { dlg };
 		Call(BSModalDlgMgr.root, "init");
 		LobbyMgr.root = Build<LobbyMgr>("lobby");
+		// The inventory's three tabs: wearing, jinn, etc.
+		Fill(LobbyMgr.root.Inventory, 3, "m_objNew", "m_bnTap", "m_laSelectSort", "m_objSortBtns", "m_twBnSort");
 
 		NGCCharacterMgr.Instance.SetGold(0);
+		typeof(NGCCharacterMgr).GetField("chaInven", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, new NGCChaInventory());
 		typeof(NGCCharacterMgr).GetField("m_SelCharacter", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, new NGCWCFWebAPICharacterVo());
 		typeof(NGCCharacterMgr).GetField("chaInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, new NGCChaInfo());
+	}
+
+	// The first story map, open (the lobby's statistics name the player's last open map).
+	static void World()
+	{
+		ComDBMap maps = Table<ComDBMap>(NGCDataMgr.DATA_TYPE._11000_Map);
+		maps.dataInfoList.Add(new DBMap { ID = 100010101, SubType = 1, Theme = 1, MapNo = 1, MapType = DefineNGCGamePlay.MAP_TYPE.STORY });
+		Load(maps, Table<ComDBMapOpen>(NGCDataMgr.DATA_TYPE._11001_MapOpen));
+		NGCDataMgr.Instance.DataVar.lobbyInfo.firstOpenMapList.Add(100010101);
+		Assert.True(NGCMapMgr.Instance.Initialize());
 	}
 
 	// A data table's component (rows added by the test), as the data prefab holds it.
@@ -148,9 +163,27 @@ static class Lobby
 		throw new MissingFieldException(name);
 	}
 
+	// Runs frames until `until` holds; fails with what the game logged if it never does.
+	public static void RunUntil(Func<bool> until)
+	{
+		Assert.True(GameWeb.RunUntil(until), "never held; logged:\n" + string.Join("\n----\n", Errors));
+	}
+
 	public static void AssertNoErrors()
 	{
 		Assert.True(Errors.Count == 0, string.Join("\n----\n", Errors));
+	}
+
+	// Inspector arrays of `count` fresh elements.
+	public static void Fill(Component c, int count, params string[] fields)
+	{
+		foreach (string name in fields)
+		{
+			FieldInfo f = c.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			Array arr = Array.CreateInstance(f.FieldType.GetElementType(), count);
+			for (int i = 0; i < count; i++) arr.SetValue(Make(f.FieldType.GetElementType(), name + i, 1, c.transform), i);
+			f.SetValue(c, arr);
+		}
 	}
 
 	// A GameObject with T on it, its inspector references filled as a prefab would hold them.
