@@ -584,9 +584,9 @@ public class DefineNGCGamePlay
 		AWAKE,		// 3
 		CASH_BUFF,	// 4
 		RESULT,		// 5
-		GLOBAL_BUFF, // 6
-		EQUIP_SET_STATUS, // 7
 		END,
+		GLOBAL_BUFF = BUFF, // NGCUnitStatus 는 6칸(DEFAULT..RESULT)만 잡는다
+		EQUIP_SET_STATUS = EQUIP_ITEM,
 	}
 
 	// 패킷 타입

@@ -32,12 +32,12 @@ public class CharacterJobsTests
 		panel.OnOK_Buy();
 
 		Lobby.RunUntil(() => NGCCharacterMgr.Instance.Gold == 1500);
+		Lobby.AssertNoErrors();
 		Assert.NotNull(GameWeb.LastRequest("BuySkillPoint"));
 		Assert.Equal(7, NGCCharacterMgr.Instance.SelCharacter.RemainSkillPoint);
 		Assert.Equal(1, NGCCharacterMgr.Instance.SelCharacter.BuySkillPoint);
 		Assert.Equal("7", panel.m_SkillPoint.text);
 		Lobby.RunUntil(() => !panel.m_PopupBuySkillPoint.activeSelf);
-		Lobby.AssertNoErrors();
 	}
 
 	[Fact]
@@ -54,10 +54,10 @@ public class CharacterJobsTests
 		Lobby.Call(screen, "ChangeComment");
 
 		Lobby.RunUntil(() => NGCCharacterMgr.Instance.Gold == 4321);
+		Lobby.AssertNoErrors();
 		Assert.Equal("hello all", GameWeb.LastRequest("CharacterCommentChange").Value.GetProperty("Comment").GetString());
 		Assert.Equal("hello all", NGCCharacterMgr.Instance.ChaInfo.Comment);
 		Assert.Contains("4,321", Lobby.Field<UILabel>(LobbyMgr.root.UI_Main, "m_laGold").text);
-		Lobby.AssertNoErrors();
 	}
 }
 
@@ -66,6 +66,8 @@ public class CharacterJobsTests
 // objects; no game logic runs here.
 static class Lobby
 {
+	class Host : MonoBehaviour { }
+
 	public static readonly List<string> Errors = new List<string>();
 	static bool s_Hooked;
 
@@ -86,6 +88,7 @@ static class Lobby
 			typeof(NGCDataMgr).GetField("dataVar", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCDataMgr.Instance, new NGCDataVariable());
 
 		if (NGCDataMgr.Instance.DBNMapListB == null) World();
+		NGCDataMgr.Instance.DataVar.itemNameColor.ItemColor = new Color[] { Color.white };
 
 		GameObject appGo = new GameObject("app");
 		appGo.SetActive(false);
@@ -94,14 +97,22 @@ static class Lobby
 		BSModalDlgPanel dlg = Build<BSModalDlgPanel>("BSModalDlgPanel");
 		BSModalDlgMgr.root.m_EntityArray = new UI_BaseEntity[] { dlg };
 		Call(BSModalDlgMgr.root, "init");
+		// ComNGCApp.Awake hands NGCResMgr the app's behaviour to run its loads on.
+		typeof(NGCResMgr).GetField("mono", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCResMgr.Instance, new GameObject("res").AddComponent<Host>());
 		LobbyMgr.root = Build<LobbyMgr>("lobby");
+		// ComNGCSceneLobby.SetAfterCompleteDownload -> InitTextureLoader (the icon loader).
+		LobbyMgr.root.Texture_Loader_Icon.Init(NGCResMgr.NGC_RESOURCE_TYPE.IMG_ICON, 200);
 		// The inventory's three tabs: wearing, jinn, etc.
 		Fill(LobbyMgr.root.Inventory, 3, "m_objNew", "m_bnTap", "m_laSelectSort", "m_objSortBtns", "m_twBnSort");
 
 		NGCCharacterMgr.Instance.SetGold(0);
 		typeof(NGCCharacterMgr).GetField("chaInven", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, new NGCChaInventory());
-		typeof(NGCCharacterMgr).GetField("m_SelCharacter", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, new NGCWCFWebAPICharacterVo());
-		typeof(NGCCharacterMgr).GetField("chaInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, new NGCChaInfo());
+		// The selected character, as character select leaves it (NGCChaInfo.Initialize from its web record).
+		NGCWCFWebAPICharacterVo vo = new NGCWCFWebAPICharacterVo { CharacterUID = "cha-1", Job = 1, Level = 1, Name = "hero", Comment = "" };
+		typeof(NGCCharacterMgr).GetField("m_SelCharacter", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, vo);
+		NGCChaInfo chaInfo = new NGCChaInfo();
+		Assert.True(chaInfo.Initialize(vo, "", 0));
+		typeof(NGCCharacterMgr).GetField("chaInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, chaInfo);
 	}
 
 	// The first story map, open (the lobby's statistics name the player's last open map).
@@ -109,7 +120,11 @@ static class Lobby
 	{
 		ComDBMap maps = Table<ComDBMap>(NGCDataMgr.DATA_TYPE._11000_Map);
 		maps.dataInfoList.Add(new DBMap { ID = 100010101, SubType = 1, Theme = 1, MapNo = 1, MapType = DefineNGCGamePlay.MAP_TYPE.STORY });
-		Load(maps, Table<ComDBMapOpen>(NGCDataMgr.DATA_TYPE._11001_MapOpen));
+		ComDBCharacter classes = Table<ComDBCharacter>(NGCDataMgr.DATA_TYPE._10001_Character);
+		classes.dataInfoList.Add(new DBCharacter { Class = DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR });
+		ComDBLevel levels = Table<ComDBLevel>(NGCDataMgr.DATA_TYPE._10000_Level);
+		levels.dataInfoList.Add(new DBLevel(DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR, 1) { FullExp = 100 });
+		Load(maps, Table<ComDBMapOpen>(NGCDataMgr.DATA_TYPE._11001_MapOpen), classes, levels);
 		NGCDataMgr.Instance.DataVar.lobbyInfo.firstOpenMapList.Add(100010101);
 		Assert.True(NGCMapMgr.Instance.Initialize());
 	}

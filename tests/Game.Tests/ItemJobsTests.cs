@@ -27,8 +27,8 @@ public class ItemJobsTests
 		sell.BN_Sell();
 
 		Lobby.RunUntil(() => NGCCharacterMgr.Instance.Gold == 150);
+		Lobby.AssertNoErrors();
 		Assert.Equal("gem-1", GameWeb.LastRequest("SellItem").Value.GetProperty("ItemUIDs")[0].GetString());
 		Assert.Null(NGCCharacterMgr.Instance.ChaInven.FindItem_UID("gem-1"));
-		Lobby.AssertNoErrors();
 	}
 }
