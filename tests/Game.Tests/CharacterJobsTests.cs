@@ -1,0 +1,259 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// Lobby jobs on the character (skills, name and greeting): each screen's entry sends its request
+// through NGCWCFWebMgr to the loopback web API; the reply's effect is read off the game's state
+// and the lobby's widgets.
+public class CharacterJobsTests
+{
+	[Fact]
+	public void Skills_BuySkillPoint_SendsBuyAndReplySetsPointsAndGold()
+	{
+		Lobby.Start();
+		NGCDataMgr.Instance.DataVar.skillInfo.maxBuySkillPoint = 10;
+		ComDBSkillPointBuy table = Lobby.Table<ComDBSkillPointBuy>(NGCDataMgr.DATA_TYPE._15001_SkillPointBuy);
+		table.dataInfoList.Add(new DBSkillPointBuy { AddSkillPoint = 1, Cost = 500 });
+		Lobby.Load(table);
+		NGCCharacterMgr.Instance.SetGold(2000);
+		GameWeb.Replies["BuySkillPoint"] = req => "{\"ErrorCode\":0,\"BuySkillPoint\":1,\"RemainSkillPoint\":7,\"Gold\":1500}";
+		UISkillPanel panel = Lobby.Build<UISkillPanel>("skill");
+		UISkillPanel.root = panel;
+		// The panel stays unstarted (its Start lists the skill tree); its popup stands alone, active when shown.
+		panel.m_PopupBuySkillPoint.transform.parent = null;
+		panel.m_BuyCost.gameObject.AddComponent<UI_DigitSetting>();
+		Lobby.Wire(panel.m_PopupBuySkillPoint.AddComponent<UI_ActionControl_Popup>());
+
+		panel.OnBuySkillPoint();
+		Assert.Contains("500", panel.m_BuyCost.text);
+		Assert.True(panel.m_PopupBuySkillPoint.activeSelf);
+		panel.OnOK_Buy();
+
+		Lobby.RunUntil(() => NGCCharacterMgr.Instance.Gold == 1500);
+		Lobby.AssertNoErrors();
+		Assert.NotNull(GameWeb.LastRequest("BuySkillPoint"));
+		Assert.Equal(7, NGCCharacterMgr.Instance.SelCharacter.RemainSkillPoint);
+		Assert.Equal(1, NGCCharacterMgr.Instance.SelCharacter.BuySkillPoint);
+		Assert.Equal("7", panel.m_SkillPoint.text);
+		Lobby.RunUntil(() => !panel.m_PopupBuySkillPoint.activeSelf);
+	}
+
+	[Fact]
+	public void CharacterInfo_ChangeComment_SendsCommentAndReplySetsCommentAndGold()
+	{
+		Lobby.Start();
+		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterComment_Min = 1;
+		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterComment_Max = 40;
+		GameWeb.Replies["CharacterCommentChange"] = req => "{\"ErrorCode\":0,\"Gold\":4321}";
+		UI_ChangeChaInfo screen = Lobby.Screen<UI_ChangeChaInfo>();
+		screen.inputComment.value = "hello all";
+
+		// The confirm dialog's OK runs ChangeComment.
+		Lobby.Call(screen, "ChangeComment");
+
+		Lobby.RunUntil(() => NGCCharacterMgr.Instance.Gold == 4321);
+		Lobby.AssertNoErrors();
+		Assert.Equal("hello all", GameWeb.LastRequest("CharacterCommentChange").Value.GetProperty("Comment").GetString());
+		Assert.Equal("hello all", NGCCharacterMgr.Instance.ChaInfo.Comment);
+		Assert.Contains("4,321", Lobby.Field<UILabel>(LobbyMgr.root.UI_Main, "m_laGold").text);
+	}
+}
+
+// Test support: the lobby as its prefabs hold it, for the jobs' replies to land on. Each screen
+// component gets its inspector-wired widgets (UILabel, UISprite, GameObject, ... fields) as fresh
+// objects; no game logic runs here.
+static class Lobby
+{
+	class Host : MonoBehaviour { }
+
+	public static readonly List<string> Errors = new List<string>();
+	static bool s_Hooked;
+
+	public static void Start()
+	{
+		GameWeb.Start();
+		Errors.Clear();
+		if (!s_Hooked)
+		{
+			Application.logMessageReceived += (cond, trace, type) =>
+			{
+				if (type == LogType.Exception || type == LogType.Error) Errors.Add(cond + "\n" + trace);
+			};
+			s_Hooked = true;
+		}
+		if (!NGCDataMgr.Instance.IsInit) NGCDataMgr.Instance.Initialize();
+		if (NGCDataMgr.Instance.DataVar == null)
+			typeof(NGCDataMgr).GetField("dataVar", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCDataMgr.Instance, new NGCDataVariable());
+
+		if (NGCDataMgr.Instance.DBNMapListB == null) World();
+		NGCDataMgr.Instance.DataVar.itemNameColor.ItemColor = new Color[] { Color.white };
+
+		GameObject appGo = new GameObject("app");
+		appGo.SetActive(false);
+		ComNGCApp.root = appGo.AddComponent<ComNGCApp>();
+		BSModalDlgMgr.root = Build<BSModalDlgMgr>("modal");
+		BSModalDlgPanel dlg = Build<BSModalDlgPanel>("BSModalDlgPanel");
+		BSModalDlgMgr.root.m_EntityArray = new UI_BaseEntity[] { dlg };
+		Call(BSModalDlgMgr.root, "init");
+		// ComNGCApp.Awake hands NGCResMgr the app's behaviour to run its loads on.
+		typeof(NGCResMgr).GetField("mono", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCResMgr.Instance, new GameObject("res").AddComponent<Host>());
+		LobbyMgr.root = Build<LobbyMgr>("lobby");
+		// ComNGCSceneLobby.SetAfterCompleteDownload -> InitTextureLoader (the icon loader).
+		LobbyMgr.root.Texture_Loader_Icon.Init(NGCResMgr.NGC_RESOURCE_TYPE.IMG_ICON, 200);
+		// The inventory's three tabs: wearing, jinn, etc.
+		Fill(LobbyMgr.root.Inventory, 3, "m_objNew", "m_bnTap", "m_laSelectSort", "m_objSortBtns", "m_twBnSort");
+
+		NGCCharacterMgr.Instance.SetGold(0);
+		typeof(NGCCharacterMgr).GetField("chaInven", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, new NGCChaInventory());
+		// The selected character, as character select leaves it (NGCChaInfo.Initialize from its web record).
+		NGCWCFWebAPICharacterVo vo = new NGCWCFWebAPICharacterVo { CharacterUID = "cha-1", Job = 1, Level = 1, Name = "hero", Comment = "" };
+		typeof(NGCCharacterMgr).GetField("m_SelCharacter", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, vo);
+		NGCChaInfo chaInfo = new NGCChaInfo();
+		Assert.True(chaInfo.Initialize(vo, "", 0));
+		typeof(NGCCharacterMgr).GetField("chaInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, chaInfo);
+	}
+
+	// The first story map, open (the lobby's statistics name the player's last open map).
+	static void World()
+	{
+		ComDBMap maps = Table<ComDBMap>(NGCDataMgr.DATA_TYPE._11000_Map);
+		maps.dataInfoList.Add(new DBMap { ID = 100010101, SubType = 1, Theme = 1, MapNo = 1, MapType = DefineNGCGamePlay.MAP_TYPE.STORY });
+		ComDBCharacter classes = Table<ComDBCharacter>(NGCDataMgr.DATA_TYPE._10001_Character);
+		classes.dataInfoList.Add(new DBCharacter { Class = DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR });
+		ComDBLevel levels = Table<ComDBLevel>(NGCDataMgr.DATA_TYPE._10000_Level);
+		levels.dataInfoList.Add(new DBLevel(DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR, 1) { FullExp = 100 });
+		Load(maps, Table<ComDBMapOpen>(NGCDataMgr.DATA_TYPE._11001_MapOpen), classes, levels);
+		NGCDataMgr.Instance.DataVar.lobbyInfo.firstOpenMapList.Add(100010101);
+		Assert.True(NGCMapMgr.Instance.Initialize());
+	}
+
+	// A data table's component (rows added by the test), as the data prefab holds it.
+	public static T Table<T>(NGCDataMgr.DATA_TYPE type) where T : Component
+	{
+		T com = new GameObject(type.ToString()).AddComponent<T>();
+		s_TableTypes[com] = type;
+		return com;
+	}
+
+	static readonly Dictionary<Component, NGCDataMgr.DATA_TYPE> s_TableTypes = new Dictionary<Component, NGCDataMgr.DATA_TYPE>();
+	static int s_LoadID = 90000;
+
+	// NGCDataMgr.Load reads the table's rows in.
+	public static void Load(params Component[] tables)
+	{
+		GameObject collectGO = new GameObject("SystemData");
+		ComNGCDBSystemUnitCollect collect = collectGO.AddComponent<ComNGCDBSystemUnitCollect>();
+		foreach (Component t in tables)
+		{
+			NGCDBSystemUnitCollectInfo info = new NGCDBSystemUnitCollectInfo();
+			info.dataType = s_TableTypes[t];
+			info.dataGO = t.gameObject;
+			collect.dataList.Add(info);
+		}
+		Assert.True(NGCDataMgr.Instance.Load(s_LoadID++, collectGO));
+	}
+
+	// The screen LobbyMgr holds of that type.
+	public static T Screen<T>() where T : Component
+	{
+		foreach (FieldInfo f in typeof(LobbyMgr).GetFields(BindingFlags.Instance | BindingFlags.Public))
+			if (f.FieldType == typeof(T)) return (T)f.GetValue(LobbyMgr.root);
+		throw new InvalidOperationException(typeof(T).Name);
+	}
+
+	public static object Call(object target, string method, params object[] args)
+	{
+		return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target, args);
+	}
+
+	public static T Field<T>(object target, string name)
+	{
+		for (Type t = target.GetType(); t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+			if (f != null) return (T)f.GetValue(target);
+		}
+		throw new MissingFieldException(name);
+	}
+
+	// Runs frames until `until` holds; fails with what the game logged if it never does.
+	public static void RunUntil(Func<bool> until)
+	{
+		Assert.True(GameWeb.RunUntil(until), "never held; logged:\n" + string.Join("\n----\n", Errors));
+	}
+
+	public static void AssertNoErrors()
+	{
+		Assert.True(Errors.Count == 0, string.Join("\n----\n", Errors));
+	}
+
+	// Inspector arrays of `count` fresh elements.
+	public static void Fill(Component c, int count, params string[] fields)
+	{
+		foreach (string name in fields)
+		{
+			FieldInfo f = c.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			Array arr = Array.CreateInstance(f.FieldType.GetElementType(), count);
+			for (int i = 0; i < count; i++) arr.SetValue(Make(f.FieldType.GetElementType(), name + i, 1, c.transform), i);
+			f.SetValue(c, arr);
+		}
+	}
+
+	// A GameObject with T on it, its inspector references filled as a prefab would hold them.
+	public static T Build<T>(string name) where T : Component
+	{
+		return (T)Build(typeof(T), name, 3);
+	}
+
+	static Component Build(Type type, string name, int depth)
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		Component c = go.AddComponent(type);
+		Wire(c, depth);
+		return c;
+	}
+
+	public static void Wire(Component c, int depth = 2)
+	{
+		for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
+		{
+			if (t.Assembly != typeof(LobbyMgr).Assembly) break;
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			{
+				if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+				if (f.GetValue(c) != null) continue;
+				object made = Make(f.FieldType, f.Name, depth, c.transform);
+				if (made != null) f.SetValue(c, made);
+			}
+		}
+	}
+
+	static object Make(Type type, string name, int depth, Transform parent)
+	{
+		if (type == typeof(GameObject))
+		{
+			GameObject go = new GameObject(name);
+			go.transform.parent = parent;
+			return go;
+		}
+		if (type == typeof(Transform))
+		{
+			GameObject go = new GameObject(name);
+			go.transform.parent = parent;
+			return go.transform;
+		}
+		// Unity serializes an inspector array as empty, never null.
+		if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
+		if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+		{
+			if (depth <= 0 && type.Assembly == typeof(LobbyMgr).Assembly) return null;
+			Component c = Build(type, name, depth - 1);
+			c.transform.parent = parent;
+			return c;
+		}
+		return null;
+	}
+}
