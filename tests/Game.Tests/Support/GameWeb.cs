@@ -32,6 +32,8 @@ public static class GameWeb
 	public static void Start()
 	{
 		FrameLoop.Reset();
+		// The reset ends any request still in flight, so none holds the one-request-at-a-time gate.
+		SolriRel.FLWCFWeb.isWebConnectting = false;
 		Replies.Clear();
 		while (Requests.TryDequeue(out _)) { }
 		if (s_Http == null)
