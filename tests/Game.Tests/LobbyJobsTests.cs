@@ -1,10 +1,101 @@
+using System.Collections.Generic;
 using System.Text.Json;
 using UnityEngine;
 using Xunit;
 
-// Lobby jobs: the card dictionary (job 32) and the options (job 34).
+// Test support for the job tests: what the bootstrap scene and the data prefabs would hold.
+static class JobScreens
+{
+	// ComNGCApp with its inspector settings only, kept inactive so it doesn't wake.
+	public static ComNGCApp App()
+	{
+		GameObject appGO = new GameObject("app");
+		appGO.SetActive(false);
+		ComNGCApp.root = appGO.AddComponent<ComNGCApp>();
+		ComNGCApp.root.useWELVIVIK = false;
+		return ComNGCApp.root;
+	}
+
+	// The modal dialog manager with its dialog panel (hidden until a dialog shows).
+	public static BSModalDlgPanel Dialogs()
+	{
+		GameObject mgrGO = new GameObject("BSModalDlgMgr");
+		mgrGO.SetActive(false);
+		BSModalDlgMgr.root = mgrGO.AddComponent<BSModalDlgMgr>();
+		BSModalDlgPanel panel = new GameObject("BSModalDlgPanel").AddComponent<BSModalDlgPanel>();
+		panel.obBN_Ok = new GameObject("ok");
+		panel.obBN_Cancel = new GameObject("cancel");
+		panel.labelOk = new GameObject("labelOk").AddComponent<UILabel>();
+		panel.labelCancel = new GameObject("labelCancel").AddComponent<UILabel>();
+		panel.labelContent = new GameObject("labelContent").AddComponent<UILabel>();
+		panel.labelTitle = new GameObject("labelTitle").AddComponent<UILabel>();
+		panel.init();
+		panel.gameObject.SetActive(false);
+		BSModalDlgMgr.root.m_EntityArray = new UI_BaseEntity[] { panel };
+		return panel;
+	}
+
+	// A data prefab holding one table component, loaded through NGCDataMgr.Load.
+	public static void LoadTable(NGCDataMgr.DATA_TYPE type, GameObject tableGO)
+	{
+		if (!NGCDataMgr.Instance.IsInit)
+		{
+			NGCDataMgr.Instance.Initialize();
+		}
+		GameObject collectGO = new GameObject("SystemData");
+		NGCDBSystemUnitCollectInfo info = new NGCDBSystemUnitCollectInfo();
+		info.dataType = type;
+		info.dataGO = tableGO;
+		collectGO.AddComponent<ComNGCDBSystemUnitCollect>().dataList.Add(info);
+		Assert.True(NGCDataMgr.Instance.Load((int)type, collectGO));
+	}
+}
+
+// Lobby jobs: quests (job 17), the card dictionary (job 32) and the options (job 34).
 public class LobbyJobsTests
 {
+	// Job 17: the quest tab asks QuestList for its category; the reply fills QuestMgr (progress and
+	// rewardable counts). The element's reward button then sends QuestRewardRecv, which takes the
+	// reward off the counts and shows the reward dialog.
+	[Fact]
+	public void Quests_ListThenReceiveReward_UpdatesQuestAndRewardCounts()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["QuestList"] = req => "{\"_msgtype\":\"QuestList\",\"ErrorCode\":0,\"RewardCount\":1," +
+			"\"QuestList\":[{\"QuestID\":701,\"CompleteCount\":5,\"GoalCount\":5,\"CompleteType\":1,\"RegTime\":0,\"Missions\":[]}]," +
+			"\"QuestCountList\":[{\"QuestCategoryType\":1,\"QuestRewardAbleCount\":1}]}";
+		GameWeb.Replies["QuestRewardRecv"] = req => "{\"_msgtype\":\"QuestRewardRecv\",\"ErrorCode\":0}";
+		JobScreens.App().useQuest = true;
+		BSModalDlgPanel dialog = JobScreens.Dialogs();
+		DBQuest quest = new DBQuest();
+		quest.ID = 701;
+		quest.Category = 1;
+		quest.GoalCount = 5;
+		quest.QuestMissionTargetIDs = new List<int>();
+		quest.RewardSetIDs = new List<int>();
+		GameObject questGO = new GameObject("Quest");
+		questGO.AddComponent<ComDBQuest>().dataInfoList.Add(quest);
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._34_Quest, questGO);
+		UIQuestPanel.root = null;
+		UIQuestTab tab = new GameObject("tab").AddComponent<UIQuestTab>();
+		tab.m_TabIndex = 0;
+
+		tab.GatherQuestList(true);
+
+		Assert.True(GameWeb.RunUntil(() => QuestMgr.Instance.rewardableCount == 1 && QuestMgr.Instance.GetQuest(701) != null));
+		Assert.Equal(1, GameWeb.LastRequest("QuestList").Value.GetProperty("QuestCategoryType").GetInt32());
+		Assert.Equal(DefineNGCGamePlay.QUEST_COMPLETE_TYPE.REWARD_READY, QuestMgr.Instance.GetCompleteType(701));
+
+		UIQuestElement element = new GameObject("element").AddComponent<UIQuestElement>();
+		element.questID = 701;
+		element.SendMessage("OnReward");
+
+		Assert.True(GameWeb.RunUntil(() => QuestMgr.Instance.rewardableCount == 0));
+		Assert.Equal(701, GameWeb.LastRequest("QuestRewardRecv").Value.GetProperty("QuestID").GetInt32());
+		Assert.Equal(0, QuestMgr.Instance.rewardableTabCount[0].QuestRewardAbleCount);
+		Assert.True(dialog.gameObject.activeSelf);
+	}
+
 	// Job 32: the card dictionary is filled from CollectionBook the first time it is opened
 	// (CardDic.Initialization, at character select); the dictionary screen then reads the open
 	// cards and the completion rate from it.
