@@ -31,8 +31,21 @@ static class JobScreens
 		panel.labelTitle = new GameObject("labelTitle").AddComponent<UILabel>();
 		panel.init();
 		panel.gameObject.SetActive(false);
-		BSModalDlgMgr.root.m_EntityArray = new UI_BaseEntity[] { panel };
+		// The quest-complete panel, with no element prefab: it lists no completed quest.
+		UIQuestCompletePanel questComplete = new GameObject("UIQuestCompletePanel").AddComponent<UIQuestCompletePanel>();
+		questComplete.Tag = "UIQuestCompletePanel";
+		BSModalDlgMgr.root.m_EntityArray = new UI_BaseEntity[] { panel, questComplete };
 		return panel;
+	}
+
+	// The selected character's info, as character select leaves it (no guild).
+	public static NGCChaInfo Character()
+	{
+		if (NGCCharacterMgr.Instance.ChaInfo == null)
+			typeof(NGCCharacterMgr).GetField("chaInfo", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+				.SetValue(NGCCharacterMgr.Instance, new NGCChaInfo());
+		NGCCharacterMgr.Instance.ChaInfo.GuildUID = null;
+		return NGCCharacterMgr.Instance.ChaInfo;
 	}
 
 	// A data prefab holding one table component, loaded through NGCDataMgr.Load.

@@ -1,10 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Text.Json;
+using System.Threading.Tasks;
+using Fun;
+using funapi.network.fun_message;
+using ProtoBuf;
 using UnityEngine;
 using Xunit;
 
-// Social jobs: friends (job 19).
+// Social jobs: postbox (job 18), friends (job 19), guild (job 20), chat (job 21).
 public class SocialJobsTests
 {
+	// Job 18: the postbox asks PostList and lists the mails; receiving one (checkAndConfirmMail, the
+	// mail's receive button) sends ReceivePostAttach, adds the attached gold, removes the mail and
+	// tells the player in the dialog.
+	[Fact]
+	public void Postbox_ListThenReceiveGoldMail_AddsGoldAndRemovesMail()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["PostList"] = req => "{\"_msgtype\":\"PostList\",\"ErrorCode\":0,\"Count\":1," +
+			"\"Posts\":[{\"PostUID\":\"p9\",\"AttachType\":1,\"AttachInfo\":\"500\",\"Time\":1700000000,\"Whence\":0}]}";
+		GameWeb.Replies["ReceivePostAttach"] = req => "{\"_msgtype\":\"ReceivePostAttach\",\"ErrorCode\":0,\"Count\":0,\"AttachType\":1,\"AttachInfo\":\"500\"}";
+		JobScreens.App();
+		BSModalDlgPanel dialog = JobScreens.Dialogs();
+		JobScreens.Character();
+		LobbyMgr.root = null;
+		UI_Postbox postbox = new GameObject("UI_Postbox").AddComponent<UI_Postbox>();
+		postbox.m_EntityArray = new UI_BaseEntity[0];
+		postbox.m_bnReceiveAll = new GameObject("receiveAll").AddComponent<UIButton>();
+		postbox.m_bnReceiveAll.isEnabled = false;
+		NGCCharacterMgr.Instance.SetGold(1000);
+
+		NGCWCFWebMgr.Instance.Process(new NGCWCFWebPost(), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.POST_LIST);
+
+		Assert.True(GameWeb.RunUntil(() => postbox.getMailCount() == 1));
+		Assert.True(postbox.m_bnReceiveAll.isEnabled);
+		Assert.Equal(1, GameWeb.LastRequest("PostList").Value.GetProperty("Page").GetInt32());
+
+		postbox.checkAndConfirmMail(0);
+
+		Assert.True(GameWeb.RunUntil(() => NGCCharacterMgr.Instance.Gold == 1500));
+		Assert.Equal("p9", GameWeb.LastRequest("ReceivePostAttach").Value.GetProperty("PostUID").GetString());
+		Assert.Equal(0, postbox.getMailCount());
+		Assert.True(dialog.gameObject.activeSelf);
+	}
+
+	static readonly FunMessageSerializer Model = new FunMessageSerializer();
+
+	static byte[] ReadExactly(NetworkStream stream, int count)
+	{
+		byte[] buffer = new byte[count];
+		int offset = 0;
+		while (offset < count)
+		{
+			int read = stream.Read(buffer, offset, count - offset);
+			if (read <= 0) throw new EndOfStreamException();
+			offset += read;
+		}
+		return buffer;
+	}
+
+	static FunMessage ReadFrame(NetworkStream stream)
+	{
+		byte[] header = ReadExactly(stream, 4);
+		int length = (header[0] << 24) | (header[1] << 16) | (header[2] << 8) | header[3];
+		return (FunMessage)Model.Deserialize(new MemoryStream(ReadExactly(stream, length)), null, typeof(FunMessage));
+	}
+
+	static void WriteFrame(NetworkStream stream, MessageType type, object body)
+	{
+		FunMessage msg = new FunMessage();
+		msg.msgtype = type.ToString();
+		Extensible.AppendValue(Model, msg, (int)type, DataFormat.Default, body);
+		MemoryStream ms = new MemoryStream();
+		Model.Serialize(ms, msg);
+		byte[] bytes = ms.ToArray();
+		stream.Write(new byte[] { (byte)(bytes.Length >> 24), (byte)(bytes.Length >> 16), (byte)(bytes.Length >> 8), (byte)bytes.Length }, 0, 4);
+		stream.Write(bytes, 0, bytes.Length);
+	}
+
+	// Job 21: the chat root links to the lobby server; once the server accepts the AccessReq
+	// (AccessRes), a message sent from the chat screen (NGCChatMgr.SendMsgGen, UI_Chat.OnSubmit_All)
+	// goes out as a ChatReq to the whole channel.
+	[Fact]
+	public void Chat_SendAfterAccess_SendsEntireChatReqToServer()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		Task<elletra.ChatReq> server = Task.Run(() =>
+		{
+			using (TcpClient client = listener.AcceptTcpClient())
+			{
+				NetworkStream stream = client.GetStream();
+				while (true)
+				{
+					FunMessage msg = ReadFrame(stream);
+					object value;
+					if (msg.msgtype == "AccessReq_")
+					{
+						elletra.AccessRes res = new elletra.AccessRes();
+						res.ACCESS_RESULT_TYPE = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_SUCCESS;
+						res.pid = 77;
+						WriteFrame(stream, MessageType.AccessRes_, res);
+					}
+					else if (msg.msgtype == "ChatReq_" &&
+						Extensible.TryGetValue(Model, typeof(elletra.ChatReq), msg, (int)MessageType.ChatReq_, DataFormat.Default, true, out value))
+					{
+						return (elletra.ChatReq)value;
+					}
+				}
+			}
+		});
+
+		ComNGCNetIFLobbyChatRoot chat = null;
+		try
+		{
+			JobScreens.App();
+			GameWeb.Start();
+			chat = new GameObject("Chat").AddComponent<ComNGCNetIFLobbyChatRoot>();
+			chat.Access("127.0.0.1", (ushort)port);
+			DateTime end = DateTime.UtcNow.AddSeconds(10);
+			while (!chat.isAccessing && DateTime.UtcNow < end)
+			{
+				FrameLoop.Run(1);
+				System.Threading.Thread.Sleep(5);
+			}
+			Assert.True(chat.isAccessing, "the server's AccessRes was not taken");
+
+			NGCChatMgr.Instance.SendMsgGen("hello lobby");
+
+			while (!server.IsCompleted && DateTime.UtcNow < end)
+			{
+				FrameLoop.Run(1);
+				System.Threading.Thread.Sleep(5);
+			}
+			Assert.True(server.IsCompleted, "the server got no ChatReq");
+			Assert.Equal("hello lobby", server.Result.msg);
+			Assert.Equal(elletra.CHAT_TYPE.ENTIRE_CHAT, server.Result.CHAT_TYPE);
+		}
+		finally
+		{
+			if (chat != null) chat.DisConnect();
+			listener.Stop();
+			FrameLoop.Reset();
+		}
+	}
+
 	// Job 19: the friend screen's list tab asks FriendList, which chains PendingInviteList; both
 	// lists land in the character's friend data, then the screen's callback runs.
 	[Fact]
