@@ -64,9 +64,36 @@ static class JobScreens
 	}
 }
 
-// Lobby jobs: quests (job 17), the card dictionary (job 32) and the options (job 34).
+// Lobby jobs: quests (job 17), the card dictionary (job 32), the options (job 34) and the events
+// and offers (job 36).
 public class LobbyJobsTests
 {
+	// Job 36: the lobby's event button asks Tapjoy for the notice placement and shows the wait
+	// indicator; the placement has no content here, so the game's own no-content path takes the
+	// indicator down again and leaves the placement queue free for the next request.
+	[Fact]
+	public void Events_EventButton_PlacementWithoutContent_ClosesWaitIndicator()
+	{
+		GameWeb.Start();
+		JobScreens.App();
+		JobScreens.Dialogs();
+		GameObject progress = new GameObject("ProgressStatistics");
+		progress.SetActive(false);
+		BSModalDlgMgr.root.ProgressStatistics = progress;
+		GameObject lobbyGO = new GameObject("lobby");
+		lobbyGO.SetActive(false);
+		LobbyMgr lobby = lobbyGO.AddComponent<LobbyMgr>();
+
+		lobby.BN_Event();
+
+		Assert.True(progress.activeSelf);
+		Assert.True(GameWeb.RunUntil(() => !progress.activeSelf, 30));
+		bool closed = false;
+		NGCStatisticsMgr.Instance.ShowPlacement(DefineStatistics.Placement.EnterLobbyNoticeButton, () => closed = true);
+		Assert.True(progress.activeSelf);
+		Assert.True(GameWeb.RunUntil(() => closed && !progress.activeSelf, 30));
+	}
+
 	// Job 17: the quest tab asks QuestList for its category; the reply fills QuestMgr (progress and
 	// rewardable counts). The element's reward button then sends QuestRewardRecv, which takes the
 	// reward off the counts and shows the reward dialog.
