@@ -150,6 +150,63 @@ public class SocialJobsTests
 		}
 	}
 
+	// Job 20: the guild screen's join button opens the guild list (UI_Guild.BN_Join -> the ranking
+	// list's Show), which asks GuildList for page 1; the reply fills the list's rows, each showing
+	// its guild and a request button for a player with no guild.
+	[Fact]
+	public void Guild_OpenList_SendsGuildListAndShowsGuildsInRows()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["GuildList"] = req => "{\"_msgtype\":\"GuildList\",\"ErrorCode\":0,\"GuildList\":[" +
+			"{\"GuildInfo\":{\"UID\":\"g-31\",\"Name\":\"Knights\",\"Level\":2,\"Ranking\":5,\"MasterName\":\"Ara\",\"GuildImageVersion\":0}," +
+			"\"DetailGuildInfo\":{}}]}";
+		JobScreens.App();
+		JobScreens.Dialogs();
+		JobScreens.Character();
+		// The lobby with its guild screen and the guild symbol prefab.
+		GameObject lobbyGO = new GameObject("lobby");
+		lobbyGO.SetActive(false);
+		LobbyMgr.root = lobbyGO.AddComponent<LobbyMgr>();
+		Guild_Symbol symbolPrefab = new GameObject("GuildSymbol").AddComponent<Guild_Symbol>();
+		symbolPrefab.m_spOutline = new GameObject("outline").AddComponent<UISprite>();
+		symbolPrefab.m_spBG = new GameObject("bg").AddComponent<UISprite>();
+		symbolPrefab.m_spCore = new GameObject("core").AddComponent<UISprite>();
+		symbolPrefab.m_spNoGuild = new GameObject("noGuild").AddComponent<UISprite>();
+		symbolPrefab.m_spOutline.transform.parent = symbolPrefab.transform;
+		symbolPrefab.m_spBG.transform.parent = symbolPrefab.transform;
+		symbolPrefab.m_spCore.transform.parent = symbolPrefab.transform;
+		symbolPrefab.m_spNoGuild.transform.parent = symbolPrefab.transform;
+		LobbyMgr.root.preGuildSymbol = symbolPrefab;
+		UI_Guild guild = new GameObject("UI_Guild").AddComponent<UI_Guild>();
+		LobbyMgr.root.UI_Guild = guild;
+		guild.UI_Ranking = new GameObject("UI_Guild_Ranking").AddComponent<UI_Guild_Ranking>();
+		UI_InfiniteScrollView view = new GameObject("scroll").AddComponent<UI_InfiniteScrollView>();
+		view.ScrollView = view.gameObject.AddComponent<UIScrollView>();
+		view.bar = new GameObject("bar").AddComponent<UIScrollBar>();
+		view.fTop = 1000f;
+		view.fBottom = -1000f;
+		guild.UI_Ranking.m_scView = view;
+		GameObject row = new GameObject("row");
+		row.transform.parent = view.transform;
+		row.AddComponent<UI_InfiniteScrollItem>();
+		UI_Guild_RankingSlot slot = row.AddComponent<UI_Guild_RankingSlot>();
+		slot.m_laName = new GameObject("name").AddComponent<UILabel>();
+		slot.m_laMastName = new GameObject("master").AddComponent<UILabel>();
+		slot.m_RequestObject = new GameObject("request");
+		slot.m_RequestObject.SetActive(false);
+		slot.m_texImage = new GameObject("symbol").AddComponent<UI_Guild_Symbol>();
+		slot.m_texImage.gameObject.AddComponent<UISprite>();
+
+		guild.BN_Join();
+
+		Assert.True(GameWeb.RunUntil(() => slot.Info != null));
+		Assert.Equal(1, GameWeb.LastRequest("GuildList").Value.GetProperty("Page").GetInt32());
+		Assert.Equal("Knights", slot.m_laName.text);
+		Assert.Equal("Ara", slot.m_laMastName.text);
+		Assert.True(row.activeSelf);
+		Assert.True(slot.m_RequestObject.activeSelf);
+	}
+
 	// Job 19: the friend screen's list tab asks FriendList, which chains PendingInviteList; both
 	// lists land in the character's friend data, then the screen's callback runs.
 	[Fact]
