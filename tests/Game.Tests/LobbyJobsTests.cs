@@ -64,10 +64,83 @@ static class JobScreens
 	}
 }
 
-// Lobby jobs: quests (job 17), the card dictionary (job 32), the options (job 34) and the events
-// and offers (job 36).
+// Lobby jobs: quests (job 17), the summon board (job 31), the card dictionary (job 32), the
+// options (job 34) and the events and offers (job 36).
 public class LobbyJobsTests
 {
+	static GameObject Go(string name, bool active = true)
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(active);
+		return go;
+	}
+
+	// Job 31: the summon board asks SummonList (the whole list the first time); the reply's scrolls
+	// make the summon inventory and the board shows them on its "my summons" tab with the slot count.
+	[Fact]
+	public void SummonBoard_List_FillsSummonInventoryAndShowsSlotCount()
+	{
+		GameWeb.Start();
+		string scroll = "{\\\"ID\\\":60000001,\\\"ItemUID\\\":\\\"s-1\\\",\\\"ExpireTime\\\":1900000000}";
+		GameWeb.Replies["SummonList"] = req => "{\"_msgtype\":\"SummonList\",\"ErrorCode\":0,\"MaxSummonItemSlotCount\":8,\"Items\":[\"" + scroll + "\"]}";
+		JobScreens.App();
+		JobScreens.Dialogs();
+		GameObject varGO = Go("DataVariable");
+		varGO.AddComponent<ComNGCDataVariable>();
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._21_DataVariable, varGO);
+		DBSummon summon = new DBSummon();
+		summon.ItemID = 60000001;
+		summon.SummonsType = (int)DefineNGCGamePlay.ITEM_SUMMON_TYPE.PRIVATE;
+		summon.MaterialSetID = 1;
+		GameObject summonGO = Go("Summon");
+		summonGO.AddComponent<ComDBSummon>().dataInfoList.Add(summon);
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._12140_Summon, summonGO);
+		GameObject materialGO = Go("SummonMaterialSet");
+		materialGO.AddComponent<ComDBSummonMaterialSet>();
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._12141_SummonMaterialSet, materialGO);
+
+		// The lobby with its main bar and the summon board, as the lobby prefab holds them.
+		LobbyMgr.root = Go("lobby", false).AddComponent<LobbyMgr>();
+		LobbyMgr.root.UI_Main = Go("main", false).AddComponent<UI_LobbyMain>();
+		LobbyMgr.root.UI_Main.m_objNewInvenSummon = Go("newSummon");
+		LobbyMgr.root.UI_Main.m_objNewInvenSummon_StoryMode = Go("newSummonStory");
+		UI_Summon_Board board = Go("UI_Summon_Board", false).AddComponent<UI_Summon_Board>();
+		LobbyMgr.root.UI_Summon_Board = board;
+		board.UI_SelectSummon = Go("select", false).AddComponent<UI_Summon_Board_SelectSummon>();
+		board.m_bnMyInven = Go("myInven").AddComponent<UI_SelectButton>();
+		board.m_bnRequest = Go("request").AddComponent<UI_SelectButton>();
+		board.m_laSlotCount = Go("slotCount").AddComponent<UILabel>();
+		board.m_laRequestCount = Go("requestCount").AddComponent<UILabel>();
+		board.m_laTapRequestCount = Go("tapRequestCount").AddComponent<UILabel>();
+		board.m_objTapRequestNew = Go("tapRequestNew");
+		board.m_objTapMySummonNew = Go("tapMySummonNew");
+		board.m_objNewCooperationBoard = Go("newCooperation");
+		board.m_objDefault = Go("default");
+		board.m_objInven = Go("inven", false);
+		board.m_objSell = Go("sell");
+		board.m_bnSelectSell = Go("selectSell").AddComponent<UIButton>();
+		board.m_scrollView = Go("scroll").AddComponent<UI_InfiniteScrollView>();
+		board.m_scrollView.ScrollView = board.m_scrollView.gameObject.AddComponent<UIScrollView>();
+		board.m_scrollView.fTop = 1000f;
+		board.m_scrollView.fBottom = -1000f;
+		GameObject line = Go("line");
+		line.transform.parent = board.m_scrollView.transform;
+		line.AddComponent<UI_InfiniteScrollItem>();
+		line.AddComponent<UI_Summon_Board_Line>().m_Slot = new UI_Summon_Board_Slot[0];
+
+		UI_Summon_Board.UpdateSummonInvenList();
+
+		Assert.True(GameWeb.RunUntil(() => board.gameObject.activeSelf));
+		Assert.NotNull(GameWeb.LastRequest("SummonList"));
+		NGCItemSummon[] items = NGCCharacterMgr.Instance.ChaInvenSummon.GetAllItems();
+		Assert.Single(items);
+		Assert.Equal("s-1", items[0].ItemUID);
+		Assert.Equal("1/8", board.m_laSlotCount.text);
+		Assert.True(board.m_objInven.activeSelf);
+		Assert.Single(board.m_listItem);
+		Assert.True(line.activeSelf);
+	}
+
 	// Job 36: the lobby's event button asks Tapjoy for the notice placement and shows the wait
 	// indicator; the placement has no content here, so the game's own no-content path takes the
 	// indicator down again and leaves the placement queue free for the next request.
