@@ -209,6 +209,55 @@ public class LobbyJobsTests
 		Assert.True(dialog.gameObject.activeSelf);
 	}
 
+	// Job 34, the options' save and load: the options are written through the save-data manager
+	// under the "Option" key (SaveOption) and read back at the next start (LoadOption).
+	[Fact]
+	public void Options_SaveThenLoad_RestoresSavedSettings()
+	{
+		JobScreens.App();
+		NGCSaveData.Register();
+		NGCGameOption option = NGCGameDocument.Instance.Option;
+		option.IsOnAutoCombo = true;
+		option.IsOnTextPlay = false;
+		option.SaveOption();
+		option.IsOnAutoCombo = false;
+		option.IsOnTextPlay = true;
+
+		option.LoadOption();
+
+		Assert.True(option.IsOnAutoCombo);
+		Assert.False(option.IsOnTextPlay);
+	}
+
+	// Job 17's error path: a reward the server refuses (an error code in the QuestRewardRecv reply)
+	// goes to the game's error manager, which shows the code in its dialog; the quest keeps its
+	// reward waiting.
+	[Fact]
+	public void Quests_RewardRefused_ShowsErrorAndKeepsRewardWaiting()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["QuestRewardRecv"] = req => "{\"_msgtype\":\"QuestRewardRecv\",\"ErrorCode\":424242}";
+		JobScreens.App().useQuest = true;
+		BSModalDlgPanel dialog = JobScreens.Dialogs();
+		DBQuest quest = new DBQuest();
+		quest.ID = 702;
+		quest.Category = 2;
+		quest.QuestMissionTargetIDs = new List<int>();
+		quest.RewardSetIDs = new List<int>();
+		GameObject questGO = new GameObject("Quest");
+		questGO.AddComponent<ComDBQuest>().dataInfoList.Add(quest);
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._34_Quest, questGO);
+		QuestMgr.Instance.rewardableCount = 1;
+		UIQuestElement element = new GameObject("element").AddComponent<UIQuestElement>();
+		element.questID = 702;
+
+		element.SendMessage("OnReward");
+
+		Assert.True(GameWeb.RunUntil(() => dialog.gameObject.activeSelf));
+		Assert.Equal("424242", dialog.labelContent.text);
+		Assert.Equal(1, QuestMgr.Instance.rewardableCount);
+	}
+
 	// Job 32: the card dictionary is filled from CollectionBook the first time it is opened
 	// (CardDic.Initialization, at character select); the dictionary screen then reads the open
 	// cards and the completion rate from it.
