@@ -38,6 +38,27 @@ static class JobScreens
 		return panel;
 	}
 
+	// What the game's statistics calls read (the level cap, the last open story map): the data
+	// variables and the map tables, with the first story map open as the map manager opens it.
+	public static void StatisticsData()
+	{
+		GameObject varGO = new GameObject("DataVariable");
+		NGCDataVariable dataVar = varGO.AddComponent<ComNGCDataVariable>().dataVar;
+		dataVar.lobbyInfo.firstOpenMapList.Add(100010101);
+		dataVar.lobbyInfo.specialMapOpenCnt = 0;
+		LoadTable(NGCDataMgr.DATA_TYPE._21_DataVariable, varGO);
+		DBMap map = new DBMap();
+		map.ID = 100010101;
+		map.MapType = DefineNGCGamePlay.MAP_TYPE.STORY;
+		GameObject mapGO = new GameObject("Map");
+		mapGO.AddComponent<ComDBMap>().dataInfoList.Add(map);
+		LoadTable(NGCDataMgr.DATA_TYPE._11000_Map, mapGO);
+		GameObject openGO = new GameObject("MapOpen");
+		openGO.AddComponent<ComDBMapOpen>();
+		LoadTable(NGCDataMgr.DATA_TYPE._11001_MapOpen, openGO);
+		Assert.True(NGCMapMgr.Instance.Initialize());
+	}
+
 	// The selected character's info, as character select leaves it (no guild).
 	public static NGCChaInfo Character()
 	{

@@ -207,6 +207,39 @@ public class SocialJobsTests
 		Assert.True(slot.m_RequestObject.activeSelf);
 	}
 
+	// Job 20, joining: a row of the guild list asks to join its guild (BN_Join); once JoinGuild
+	// succeeds the game counts it in its statistics and tells the player in its dialog.
+	[Fact]
+	public void Guild_JoinFromList_SendsJoinGuildAndShowsDialog()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["JoinGuild"] = req => "{\"_msgtype\":\"JoinGuild\",\"ErrorCode\":0}";
+		JobScreens.App();
+		BSModalDlgPanel dialog = JobScreens.Dialogs();
+		LobbyMgr.root = null;
+		JobScreens.Character();
+		JobScreens.StatisticsData();
+		NGCWCFWebDataGuild_FullInfo full = new NGCWCFWebDataGuild_FullInfo();
+		full.GuildInfo = new NGCWCFWebDataGuild_Info();
+		full.GuildInfo.UID = "g-31";
+		full.GuildInfo.Name = "Knights";
+		full.GuildInfo.Level = 2;
+		full.GuildInfo.Ranking = 5;
+		UI_Guild_RankingSlot slot = new GameObject("slot").AddComponent<UI_Guild_RankingSlot>();
+		slot.m_laName = new GameObject("name").AddComponent<UILabel>();
+		slot.m_RequestObject = new GameObject("request");
+		slot.m_texImage = new GameObject("symbol").AddComponent<UI_Guild_Symbol>();
+		slot.Show(full);
+		Assert.Equal("Knights", slot.m_laName.text);
+		Assert.True(slot.m_RequestObject.activeSelf);
+
+		slot.BN_Join();
+
+		Assert.True(GameWeb.RunUntil(() => dialog.gameObject.activeSelf));
+		Assert.Equal("g-31", GameWeb.LastRequest("JoinGuild").Value.GetProperty("GuildUID").GetString());
+		Assert.Equal(SolriRel.FLLocalizeMgr.Instance.Find(212910019, new object[] { "Knights" }), dialog.labelContent.text);
+	}
+
 	// Job 19: the friend screen's list tab asks FriendList, which chains PendingInviteList; both
 	// lists land in the character's friend data, then the screen's callback runs.
 	[Fact]
