@@ -1,0 +1,319 @@
+using System.Collections.Generic;
+using System.Text.Json;
+using UnityEngine;
+using Xunit;
+
+// Test support for the job tests: what the bootstrap scene and the data prefabs would hold.
+static class JobScreens
+{
+	// ComNGCApp with its inspector settings only, kept inactive so it doesn't wake.
+	public static ComNGCApp App()
+	{
+		GameObject appGO = new GameObject("app");
+		appGO.SetActive(false);
+		ComNGCApp.root = appGO.AddComponent<ComNGCApp>();
+		ComNGCApp.root.useWELVIVIK = false;
+		return ComNGCApp.root;
+	}
+
+	// The modal dialog manager with its dialog panel (hidden until a dialog shows).
+	public static BSModalDlgPanel Dialogs()
+	{
+		GameObject mgrGO = new GameObject("BSModalDlgMgr");
+		mgrGO.SetActive(false);
+		BSModalDlgMgr.root = mgrGO.AddComponent<BSModalDlgMgr>();
+		BSModalDlgPanel panel = new GameObject("BSModalDlgPanel").AddComponent<BSModalDlgPanel>();
+		panel.obBN_Ok = new GameObject("ok");
+		panel.obBN_Cancel = new GameObject("cancel");
+		panel.labelOk = new GameObject("labelOk").AddComponent<UILabel>();
+		panel.labelCancel = new GameObject("labelCancel").AddComponent<UILabel>();
+		panel.labelContent = new GameObject("labelContent").AddComponent<UILabel>();
+		panel.labelTitle = new GameObject("labelTitle").AddComponent<UILabel>();
+		panel.init();
+		panel.gameObject.SetActive(false);
+		// The quest-complete panel, with no element prefab: it lists no completed quest.
+		UIQuestCompletePanel questComplete = new GameObject("UIQuestCompletePanel").AddComponent<UIQuestCompletePanel>();
+		questComplete.Tag = "UIQuestCompletePanel";
+		BSModalDlgMgr.root.m_EntityArray = new UI_BaseEntity[] { panel, questComplete };
+		return panel;
+	}
+
+	// What the game's statistics calls read (the level cap, the last open story map): the data
+	// variables and the map tables, with the first story map open as the map manager opens it.
+	public static void StatisticsData()
+	{
+		GameObject varGO = new GameObject("DataVariable");
+		NGCDataVariable dataVar = varGO.AddComponent<ComNGCDataVariable>().dataVar;
+		dataVar.lobbyInfo.firstOpenMapList.Add(100010101);
+		dataVar.lobbyInfo.specialMapOpenCnt = 0;
+		LoadTable(NGCDataMgr.DATA_TYPE._21_DataVariable, varGO);
+		DBMap map = new DBMap();
+		map.ID = 100010101;
+		map.MapType = DefineNGCGamePlay.MAP_TYPE.STORY;
+		GameObject mapGO = new GameObject("Map");
+		mapGO.AddComponent<ComDBMap>().dataInfoList.Add(map);
+		LoadTable(NGCDataMgr.DATA_TYPE._11000_Map, mapGO);
+		GameObject openGO = new GameObject("MapOpen");
+		openGO.AddComponent<ComDBMapOpen>();
+		LoadTable(NGCDataMgr.DATA_TYPE._11001_MapOpen, openGO);
+		Assert.True(NGCMapMgr.Instance.Initialize());
+	}
+
+	// The selected character's info, as character select leaves it (no guild).
+	public static NGCChaInfo Character()
+	{
+		if (NGCCharacterMgr.Instance.ChaInfo == null)
+			typeof(NGCCharacterMgr).GetField("chaInfo", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+				.SetValue(NGCCharacterMgr.Instance, new NGCChaInfo());
+		NGCCharacterMgr.Instance.ChaInfo.GuildUID = null;
+		return NGCCharacterMgr.Instance.ChaInfo;
+	}
+
+	// A data prefab holding one table component, loaded through NGCDataMgr.Load.
+	public static void LoadTable(NGCDataMgr.DATA_TYPE type, GameObject tableGO)
+	{
+		if (!NGCDataMgr.Instance.IsInit)
+		{
+			NGCDataMgr.Instance.Initialize();
+		}
+		GameObject collectGO = new GameObject("SystemData");
+		NGCDBSystemUnitCollectInfo info = new NGCDBSystemUnitCollectInfo();
+		info.dataType = type;
+		info.dataGO = tableGO;
+		collectGO.AddComponent<ComNGCDBSystemUnitCollect>().dataList.Add(info);
+		Assert.True(NGCDataMgr.Instance.Load((int)type, collectGO));
+	}
+}
+
+// Lobby jobs: quests (job 17), the summon board (job 31), the card dictionary (job 32), the
+// options (job 34) and the events and offers (job 36).
+public class LobbyJobsTests
+{
+	static GameObject Go(string name, bool active = true)
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(active);
+		return go;
+	}
+
+	// Job 31: the summon board asks SummonList (the whole list the first time); the reply's scrolls
+	// make the summon inventory and the board shows them on its "my summons" tab with the slot count.
+	[Fact]
+	public void SummonBoard_List_FillsSummonInventoryAndShowsSlotCount()
+	{
+		GameWeb.Start();
+		string scroll = "{\\\"ID\\\":60000001,\\\"ItemUID\\\":\\\"s-1\\\",\\\"ExpireTime\\\":1900000000}";
+		GameWeb.Replies["SummonList"] = req => "{\"_msgtype\":\"SummonList\",\"ErrorCode\":0,\"MaxSummonItemSlotCount\":8,\"Items\":[\"" + scroll + "\"]}";
+		JobScreens.App();
+		JobScreens.Dialogs();
+		GameObject varGO = Go("DataVariable");
+		varGO.AddComponent<ComNGCDataVariable>();
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._21_DataVariable, varGO);
+		DBSummon summon = new DBSummon();
+		summon.ItemID = 60000001;
+		summon.SummonsType = (int)DefineNGCGamePlay.ITEM_SUMMON_TYPE.PRIVATE;
+		summon.MaterialSetID = 1;
+		GameObject summonGO = Go("Summon");
+		summonGO.AddComponent<ComDBSummon>().dataInfoList.Add(summon);
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._12140_Summon, summonGO);
+		GameObject materialGO = Go("SummonMaterialSet");
+		materialGO.AddComponent<ComDBSummonMaterialSet>();
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._12141_SummonMaterialSet, materialGO);
+
+		// The lobby with its main bar and the summon board, as the lobby prefab holds them.
+		LobbyMgr.root = Go("lobby", false).AddComponent<LobbyMgr>();
+		LobbyMgr.root.UI_Main = Go("main", false).AddComponent<UI_LobbyMain>();
+		LobbyMgr.root.UI_Main.m_objNewInvenSummon = Go("newSummon");
+		LobbyMgr.root.UI_Main.m_objNewInvenSummon_StoryMode = Go("newSummonStory");
+		UI_Summon_Board board = Go("UI_Summon_Board", false).AddComponent<UI_Summon_Board>();
+		LobbyMgr.root.UI_Summon_Board = board;
+		board.UI_SelectSummon = Go("select", false).AddComponent<UI_Summon_Board_SelectSummon>();
+		board.m_bnMyInven = Go("myInven").AddComponent<UI_SelectButton>();
+		board.m_bnRequest = Go("request").AddComponent<UI_SelectButton>();
+		board.m_laSlotCount = Go("slotCount").AddComponent<UILabel>();
+		board.m_laRequestCount = Go("requestCount").AddComponent<UILabel>();
+		board.m_laTapRequestCount = Go("tapRequestCount").AddComponent<UILabel>();
+		board.m_objTapRequestNew = Go("tapRequestNew");
+		board.m_objTapMySummonNew = Go("tapMySummonNew");
+		board.m_objNewCooperationBoard = Go("newCooperation");
+		board.m_objDefault = Go("default");
+		board.m_objInven = Go("inven", false);
+		board.m_objSell = Go("sell");
+		board.m_bnSelectSell = Go("selectSell").AddComponent<UIButton>();
+		board.m_scrollView = Go("scroll").AddComponent<UI_InfiniteScrollView>();
+		board.m_scrollView.ScrollView = board.m_scrollView.gameObject.AddComponent<UIScrollView>();
+		board.m_scrollView.fTop = 1000f;
+		board.m_scrollView.fBottom = -1000f;
+		GameObject line = Go("line");
+		line.transform.parent = board.m_scrollView.transform;
+		line.AddComponent<UI_InfiniteScrollItem>();
+		line.AddComponent<UI_Summon_Board_Line>().m_Slot = new UI_Summon_Board_Slot[0];
+
+		UI_Summon_Board.UpdateSummonInvenList();
+
+		Assert.True(GameWeb.RunUntil(() => board.gameObject.activeSelf));
+		Assert.NotNull(GameWeb.LastRequest("SummonList"));
+		NGCItemSummon[] items = NGCCharacterMgr.Instance.ChaInvenSummon.GetAllItems();
+		Assert.Single(items);
+		Assert.Equal("s-1", items[0].ItemUID);
+		Assert.Equal("1/8", board.m_laSlotCount.text);
+		Assert.True(board.m_objInven.activeSelf);
+		Assert.Single(board.m_listItem);
+		Assert.True(line.activeSelf);
+	}
+
+	// Job 36: the lobby's event button asks Tapjoy for the notice placement and shows the wait
+	// indicator; the placement has no content here, so the game's own no-content path takes the
+	// indicator down again and leaves the placement queue free for the next request.
+	[Fact]
+	public void Events_EventButton_PlacementWithoutContent_ClosesWaitIndicator()
+	{
+		GameWeb.Start();
+		JobScreens.App();
+		JobScreens.Dialogs();
+		GameObject progress = new GameObject("ProgressStatistics");
+		progress.SetActive(false);
+		BSModalDlgMgr.root.ProgressStatistics = progress;
+		GameObject lobbyGO = new GameObject("lobby");
+		lobbyGO.SetActive(false);
+		LobbyMgr lobby = lobbyGO.AddComponent<LobbyMgr>();
+
+		lobby.BN_Event();
+
+		Assert.True(progress.activeSelf);
+		Assert.True(GameWeb.RunUntil(() => !progress.activeSelf, 30));
+		bool closed = false;
+		NGCStatisticsMgr.Instance.ShowPlacement(DefineStatistics.Placement.EnterLobbyNoticeButton, () => closed = true);
+		Assert.True(progress.activeSelf);
+		Assert.True(GameWeb.RunUntil(() => closed && !progress.activeSelf, 30));
+	}
+
+	// Job 17: the quest tab asks QuestList for its category; the reply fills QuestMgr (progress and
+	// rewardable counts). The element's reward button then sends QuestRewardRecv, which takes the
+	// reward off the counts and shows the reward dialog.
+	[Fact]
+	public void Quests_ListThenReceiveReward_UpdatesQuestAndRewardCounts()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["QuestList"] = req => "{\"_msgtype\":\"QuestList\",\"ErrorCode\":0,\"RewardCount\":1," +
+			"\"QuestList\":[{\"QuestID\":701,\"CompleteCount\":5,\"GoalCount\":5,\"CompleteType\":1,\"RegTime\":0,\"Missions\":[]}]," +
+			"\"QuestCountList\":[{\"QuestCategoryType\":1,\"QuestRewardAbleCount\":1}]}";
+		GameWeb.Replies["QuestRewardRecv"] = req => "{\"_msgtype\":\"QuestRewardRecv\",\"ErrorCode\":0}";
+		JobScreens.App().useQuest = true;
+		BSModalDlgPanel dialog = JobScreens.Dialogs();
+		DBQuest quest = new DBQuest();
+		quest.ID = 701;
+		quest.Category = 1;
+		quest.GoalCount = 5;
+		quest.QuestMissionTargetIDs = new List<int>();
+		quest.RewardSetIDs = new List<int>();
+		GameObject questGO = new GameObject("Quest");
+		questGO.AddComponent<ComDBQuest>().dataInfoList.Add(quest);
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._34_Quest, questGO);
+		UIQuestPanel.root = null;
+		UIQuestTab tab = new GameObject("tab").AddComponent<UIQuestTab>();
+		tab.m_TabIndex = 0;
+
+		tab.GatherQuestList(true);
+
+		Assert.True(GameWeb.RunUntil(() => QuestMgr.Instance.rewardableCount == 1 && QuestMgr.Instance.GetQuest(701) != null));
+		Assert.Equal(1, GameWeb.LastRequest("QuestList").Value.GetProperty("QuestCategoryType").GetInt32());
+		Assert.Equal(DefineNGCGamePlay.QUEST_COMPLETE_TYPE.REWARD_READY, QuestMgr.Instance.GetCompleteType(701));
+
+		UIQuestElement element = new GameObject("element").AddComponent<UIQuestElement>();
+		element.questID = 701;
+		element.SendMessage("OnReward");
+
+		Assert.True(GameWeb.RunUntil(() => QuestMgr.Instance.rewardableCount == 0));
+		Assert.Equal(701, GameWeb.LastRequest("QuestRewardRecv").Value.GetProperty("QuestID").GetInt32());
+		Assert.Equal(0, QuestMgr.Instance.rewardableTabCount[0].QuestRewardAbleCount);
+		Assert.True(dialog.gameObject.activeSelf);
+	}
+
+	// Job 34, the options' save and load: the options are written through the save-data manager
+	// under the "Option" key (SaveOption) and read back at the next start (LoadOption).
+	[Fact]
+	public void Options_SaveThenLoad_RestoresSavedSettings()
+	{
+		JobScreens.App();
+		NGCSaveData.Register();
+		NGCGameOption option = NGCGameDocument.Instance.Option;
+		option.IsOnAutoCombo = true;
+		option.IsOnTextPlay = false;
+		option.SaveOption();
+		option.IsOnAutoCombo = false;
+		option.IsOnTextPlay = true;
+
+		option.LoadOption();
+
+		Assert.True(option.IsOnAutoCombo);
+		Assert.False(option.IsOnTextPlay);
+	}
+
+	// Job 17's error path: a reward the server refuses (an error code in the QuestRewardRecv reply)
+	// goes to the game's error manager, which shows the code in its dialog; the quest keeps its
+	// reward waiting.
+	[Fact]
+	public void Quests_RewardRefused_ShowsErrorAndKeepsRewardWaiting()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["QuestRewardRecv"] = req => "{\"_msgtype\":\"QuestRewardRecv\",\"ErrorCode\":424242}";
+		JobScreens.App().useQuest = true;
+		BSModalDlgPanel dialog = JobScreens.Dialogs();
+		DBQuest quest = new DBQuest();
+		quest.ID = 702;
+		quest.Category = 2;
+		quest.QuestMissionTargetIDs = new List<int>();
+		quest.RewardSetIDs = new List<int>();
+		GameObject questGO = new GameObject("Quest");
+		questGO.AddComponent<ComDBQuest>().dataInfoList.Add(quest);
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._34_Quest, questGO);
+		QuestMgr.Instance.rewardableCount = 1;
+		UIQuestElement element = new GameObject("element").AddComponent<UIQuestElement>();
+		element.questID = 702;
+
+		element.SendMessage("OnReward");
+
+		Assert.True(GameWeb.RunUntil(() => dialog.gameObject.activeSelf));
+		Assert.Equal("424242", dialog.labelContent.text);
+		Assert.Equal(1, QuestMgr.Instance.rewardableCount);
+	}
+
+	// Job 32: the card dictionary is filled from CollectionBook the first time it is opened
+	// (CardDic.Initialization, at character select); the dictionary screen then reads the open
+	// cards and the completion rate from it.
+	[Fact]
+	public void CardDictionary_Initialization_FetchesCollectionBookAndOpensCards()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["CollectionBook"] = req => "{\"_msgtype\":\"CollectionBook\",\"ErrorCode\":0,\"CollectionBook\":[3101,3102,3107]}";
+		DBCardDictionary dic = NGCGameDocument.Instance.CardDic;
+		dic.release();
+		bool done = false;
+
+		dic.Initialization(() => done = true);
+
+		Assert.True(GameWeb.RunUntil(() => done));
+		Assert.True(dic.DBCardSetting);
+		Assert.True(dic.OpenCardDB.ContainsKey(3107));
+		Assert.Equal(3, dic.OpenCardDB.Count);
+		dic.calCompleteRate(4);
+		Assert.Equal(75, dic.CompleteRate);
+	}
+
+	// Job 34: the friend-alarm switch of the options sends SetEnvironmentOption; the option
+	// takes the new value once the server accepts it.
+	[Fact]
+	public void Options_FriendNotifyOff_SendsSetEnvironmentOptionAndAppliesIt()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["SetEnvironmentOption"] = req => "{\"_msgtype\":\"SetEnvironmentOption\",\"ErrorCode\":0}";
+		NGCGameOption option = NGCGameDocument.Instance.Option;
+		option.IsOnFriendNotify = true;
+
+		option.TurnOnFriendNotify(false);
+
+		Assert.True(GameWeb.RunUntil(() => !option.IsOnFriendNotify));
+		Assert.False(GameWeb.LastRequest("SetEnvironmentOption").Value.GetProperty("isEnvironmentOption").GetBoolean());
+	}
+}

@@ -1,0 +1,265 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.Json;
+using System.Threading.Tasks;
+using Fun;
+using funapi.network.fun_message;
+using ProtoBuf;
+using UnityEngine;
+using Xunit;
+
+// Social jobs: postbox (job 18), friends (job 19), guild (job 20), chat (job 21).
+public class SocialJobsTests
+{
+	// Job 18: the postbox asks PostList and lists the mails; receiving one (checkAndConfirmMail, the
+	// mail's receive button) sends ReceivePostAttach, adds the attached gold, removes the mail and
+	// tells the player in the dialog.
+	[Fact]
+	public void Postbox_ListThenReceiveGoldMail_AddsGoldAndRemovesMail()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["PostList"] = req => "{\"_msgtype\":\"PostList\",\"ErrorCode\":0,\"Count\":1," +
+			"\"Posts\":[{\"PostUID\":\"p9\",\"AttachType\":1,\"AttachInfo\":\"500\",\"Time\":1700000000,\"Whence\":0}]}";
+		GameWeb.Replies["ReceivePostAttach"] = req => "{\"_msgtype\":\"ReceivePostAttach\",\"ErrorCode\":0,\"Count\":0,\"AttachType\":1,\"AttachInfo\":\"500\"}";
+		JobScreens.App();
+		BSModalDlgPanel dialog = JobScreens.Dialogs();
+		JobScreens.Character();
+		LobbyMgr.root = null;
+		UI_Postbox postbox = new GameObject("UI_Postbox").AddComponent<UI_Postbox>();
+		postbox.m_EntityArray = new UI_BaseEntity[0];
+		postbox.m_bnReceiveAll = new GameObject("receiveAll").AddComponent<UIButton>();
+		postbox.m_bnReceiveAll.isEnabled = false;
+		NGCCharacterMgr.Instance.SetGold(1000);
+
+		NGCWCFWebMgr.Instance.Process(new NGCWCFWebPost(), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.POST_LIST);
+
+		Assert.True(GameWeb.RunUntil(() => postbox.getMailCount() == 1));
+		Assert.True(postbox.m_bnReceiveAll.isEnabled);
+		Assert.Equal(1, GameWeb.LastRequest("PostList").Value.GetProperty("Page").GetInt32());
+
+		postbox.checkAndConfirmMail(0);
+
+		Assert.True(GameWeb.RunUntil(() => NGCCharacterMgr.Instance.Gold == 1500));
+		Assert.Equal("p9", GameWeb.LastRequest("ReceivePostAttach").Value.GetProperty("PostUID").GetString());
+		Assert.Equal(0, postbox.getMailCount());
+		Assert.True(dialog.gameObject.activeSelf);
+	}
+
+	static readonly FunMessageSerializer Model = new FunMessageSerializer();
+
+	static byte[] ReadExactly(NetworkStream stream, int count)
+	{
+		byte[] buffer = new byte[count];
+		int offset = 0;
+		while (offset < count)
+		{
+			int read = stream.Read(buffer, offset, count - offset);
+			if (read <= 0) throw new EndOfStreamException();
+			offset += read;
+		}
+		return buffer;
+	}
+
+	static FunMessage ReadFrame(NetworkStream stream)
+	{
+		byte[] header = ReadExactly(stream, 4);
+		int length = (header[0] << 24) | (header[1] << 16) | (header[2] << 8) | header[3];
+		return (FunMessage)Model.Deserialize(new MemoryStream(ReadExactly(stream, length)), null, typeof(FunMessage));
+	}
+
+	static void WriteFrame(NetworkStream stream, MessageType type, object body)
+	{
+		FunMessage msg = new FunMessage();
+		msg.msgtype = type.ToString();
+		Extensible.AppendValue(Model, msg, (int)type, DataFormat.Default, body);
+		MemoryStream ms = new MemoryStream();
+		Model.Serialize(ms, msg);
+		byte[] bytes = ms.ToArray();
+		stream.Write(new byte[] { (byte)(bytes.Length >> 24), (byte)(bytes.Length >> 16), (byte)(bytes.Length >> 8), (byte)bytes.Length }, 0, 4);
+		stream.Write(bytes, 0, bytes.Length);
+	}
+
+	// Job 21: the chat root links to the lobby server; once the server accepts the AccessReq
+	// (AccessRes), a message sent from the chat screen (NGCChatMgr.SendMsgGen, UI_Chat.OnSubmit_All)
+	// goes out as a ChatReq to the whole channel.
+	[Fact]
+	public void Chat_SendAfterAccess_SendsEntireChatReqToServer()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		Task<elletra.ChatReq> server = Task.Run(() =>
+		{
+			using (TcpClient client = listener.AcceptTcpClient())
+			{
+				NetworkStream stream = client.GetStream();
+				while (true)
+				{
+					FunMessage msg = ReadFrame(stream);
+					object value;
+					if (msg.msgtype == "AccessReq_")
+					{
+						elletra.AccessRes res = new elletra.AccessRes();
+						res.ACCESS_RESULT_TYPE = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_SUCCESS;
+						res.pid = 77;
+						WriteFrame(stream, MessageType.AccessRes_, res);
+					}
+					else if (msg.msgtype == "ChatReq_" &&
+						Extensible.TryGetValue(Model, typeof(elletra.ChatReq), msg, (int)MessageType.ChatReq_, DataFormat.Default, true, out value))
+					{
+						return (elletra.ChatReq)value;
+					}
+				}
+			}
+		});
+
+		ComNGCNetIFLobbyChatRoot chat = null;
+		try
+		{
+			JobScreens.App();
+			GameWeb.Start();
+			chat = new GameObject("Chat").AddComponent<ComNGCNetIFLobbyChatRoot>();
+			chat.Access("127.0.0.1", (ushort)port);
+			DateTime end = DateTime.UtcNow.AddSeconds(10);
+			while (!chat.isAccessing && DateTime.UtcNow < end)
+			{
+				FrameLoop.Run(1);
+				System.Threading.Thread.Sleep(5);
+			}
+			Assert.True(chat.isAccessing, "the server's AccessRes was not taken");
+
+			NGCChatMgr.Instance.SendMsgGen("hello lobby");
+
+			while (!server.IsCompleted && DateTime.UtcNow < end)
+			{
+				FrameLoop.Run(1);
+				System.Threading.Thread.Sleep(5);
+			}
+			Assert.True(server.IsCompleted, "the server got no ChatReq");
+			Assert.Equal("hello lobby", server.Result.msg);
+			Assert.Equal(elletra.CHAT_TYPE.ENTIRE_CHAT, server.Result.CHAT_TYPE);
+		}
+		finally
+		{
+			if (chat != null) chat.DisConnect();
+			listener.Stop();
+			FrameLoop.Reset();
+		}
+	}
+
+	// Job 20: the guild screen's join button opens the guild list (UI_Guild.BN_Join -> the ranking
+	// list's Show), which asks GuildList for page 1; the reply fills the list's rows, each showing
+	// its guild and a request button for a player with no guild.
+	[Fact]
+	public void Guild_OpenList_SendsGuildListAndShowsGuildsInRows()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["GuildList"] = req => "{\"_msgtype\":\"GuildList\",\"ErrorCode\":0,\"GuildList\":[" +
+			"{\"GuildInfo\":{\"UID\":\"g-31\",\"Name\":\"Knights\",\"Level\":2,\"Ranking\":5,\"MasterName\":\"Ara\",\"GuildImageVersion\":0}," +
+			"\"DetailGuildInfo\":{}}]}";
+		JobScreens.App();
+		JobScreens.Dialogs();
+		JobScreens.Character();
+		// The lobby with its guild screen and the guild symbol prefab.
+		GameObject lobbyGO = new GameObject("lobby");
+		lobbyGO.SetActive(false);
+		LobbyMgr.root = lobbyGO.AddComponent<LobbyMgr>();
+		Guild_Symbol symbolPrefab = new GameObject("GuildSymbol").AddComponent<Guild_Symbol>();
+		symbolPrefab.m_spOutline = new GameObject("outline").AddComponent<UISprite>();
+		symbolPrefab.m_spBG = new GameObject("bg").AddComponent<UISprite>();
+		symbolPrefab.m_spCore = new GameObject("core").AddComponent<UISprite>();
+		symbolPrefab.m_spNoGuild = new GameObject("noGuild").AddComponent<UISprite>();
+		symbolPrefab.m_spOutline.transform.parent = symbolPrefab.transform;
+		symbolPrefab.m_spBG.transform.parent = symbolPrefab.transform;
+		symbolPrefab.m_spCore.transform.parent = symbolPrefab.transform;
+		symbolPrefab.m_spNoGuild.transform.parent = symbolPrefab.transform;
+		LobbyMgr.root.preGuildSymbol = symbolPrefab;
+		UI_Guild guild = new GameObject("UI_Guild").AddComponent<UI_Guild>();
+		LobbyMgr.root.UI_Guild = guild;
+		guild.UI_Ranking = new GameObject("UI_Guild_Ranking").AddComponent<UI_Guild_Ranking>();
+		UI_InfiniteScrollView view = new GameObject("scroll").AddComponent<UI_InfiniteScrollView>();
+		view.ScrollView = view.gameObject.AddComponent<UIScrollView>();
+		view.bar = new GameObject("bar").AddComponent<UIScrollBar>();
+		view.fTop = 1000f;
+		view.fBottom = -1000f;
+		guild.UI_Ranking.m_scView = view;
+		GameObject row = new GameObject("row");
+		row.transform.parent = view.transform;
+		row.AddComponent<UI_InfiniteScrollItem>();
+		UI_Guild_RankingSlot slot = row.AddComponent<UI_Guild_RankingSlot>();
+		slot.m_laName = new GameObject("name").AddComponent<UILabel>();
+		slot.m_laMastName = new GameObject("master").AddComponent<UILabel>();
+		slot.m_RequestObject = new GameObject("request");
+		slot.m_RequestObject.SetActive(false);
+		slot.m_texImage = new GameObject("symbol").AddComponent<UI_Guild_Symbol>();
+		slot.m_texImage.gameObject.AddComponent<UISprite>();
+
+		guild.BN_Join();
+
+		Assert.True(GameWeb.RunUntil(() => slot.Info != null));
+		Assert.Equal(1, GameWeb.LastRequest("GuildList").Value.GetProperty("Page").GetInt32());
+		Assert.Equal("Knights", slot.m_laName.text);
+		Assert.Equal("Ara", slot.m_laMastName.text);
+		Assert.True(row.activeSelf);
+		Assert.True(slot.m_RequestObject.activeSelf);
+	}
+
+	// Job 20, joining: a row of the guild list asks to join its guild (BN_Join); once JoinGuild
+	// succeeds the game counts it in its statistics and tells the player in its dialog.
+	[Fact]
+	public void Guild_JoinFromList_SendsJoinGuildAndShowsDialog()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["JoinGuild"] = req => "{\"_msgtype\":\"JoinGuild\",\"ErrorCode\":0}";
+		JobScreens.App();
+		BSModalDlgPanel dialog = JobScreens.Dialogs();
+		LobbyMgr.root = null;
+		JobScreens.Character();
+		JobScreens.StatisticsData();
+		NGCWCFWebDataGuild_FullInfo full = new NGCWCFWebDataGuild_FullInfo();
+		full.GuildInfo = new NGCWCFWebDataGuild_Info();
+		full.GuildInfo.UID = "g-31";
+		full.GuildInfo.Name = "Knights";
+		full.GuildInfo.Level = 2;
+		full.GuildInfo.Ranking = 5;
+		UI_Guild_RankingSlot slot = new GameObject("slot").AddComponent<UI_Guild_RankingSlot>();
+		slot.m_laName = new GameObject("name").AddComponent<UILabel>();
+		slot.m_RequestObject = new GameObject("request");
+		slot.m_texImage = new GameObject("symbol").AddComponent<UI_Guild_Symbol>();
+		slot.Show(full);
+		Assert.Equal("Knights", slot.m_laName.text);
+		Assert.True(slot.m_RequestObject.activeSelf);
+
+		slot.BN_Join();
+
+		Assert.True(GameWeb.RunUntil(() => dialog.gameObject.activeSelf));
+		Assert.Equal("g-31", GameWeb.LastRequest("JoinGuild").Value.GetProperty("GuildUID").GetString());
+		Assert.Equal(SolriRel.FLLocalizeMgr.Instance.Find(212910019, new object[] { "Knights" }), dialog.labelContent.text);
+	}
+
+	// Job 19: the friend screen's list tab asks FriendList, which chains PendingInviteList; both
+	// lists land in the character's friend data, then the screen's callback runs.
+	[Fact]
+	public void Friends_List_LoadsFriendsAndPendingInvites_ThenCallsBack()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["FriendList"] = req => "{\"_msgtype\":\"FriendList\",\"ErrorCode\":0,\"Friends\":[" +
+			"{\"CharacterUID\":\"f1\",\"Name\":\"Ara\",\"Level\":12,\"Fame\":300},{\"CharacterUID\":\"f2\",\"Name\":\"Bo\",\"Level\":7}]}";
+		GameWeb.Replies["PendingInviteList"] = req => "{\"_msgtype\":\"PendingInviteList\",\"ErrorCode\":0,\"Friends\":[" +
+			"{\"CharacterUID\":\"p1\",\"Name\":\"Cy\",\"Level\":3,\"IsNew\":true}]}";
+		bool shown = false;
+
+		NGCWCFWebMgr.Instance.Process(new NGCWCFWebFriendList(() => shown = true), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.FRIEND_LIST);
+
+		Assert.True(GameWeb.RunUntil(() => shown));
+		NGCFriendData[] friends = NGCCharacterMgr.Instance.ChaFriend.GetList(DefineNGCGamePlay.FRIEND_TYPE.FRIEND);
+		Assert.Equal(2, friends.Length);
+		Assert.Contains(friends, f => f.UID == "f1" && f.f_nic == "Ara" && f.f_level == 12);
+		NGCFriendData[] pending = NGCCharacterMgr.Instance.ChaFriend.GetList(DefineNGCGamePlay.FRIEND_TYPE.REQUEST);
+		Assert.Single(pending);
+		Assert.Equal("p1", pending[0].UID);
+	}
+}
