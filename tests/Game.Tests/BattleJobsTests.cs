@@ -1,0 +1,106 @@
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// Battle-mode jobs (jobs.md §3: 22-27, 29, 30, 35, 38): each screen's web request goes through NGCWCFWebMgr to
+// the loopback web API, and the reply's handler changes the game state the screens read.
+public class BattleJobsTests
+{
+	// The app root only for its settings and server time (kept inactive, so it doesn't wake).
+	static void App()
+	{
+		GameObject appGo = new GameObject("app");
+		appGo.SetActive(false);
+		ComNGCApp.root = appGo.AddComponent<ComNGCApp>();
+	}
+
+	// The selected character's UID, as the character-select reply leaves it (NGCChaInfo.m_UID).
+	static void SelectCharacter(string uid)
+	{
+		NGCChaInfo info = new NGCChaInfo();
+		typeof(NGCChaInfo).GetField("m_UID", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(info, uid);
+		typeof(NGCCharacterMgr).GetField("chaInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, info);
+	}
+
+	static DBMap StoryMap(int theme, int mapNo, int order)
+	{
+		DBMap map = new DBMap();
+		map.ID = DefineNGCGamePlay.GetStoryMapID(1, theme, mapNo);
+		map.SubType = 1;
+		map.Theme = theme;
+		map.MapNo = mapNo;
+		map.MapType = DefineNGCGamePlay.MAP_TYPE.STORY;
+		map.MapOrder = order;
+		return map;
+	}
+
+	// The lobby's system data as its prefab holds it: two story maps (the second opened by clearing the first)
+	// and the data variables naming the first map open at start.
+	static void LoadMapData()
+	{
+		if (!NGCDataMgr.Instance.IsInit)
+			NGCDataMgr.Instance.Initialize();
+		GameObject mapGo = new GameObject("Map");
+		ComDBMap maps = mapGo.AddComponent<ComDBMap>();
+		maps.dataInfoList.Add(StoryMap(1, 2, 2));
+		maps.dataInfoList.Add(StoryMap(1, 1, 1));
+		GameObject openGo = new GameObject("MapOpen");
+		ComDBMapOpen opens = openGo.AddComponent<ComDBMapOpen>();
+		DBMapOpen open = new DBMapOpen();
+		open.MapID = 100010101;
+		open.ListOpenID.Add(100010102);
+		opens.dataInfoList.Add(open);
+		GameObject varGo = new GameObject("DataVariable");
+		ComNGCDataVariable vars = varGo.AddComponent<ComNGCDataVariable>();
+		vars.dataVar.lobbyInfo.firstOpenMapList.Add(100010101);
+
+		GameObject collectGo = new GameObject("SystemData_All_Lobby");
+		ComNGCDBSystemUnitCollect collect = collectGo.AddComponent<ComNGCDBSystemUnitCollect>();
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._11000_Map, dataGO = mapGo });
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._11001_MapOpen, dataGO = openGo });
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._21_DataVariable, dataGO = varGo });
+		Assert.True(NGCDataMgr.Instance.Load(11000, collectGo));
+		NGCMapMgr.Instance.Clear();
+	}
+
+	[Fact]
+	public void BattleModeMenu_ClearMapInfo_SetsStarsOpensNextMapAndCallsBack()
+	{
+		GameWeb.Start();
+		LoadMapData();
+		GameWeb.Replies["ClearMapInfo"] = req =>
+			"{\"_msgtype\":\"ClearMapInfo\",\"ErrorCode\":0,\"ClearMapInfos\":[{\"Key\":\"100010101\",\"Value\":3}]}";
+		bool calledBack = false;
+
+		// UI_BattleMode's check before opening a mode (CheckClearMapList / BN_StoryMode).
+		NGCWCFWebMgr.Instance.Process(new NGCWCFWebClearMapList(() => calledBack = true, null, false), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.MAP_LIST);
+
+		Assert.True(GameWeb.RunUntil(() => calledBack));
+		Assert.True(NGCMapMgr.Instance.IsReceiveWebClearMapList);
+		Assert.Equal(3, NGCMapMgr.Instance.GetMap(100010101).StarCount);
+		Assert.True(NGCMapMgr.Instance.GetMap(100010102).IsOpen);
+	}
+
+	[Fact]
+	public void LeaderBuff_BuyDefenceLeaderBuff_SendsProductAndSetsBuffAndMoney()
+	{
+		GameWeb.Start();
+		App();
+		SelectCharacter("cha-77");
+		long endTime = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600;
+		GameWeb.Replies["BuyDefenceLeaderBuff"] = req =>
+			"{\"_msgtype\":\"BuyDefenceLeaderBuff\",\"ErrorCode\":0,\"Gold\":900,\"Jewel\":12,\"BuffId\":3001,\"BuffEndTime\":" + endTime + "}";
+
+		// UI_RulerInfo.BuyDefenseLeaderBuff, once the cost check passed.
+		NGCWCFWebMgr.Instance.Process(new NGCWCFWebReqBuyDefenseLeaderBuff(), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.DEFENSE_BUY_BUFF);
+
+		Assert.True(GameWeb.RunUntil(() => NGCCharacterMgr.Instance.Gold == 900));
+		var sent = GameWeb.LastRequest("BuyDefenceLeaderBuff").Value;
+		Assert.Equal("cha-77", sent.GetProperty("CharacterUID").GetString());
+		Assert.Equal(3001, sent.GetProperty("ProductID").GetInt32());
+		Assert.Equal(12L, NGCCharacterMgr.Instance.Jewel);
+		NGCBuffInfo buff = NGCCharacterMgr.Instance.CashBuff.getGlobalBuff(DefineNGCGamePlay.InGameBuffType.LEADER_DEFENSE);
+		Assert.NotNull(buff);
+		Assert.True(buff.IsActive);
+	}
+}
