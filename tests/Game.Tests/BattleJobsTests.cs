@@ -6,12 +6,13 @@ using Xunit;
 // the loopback web API, and the reply's handler changes the game state the screens read.
 public class BattleJobsTests
 {
-	// The app root only for its settings and server time (kept inactive, so it doesn't wake).
+	// The app root only for its settings and server time, with the lobby sound beside it (kept inactive, so they don't wake).
 	static void App()
 	{
 		GameObject appGo = new GameObject("app");
 		appGo.SetActive(false);
 		ComNGCApp.root = appGo.AddComponent<ComNGCApp>();
+		ComLobbySound.root = appGo.AddComponent<ComLobbySound>();
 	}
 
 	// The selected character's UID, as the character-select reply leaves it (NGCChaInfo.m_UID).
@@ -20,6 +21,27 @@ public class BattleJobsTests
 		NGCChaInfo info = new NGCChaInfo();
 		typeof(NGCChaInfo).GetField("m_UID", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(info, uid);
 		typeof(NGCCharacterMgr).GetField("chaInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, info);
+	}
+
+	class ResHost : MonoBehaviour { }
+
+	// The resource manager as ComNGCApp.Awake sets it up (editor load type), running on this test's frame loop.
+	static void Resources()
+	{
+		MonoBehaviour host = new GameObject("res").AddComponent<ResHost>();
+		if (!NGCResMgr.Instance.IsInit)
+		{
+			Assert.True(NGCResMgr.Instance.Initialize("file://res/", host, SolriRel.FL_RESOURCE_LOAD_TYPE.EDITOR, DefineSystem.NGC_HW_QUALITY.HIGH, new System.Collections.Generic.List<NGCSystemSceneInfo>()));
+			return;
+		}
+		typeof(NGCResMgr).GetField("mono", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCResMgr.Instance, host);
+		typeof(SolriRel.FLResourceMgr).GetField("mono", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(SolriRel.FLResourceMgr.Instance, host);
+	}
+
+	// The in-game loading scene's set is being loaded (NGCResMgr.LoadSet(SCENE_LOADING)).
+	static bool LoadingSceneRequested()
+	{
+		return NGCResMgr.Instance.IsDownloading && NGCResMgr.Instance.GetCurrentProSet() is ZENREROResPSLoading;
 	}
 
 	static DBMap StoryMap(int theme, int mapNo, int order)
@@ -63,6 +85,15 @@ public class BattleJobsTests
 		NGCMapMgr.Instance.Clear();
 	}
 
+	// The lobby's state once its data and the character are in: app root, system data, map list, character.
+	static void Lobby()
+	{
+		App();
+		LoadMapData();
+		Assert.True(NGCMapMgr.Instance.Initialize());
+		SelectCharacter("cha-77");
+	}
+
 	[Fact]
 	public void BattleModeMenu_ClearMapInfo_SetsStarsOpensNextMapAndCallsBack()
 	{
@@ -102,5 +133,31 @@ public class BattleJobsTests
 		NGCBuffInfo buff = NGCCharacterMgr.Instance.CashBuff.getGlobalBuff(DefineNGCGamePlay.InGameBuffType.LEADER_DEFENSE);
 		Assert.NotNull(buff);
 		Assert.True(buff.IsActive);
+	}
+
+	[Fact]
+	public void CardBattle_TowerBattleMatch_SendsDeckAndOpponent_ParsesLogAndLoadsScene()
+	{
+		GameWeb.Start();
+		Lobby();
+		Resources();
+		NGCCardBTMgr.Instance.SelDeck = 2;
+		NGCCardBTMgr.Instance.SelEnemy = new NGCWCFWebDataCardBTMatchList { UID = "foe-9" };
+		GameWeb.Replies["TowerBattleMatch"] = req =>
+			"{\"_msgtype\":\"TowerBattleMatch\",\"ErrorCode\":0,\"MatchResult\":1,\"Seed\":5,\"Log\":[" +
+			"\"{\\\"Type\\\":0,\\\"Target\\\":1,\\\"CardNum\\\":3,\\\"Hp\\\":40}\"," +
+			"\"{\\\"Type\\\":3,\\\"Target\\\":0}\"]}";
+
+		// UI_Card_BT_SetDeck's start button, with a card in the deck.
+		NGCWCFWebMgr.Instance.Process(new NGCWCFWebCardBTMatch(), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.CARD_BT_MATCH);
+
+		Assert.True(GameWeb.RunUntil(LoadingSceneRequested));
+		var sent = GameWeb.LastRequest("TowerBattleMatch").Value;
+		Assert.Equal(2, sent.GetProperty("DeckNum").GetInt32());
+		Assert.Equal("foe-9", sent.GetProperty("OpponetUID").GetString());
+		Assert.Equal(NGCGameDocument.PLAY_MODE.CARD_BATTLE, NGCGameDocument.Instance.PlayMode);
+		Assert.Equal(1, NGCCardBTMgr.Instance.WebMatchData.MatchResult);
+		Assert.Equal(40, Assert.Single(NGCCardBTMgr.Instance.ListJinnInitData_2p).Hp);
+		Assert.Single(NGCCardBTMgr.Instance.ListBT_AttackLog);
 	}
 }
