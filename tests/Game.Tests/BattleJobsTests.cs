@@ -160,4 +160,42 @@ public class BattleJobsTests
 		Assert.Equal(40, Assert.Single(NGCCardBTMgr.Instance.ListJinnInitData_2p).Hp);
 		Assert.Single(NGCCardBTMgr.Instance.ListBT_AttackLog);
 	}
+
+	[Fact]
+	public void WorldBoss_CreateWorldBossMap_SpendsKeyClosesPopupAndAsksRoomList()
+	{
+		GameWeb.Start();
+		App();
+		// The lobby's key counter and the world-boss screen with its make popup open, as their prefabs hold them.
+		GameObject lobbyGo = new GameObject("Lobby");
+		lobbyGo.SetActive(false);
+		LobbyMgr.root = lobbyGo.AddComponent<LobbyMgr>();
+		LobbyMgr.root.UI_Main = lobbyGo.AddComponent<UI_LobbyMain>();
+		LobbyMgr.root.UI_Main.m_laKey_R = new GameObject("KeyR").AddComponent<UILabel>();
+		GameObject modeGo = new GameObject("WorldBossMode");
+		modeGo.SetActive(false);
+		UIWorldBossMode.root = modeGo.AddComponent<UIWorldBossMode>();
+		UIWorldBossMode.root.m_WBMain = modeGo.AddComponent<UIWorldBossMain>();
+		UIWorldBossMode.root.m_WBMain.m_WBMake = modeGo.AddComponent<UIWorldBossMake>();
+		GameObject popupGo = new GameObject("MakePopup");
+		UIWorldBossMode.root.m_WBMain.m_WBMake.m_WBMakePopup = popupGo.AddComponent<UIWorldBossMakePopup>();
+		NGCCharacterMgr.Instance.WorldBossKey = 5;
+		GameWeb.Replies["CreateWorldBossMap"] = req => "{\"_msgtype\":\"CreateWorldBossMap\",\"ErrorCode\":0,\"WorldBossKey\":4}";
+		try
+		{
+			// UIWorldBossMake.OnMakeRoom for the chosen boss map.
+			NGCWCFWebMgr.Instance.Process(new NGCWCFWebCreateWorldBossMap(36000001), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.CREATE_WORLD_BOSS_MAP);
+
+			Assert.True(GameWeb.RunUntil(() => GameWeb.LastRequest("WorldBossMapList") != null));
+			Assert.Equal(36000001, GameWeb.LastRequest("CreateWorldBossMap").Value.GetProperty("MapID").GetInt32());
+			Assert.Equal(4L, NGCCharacterMgr.Instance.WorldBossKey);
+			Assert.Equal("4", LobbyMgr.root.UI_Main.m_laKey_R.text);
+			Assert.False(popupGo.activeSelf);
+		}
+		finally
+		{
+			LobbyMgr.root = null;
+			UIWorldBossMode.root = null;
+		}
+	}
 }
