@@ -57,7 +57,7 @@ public class BattleJobsTests
 	}
 
 	// The lobby's system data as its prefab holds it: two story maps (the second opened by clearing the first)
-	// and the data variables naming the first map open at start.
+	// the data variables naming the first map open at start, and the defence floors (none).
 	static void LoadMapData()
 	{
 		if (!NGCDataMgr.Instance.IsInit)
@@ -76,11 +76,15 @@ public class BattleJobsTests
 		ComNGCDataVariable vars = varGo.AddComponent<ComNGCDataVariable>();
 		vars.dataVar.lobbyInfo.firstOpenMapList.Add(100010101);
 
+		GameObject defenseGo = new GameObject("DefenseMap");
+		defenseGo.AddComponent<ComNGCDBDefenseMap>();
+
 		GameObject collectGo = new GameObject("SystemData_All_Lobby");
 		ComNGCDBSystemUnitCollect collect = collectGo.AddComponent<ComNGCDBSystemUnitCollect>();
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._11000_Map, dataGO = mapGo });
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._11001_MapOpen, dataGO = openGo });
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._21_DataVariable, dataGO = varGo });
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._32_DefenseMap, dataGO = defenseGo });
 		Assert.True(NGCDataMgr.Instance.Load(11000, collectGo));
 		NGCMapMgr.Instance.Clear();
 	}
@@ -196,6 +200,56 @@ public class BattleJobsTests
 		{
 			LobbyMgr.root = null;
 			UIWorldBossMode.root = null;
+		}
+	}
+
+	static UILabel Label(string name) { return new GameObject(name).AddComponent<UILabel>(); }
+
+	[Fact]
+	public void Defense_RankingInfoWithNoRecord_StartsAtFirstFloorAndAsksRankingList()
+	{
+		GameWeb.Start();
+		Lobby();
+		NGCCharacterMgr.Instance.CashBuff.clearBuffInfo();
+		NGCGameDocument.Instance.LastSelectBatleMode = DefineNGCGamePlay.BATTLE_MODE_TYPE.DEFENSE;
+		// The battle-mode screen's ruler panel and ready labels, and the defence main screen, as their prefabs hold them.
+		GameObject lobbyGo = new GameObject("Lobby");
+		lobbyGo.SetActive(false);
+		LobbyMgr.root = lobbyGo.AddComponent<LobbyMgr>();
+		UI_BattleMode battleMode = LobbyMgr.root.UI_BattleMode = lobbyGo.AddComponent<UI_BattleMode>();
+		GameObject rulerGo = new GameObject("Ruler");
+		battleMode.m_RulerInfo = rulerGo.AddComponent<UI_RulerInfo>();
+		battleMode.UI_CashBuff = lobbyGo.AddComponent<UI_CashBuff>();
+		battleMode.UI_CashBuff.m_BattleReady = lobbyGo.AddComponent<UI_BattleReady>();
+		battleMode.UI_CashBuff.m_BattleReady.m_DefenseLabels = new[] { Label("d0"), Label("d1"), Label("d2"), Label("d3") };
+		GameObject modeGo = new GameObject("DefenseMode");
+		modeGo.SetActive(false);
+		UIDefenseMode.root = modeGo.AddComponent<UIDefenseMode>();
+		UIDefenseMain main = UIDefenseMode.root.m_DefenseMain = modeGo.AddComponent<UIDefenseMain>();
+		main.m_Ranking = Label("rank");
+		main.m_RankingPercent = Label("percent");
+		main.m_BestFloor = Label("best");
+		main.m_CurFloor = Label("cur");
+		main.m_ClearReward = new GameObject("ClearReward");
+		main.m_ClearNotice = new GameObject("ClearNotice");
+		main.m_ClearNotice.SetActive(false);
+		GameWeb.Replies["DefenceMapRanking"] = req => "{\"_msgtype\":\"DefenceMapRanking\",\"ErrorCode\":0,\"TotalCount\":0}";
+		try
+		{
+			main.GatherRankingInfo();
+
+			Assert.True(GameWeb.RunUntil(() => GameWeb.LastRequest("DefenceMapRankingList") != null));
+			Assert.Equal("cha-77", GameWeb.LastRequest("DefenceMapRanking").Value.GetProperty("CharacterUID").GetString());
+			Assert.Equal(1, GameWeb.LastRequest("DefenceMapRankingList").Value.GetProperty("Page").GetInt32());
+			Assert.Equal(DefineNGCGamePlay.Defense_First_Floor, NGCGameDocument.Instance.defenseRankingInfo.NextTryFloor);
+			Assert.False(rulerGo.activeSelf);
+			Assert.True(main.m_ClearNotice.activeSelf);
+			Assert.False(main.m_ClearReward.activeSelf);
+		}
+		finally
+		{
+			LobbyMgr.root = null;
+			UIDefenseMode.root = null;
 		}
 	}
 }
