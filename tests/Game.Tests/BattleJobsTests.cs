@@ -6,6 +6,13 @@ using Xunit;
 // the loopback web API, and the reply's handler changes the game state the screens read.
 public class BattleJobsTests
 {
+	// Lets the last request in flight finish: FLWCFWeb lets one request run at a time, and a request cut off by
+	// the next test's engine reset would keep the next ones waiting.
+	static void Settle()
+	{
+		Assert.True(GameWeb.RunUntil(() => !SolriRel.FLWCFWeb.isWebConnectting));
+	}
+
 	// The app root only for its settings and server time, with the lobby sound beside it (kept inactive, so they don't wake).
 	static void App()
 	{
@@ -163,6 +170,8 @@ public class BattleJobsTests
 		Assert.Equal(1, NGCCardBTMgr.Instance.WebMatchData.MatchResult);
 		Assert.Equal(40, Assert.Single(NGCCardBTMgr.Instance.ListJinnInitData_2p).Hp);
 		Assert.Single(NGCCardBTMgr.Instance.ListBT_AttackLog);
+		// The set's load ends here (no asset bundles on this machine), so no later load waits on it.
+		Assert.True(GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading));
 	}
 
 	[Fact]
@@ -195,6 +204,7 @@ public class BattleJobsTests
 			Assert.Equal(4L, NGCCharacterMgr.Instance.WorldBossKey);
 			Assert.Equal("4", LobbyMgr.root.UI_Main.m_laKey_R.text);
 			Assert.False(popupGo.activeSelf);
+			Settle();
 		}
 		finally
 		{
@@ -245,6 +255,7 @@ public class BattleJobsTests
 			Assert.False(rulerGo.activeSelf);
 			Assert.True(main.m_ClearNotice.activeSelf);
 			Assert.False(main.m_ClearReward.activeSelf);
+			Settle();
 		}
 		finally
 		{

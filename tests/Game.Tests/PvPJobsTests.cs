@@ -15,6 +15,13 @@ using Xunit;
 // envelope whose extension numbered by the message type holds the body).
 public class PvPJobsTests
 {
+	// Lets the last request in flight finish: FLWCFWeb lets one request run at a time, and a request cut off by
+	// the next test's engine reset would keep the next ones waiting.
+	static void Settle()
+	{
+		Assert.True(GameWeb.RunUntil(() => !SolriRel.FLWCFWeb.isWebConnectting));
+	}
+
 	static readonly FunMessageSerializer Model = new FunMessageSerializer();
 
 	static byte[] ReadExactly(NetworkStream stream, int count)
@@ -119,6 +126,54 @@ public class PvPJobsTests
 			LobbyMgr.root = null;
 			ComNGCApp.root = null;
 			FrameLoop.Reset();
+		}
+	}
+
+	[Fact]
+	public void Rankings_PvPIndividualRankPage_ShowsMyRecordAndAsksFirstRankListPage()
+	{
+		GameWeb.Start();
+		NGCCharacterMgr.Instance.CashBuff.clearBuffInfo();
+		NGCGameDocument.Instance.LastSelectBatleMode = DefineNGCGamePlay.BATTLE_MODE_TYPE.PVP;
+		// The PvP mode screen's rank page with its ruler panel and record widgets, as the prefab holds them.
+		GameObject lobbyGo = new GameObject("Lobby");
+		lobbyGo.SetActive(false);
+		LobbyMgr.root = lobbyGo.AddComponent<LobbyMgr>();
+		LobbyMgr.root.selPvPMode = lobbyGo.AddComponent<UI_SelPvPMode>();
+		GameObject pageGo = new GameObject("RankPage");
+		pageGo.SetActive(false);
+		UI_PvP_RankPage page = LobbyMgr.root.selPvPMode.UI_RankPage = pageGo.AddComponent<UI_PvP_RankPage>();
+		page.m_objSingle = new GameObject("Single");
+		page.m_objGuild = new GameObject("Guild");
+		page.m_objWinnerGuild = new GameObject("WinnerGuild");
+		page.UI_Ruler = new GameObject("Ruler").AddComponent<UI_RulerInfo>();
+		page.m_laRanking = new GameObject("Ranking").AddComponent<UILabel>();
+		page.m_laPoint = new GameObject("Point").AddComponent<UILabel>();
+		page.m_laRecord = new GameObject("Record").AddComponent<UILabel>();
+		page.m_spLastRecord = new[] { new GameObject("r0").AddComponent<UISprite>(), new GameObject("r1").AddComponent<UISprite>() };
+		page.m_laLastPoint = new[] { new GameObject("p0").AddComponent<UILabel>(), new GameObject("p1").AddComponent<UILabel>() };
+		GameWeb.Replies["PvPIndividualRanking"] = req =>
+			"{\"_msgtype\":\"PvPIndividualRanking\",\"ErrorCode\":0,\"Rank\":3,\"TotalCount\":40,\"Score\":1500,\"WinCount\":7,\"LoseCount\":2,\"WinPoint\":[-12]}";
+		GameWeb.Replies["PvPIndividualRankingList"] = req => "{\"_msgtype\":\"PvPIndividualRankingList\",\"ErrorCode\":0,\"RankList\":[]}";
+		try
+		{
+			// UI_SelPvPMode's individual-ranking button.
+			page.Show(UI_PvP_RankPage.Mode.Single);
+
+			Assert.True(GameWeb.RunUntil(() => GameWeb.LastRequest("PvPIndividualRankingList") != null && pageGo.activeSelf));
+			Assert.Equal(1, GameWeb.LastRequest("PvPIndividualRankingList").Value.GetProperty("Page").GetInt32());
+			Assert.True(page.m_objSingle.activeSelf);
+			Assert.False(page.m_objGuild.activeSelf);
+			Assert.False(page.m_objWinnerGuild.activeSelf);
+			Assert.False(page.UI_Ruler.gameObject.activeSelf);
+			Assert.Equal("win_stamp", page.m_spLastRecord[0].spriteName);
+			Assert.Equal("(-12)", page.m_laLastPoint[0].text);
+			Assert.False(page.m_spLastRecord[1].gameObject.activeSelf);
+			Settle();
+		}
+		finally
+		{
+			LobbyMgr.root = null;
 		}
 	}
 
