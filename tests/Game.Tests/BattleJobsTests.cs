@@ -51,6 +51,26 @@ public class BattleJobsTests
 		return NGCResMgr.Instance.IsDownloading && NGCResMgr.Instance.GetCurrentProSet() is ZENREROResPSLoading;
 	}
 
+	// The modal manager with its OK/cancel dialog, as the bootstrap scene holds them; the dialog starts hidden.
+	static BSModalDlgPanel Dialogs()
+	{
+		GameObject modalGo = new GameObject("BSModalDlgMgr");
+		modalGo.SetActive(false);
+		BSModalDlgMgr.root = modalGo.AddComponent<BSModalDlgMgr>();
+		GameObject panelGo = new GameObject("BSModalDlgPanel");
+		panelGo.SetActive(false);
+		BSModalDlgPanel panel = panelGo.AddComponent<BSModalDlgPanel>();
+		panel.Tag = "BSModalDlgPanel";
+		panel.obBN_Ok = new GameObject("Ok");
+		panel.obBN_Cancel = new GameObject("Cancel");
+		panel.labelOk = new GameObject("OkLabel").AddComponent<UILabel>();
+		panel.labelCancel = new GameObject("CancelLabel").AddComponent<UILabel>();
+		panel.labelContent = new GameObject("Content").AddComponent<UILabel>();
+		panel.labelTitle = new GameObject("Title").AddComponent<UILabel>();
+		BSModalDlgMgr.root.m_EntityArray = new UI_BaseEntity[] { panel };
+		return panel;
+	}
+
 	static DBMap StoryMap(int theme, int mapNo, int order)
 	{
 		DBMap map = new DBMap();
@@ -261,6 +281,51 @@ public class BattleJobsTests
 		{
 			LobbyMgr.root = null;
 			UIDefenseMode.root = null;
+		}
+	}
+
+	[Fact]
+	public void DebugItemMaker_MakeItem_SendsTypedIdAndPutsWeaponInInventory()
+	{
+		GameWeb.Start();
+		Lobby();
+		// The item tables of the lobby's system data: one weapon, no enchant rows.
+		GameObject equipGo = new GameObject("Equipment");
+		DBEquipment weapon = new DBEquipment();
+		weapon.ItemID = 30000001;
+		equipGo.AddComponent<ComDBEquipment>().dataInfoList.Add(weapon);
+		GameObject enchantGo = new GameObject("Enchant");
+		enchantGo.AddComponent<ComDBEnchant>();
+		GameObject collectGo = new GameObject("SystemData_Item");
+		ComNGCDBSystemUnitCollect collect = collectGo.AddComponent<ComNGCDBSystemUnitCollect>();
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._12110_Equipment, dataGO = equipGo });
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._12111_Enchant, dataGO = enchantGo });
+		Assert.True(NGCDataMgr.Instance.Load(12110, collectGo));
+		// An inventory with free slots, as the lobby's Inventory reply leaves it.
+		NGCCharacterMgr.Instance.ChaInven.CreateInventory(null, 10);
+		// The lobby's test input field beside its make button.
+		GameObject lobbyGo = new GameObject("Lobby");
+		lobbyGo.SetActive(false);
+		LobbyMgr lobby = lobbyGo.AddComponent<LobbyMgr>();
+		lobby.input = new GameObject("Input").AddComponent<UIInput>();
+		lobby.input.value = "30000001";
+		GameWeb.Replies["AddItem"] = req =>
+			"{\"_msgtype\":\"AddItem\",\"ErrorCode\":0,\"Items\":[\"{\\\"ID\\\":30000001,\\\"ItemUID\\\":\\\"w-501\\\",\\\"Enchant\\\":0}\"]}";
+
+		BSModalDlgPanel dialog = Dialogs();
+		try
+		{
+			lobby.BN_MakeItem();
+
+			Assert.True(GameWeb.RunUntil(() => dialog.gameObject.activeSelf));
+			Assert.Equal(30000001, GameWeb.LastRequest("AddItem").Value.GetProperty("ItemId").GetInt32());
+			NGCItem made = NGCCharacterMgr.Instance.ChaInven.FindItem_UID("w-501");
+			Assert.Equal(DefineNGCGamePlay.ITEM_TYPE.WEAPON, made.ItemType);
+			Assert.Equal("Make Item - " + made.Name, dialog.labelContent.text);
+		}
+		finally
+		{
+			BSModalDlgMgr.root = null;
 		}
 	}
 }
