@@ -1,0 +1,331 @@
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// Battle-mode jobs (jobs.md §3: 22-27, 29, 30, 35, 38): each screen's web request goes through NGCWCFWebMgr to
+// the loopback web API, and the reply's handler changes the game state the screens read.
+public class BattleJobsTests
+{
+	// Lets the last request in flight finish: FLWCFWeb lets one request run at a time, and a request cut off by
+	// the next test's engine reset would keep the next ones waiting.
+	static void Settle()
+	{
+		Assert.True(GameWeb.RunUntil(() => !SolriRel.FLWCFWeb.isWebConnectting));
+	}
+
+	// The app root only for its settings and server time, with the lobby sound beside it (kept inactive, so they don't wake).
+	static void App()
+	{
+		GameObject appGo = new GameObject("app");
+		appGo.SetActive(false);
+		ComNGCApp.root = appGo.AddComponent<ComNGCApp>();
+		ComLobbySound.root = appGo.AddComponent<ComLobbySound>();
+	}
+
+	// The selected character's UID, as the character-select reply leaves it (NGCChaInfo.m_UID).
+	static void SelectCharacter(string uid)
+	{
+		NGCChaInfo info = new NGCChaInfo();
+		typeof(NGCChaInfo).GetField("m_UID", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(info, uid);
+		typeof(NGCCharacterMgr).GetField("chaInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, info);
+	}
+
+	class ResHost : MonoBehaviour { }
+
+	// The resource manager as ComNGCApp.Awake sets it up (editor load type), running on this test's frame loop.
+	static void Resources()
+	{
+		MonoBehaviour host = new GameObject("res").AddComponent<ResHost>();
+		if (!NGCResMgr.Instance.IsInit)
+		{
+			Assert.True(NGCResMgr.Instance.Initialize("file://res/", host, SolriRel.FL_RESOURCE_LOAD_TYPE.EDITOR, DefineSystem.NGC_HW_QUALITY.HIGH, new System.Collections.Generic.List<NGCSystemSceneInfo>()));
+			return;
+		}
+		typeof(NGCResMgr).GetField("mono", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCResMgr.Instance, host);
+		typeof(SolriRel.FLResourceMgr).GetField("mono", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(SolriRel.FLResourceMgr.Instance, host);
+	}
+
+	// The in-game loading scene's set is being loaded (NGCResMgr.LoadSet(SCENE_LOADING)).
+	static bool LoadingSceneRequested()
+	{
+		return NGCResMgr.Instance.IsDownloading && NGCResMgr.Instance.GetCurrentProSet() is ZENREROResPSLoading;
+	}
+
+	// The modal manager with its OK/cancel dialog, as the bootstrap scene holds them; the dialog starts hidden.
+	static BSModalDlgPanel Dialogs()
+	{
+		GameObject modalGo = new GameObject("BSModalDlgMgr");
+		modalGo.SetActive(false);
+		BSModalDlgMgr.root = modalGo.AddComponent<BSModalDlgMgr>();
+		GameObject panelGo = new GameObject("BSModalDlgPanel");
+		panelGo.SetActive(false);
+		BSModalDlgPanel panel = panelGo.AddComponent<BSModalDlgPanel>();
+		panel.Tag = "BSModalDlgPanel";
+		panel.obBN_Ok = new GameObject("Ok");
+		panel.obBN_Cancel = new GameObject("Cancel");
+		panel.labelOk = new GameObject("OkLabel").AddComponent<UILabel>();
+		panel.labelCancel = new GameObject("CancelLabel").AddComponent<UILabel>();
+		panel.labelContent = new GameObject("Content").AddComponent<UILabel>();
+		panel.labelTitle = new GameObject("Title").AddComponent<UILabel>();
+		BSModalDlgMgr.root.m_EntityArray = new UI_BaseEntity[] { panel };
+		return panel;
+	}
+
+	static DBMap StoryMap(int theme, int mapNo, int order)
+	{
+		DBMap map = new DBMap();
+		map.ID = DefineNGCGamePlay.GetStoryMapID(1, theme, mapNo);
+		map.SubType = 1;
+		map.Theme = theme;
+		map.MapNo = mapNo;
+		map.MapType = DefineNGCGamePlay.MAP_TYPE.STORY;
+		map.MapOrder = order;
+		return map;
+	}
+
+	// The lobby's system data as its prefab holds it: two story maps (the second opened by clearing the first)
+	// the data variables naming the first map open at start, and the defence floors (none).
+	static void LoadMapData()
+	{
+		if (!NGCDataMgr.Instance.IsInit)
+			NGCDataMgr.Instance.Initialize();
+		GameObject mapGo = new GameObject("Map");
+		ComDBMap maps = mapGo.AddComponent<ComDBMap>();
+		maps.dataInfoList.Add(StoryMap(1, 2, 2));
+		maps.dataInfoList.Add(StoryMap(1, 1, 1));
+		GameObject openGo = new GameObject("MapOpen");
+		ComDBMapOpen opens = openGo.AddComponent<ComDBMapOpen>();
+		DBMapOpen open = new DBMapOpen();
+		open.MapID = 100010101;
+		open.ListOpenID.Add(100010102);
+		opens.dataInfoList.Add(open);
+		GameObject varGo = new GameObject("DataVariable");
+		ComNGCDataVariable vars = varGo.AddComponent<ComNGCDataVariable>();
+		vars.dataVar.lobbyInfo.firstOpenMapList.Add(100010101);
+
+		GameObject defenseGo = new GameObject("DefenseMap");
+		defenseGo.AddComponent<ComNGCDBDefenseMap>();
+
+		GameObject collectGo = new GameObject("SystemData_All_Lobby");
+		ComNGCDBSystemUnitCollect collect = collectGo.AddComponent<ComNGCDBSystemUnitCollect>();
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._11000_Map, dataGO = mapGo });
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._11001_MapOpen, dataGO = openGo });
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._21_DataVariable, dataGO = varGo });
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._32_DefenseMap, dataGO = defenseGo });
+		Assert.True(NGCDataMgr.Instance.Load(11000, collectGo));
+		NGCMapMgr.Instance.Clear();
+	}
+
+	// The lobby's state once its data and the character are in: app root, system data, map list, character.
+	static void Lobby()
+	{
+		App();
+		LoadMapData();
+		Assert.True(NGCMapMgr.Instance.Initialize());
+		SelectCharacter("cha-77");
+	}
+
+	[Fact]
+	public void BattleModeMenu_ClearMapInfo_SetsStarsOpensNextMapAndCallsBack()
+	{
+		GameWeb.Start();
+		LoadMapData();
+		GameWeb.Replies["ClearMapInfo"] = req =>
+			"{\"_msgtype\":\"ClearMapInfo\",\"ErrorCode\":0,\"ClearMapInfos\":[{\"Key\":\"100010101\",\"Value\":3}]}";
+		bool calledBack = false;
+
+		// UI_BattleMode's check before opening a mode (CheckClearMapList / BN_StoryMode).
+		NGCWCFWebMgr.Instance.Process(new NGCWCFWebClearMapList(() => calledBack = true, null, false), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.MAP_LIST);
+
+		Assert.True(GameWeb.RunUntil(() => calledBack));
+		Assert.True(NGCMapMgr.Instance.IsReceiveWebClearMapList);
+		Assert.Equal(3, NGCMapMgr.Instance.GetMap(100010101).StarCount);
+		Assert.True(NGCMapMgr.Instance.GetMap(100010102).IsOpen);
+	}
+
+	[Fact]
+	public void LeaderBuff_BuyDefenceLeaderBuff_SendsProductAndSetsBuffAndMoney()
+	{
+		GameWeb.Start();
+		App();
+		SelectCharacter("cha-77");
+		long endTime = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600;
+		GameWeb.Replies["BuyDefenceLeaderBuff"] = req =>
+			"{\"_msgtype\":\"BuyDefenceLeaderBuff\",\"ErrorCode\":0,\"Gold\":900,\"Jewel\":12,\"BuffId\":3001,\"BuffEndTime\":" + endTime + "}";
+
+		// UI_RulerInfo.BuyDefenseLeaderBuff, once the cost check passed.
+		NGCWCFWebMgr.Instance.Process(new NGCWCFWebReqBuyDefenseLeaderBuff(), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.DEFENSE_BUY_BUFF);
+
+		Assert.True(GameWeb.RunUntil(() => NGCCharacterMgr.Instance.Gold == 900));
+		var sent = GameWeb.LastRequest("BuyDefenceLeaderBuff").Value;
+		Assert.Equal("cha-77", sent.GetProperty("CharacterUID").GetString());
+		Assert.Equal(3001, sent.GetProperty("ProductID").GetInt32());
+		Assert.Equal(12L, NGCCharacterMgr.Instance.Jewel);
+		NGCBuffInfo buff = NGCCharacterMgr.Instance.CashBuff.getGlobalBuff(DefineNGCGamePlay.InGameBuffType.LEADER_DEFENSE);
+		Assert.NotNull(buff);
+		Assert.True(buff.IsActive);
+	}
+
+	[Fact]
+	public void CardBattle_TowerBattleMatch_SendsDeckAndOpponent_ParsesLogAndLoadsScene()
+	{
+		GameWeb.Start();
+		Lobby();
+		Resources();
+		NGCCardBTMgr.Instance.SelDeck = 2;
+		NGCCardBTMgr.Instance.SelEnemy = new NGCWCFWebDataCardBTMatchList { UID = "foe-9" };
+		GameWeb.Replies["TowerBattleMatch"] = req =>
+			"{\"_msgtype\":\"TowerBattleMatch\",\"ErrorCode\":0,\"MatchResult\":1,\"Seed\":5,\"Log\":[" +
+			"\"{\\\"Type\\\":0,\\\"Target\\\":1,\\\"CardNum\\\":3,\\\"Hp\\\":40}\"," +
+			"\"{\\\"Type\\\":3,\\\"Target\\\":0}\"]}";
+
+		// UI_Card_BT_SetDeck's start button, with a card in the deck.
+		NGCWCFWebMgr.Instance.Process(new NGCWCFWebCardBTMatch(), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.CARD_BT_MATCH);
+
+		Assert.True(GameWeb.RunUntil(LoadingSceneRequested));
+		var sent = GameWeb.LastRequest("TowerBattleMatch").Value;
+		Assert.Equal(2, sent.GetProperty("DeckNum").GetInt32());
+		Assert.Equal("foe-9", sent.GetProperty("OpponetUID").GetString());
+		Assert.Equal(NGCGameDocument.PLAY_MODE.CARD_BATTLE, NGCGameDocument.Instance.PlayMode);
+		Assert.Equal(1, NGCCardBTMgr.Instance.WebMatchData.MatchResult);
+		Assert.Equal(40, Assert.Single(NGCCardBTMgr.Instance.ListJinnInitData_2p).Hp);
+		Assert.Single(NGCCardBTMgr.Instance.ListBT_AttackLog);
+		// The set's load ends here (no asset bundles on this machine), so no later load waits on it.
+		Assert.True(GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading));
+	}
+
+	[Fact]
+	public void WorldBoss_CreateWorldBossMap_SpendsKeyClosesPopupAndAsksRoomList()
+	{
+		GameWeb.Start();
+		App();
+		// The lobby's key counter and the world-boss screen with its make popup open, as their prefabs hold them.
+		GameObject lobbyGo = new GameObject("Lobby");
+		lobbyGo.SetActive(false);
+		LobbyMgr.root = lobbyGo.AddComponent<LobbyMgr>();
+		LobbyMgr.root.UI_Main = lobbyGo.AddComponent<UI_LobbyMain>();
+		LobbyMgr.root.UI_Main.m_laKey_R = new GameObject("KeyR").AddComponent<UILabel>();
+		GameObject modeGo = new GameObject("WorldBossMode");
+		modeGo.SetActive(false);
+		UIWorldBossMode.root = modeGo.AddComponent<UIWorldBossMode>();
+		UIWorldBossMode.root.m_WBMain = modeGo.AddComponent<UIWorldBossMain>();
+		UIWorldBossMode.root.m_WBMain.m_WBMake = modeGo.AddComponent<UIWorldBossMake>();
+		GameObject popupGo = new GameObject("MakePopup");
+		UIWorldBossMode.root.m_WBMain.m_WBMake.m_WBMakePopup = popupGo.AddComponent<UIWorldBossMakePopup>();
+		NGCCharacterMgr.Instance.WorldBossKey = 5;
+		GameWeb.Replies["CreateWorldBossMap"] = req => "{\"_msgtype\":\"CreateWorldBossMap\",\"ErrorCode\":0,\"WorldBossKey\":4}";
+		try
+		{
+			// UIWorldBossMake.OnMakeRoom for the chosen boss map.
+			NGCWCFWebMgr.Instance.Process(new NGCWCFWebCreateWorldBossMap(36000001), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.CREATE_WORLD_BOSS_MAP);
+
+			Assert.True(GameWeb.RunUntil(() => GameWeb.LastRequest("WorldBossMapList") != null));
+			Assert.Equal(36000001, GameWeb.LastRequest("CreateWorldBossMap").Value.GetProperty("MapID").GetInt32());
+			Assert.Equal(4L, NGCCharacterMgr.Instance.WorldBossKey);
+			Assert.Equal("4", LobbyMgr.root.UI_Main.m_laKey_R.text);
+			Assert.False(popupGo.activeSelf);
+			Settle();
+		}
+		finally
+		{
+			LobbyMgr.root = null;
+			UIWorldBossMode.root = null;
+		}
+	}
+
+	static UILabel Label(string name) { return new GameObject(name).AddComponent<UILabel>(); }
+
+	[Fact]
+	public void Defense_RankingInfoWithNoRecord_StartsAtFirstFloorAndAsksRankingList()
+	{
+		GameWeb.Start();
+		Lobby();
+		NGCCharacterMgr.Instance.CashBuff.clearBuffInfo();
+		NGCGameDocument.Instance.LastSelectBatleMode = DefineNGCGamePlay.BATTLE_MODE_TYPE.DEFENSE;
+		// The battle-mode screen's ruler panel and ready labels, and the defence main screen, as their prefabs hold them.
+		GameObject lobbyGo = new GameObject("Lobby");
+		lobbyGo.SetActive(false);
+		LobbyMgr.root = lobbyGo.AddComponent<LobbyMgr>();
+		UI_BattleMode battleMode = LobbyMgr.root.UI_BattleMode = lobbyGo.AddComponent<UI_BattleMode>();
+		GameObject rulerGo = new GameObject("Ruler");
+		battleMode.m_RulerInfo = rulerGo.AddComponent<UI_RulerInfo>();
+		battleMode.UI_CashBuff = lobbyGo.AddComponent<UI_CashBuff>();
+		battleMode.UI_CashBuff.m_BattleReady = lobbyGo.AddComponent<UI_BattleReady>();
+		battleMode.UI_CashBuff.m_BattleReady.m_DefenseLabels = new[] { Label("d0"), Label("d1"), Label("d2"), Label("d3") };
+		GameObject modeGo = new GameObject("DefenseMode");
+		modeGo.SetActive(false);
+		UIDefenseMode.root = modeGo.AddComponent<UIDefenseMode>();
+		UIDefenseMain main = UIDefenseMode.root.m_DefenseMain = modeGo.AddComponent<UIDefenseMain>();
+		main.m_Ranking = Label("rank");
+		main.m_RankingPercent = Label("percent");
+		main.m_BestFloor = Label("best");
+		main.m_CurFloor = Label("cur");
+		main.m_ClearReward = new GameObject("ClearReward");
+		main.m_ClearNotice = new GameObject("ClearNotice");
+		main.m_ClearNotice.SetActive(false);
+		GameWeb.Replies["DefenceMapRanking"] = req => "{\"_msgtype\":\"DefenceMapRanking\",\"ErrorCode\":0,\"TotalCount\":0}";
+		try
+		{
+			main.GatherRankingInfo();
+
+			Assert.True(GameWeb.RunUntil(() => GameWeb.LastRequest("DefenceMapRankingList") != null));
+			Assert.Equal("cha-77", GameWeb.LastRequest("DefenceMapRanking").Value.GetProperty("CharacterUID").GetString());
+			Assert.Equal(1, GameWeb.LastRequest("DefenceMapRankingList").Value.GetProperty("Page").GetInt32());
+			Assert.Equal(DefineNGCGamePlay.Defense_First_Floor, NGCGameDocument.Instance.defenseRankingInfo.NextTryFloor);
+			Assert.False(rulerGo.activeSelf);
+			Assert.True(main.m_ClearNotice.activeSelf);
+			Assert.False(main.m_ClearReward.activeSelf);
+			Settle();
+		}
+		finally
+		{
+			LobbyMgr.root = null;
+			UIDefenseMode.root = null;
+		}
+	}
+
+	[Fact]
+	public void DebugItemMaker_MakeItem_SendsTypedIdAndPutsWeaponInInventory()
+	{
+		GameWeb.Start();
+		Lobby();
+		// The item tables of the lobby's system data: one weapon, no enchant rows.
+		GameObject equipGo = new GameObject("Equipment");
+		DBEquipment weapon = new DBEquipment();
+		weapon.ItemID = 30000001;
+		equipGo.AddComponent<ComDBEquipment>().dataInfoList.Add(weapon);
+		GameObject enchantGo = new GameObject("Enchant");
+		enchantGo.AddComponent<ComDBEnchant>();
+		GameObject collectGo = new GameObject("SystemData_Item");
+		ComNGCDBSystemUnitCollect collect = collectGo.AddComponent<ComNGCDBSystemUnitCollect>();
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._12110_Equipment, dataGO = equipGo });
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._12111_Enchant, dataGO = enchantGo });
+		Assert.True(NGCDataMgr.Instance.Load(12110, collectGo));
+		// An inventory with free slots, as the lobby's Inventory reply leaves it.
+		NGCCharacterMgr.Instance.ChaInven.CreateInventory(null, 10);
+		// The lobby's test input field beside its make button.
+		GameObject lobbyGo = new GameObject("Lobby");
+		lobbyGo.SetActive(false);
+		LobbyMgr lobby = lobbyGo.AddComponent<LobbyMgr>();
+		lobby.input = new GameObject("Input").AddComponent<UIInput>();
+		lobby.input.value = "30000001";
+		GameWeb.Replies["AddItem"] = req =>
+			"{\"_msgtype\":\"AddItem\",\"ErrorCode\":0,\"Items\":[\"{\\\"ID\\\":30000001,\\\"ItemUID\\\":\\\"w-501\\\",\\\"Enchant\\\":0}\"]}";
+
+		BSModalDlgPanel dialog = Dialogs();
+		try
+		{
+			lobby.BN_MakeItem();
+
+			Assert.True(GameWeb.RunUntil(() => dialog.gameObject.activeSelf));
+			Assert.Equal(30000001, GameWeb.LastRequest("AddItem").Value.GetProperty("ItemId").GetInt32());
+			NGCItem made = NGCCharacterMgr.Instance.ChaInven.FindItem_UID("w-501");
+			Assert.Equal(DefineNGCGamePlay.ITEM_TYPE.WEAPON, made.ItemType);
+			Assert.Equal("Make Item - " + made.Name, dialog.labelContent.text);
+		}
+		finally
+		{
+			BSModalDlgMgr.root = null;
+		}
+	}
+}
