@@ -50,6 +50,7 @@ public class FunapiTests
 
         try
         {
+            GameWeb.Start();	// a fresh engine (an earlier test may have quit the frame loop)
             // ComNGCApp only for its tcpEncryption setting (left at its default): kept inactive, so it doesn't wake.
             GameObject appGO = new GameObject("App");
             appGO.SetActive(false);

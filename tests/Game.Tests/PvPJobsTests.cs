@@ -90,7 +90,7 @@ public class PvPJobsTests
 		lobbyGo.SetActive(false);
 		try
 		{
-			FrameLoop.Reset();
+			GameWeb.Start();
 			GameObject appGo = new GameObject("App");
 			appGo.SetActive(false);
 			ComNGCApp.root = appGo.AddComponent<ComNGCApp>();

@@ -119,8 +119,8 @@ public class SocialJobsTests
 		ComNGCNetIFLobbyChatRoot chat = null;
 		try
 		{
-			JobScreens.App();
 			GameWeb.Start();
+			JobScreens.App();
 			chat = new GameObject("Chat").AddComponent<ComNGCNetIFLobbyChatRoot>();
 			chat.Access("127.0.0.1", (ushort)port);
 			DateTime end = DateTime.UtcNow.AddSeconds(10);

@@ -32,6 +32,7 @@ public static class GameWeb
 	public static void Start()
 	{
 		FrameLoop.Reset();
+		GameState.Reset();
 		// The reset ends any request still in flight, so none holds the one-request-at-a-time gate.
 		SolriRel.FLWCFWeb.isWebConnectting = false;
 		Replies.Clear();
