@@ -48,6 +48,27 @@ public class LoginJobsTests
 		return dlg;
 	}
 
+	class Host : MonoBehaviour { }
+
+	// The resource manager as ComNGCApp.Awake sets it up (once a process: later runs hand it, and its
+	// FLResourceMgr, this run's host). No asset bundles here: a set requested downloads and fails.
+	static void ResMgr()
+	{
+		Host host = new GameObject("res").AddComponent<Host>();
+		if (!NGCResMgr.Instance.IsInit)
+			Assert.True(NGCResMgr.Instance.Initialize("file://AssetBundles/", host, SolriRel.FL_RESOURCE_LOAD_TYPE.ASSET_BUNDLE, DefineSystem.NGC_HW_QUALITY.HIGH, new System.Collections.Generic.List<NGCSystemSceneInfo>()));
+		typeof(NGCResMgr).GetField("mono", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCResMgr.Instance, host);
+		typeof(SolriRel.FLResourceMgr).GetField("mono", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(SolriRel.FLResourceMgr.Instance, host);
+		while (NGCResMgr.Instance.IsDownloading) NGCResMgr.Instance.IsDownloading = false;
+	}
+
+	// The scene whose set NGCResMgr.LoadSet is downloading.
+	static bool Loading(DefineSystem.NGC_SCENE_ID scene)
+	{
+		NGCResProcSet set = NGCResMgr.Instance.GetCurrentProSet();
+		return NGCResMgr.Instance.IsDownloading && set != null && set.SceneID == scene;
+	}
+
 	// The Character scene's system data (SystemData_All_Character): levels and classes 1-3, a weapon
 	// (1001) and an armour (2001), their enchant step 0, the game variables.
 	static void LoadCharacterData()
@@ -102,7 +123,7 @@ public class LoginJobsTests
 	}
 
 	[Fact]
-	public void Login_GuestLogin_SendsLoginThenSignatureOfRandCode_AndSetsAccount()
+	public void Login_GuestLogin_SendsLoginThenSignatureOfRandCode_SetsAccountAndLoadsCharacterScene()
 	{
 		GameWeb.Start();
 		GameWeb.Replies["Login"] = req => "{\"_msgtype\":\"Login\",\"_sid\":\"s0\",\"ErrorCode\":0,\"RandCode\":\"R7\"}";
@@ -110,16 +131,38 @@ public class LoginJobsTests
 			"{\"_msgtype\":\"ClientSignature\",\"_sid\":\"s1\",\"ErrorCode\":0,\"UID\":77,\"Gold\":10,\"Jewel\":2," +
 			"\"LastSelectedCharacterUID\":\"c1\",\"Characters\":[{\"CharacterUID\":\"c1\",\"Job\":1,\"Level\":3,\"Name\":\"a\"}]}";
 		App();
+		ResMgr();
 		BSLoginMgr login = new GameObject("login").AddComponent<BSLoginMgr>();
 		login.StartTitle();
 
 		login.BN_Start();
 
-		Assert.True(GameWeb.RunUntil(() => NGCGameDocument.Instance.UID == 77));
+		Assert.True(GameWeb.RunUntil(() => Loading(DefineSystem.NGC_SCENE_ID.CHARACTER)));
+		Assert.Equal(77L, NGCGameDocument.Instance.UID);
 		Assert.Equal("9999", GameWeb.LastRequest("Login").Value.GetProperty("UserKeyType").GetString());
 		Assert.Equal(SystemInfo.deviceUniqueIdentifier, GameWeb.LastRequest("Login").Value.GetProperty("UserKey").GetString());
 		Assert.Equal("sig:R7", GameWeb.LastRequest("ClientSignature").Value.GetProperty("Signature").GetString());
 		Assert.Equal("c1", NGCCharacterMgr.Instance.SelCharacter.CharacterUID);
+		GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading);
+	}
+
+	[Fact]
+	public void Logout_FromLobby_ClearsSessionAndInventoryAndLoadsLoginScene()
+	{
+		GameWeb.Start();
+		App();
+		ResMgr();
+		NGCGameDocument.Instance.SID = "s9";
+		NGCCharacterMgr.Instance.ChaInven.CreateInventory(new NGCItem[0], 40);
+		GameObject lobbyGo = new GameObject("lobby");
+		lobbyGo.SetActive(false);
+
+		lobbyGo.AddComponent<LobbyMgr>().BN_GoToLoginScene();	// UI_Option.LogOut
+
+		Assert.True(GameWeb.RunUntil(() => Loading(DefineSystem.NGC_SCENE_ID.LOGIN)));
+		Assert.Equal("", NGCGameDocument.Instance.SID);
+		Assert.False(NGCCharacterMgr.Instance.ChaInven.IsInit);
+		GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading);
 	}
 
 	// A character's worn weapon and armour, as the server sends them (JSON strings).
@@ -172,7 +215,7 @@ public class LoginJobsTests
 	}
 
 	[Fact]
-	public void Attendance_AfterPurchaseKeySync_SendsAttendanceAndKeepsStamps()
+	public void Attendance_AfterPurchaseKeySync_KeepsStampsAndLoadsLobby()
 	{
 		GameWeb.Start();
 		PlayerPrefs.DeleteKey(DefineSystem.GOOGLE_PUBLIC_KEY_PLAYERPREFS_KEY);
@@ -182,12 +225,16 @@ public class LoginJobsTests
 		GameWeb.Replies["Attendance"] = req =>
 			"{\"_msgtype\":\"Attendance\",\"_sid\":\"s3\",\"ErrorCode\":0,\"Attendance\":{\"AttendBoard\":2,\"AttendCount\":5,\"UserGradeType\":1}}";
 		App().useIAB = true;
+		ResMgr();
+		TutorialMgr.Instance.init();	// as ComNGCApp.Start: no tutorial step open
 
 		IFunWebProcEnchantSkillInfo.GoNext();
 
-		Assert.True(GameWeb.RunUntil(() => NGCGameDocument.Instance.AttendanceData != null && NGCGameDocument.Instance.AttendanceData.AttendCount == 5));
+		Assert.True(GameWeb.RunUntil(() => Loading(DefineSystem.NGC_SCENE_ID.LOBBY)));
+		Assert.Equal(5, NGCGameDocument.Instance.AttendanceData.AttendCount);
 		Assert.Equal(3, PlayerPrefs.GetInt(DefineSystem.GOOGLE_PUBLIC_KEY_VERSION_PLAYERPREFS_KEY));
 		Assert.NotNull(GameWeb.LastRequest("Attendance"));
+		GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading);
 	}
 
 	[Fact]
