@@ -123,6 +123,24 @@ public class LoginJobsTests
 	}
 
 	[Fact]
+	public void Patch_CheckVersionOk_WithoutBundles_FinishesPatchAndLoadsLoadDataScene()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["CheckVersion"] = req => "{\"_msgtype\":\"CheckVersion\",\"_sid\":\"\",\"ErrorCode\":0}";
+		App().resourceLoadType = SolriRel.FL_RESOURCE_LOAD_TYPE.RESOURCE;
+		ResMgr();
+		new GameObject("login").AddComponent<BSLoginMgr>();
+		ComNGCScenePatch scene = new GameObject("patch").AddComponent<ComNGCScenePatch>();
+		scene.progressCurve = AnimationCurve.Linear(0f, 0f, 1f, 1f);
+
+		scene.StartPatchProcess();
+
+		Assert.True(GameWeb.RunUntil(() => Loading(DefineSystem.NGC_SCENE_ID.LOAD_DATA)));
+		Assert.False(PatchMgr.Instance.isInit);
+		GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading);
+	}
+
+	[Fact]
 	public void Login_GuestLogin_SendsLoginThenSignatureOfRandCode_SetsAccountAndLoadsCharacterScene()
 	{
 		GameWeb.Start();
