@@ -70,7 +70,8 @@ public class LoginJobsTests
 	}
 
 	// The Character scene's system data (SystemData_All_Character): levels and classes 1-3, a weapon
-	// (1001) and an armour (2001), their enchant step 0, the game variables.
+	// (1001) and an armour (2001), their enchant step 0, the game variables
+	// (name length 2-12; the class carousel woman warrior, warrior, wizard), banned Hangul jamo in names.
 	static void LoadCharacterData()
 	{
 		if (!NGCDataMgr.Instance.IsInit) NGCDataMgr.Instance.Initialize();
@@ -89,7 +90,16 @@ public class LoginJobsTests
 		enchant.dataInfoList.Add(new DBEnchant(0, 0, 0, 0));
 		ComNGCDataVariable variables = new GameObject("DataVariable").AddComponent<ComNGCDataVariable>();
 		variables.dataVar.lobbyInfo.EnchantMax = 15;
+		variables.dataVar.lobbyInfo.UserCharacterName_Min = 2;
+		variables.dataVar.lobbyInfo.UserCharacterName_Max = 12;
+		variables.dataVar.cha.equipmentInfo.baseEquipments = new NGCDataBaseEquipment[] {
+			new NGCDataBaseEquipment { classID = DefineNGCGamePlay.CHARACTER_CLASS.WOMAN_WARRIOR, isOpen = true },
+			new NGCDataBaseEquipment { classID = DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR, isOpen = true },
+			new NGCDataBaseEquipment { classID = DefineNGCGamePlay.CHARACTER_CLASS.WIZARD, isOpen = true } };
+		ComDBUnicodeBanCharacters banChars = new GameObject("UnicodeBan").AddComponent<ComDBUnicodeBanCharacters>();
+		banChars.dataInfoList.Add(new DBUnicodeBanCharacters { Min = 0x3130, Max = 0x318F });
 		ComNGCDBSystemUnitCollect collect = new GameObject("SystemData").AddComponent<ComNGCDBSystemUnitCollect>();
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._30001_UnicodeBanCharacters, dataGO = banChars.gameObject });
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._12111_Enchant, dataGO = enchant.gameObject });
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._21_DataVariable, dataGO = variables.gameObject });
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._12110_Equipment, dataGO = equipment.gameObject });
@@ -210,6 +220,68 @@ public class LoginJobsTests
 		Assert.Equal("g9", NGCCharacterMgr.Instance.GameEnterData.GuildUID);
 		Assert.Equal("g9", NGCCharacterMgr.Instance.ChaInfo.GuildUID);
 		Assert.Equal("c2", NGCCharacterMgr.Instance.SelCharacter.CharacterUID);
+	}
+
+	// The character select panel prefab: three class slots and the labels, buttons and nickname
+	// input it drives.
+	static UICharSelPanel CharSelPanel()
+	{
+		UICharSelPanel panel = new GameObject("charSel").AddComponent<UICharSelPanel>();
+		panel.m_ClassImg = new UISprite[3];
+		panel.m_LockImg = new UISprite[3];
+		for (int i = 0; i < 3; ++i)
+		{
+			panel.m_ClassImg[i] = new GameObject("class" + i).AddComponent<UISprite>();
+			panel.m_LockImg[i] = new GameObject("lock" + i).AddComponent<UISprite>();
+		}
+		panel.m_ClassOnImgName = new string[] { "on0", "on1", "on2" };
+		panel.m_ClassOffImgName = new string[] { "off0", "off1", "off2" };
+		panel.m_ClassName = new GameObject("name").AddComponent<UILabel>();
+		panel.m_ClassDescription = new GameObject("desc").AddComponent<UILabel>();
+		panel.m_Nickname = new GameObject("nick").AddComponent<UILabel>();
+		panel.m_Level = new GameObject("level").AddComponent<UILabel>();
+		panel.m_Score = new GameObject("score").AddComponent<UILabel>();
+		panel.m_InfoClassName = new GameObject("infoName").AddComponent<UILabel>();
+		panel.m_InfoClassDescription = new GameObject("infoDesc").AddComponent<UILabel>();
+		panel.m_NicknameObject = new GameObject("nicknameInput");
+		panel.m_NicknameObject.SetActive(false);
+		panel.m_InputNickname = panel.m_NicknameObject.AddComponent<UILabel>();
+		panel.m_InputNotice = new GameObject("notice").AddComponent<UILabel>();
+		panel.m_CameraObject = new GameObject("camera");
+		panel.m_BtnSelect = new GameObject("select");
+		panel.m_BtnBuy = new GameObject("buy");
+		panel.m_BtnBegin = new GameObject("begin");
+		return panel;
+	}
+
+	[Fact]
+	public void CreateCharacter_FreeClassNickname_SendsJobAndName_AndEntersWithNewCharacter()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["CreateCharacter"] = req =>
+			"{\"_msgtype\":\"CreateCharacter\",\"_sid\":\"s9\",\"ErrorCode\":0,\"UID\":90,\"Gold\":7," +
+			"\"LastSelectedCharacterUID\":\"c3\",\"Characters\":[{\"CharacterUID\":\"c3\",\"Job\":1,\"Level\":1,\"Name\":\"Hero\"," + Gear + "}]," +
+			"\"GuildUID\":\"\",\"GuildImageVersion\":0,\"EnchantSkillList\":[]}";
+		GameWeb.Replies["CollectionBook"] = req => "{\"_msgtype\":\"CollectionBook\",\"_sid\":\"s10\",\"ErrorCode\":0,\"CollectionBook\":[]}";
+		GameWeb.Replies["PurchaseSet"] = req => "{\"_msgtype\":\"PurchaseSet\",\"_sid\":\"s11\",\"ErrorCode\":0,\"version\":5,\"api_key\":\"QUJD\"}";
+		App().useIAB = false;
+		PlayerPrefs.DeleteKey(DefineSystem.GOOGLE_PUBLIC_KEY_VERSION_PLAYERPREFS_KEY);
+		LoadCharacterData();
+		NGCCharacterMgr.Instance.MyCharacterList = new NGCWCFWebAPICharacterVo[0];
+		UICharSelPanel panel = CharSelPanel();
+		panel.Startup();
+
+		panel.OnSelect();	// "begin" on the free class: the nickname input opens
+		Assert.True(panel.m_NicknameObject.activeSelf);
+		panel.m_InputNickname.text = " Hero ";
+		panel.OnAccept_Nickname();
+
+		Assert.True(GameWeb.RunUntil(() => PlayerPrefs.GetInt(DefineSystem.GOOGLE_PUBLIC_KEY_VERSION_PLAYERPREFS_KEY) == 5));
+		Assert.Equal(1, GameWeb.LastRequest("CreateCharacter").Value.GetProperty("JobCode").GetInt32());
+		Assert.Equal("Hero", GameWeb.LastRequest("CreateCharacter").Value.GetProperty("Name").GetString());
+		Assert.Equal(0, GameWeb.LastRequest("CreateCharacter").Value.GetProperty("ProductID").GetInt32());
+		Assert.Equal("c3", NGCCharacterMgr.Instance.SelCharacter.CharacterUID);
+		Assert.Equal("Hero", NGCCharacterMgr.Instance.ChaInfo.Name);
 	}
 
 	[Fact]
