@@ -70,7 +70,7 @@ public class LoginJobsTests
 	}
 
 	// The Character scene's system data (SystemData_All_Character): levels and classes 1-3, a weapon
-	// (1001) and an armour (2001), their enchant step 0, the game variables
+	// (30001001) and an armour (40002001), their enchant step 0, the game variables
 	// (name length 2-12; the class carousel woman warrior, warrior, wizard), banned Hangul jamo in names.
 	static void LoadCharacterData()
 	{
@@ -84,8 +84,8 @@ public class LoginJobsTests
 				levels.dataInfoList.Add(new DBLevel((DefineNGCGamePlay.CHARACTER_CLASS)job, lv) { FullExp = lv * 100, HP = 100 + lv });
 		}
 		ComDBEquipment equipment = new GameObject("Equipment").AddComponent<ComDBEquipment>();
-		equipment.dataInfoList.Add(new DBEquipment { ItemID = 1001 });
-		equipment.dataInfoList.Add(new DBEquipment { ItemID = 2001 });
+		equipment.dataInfoList.Add(new DBEquipment { ItemID = 30001001 });
+		equipment.dataInfoList.Add(new DBEquipment { ItemID = 40002001 });
 		ComDBEnchant enchant = new GameObject("Enchant").AddComponent<ComDBEnchant>();
 		enchant.dataInfoList.Add(new DBEnchant(0, 0, 0, 0));
 		ComNGCDataVariable variables = new GameObject("DataVariable").AddComponent<ComNGCDataVariable>();
@@ -193,35 +193,6 @@ public class LoginJobsTests
 		GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading);
 	}
 
-	// A character's worn weapon and armour, as the server sends them (JSON strings).
-	const string Gear = "\"WeaponItems\":\"{\\\"ID\\\":1001,\\\"ItemUID\\\":\\\"w1\\\"}\",\"ArmorItems\":\"{\\\"ID\\\":2001,\\\"ItemUID\\\":\\\"a1\\\"}\"";
-
-	[Fact]
-	public void SelectCharacter_SendsCharacterUID_EntersGameThenFetchesCollectionBookAndPurchaseKey()
-	{
-		GameWeb.Start();
-		GameWeb.Replies["SelectCharacter"] = req =>
-			"{\"_msgtype\":\"SelectCharacter\",\"_sid\":\"s4\",\"ErrorCode\":0,\"UID\":88,\"Gold\":5," +
-			"\"LastSelectedCharacterUID\":\"c2\",\"Characters\":[{\"CharacterUID\":\"c1\",\"Job\":1,\"Level\":4,\"Name\":\"a\"}," +
-			"{\"CharacterUID\":\"c2\",\"Job\":2,\"Level\":6,\"Name\":\"b\"," + Gear + "}]," +
-			"\"GuildUID\":\"g9\",\"GuildImageVersion\":2,\"EnchantSkillList\":[]}";
-		GameWeb.Replies["CollectionBook"] = req => "{\"_msgtype\":\"CollectionBook\",\"_sid\":\"s5\",\"ErrorCode\":0,\"CollectionBook\":[]}";
-		GameWeb.Replies["PurchaseSet"] = req => "{\"_msgtype\":\"PurchaseSet\",\"_sid\":\"s6\",\"ErrorCode\":0,\"version\":4,\"api_key\":\"QUJD\"}";
-		App().useIAB = false;
-		PlayerPrefs.DeleteKey(DefineSystem.GOOGLE_PUBLIC_KEY_VERSION_PLAYERPREFS_KEY);
-		LoadCharacterData();
-
-		// UICharSelPanel.OnSelect on a created character's slot.
-		NGCWCFWebMgr.Instance.Process(new NGCWCFWebCharacterSelect("c2"), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.CHARACTER_SELECT);
-
-		Assert.True(GameWeb.RunUntil(() => PlayerPrefs.GetInt(DefineSystem.GOOGLE_PUBLIC_KEY_VERSION_PLAYERPREFS_KEY) == 4));
-		Assert.Equal("c2", GameWeb.LastRequest("SelectCharacter").Value.GetProperty("characterUID").GetString());
-		Assert.NotNull(GameWeb.LastRequest("CollectionBook"));
-		Assert.Equal("g9", NGCCharacterMgr.Instance.GameEnterData.GuildUID);
-		Assert.Equal("g9", NGCCharacterMgr.Instance.ChaInfo.GuildUID);
-		Assert.Equal("c2", NGCCharacterMgr.Instance.SelCharacter.CharacterUID);
-	}
-
 	// The character select panel prefab: three class slots and the labels, buttons and nickname
 	// input it drives.
 	static UICharSelPanel CharSelPanel()
@@ -252,6 +223,43 @@ public class LoginJobsTests
 		panel.m_BtnBuy = new GameObject("buy");
 		panel.m_BtnBegin = new GameObject("begin");
 		return panel;
+	}
+
+	// A character's worn weapon and armour, as the server sends them (JSON strings).
+	const string WeaponJson = "{\"ID\":30001001,\"ItemUID\":\"w1\"}";
+	const string ArmorJson = "{\"ID\":40002001,\"ItemUID\":\"a1\"}";
+	const string Gear = "\"WeaponItems\":\"{\\\"ID\\\":30001001,\\\"ItemUID\\\":\\\"w1\\\"}\",\"ArmorItems\":\"{\\\"ID\\\":40002001,\\\"ItemUID\\\":\\\"a1\\\"}\"";
+
+	[Fact]
+	public void SelectCharacter_OnCreatedSlot_SendsCharacterUID_EntersGameThenFetchesCollectionBookAndPurchaseKey()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["SelectCharacter"] = req =>
+			"{\"_msgtype\":\"SelectCharacter\",\"_sid\":\"s4\",\"ErrorCode\":0,\"UID\":88,\"Gold\":5," +
+			"\"LastSelectedCharacterUID\":\"c2\",\"Characters\":[{\"CharacterUID\":\"c1\",\"Job\":1,\"Level\":4,\"Name\":\"a\"}," +
+			"{\"CharacterUID\":\"c2\",\"Job\":1,\"Level\":6,\"Name\":\"b\"," + Gear + "}]," +
+			"\"GuildUID\":\"g9\",\"GuildImageVersion\":2,\"EnchantSkillList\":[]}";
+		GameWeb.Replies["CollectionBook"] = req => "{\"_msgtype\":\"CollectionBook\",\"_sid\":\"s5\",\"ErrorCode\":0,\"CollectionBook\":[]}";
+		GameWeb.Replies["PurchaseSet"] = req => "{\"_msgtype\":\"PurchaseSet\",\"_sid\":\"s6\",\"ErrorCode\":0,\"version\":4,\"api_key\":\"QUJD\"}";
+		App().useIAB = false;
+		PlayerPrefs.DeleteKey(DefineSystem.GOOGLE_PUBLIC_KEY_VERSION_PLAYERPREFS_KEY);
+		LoadCharacterData();
+		NGCCharacterMgr.Instance.MyCharacterList = new NGCWCFWebAPICharacterVo[] {
+			new NGCWCFWebAPICharacterVo { CharacterUID = "c1", Job = 2, Level = 4, Name = "a", WeaponItems = WeaponJson, ArmorItems = ArmorJson, JinnItems = new NGCWCFWebAPICharacterVo.JinnItem[0] },
+			new NGCWCFWebAPICharacterVo { CharacterUID = "c2", Job = 1, Level = 6, Name = "b", WeaponItems = WeaponJson, ArmorItems = ArmorJson, JinnItems = new NGCWCFWebAPICharacterVo.JinnItem[0] } };
+		UICharSelPanel panel = CharSelPanel();
+		panel.Startup();	// the warrior's slot (created: c2) is shown first
+		Assert.Equal("b", panel.m_Nickname.text);
+		Assert.True(panel.m_BtnSelect.activeSelf);
+
+		panel.OnSelect();
+
+		Assert.True(GameWeb.RunUntil(() => PlayerPrefs.GetInt(DefineSystem.GOOGLE_PUBLIC_KEY_VERSION_PLAYERPREFS_KEY) == 4));
+		Assert.Equal("c2", GameWeb.LastRequest("SelectCharacter").Value.GetProperty("characterUID").GetString());
+		Assert.NotNull(GameWeb.LastRequest("CollectionBook"));
+		Assert.Equal("g9", NGCCharacterMgr.Instance.GameEnterData.GuildUID);
+		Assert.Equal("g9", NGCCharacterMgr.Instance.ChaInfo.GuildUID);
+		Assert.Equal("c2", NGCCharacterMgr.Instance.SelCharacter.CharacterUID);
 	}
 
 	[Fact]
@@ -293,7 +301,7 @@ public class LoginJobsTests
 		App().ClearGameData(true);	// as the login scene does
 		LoadCharacterData();
 		NGCGameDocument.Instance.ImmediatelyLoginChat = false;
-		NGCCharacterMgr.Instance.CreateCharacter(new NGCWCFWebAPICharacterVo { CharacterUID = "c1", Job = 1, Level = 3, Name = "a", WeaponItems = "{\"ID\":1001,\"ItemUID\":\"w1\"}", ArmorItems = "{\"ID\":2001,\"ItemUID\":\"a1\"}" }, "g5", 1);
+		NGCCharacterMgr.Instance.CreateCharacter(new NGCWCFWebAPICharacterVo { CharacterUID = "c1", Job = 1, Level = 3, Name = "a", WeaponItems = WeaponJson, ArmorItems = ArmorJson }, "g5", 1);
 
 		new GameObject("lobby").AddComponent<LobbyMgr>();
 
