@@ -70,7 +70,7 @@ public class LoginJobsTests
 	}
 
 	// The Character scene's system data (SystemData_All_Character): levels and classes 1-3, a weapon
-	// (30001001) and an armour (40002001), their enchant step 0, the game variables
+	// (30001001) and an armour (40002001), their enchant step 0; on the game variables
 	// (name length 2-12; the class carousel woman warrior, warrior, wizard), banned Hangul jamo in names.
 	static void LoadCharacterData()
 	{
@@ -88,24 +88,24 @@ public class LoginJobsTests
 		equipment.dataInfoList.Add(new DBEquipment { ItemID = 40002001 });
 		ComDBEnchant enchant = new GameObject("Enchant").AddComponent<ComDBEnchant>();
 		enchant.dataInfoList.Add(new DBEnchant(0, 0, 0, 0));
-		ComNGCDataVariable variables = new GameObject("DataVariable").AddComponent<ComNGCDataVariable>();
-		variables.dataVar.lobbyInfo.EnchantMax = 15;
-		variables.dataVar.lobbyInfo.UserCharacterName_Min = 2;
-		variables.dataVar.lobbyInfo.UserCharacterName_Max = 12;
-		variables.dataVar.cha.equipmentInfo.baseEquipments = new NGCDataBaseEquipment[] {
-			new NGCDataBaseEquipment { classID = DefineNGCGamePlay.CHARACTER_CLASS.WOMAN_WARRIOR, isOpen = true },
-			new NGCDataBaseEquipment { classID = DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR, isOpen = true },
-			new NGCDataBaseEquipment { classID = DefineNGCGamePlay.CHARACTER_CLASS.WIZARD, isOpen = true } };
 		ComDBUnicodeBanCharacters banChars = new GameObject("UnicodeBan").AddComponent<ComDBUnicodeBanCharacters>();
 		banChars.dataInfoList.Add(new DBUnicodeBanCharacters { Min = 0x3130, Max = 0x318F });
 		ComNGCDBSystemUnitCollect collect = new GameObject("SystemData").AddComponent<ComNGCDBSystemUnitCollect>();
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._30001_UnicodeBanCharacters, dataGO = banChars.gameObject });
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._12111_Enchant, dataGO = enchant.gameObject });
-		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._21_DataVariable, dataGO = variables.gameObject });
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._12110_Equipment, dataGO = equipment.gameObject });
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._10000_Level, dataGO = levels.gameObject });
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._10001_Character, dataGO = classes.gameObject });
+		if (NGCDataMgr.Instance.DataVar == null)
+			collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._21_DataVariable, dataGO = new GameObject("DataVariable").AddComponent<ComNGCDataVariable>().gameObject });
 		Assert.True(NGCDataMgr.Instance.Load(10000, collect.gameObject));
+		NGCDataVariable variables = NGCDataMgr.Instance.DataVar;
+		variables.lobbyInfo.UserCharacterName_Min = 2;
+		variables.lobbyInfo.UserCharacterName_Max = 12;
+		variables.cha.equipmentInfo.baseEquipments = new NGCDataBaseEquipment[] {
+			new NGCDataBaseEquipment { classID = DefineNGCGamePlay.CHARACTER_CLASS.WOMAN_WARRIOR, isOpen = true },
+			new NGCDataBaseEquipment { classID = DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR, isOpen = true },
+			new NGCDataBaseEquipment { classID = DefineNGCGamePlay.CHARACTER_CLASS.WIZARD, isOpen = true } };
 	}
 
 	[Fact]
@@ -141,7 +141,7 @@ public class LoginJobsTests
 		ResMgr();
 		new GameObject("login").AddComponent<BSLoginMgr>();
 		ComNGCScenePatch scene = new GameObject("patch").AddComponent<ComNGCScenePatch>();
-		scene.progressCurve = AnimationCurve.Linear(0f, 0f, 1f, 1f);
+		scene.progressCurve = new AnimationCurve();
 
 		scene.StartPatchProcess();
 
@@ -191,6 +191,8 @@ public class LoginJobsTests
 		Assert.Equal("", NGCGameDocument.Instance.SID);
 		Assert.False(NGCCharacterMgr.Instance.ChaInven.IsInit);
 		GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading);
+		// The logout cleared the map list; later runs' lobby has it back, as the next login would.
+		if (NGCDataMgr.Instance.DBNMapListB != null) NGCMapMgr.Instance.Initialize();
 	}
 
 	// The character select panel prefab: three class slots and the labels, buttons and nickname
@@ -298,7 +300,8 @@ public class LoginJobsTests
 		GameWeb.Start();
 		GameWeb.Replies["Inventory"] = req => "{\"_msgtype\":\"Inventory\",\"_sid\":\"s7\",\"ErrorCode\":0,\"Items\":[],\"MaxInventorySlotCount\":40}";
 		GameWeb.Replies["EnterLobby"] = req => "{\"_msgtype\":\"EnterLobby\",\"_sid\":\"s8\",\"ErrorCode\":0}";
-		App().ClearGameData(true);	// as the login scene does
+		App();
+		NGCCharacterMgr.Instance.ChaInven.Clear();	// no inventory yet (the login scene's ClearGameData)
 		LoadCharacterData();
 		NGCGameDocument.Instance.ImmediatelyLoginChat = false;
 		NGCCharacterMgr.Instance.CreateCharacter(new NGCWCFWebAPICharacterVo { CharacterUID = "c1", Job = 1, Level = 3, Name = "a", WeaponItems = WeaponJson, ArmorItems = ArmorJson }, "g5", 1);
