@@ -95,7 +95,7 @@ static class Lobby
 		ComNGCApp.root = appGo.AddComponent<ComNGCApp>();
 		BSModalDlgMgr.root = Build<BSModalDlgMgr>("modal");
 		BSModalDlgPanel dlg = Build<BSModalDlgPanel>("BSModalDlgPanel");
-		BSModalDlgMgr.root.m_EntityArray = new UI_BaseEntity[] { dlg };
+		BSModalDlgMgr.root.m_EntityArray = new UI_BaseEntity[] { dlg, Build<UIQuestCompletePanel>("UIQuestCompletePanel") };
 		Call(BSModalDlgMgr.root, "init");
 		// ComNGCApp.Awake hands NGCResMgr the app's behaviour to run its loads on.
 		typeof(NGCResMgr).GetField("mono", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCResMgr.Instance, new GameObject("res").AddComponent<Host>());
@@ -124,7 +124,11 @@ static class Lobby
 		classes.dataInfoList.Add(new DBCharacter { Class = DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR });
 		ComDBLevel levels = Table<ComDBLevel>(NGCDataMgr.DATA_TYPE._10000_Level);
 		levels.dataInfoList.Add(new DBLevel(DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR, 1) { FullExp = 100 });
-		Load(maps, Table<ComDBMapOpen>(NGCDataMgr.DATA_TYPE._11001_MapOpen), classes, levels);
+		// Weapon (item type 3), 1 star, grade 1: enchant steps 0 and 1.
+		ComDBEnchant enchants = Table<ComDBEnchant>(NGCDataMgr.DATA_TYPE._12111_Enchant);
+		enchants.dataInfoList.Add(new DBEnchant(3, 1, 1, 0) { EnchantSuccessRate = 5000, EnchantItemID = 7101, EhchantItemCnt = 1, Cost = 200, DefEnchantOpportunity = 5, P_Attack = 1000 });
+		enchants.dataInfoList.Add(new DBEnchant(3, 1, 1, 1) { EnchantSuccessRate = 4000, EnchantItemID = 7101, EhchantItemCnt = 1, Cost = 300, DefEnchantOpportunity = 5, P_Attack = 1000 });
+		Load(maps, Table<ComDBMapOpen>(NGCDataMgr.DATA_TYPE._11001_MapOpen), classes, levels, enchants, Table<ComDBQuest>(NGCDataMgr.DATA_TYPE._34_Quest));
 		NGCDataMgr.Instance.DataVar.lobbyInfo.firstOpenMapList.Add(100010101);
 		Assert.True(NGCMapMgr.Instance.Initialize());
 	}

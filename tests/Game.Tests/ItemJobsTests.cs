@@ -31,4 +31,51 @@ public class ItemJobsTests
 		Assert.Equal("gem-1", GameWeb.LastRequest("SellItem").Value.GetProperty("ItemUIDs")[0].GetString());
 		Assert.Null(NGCCharacterMgr.Instance.ChaInven.FindItem_UID("gem-1"));
 	}
+
+	static NGCItemWeapon Weapon(string uid, int optionChangeCost = 0)
+	{
+		DBEquipment row = new DBEquipment { ItemID = 3001, ItemType = 3, P_Attack_Min = 100, P_Attack_Max = 100, Grade = 1, StarGrade = 1, RequiredClass = 1, OptionChangeCost = optionChangeCost };
+		return new NGCItemWeapon(new NGCWCFWebAPIUserWeaponVo { ID = 3001, ItemUID = uid, options = new NGCWCFWebAddOption[0] }, row);
+	}
+
+	[Fact]
+	public void Inventory_LockItem_SendsLockAndReplyLocksItemAndSwapsButtons()
+	{
+		Lobby.Start();
+		NGCItemWeapon sword = Weapon("sword-1");
+		NGCCharacterMgr.Instance.InsertItem(sword);
+		GameWeb.Replies["LockItem"] = req => "{\"ErrorCode\":0}";
+		UI_Item_Info_Wearing info = LobbyMgr.root.UI_Info_Wearing;
+		Lobby.Fill(info, 4, "m_laAddOpiton");
+		info.Show(sword);
+
+		info.BN_Lock();
+
+		Lobby.RunUntil(() => sword.IsLock);
+		Lobby.AssertNoErrors();
+		Assert.True(GameWeb.LastRequest("LockItem").Value.GetProperty("IsLock").GetBoolean());
+		Assert.True(info.m_bnUnLock.gameObject.activeSelf);
+		Assert.False(info.m_bnLock.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void OptionReroll_OptionGambling_ChargesGoldAndShowsNewOptions()
+	{
+		Lobby.Start();
+		NGCItemWeapon sword = Weapon("sword-2", 300);
+		NGCCharacterMgr.Instance.InsertItem(sword);
+		NGCCharacterMgr.Instance.SetGold(1000);
+		GameWeb.Replies["OptionGambling"] = req => "{\"ErrorCode\":0,\"Options\":[{\"id\":5,\"val\":12}]}";
+		UI_Item_Info_Wearing info = LobbyMgr.root.UI_Info_Wearing;
+		Lobby.Fill(info, 4, "m_laAddOpiton");
+		info.Show(sword);
+
+		// The option-change screen's confirm runs the info screen's OptionChange.
+		info.OptionChange();
+
+		Lobby.RunUntil(() => NGCCharacterMgr.Instance.Gold == 700);
+		Lobby.AssertNoErrors();
+		Assert.Equal("sword-2", GameWeb.LastRequest("OptionGambling").Value.GetProperty("ItemUID").GetString());
+		Assert.True(LobbyMgr.root.Inventory.UI_OptionChangeResult.gameObject.activeSelf);
+	}
 }
