@@ -107,6 +107,8 @@ static class Lobby
 
 		NGCCharacterMgr.Instance.SetGold(0);
 		typeof(NGCCharacterMgr).GetField("chaInven", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, new NGCChaInventory());
+		// An empty inventory of 30 slots, as the Inventory reply makes it.
+		NGCCharacterMgr.Instance.ChaInven.CreateInventory(null, 30);
 		// The selected character, as character select leaves it (NGCChaInfo.Initialize from its web record).
 		NGCWCFWebAPICharacterVo vo = new NGCWCFWebAPICharacterVo { CharacterUID = "cha-1", Job = 1, Level = 1, Name = "hero", Comment = "" };
 		typeof(NGCCharacterMgr).GetField("m_SelCharacter", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, vo);

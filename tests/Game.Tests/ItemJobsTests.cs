@@ -35,7 +35,7 @@ public class ItemJobsTests
 	static NGCItemWeapon Weapon(string uid, int optionChangeCost = 0)
 	{
 		DBEquipment row = new DBEquipment { ItemID = 3001, ItemType = 3, P_Attack_Min = 100, P_Attack_Max = 100, Grade = 1, StarGrade = 1, RequiredClass = 1, OptionChangeCost = optionChangeCost };
-		return new NGCItemWeapon(new NGCWCFWebAPIUserWeaponVo { ID = 3001, ItemUID = uid, options = new NGCWCFWebAddOption[0] }, row);
+		return new NGCItemWeapon(new NGCWCFWebAPIUserWeaponVo { ID = 3001, ItemUID = uid, ExpendTryCount = 5, options = new NGCWCFWebAddOption[0] }, row);
 	}
 
 	[Fact]
@@ -77,5 +77,30 @@ public class ItemJobsTests
 		Lobby.AssertNoErrors();
 		Assert.Equal("sword-2", GameWeb.LastRequest("OptionGambling").Value.GetProperty("ItemUID").GetString());
 		Assert.True(LobbyMgr.root.Inventory.UI_OptionChangeResult.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void Enchant_EnchantItem_SpendsStoneAndGold_AndSuccessRaisesEnchant()
+	{
+		Lobby.Start();
+		NGCDataMgr.Instance.DataVar.lobbyInfo.EnchantMax = 10;
+		NGCItemWeapon sword = Weapon("sword-3");
+		NGCItemStuff stone = Stuff("stone-1", 7101, 1, 10);
+		NGCCharacterMgr.Instance.InsertItem(sword);
+		NGCCharacterMgr.Instance.InsertItem(stone);
+		NGCCharacterMgr.Instance.SetGold(1000);
+		GameWeb.Replies["EnchantItem"] = req => "{\"ErrorCode\":0,\"IsSuccess\":true}";
+		UI_Item_Enchan enchan = LobbyMgr.root.UI_Enchan;
+		Lobby.Fill(enchan, 2, "m_objWeapon", "m_objArmor", "m_laAttack", "m_laDefance", "m_laHp");
+		enchan.Show(sword);
+
+		enchan.BN_Enchan_Start();
+
+		Lobby.RunUntil(() => NGCCharacterMgr.Instance.Gold == 800);
+		Lobby.AssertNoErrors();
+		Assert.Equal("stone-1", GameWeb.LastRequest("EnchantItem").Value.GetProperty("EnchantItemUID").GetString());
+		Assert.Equal(1, sword.Enchant);
+		Assert.Equal(0, stone.TakeCount);
+		Assert.True(LobbyMgr.root.UI_EnchanResult.gameObject.activeSelf);
 	}
 }
