@@ -103,4 +103,33 @@ public class ItemJobsTests
 		Assert.Equal(0, stone.TakeCount);
 		Assert.True(LobbyMgr.root.UI_EnchanResult.gameObject.activeSelf);
 	}
+
+	[Fact]
+	public void MaterialUpgrade_CombineItem_TurnsGemsIntoTheNextGem()
+	{
+		Lobby.Start();
+		DBMaterial gem = new DBMaterial { ItemID = 7001, ItemType = (int)DefineNGCGamePlay.ITEM_TYPE.GEM, MaxAmmount = 99, Result_Item_ID = 7002, UP_STUFF_REQ = 10, UP_GOLD = 50 };
+		DBMaterial gemUp = new DBMaterial { ItemID = 7002, ItemType = (int)DefineNGCGamePlay.ITEM_TYPE.GEM, MaxAmmount = 99 };
+		ComDBMaterial table = Lobby.Table<ComDBMaterial>(NGCDataMgr.DATA_TYPE._12130_Material);
+		table.dataInfoList.Add(gem);
+		table.dataInfoList.Add(gemUp);
+		Lobby.Load(table);
+		NGCItemStuff gems = new NGCItemStuff(new NGCWCFWebItemEtcVo { ID = 7001, ItemUID = "gem-7001", Amount = 25 }, gem);
+		NGCCharacterMgr.Instance.InsertItem(gems);
+		NGCCharacterMgr.Instance.SetGold(1000);
+		GameWeb.Replies["CombineItem"] = req => "{\"ErrorCode\":0,\"Gold\":900,\"SourceItemAmount\":5,\"TargetItemAmount\":2,\"SourceItemUID\":\"gem-7001\",\"TargetItemUID\":\"gem-7002\"}";
+		UI_Item_Info_Stuff info = LobbyMgr.root.UI_Info_Stuff_Inven;
+		Lobby.Fill(info, 2, "m_scItem", "m_laName", "m_laChangeCount");
+		info.m_sliderChange.thumb = new GameObject("thumb").transform;
+		info.Show(gems);
+
+		info.BN_Change();
+
+		Lobby.RunUntil(() => NGCCharacterMgr.Instance.Gold == 900);
+		Lobby.AssertNoErrors();
+		Assert.Equal(2, GameWeb.LastRequest("CombineItem").Value.GetProperty("ResultAmount").GetInt32());
+		Assert.Equal(5, gems.TakeCount);
+		Assert.Equal(2, NGCCharacterMgr.Instance.ChaInven.FindItem_UID("gem-7002").TakeCount);
+		Assert.True(LobbyMgr.root.UI_Stuff_Upgrade_Result.gameObject.activeSelf);
+	}
 }
