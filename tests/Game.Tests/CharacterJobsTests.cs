@@ -104,17 +104,20 @@ static class Lobby
 		LobbyMgr.root.Texture_Loader_Icon.Init(NGCResMgr.NGC_RESOURCE_TYPE.IMG_ICON, 200);
 		// The inventory's three tabs: wearing, jinn, etc.
 		Fill(LobbyMgr.root.Inventory, 3, "m_objNew", "m_bnTap", "m_laSelectSort", "m_objSortBtns", "m_twBnSort");
+		InvenRows(LobbyMgr.root.Inventory.m_scrollView);
 
 		NGCCharacterMgr.Instance.SetGold(0);
 		typeof(NGCCharacterMgr).GetField("chaInven", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, new NGCChaInventory());
 		// An empty inventory of 30 slots, as the Inventory reply makes it.
 		NGCCharacterMgr.Instance.ChaInven.CreateInventory(null, 30);
-		// The selected character, as character select leaves it (NGCChaInfo.Initialize from its web record).
-		NGCWCFWebAPICharacterVo vo = new NGCWCFWebAPICharacterVo { CharacterUID = "cha-1", Job = 1, Level = 1, Name = "hero", Comment = "" };
+		// The selected character, as character select leaves it (NGCCharacterMgr.CreateCharacter from its web record).
+		NGCWCFWebAPICharacterVo vo = new NGCWCFWebAPICharacterVo
+		{
+			CharacterUID = "cha-1", Job = 1, Level = 1, Name = "hero", Comment = "",
+			WeaponItems = "{\"ID\":30000001,\"ItemUID\":\"w-0\"}", ArmorItems = "{\"ID\":40000001,\"ItemUID\":\"a-0\"}",
+		};
 		typeof(NGCCharacterMgr).GetField("m_SelCharacter", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, vo);
-		NGCChaInfo chaInfo = new NGCChaInfo();
-		Assert.True(chaInfo.Initialize(vo, "", 0));
-		typeof(NGCCharacterMgr).GetField("chaInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, chaInfo);
+		Assert.True(NGCCharacterMgr.Instance.CreateCharacter(vo, "", 0));
 	}
 
 	// The first story map, open (the lobby's statistics name the player's last open map).
@@ -130,7 +133,16 @@ static class Lobby
 		ComDBEnchant enchants = Table<ComDBEnchant>(NGCDataMgr.DATA_TYPE._12111_Enchant);
 		enchants.dataInfoList.Add(new DBEnchant(3, 1, 1, 0) { EnchantSuccessRate = 5000, EnchantItemID = 7101, EhchantItemCnt = 1, Cost = 200, DefEnchantOpportunity = 5, P_Attack = 1000 });
 		enchants.dataInfoList.Add(new DBEnchant(3, 1, 1, 1) { EnchantSuccessRate = 4000, EnchantItemID = 7101, EhchantItemCnt = 1, Cost = 300, DefEnchantOpportunity = 5, P_Attack = 1000 });
-		Load(maps, Table<ComDBMapOpen>(NGCDataMgr.DATA_TYPE._11001_MapOpen), classes, levels, enchants, Table<ComDBQuest>(NGCDataMgr.DATA_TYPE._34_Quest));
+		// The starting weapon and armour; the weapon composes (reward set 501) into its 2-star one.
+		ComDBEquipment equipment = Table<ComDBEquipment>(NGCDataMgr.DATA_TYPE._12110_Equipment);
+		equipment.dataInfoList.Add(new DBEquipment { ItemID = 30000001, ItemType = 3, StarGrade = 1, Grade = 1, RequiredClass = 1, UpgradeCost = 100, UpgradeRewardSetID1 = 501 });
+		equipment.dataInfoList.Add(new DBEquipment { ItemID = 30000002, ItemType = 3, StarGrade = 2, Grade = 1, RequiredClass = 1 });
+		equipment.dataInfoList.Add(new DBEquipment { ItemID = 40000001, ItemType = 4, StarGrade = 1, Grade = 1, RequiredClass = 1 });
+		ComDBRewardSet rewards = Table<ComDBRewardSet>(NGCDataMgr.DATA_TYPE._13000_RewardSet);
+		DBRewardSet reward = new DBRewardSet { ID = 501 };
+		reward.Items.Add(new DBRewardSetItem { ItemID = 30000002 });
+		rewards.dataInfoList.Add(reward);
+		Load(maps, Table<ComDBMapOpen>(NGCDataMgr.DATA_TYPE._11001_MapOpen), classes, levels, enchants, equipment, rewards, Table<ComDBQuest>(NGCDataMgr.DATA_TYPE._34_Quest));
 		NGCDataMgr.Instance.DataVar.lobbyInfo.firstOpenMapList.Add(100010101);
 		Assert.True(NGCMapMgr.Instance.Initialize());
 	}
@@ -193,6 +205,14 @@ static class Lobby
 	public static void AssertNoErrors()
 	{
 		Assert.True(Errors.Count == 0, string.Join("\n----\n", Errors));
+	}
+
+	// An item list's row (its UI_InfiniteScrollItem) holds a line of four inventory slots.
+	public static void InvenRows(UI_InfiniteScrollView view)
+	{
+		Wire(view, 1);
+		UI_Inven_Line line = view.objItem.gameObject.AddComponent<UI_Inven_Line>();
+		Fill(line, 4, "m_Slot");
 	}
 
 	// Inspector arrays of `count` fresh elements.

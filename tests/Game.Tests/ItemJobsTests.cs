@@ -132,4 +132,37 @@ public class ItemJobsTests
 		Assert.Equal(2, NGCCharacterMgr.Instance.ChaInven.FindItem_UID("gem-7002").TakeCount);
 		Assert.True(LobbyMgr.root.UI_Stuff_Upgrade_Result.gameObject.activeSelf);
 	}
+
+	[Fact]
+	public void Compose_SynthesisOfItem_ReplacesTwoMaxedWeaponsWithTheNextStar()
+	{
+		Lobby.Start();
+		NGCDataMgr.Instance.DataVar.lobbyInfo.EnchantMax = 1;
+		NGCDataMgr.Instance.DataVar.lobbyInfo.EquipmentItemMaxStarGrade = 5;
+		DBEquipment oneStar = NGCDataMgr.Instance.DBNEquipmentDic.Get(30000001);
+		NGCItemWeapon main = new NGCItemWeapon(new NGCWCFWebAPIUserWeaponVo { ID = 30000001, ItemUID = "w-a", Enchant = 1, options = new NGCWCFWebAddOption[0] }, oneStar);
+		NGCItemWeapon material = new NGCItemWeapon(new NGCWCFWebAPIUserWeaponVo { ID = 30000001, ItemUID = "w-b", Enchant = 1, options = new NGCWCFWebAddOption[0] }, oneStar);
+		NGCCharacterMgr.Instance.InsertItem(main);
+		NGCCharacterMgr.Instance.InsertItem(material);
+		NGCCharacterMgr.Instance.SetGold(1000);
+		GameWeb.Replies["SynthesisOfItem"] = req => "{\"ErrorCode\":0,\"ItemInfo\":\"{\\\"ID\\\":30000002,\\\"ItemUID\\\":\\\"w-c\\\"}\"}";
+		UI_Item_Compose compose = LobbyMgr.root.Inventory.UI_Compose;
+		Lobby.InvenRows(compose.m_scrollView);
+		compose.Show(main);
+		// The scroll view's line shows the material in a slot; the player ticks it.
+		UI_Inven_Slot slot = Lobby.Build<UI_Inven_Slot>("slot");
+		slot.Show(material, compose.BN_Item);
+		material.IsCheck = true;
+		compose.BN_Item(slot);
+
+		compose.BN_Compose();
+
+		Lobby.RunUntil(() => NGCCharacterMgr.Instance.Gold == 800);
+		Lobby.AssertNoErrors();
+		Assert.Equal("w-b", GameWeb.LastRequest("SynthesisOfItem").Value.GetProperty("ItemUID2").GetString());
+		Assert.Null(NGCCharacterMgr.Instance.ChaInven.FindItem_UID("w-a"));
+		Assert.Null(NGCCharacterMgr.Instance.ChaInven.FindItem_UID("w-b"));
+		Assert.Equal(2, NGCCharacterMgr.Instance.ChaInven.FindItem_UID("w-c").StarGrade);
+		Assert.True(LobbyMgr.root.UI_Summon_Result.gameObject.activeSelf);
+	}
 }
