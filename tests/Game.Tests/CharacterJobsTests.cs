@@ -105,6 +105,10 @@ static class Lobby
 		// The inventory's three tabs: wearing, jinn, etc.
 		Fill(LobbyMgr.root.Inventory, 3, "m_objNew", "m_bnTap", "m_laSelectSort", "m_objSortBtns", "m_twBnSort");
 		InvenRows(LobbyMgr.root.Inventory.m_scrollView);
+		// The set-up panel: ten status lines, two active skills, six equipment icons.
+		Fill(LobbyMgr.root.Inventory.UI_SetUp, 10, "m_laStatus", "m_laStatus_Add");
+		Fill(LobbyMgr.root.Inventory.UI_SetUp, 2, "m_spSkillActive", "m_laSkillActivePoint");
+		Fill(LobbyMgr.root.Inventory.UI_SetUp, 6, "m_scIcon", "m_objTotalPoint", "m_laTotalPoint");
 
 		NGCCharacterMgr.Instance.SetGold(0);
 		typeof(NGCCharacterMgr).GetField("chaInven", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, new NGCChaInventory());
@@ -115,6 +119,7 @@ static class Lobby
 		{
 			CharacterUID = "cha-1", Job = 1, Level = 1, Name = "hero", Comment = "",
 			WeaponItems = "{\"ID\":30000001,\"ItemUID\":\"w-0\"}", ArmorItems = "{\"ID\":40000001,\"ItemUID\":\"a-0\"}",
+			JinnItems = new[] { new NGCWCFWebAPICharacterVo.JinnItem { Key = 2, Value = "{\"ID\":50000001,\"ItemUID\":\"j-0\",\"StatCode\":11,\"Level\":1}" } },
 		};
 		typeof(NGCCharacterMgr).GetField("m_SelCharacter", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, vo);
 		Assert.True(NGCCharacterMgr.Instance.CreateCharacter(vo, "", 0));
@@ -133,16 +138,18 @@ static class Lobby
 		ComDBEnchant enchants = Table<ComDBEnchant>(NGCDataMgr.DATA_TYPE._12111_Enchant);
 		enchants.dataInfoList.Add(new DBEnchant(3, 1, 1, 0) { EnchantSuccessRate = 5000, EnchantItemID = 7101, EhchantItemCnt = 1, Cost = 200, DefEnchantOpportunity = 5, P_Attack = 1000 });
 		enchants.dataInfoList.Add(new DBEnchant(3, 1, 1, 1) { EnchantSuccessRate = 4000, EnchantItemID = 7101, EhchantItemCnt = 1, Cost = 300, DefEnchantOpportunity = 5, P_Attack = 1000 });
-		// The starting weapon and armour; the weapon composes (reward set 501) into its 2-star one.
+		// The starting weapon and armour; the weapon composes (by reward set 501) into its 2-star one.
 		ComDBEquipment equipment = Table<ComDBEquipment>(NGCDataMgr.DATA_TYPE._12110_Equipment);
 		equipment.dataInfoList.Add(new DBEquipment { ItemID = 30000001, ItemType = 3, StarGrade = 1, Grade = 1, RequiredClass = 1, UpgradeCost = 100, UpgradeRewardSetID1 = 501 });
 		equipment.dataInfoList.Add(new DBEquipment { ItemID = 30000002, ItemType = 3, StarGrade = 2, Grade = 1, RequiredClass = 1 });
 		equipment.dataInfoList.Add(new DBEquipment { ItemID = 40000001, ItemType = 4, StarGrade = 1, Grade = 1, RequiredClass = 1 });
-		ComDBRewardSet rewards = Table<ComDBRewardSet>(NGCDataMgr.DATA_TYPE._13000_RewardSet);
-		DBRewardSet reward = new DBRewardSet { ID = 501 };
-		reward.Items.Add(new DBRewardSetItem { ItemID = 30000002 });
-		rewards.dataInfoList.Add(reward);
-		Load(maps, Table<ComDBMapOpen>(NGCDataMgr.DATA_TYPE._11001_MapOpen), classes, levels, enchants, equipment, rewards, Table<ComDBQuest>(NGCDataMgr.DATA_TYPE._34_Quest));
+		// A 1-star card (jinn) of levels 1-10.
+		ComDBJinn jinns = Table<ComDBJinn>(NGCDataMgr.DATA_TYPE._12120_Jinn);
+		jinns.dataInfoList.Add(new DBJinn { ID = 50000001, ItemType = 5, StarGrade = 1, Grade = 1, ReqClass = 1, BaseLv = 1, MaxLv = 10 });
+		ComDBJinnLevelSet jinnLevels = Table<ComDBJinnLevelSet>(NGCDataMgr.DATA_TYPE._12121_JinnLevelSet);
+		for (int lv = 1; lv <= 10; lv++)
+			jinnLevels.dataInfoList.Add(new DBJinnLevelSet(1, 1, lv) { MinExp = (lv - 1) * 100, FullExp = lv * 100 });
+		Load(maps, Table<ComDBMapOpen>(NGCDataMgr.DATA_TYPE._11001_MapOpen), classes, levels, enchants, equipment, jinns, jinnLevels, Table<ComDBQuest>(NGCDataMgr.DATA_TYPE._34_Quest));
 		NGCDataMgr.Instance.DataVar.lobbyInfo.firstOpenMapList.Add(100010101);
 		Assert.True(NGCMapMgr.Instance.Initialize());
 	}

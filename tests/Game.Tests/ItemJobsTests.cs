@@ -139,6 +139,11 @@ public class ItemJobsTests
 		Lobby.Start();
 		NGCDataMgr.Instance.DataVar.lobbyInfo.EnchantMax = 1;
 		NGCDataMgr.Instance.DataVar.lobbyInfo.EquipmentItemMaxStarGrade = 5;
+		ComDBRewardSet rewards = Lobby.Table<ComDBRewardSet>(NGCDataMgr.DATA_TYPE._13000_RewardSet);
+		DBRewardSet reward = new DBRewardSet { ID = 501 };
+		reward.Items.Add(new DBRewardSetItem { ItemID = 30000002 });
+		rewards.dataInfoList.Add(reward);
+		Lobby.Load(rewards);
 		DBEquipment oneStar = NGCDataMgr.Instance.DBNEquipmentDic.Get(30000001);
 		NGCItemWeapon main = new NGCItemWeapon(new NGCWCFWebAPIUserWeaponVo { ID = 30000001, ItemUID = "w-a", Enchant = 1, options = new NGCWCFWebAddOption[0] }, oneStar);
 		NGCItemWeapon material = new NGCItemWeapon(new NGCWCFWebAPIUserWeaponVo { ID = 30000001, ItemUID = "w-b", Enchant = 1, options = new NGCWCFWebAddOption[0] }, oneStar);
