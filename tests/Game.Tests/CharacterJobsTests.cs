@@ -145,7 +145,7 @@ static class Lobby
 		equipment.dataInfoList.Add(new DBEquipment { ItemID = 40000001, ItemType = 4, StarGrade = 1, Grade = 1, RequiredClass = 1 });
 		// A 1-star card (jinn) of levels 1-10.
 		ComDBJinn jinns = Table<ComDBJinn>(NGCDataMgr.DATA_TYPE._12120_Jinn);
-		jinns.dataInfoList.Add(new DBJinn { ID = 50000001, ItemType = 5, StarGrade = 1, Grade = 1, ReqClass = 1, BaseLv = 1, MaxLv = 10 });
+		jinns.dataInfoList.Add(new DBJinn { ID = 50000001, ItemType = 5, StarGrade = 1, Grade = 1, ReqClass = 1, BaseLv = 1, MaxLv = 10, InputCost = 50 });
 		ComDBJinnLevelSet jinnLevels = Table<ComDBJinnLevelSet>(NGCDataMgr.DATA_TYPE._12121_JinnLevelSet);
 		for (int lv = 1; lv <= 10; lv++)
 			jinnLevels.dataInfoList.Add(new DBJinnLevelSet(1, 1, lv) { MinExp = (lv - 1) * 100, FullExp = lv * 100 });

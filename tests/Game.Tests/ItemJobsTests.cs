@@ -170,4 +170,36 @@ public class ItemJobsTests
 		Assert.Equal(2, NGCCharacterMgr.Instance.ChaInven.FindItem_UID("w-c").StarGrade);
 		Assert.True(LobbyMgr.root.UI_Summon_Result.gameObject.activeSelf);
 	}
+
+	[Fact]
+	public void CardLevelUp_GrowUpJinn_FeedsCardsAndReplySetsLevel()
+	{
+		Lobby.Start();
+		NGCDataMgr.Instance.DataVar.lobbyInfo.JinnAddExpModulus = 1;
+		NGCItemJinn card = NGCItem.CreateJinn(new NGCWCFWebAPIUserJinnVo { ID = 50000001, ItemUID = "j-1", StatCode = 11, Level = 1 });
+		NGCItemJinn food = NGCItem.CreateJinn(new NGCWCFWebAPIUserJinnVo { ID = 50000001, ItemUID = "j-2", StatCode = 11, Level = 2, Exp = 150 });
+		NGCCharacterMgr.Instance.InsertItem(card);
+		NGCCharacterMgr.Instance.InsertItem(food);
+		NGCCharacterMgr.Instance.SetGold(1000);
+		GameWeb.Replies["GrowUpJinn"] = req => "{\"ErrorCode\":0,\"Level\":2,\"Exp\":150}";
+		UI_Card_LvUp lvUp = LobbyMgr.root.UI_Card_LvUp;
+		Lobby.InvenRows(lvUp.m_scrollView);
+		lvUp.Show(card);
+		// The scroll view's line shows the other card in a slot; the player ticks it.
+		UI_Inven_Slot slot = Lobby.Build<UI_Inven_Slot>("slot");
+		slot.Show(food, lvUp.BN_Item);
+		food.IsCheck = true;
+		lvUp.BN_Item(slot);
+		Assert.Equal("2", lvUp.m_laExpectLv.text);
+
+		Lobby.Fill(LobbyMgr.root.UI_Card_LvUp_Result, 2, "m_laLv", "m_laAttack", "m_laHp", "m_laTotalPoint");
+		Lobby.Call(lvUp, "BN_LvUp");
+
+		Lobby.RunUntil(() => NGCCharacterMgr.Instance.Gold == 950);
+		Lobby.AssertNoErrors();
+		Assert.Equal("j-2", GameWeb.LastRequest("GrowUpJinn").Value.GetProperty("MaterialItems")[0].GetString());
+		Assert.Equal(2, card.Level);
+		Assert.Null(NGCCharacterMgr.Instance.ChaInven.FindItem_UID("j-2"));
+		Assert.True(LobbyMgr.root.UI_Card_LvUp_Result.gameObject.activeSelf);
+	}
 }
