@@ -59,24 +59,40 @@ public class ItemJobsTests
 	}
 
 	[Fact]
-	public void OptionReroll_OptionGambling_ChargesGoldAndShowsNewOptions()
+	public void OptionReroll_OptionGamblingThenChangeOption_ChargesGoldAndPutsNewOptionsOnItem()
 	{
 		Lobby.Start();
 		NGCItemWeapon sword = Weapon("sword-2", 300);
 		NGCCharacterMgr.Instance.InsertItem(sword);
 		NGCCharacterMgr.Instance.SetGold(1000);
+		ComNGCDBOption options = Lobby.Table<ComNGCDBOption>(NGCDataMgr.DATA_TYPE._9_Option);
+		options.dataInfoList.Add(new NGCDBOption { OptionID = 5, NAME_TEXT_ID = 9005 });
+		Lobby.Load(options);
 		GameWeb.Replies["OptionGambling"] = req => "{\"ErrorCode\":0,\"Options\":[{\"id\":5,\"val\":12}]}";
 		UI_Item_Info_Wearing info = LobbyMgr.root.UI_Info_Wearing;
 		Lobby.Fill(info, 4, "m_laAddOpiton");
 		info.Show(sword);
 
+		Lobby.Fill(LobbyMgr.root.Inventory.UI_OptionChange, 4, "m_laOption");
+		Lobby.Fill(LobbyMgr.root.Inventory.UI_OptionChangeResult, 4, "m_laPrevOption", "m_laCurrentOption");
 		// The option-change screen's confirm runs the info screen's OptionChange.
 		info.OptionChange();
 
 		Lobby.RunUntil(() => NGCCharacterMgr.Instance.Gold == 700);
 		Lobby.AssertNoErrors();
 		Assert.Equal("sword-2", GameWeb.LastRequest("OptionGambling").Value.GetProperty("ItemUID").GetString());
-		Assert.True(LobbyMgr.root.Inventory.UI_OptionChangeResult.gameObject.activeSelf);
+		UI_Item_OptionChangeResult result = LobbyMgr.root.Inventory.UI_OptionChangeResult;
+		Assert.True(result.gameObject.activeSelf);
+
+		// Keeping the new options: ChangeOption with Change=true puts them on the item.
+		GameWeb.Replies["ChangeOption"] = req => "{\"ErrorCode\":0}";
+		result.BN_SelectNowOption();
+
+		Lobby.RunUntil(() => sword.AddOptions.Length == 1);
+		Lobby.AssertNoErrors();
+		Assert.True(GameWeb.LastRequest("ChangeOption").Value.GetProperty("Change").GetBoolean());
+		Assert.Equal(5, sword.AddOptions[0]);
+		Assert.Equal(12, sword.AddOptionValues[0]);
 	}
 
 	[Fact]
