@@ -218,4 +218,29 @@ public class ItemJobsTests
 		Assert.Null(NGCCharacterMgr.Instance.ChaInven.FindItem_UID("j-2"));
 		Assert.True(LobbyMgr.root.UI_Card_LvUp_Result.gameObject.activeSelf);
 	}
+
+	// A failed enchant still costs its stone and gold and uses up one try; the level stays.
+	[Fact]
+	public void Enchant_FailedReply_CountsTryAndKeepsEnchant()
+	{
+		Lobby.Start();
+		NGCDataMgr.Instance.DataVar.lobbyInfo.EnchantMax = 10;
+		NGCItemWeapon sword = Weapon("sword-4");
+		NGCItemStuff stone = Stuff("stone-2", 7101, 2, 10);
+		NGCCharacterMgr.Instance.InsertItem(sword);
+		NGCCharacterMgr.Instance.InsertItem(stone);
+		NGCCharacterMgr.Instance.SetGold(1000);
+		GameWeb.Replies["EnchantItem"] = req => "{\"ErrorCode\":0,\"IsSuccess\":false}";
+		UI_Item_Enchan enchan = LobbyMgr.root.UI_Enchan;
+		Lobby.Fill(enchan, 2, "m_objWeapon", "m_objArmor", "m_laAttack", "m_laDefance", "m_laHp");
+		enchan.Show(sword);
+
+		enchan.BN_Enchan_Start();
+
+		Lobby.RunUntil(() => NGCCharacterMgr.Instance.Gold == 800);
+		Lobby.AssertNoErrors();
+		Assert.Equal(0, sword.Enchant);
+		Assert.Equal(1, sword.Enchant_TryCnt);
+		Assert.Equal(1, stone.TakeCount);
+	}
 }
