@@ -40,6 +40,31 @@ public class CharacterJobsTests
 		Lobby.RunUntil(() => !panel.m_PopupBuySkillPoint.activeSelf);
 	}
 
+	// The other point request of the skill screen: resetting refunds every point for its gold cost.
+	[Fact]
+	public void Skills_SkillPointReset_SendsResetAndReplySetsPointsAndGold()
+	{
+		Lobby.Start();
+		NGCDataMgr.Instance.DataVar.skillInfo.initSkillPointCost = 300;
+		NGCCharacterMgr.Instance.SetGold(1000);
+		GameWeb.Replies["SkillPointReset"] = req => "{\"ErrorCode\":0,\"RemainSkillPoint\":12,\"Gold\":700}";
+		UISkillPanel panel = Lobby.Build<UISkillPanel>("skill");
+		UISkillPanel.root = panel;
+		panel.m_ResetCost.gameObject.AddComponent<UI_DigitSetting>();
+
+		panel.OnSkillPointReset();
+		Assert.Contains("300", panel.m_ResetCost.text);
+		Assert.True(panel.m_PopupSkillPointReset.activeSelf);
+		panel.OnOK_Reset();
+
+		Lobby.RunUntil(() => NGCCharacterMgr.Instance.Gold == 700);
+		Lobby.AssertNoErrors();
+		Assert.NotNull(GameWeb.LastRequest("SkillPointReset"));
+		Assert.Equal(12, NGCCharacterMgr.Instance.SelCharacter.RemainSkillPoint);
+		Assert.Equal("12", panel.m_SkillPoint.text);
+		Assert.False(panel.m_PopupSkillPointReset.activeSelf);
+	}
+
 	[Fact]
 	public void CharacterInfo_ChangeComment_SendsCommentAndReplySetsCommentAndGold()
 	{
