@@ -65,6 +65,34 @@ public class CharacterJobsTests
 		Assert.False(panel.m_PopupSkillPointReset.activeSelf);
 	}
 
+	// Renaming, the paid request of the same screen: its confirm panel's OK checks the name and the
+	// jewel cost, and the reply sets the name and the jewels.
+	[Fact]
+	public void CharacterInfo_ChangeName_SendsNameAndReplySetsNameAndJewels()
+	{
+		Lobby.Start();
+		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Min = 2;
+		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Max = 12;
+		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterNameChangeCost = new Cost { CostType = DefineNGCGamePlay.CostType.JEWEL, NeedCost = 50 };
+		ComDBUnicodeBanCharacters banned = Lobby.Table<ComDBUnicodeBanCharacters>(NGCDataMgr.DATA_TYPE._30001_UnicodeBanCharacters);
+		banned.dataInfoList.Add(new DBUnicodeBanCharacters { Min = 0x3000, Max = 0x303F });
+		Lobby.Load(banned);
+		NGCCharacterMgr.Instance.SetJewel(100);
+		GameWeb.Replies["CharacterNameChange"] = req => "{\"ErrorCode\":0,\"Jewel\":50}";
+		UI_ChangeChaInfo screen = Lobby.Screen<UI_ChangeChaInfo>();
+		screen.inputName.value = "newhero";
+
+		Lobby.Call(screen, "BN_ChangeName");
+		Assert.True(screen.confirmPopup.activeSelf);
+		Lobby.Call(screen, "BN_ConfirmOK");
+
+		Lobby.RunUntil(() => NGCCharacterMgr.Instance.Jewel == 50);
+		Lobby.AssertNoErrors();
+		Assert.Equal("newhero", GameWeb.LastRequest("CharacterNameChange").Value.GetProperty("Name").GetString());
+		Assert.Equal("newhero", NGCCharacterMgr.Instance.ChaInfo.Name);
+		Assert.False(screen.confirmPopup.activeSelf);
+	}
+
 	[Fact]
 	public void CharacterInfo_ChangeComment_SendsCommentAndReplySetsCommentAndGold()
 	{
