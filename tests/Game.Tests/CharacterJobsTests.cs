@@ -93,6 +93,31 @@ public class CharacterJobsTests
 		Assert.False(screen.confirmPopup.activeSelf);
 	}
 
+	// A name holding a character of a banned Unicode range is refused on the device: a notice, no request.
+	[Fact]
+	public void CharacterInfo_ChangeName_BannedCharacterIsRefusedWithoutRequest()
+	{
+		Lobby.Start();
+		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Min = 2;
+		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Max = 12;
+		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterNameChangeCost = new Cost { CostType = DefineNGCGamePlay.CostType.JEWEL, NeedCost = 50 };
+		ComDBUnicodeBanCharacters banned = Lobby.Table<ComDBUnicodeBanCharacters>(NGCDataMgr.DATA_TYPE._30001_UnicodeBanCharacters);
+		banned.dataInfoList.Add(new DBUnicodeBanCharacters { Min = 0x3000, Max = 0x303F });
+		Lobby.Load(banned);
+		NGCCharacterMgr.Instance.SetJewel(100);
+		GameWeb.Replies["CharacterNameChange"] = req => "{\"ErrorCode\":0,\"Jewel\":50}";
+		UI_ChangeChaInfo screen = Lobby.Screen<UI_ChangeChaInfo>();
+		screen.inputName.value = "new\u3001hero";
+
+		Lobby.Call(screen, "BN_ConfirmOK");
+		GameWeb.RunUntil(() => false, 30);
+
+		Lobby.AssertNoErrors();
+		Assert.Null(GameWeb.LastRequest("CharacterNameChange"));
+		Assert.Equal("hero", NGCCharacterMgr.Instance.ChaInfo.Name);
+		Assert.True(BSModalDlgMgr.root.m_EntityArray[0].gameObject.activeSelf);
+	}
+
 	[Fact]
 	public void CharacterInfo_ChangeComment_SendsCommentAndReplySetsCommentAndGold()
 	{
