@@ -243,4 +243,24 @@ public class ItemJobsTests
 		Assert.Equal(1, sword.Enchant_TryCnt);
 		Assert.Equal(1, stone.TakeCount);
 	}
+
+	// Taking a card off its sub slot (UnEquip) puts it back in the inventory.
+	[Fact]
+	public void Inventory_UnEquip_SendsSlotAndReplyMovesCardToInventory()
+	{
+		Lobby.Start();
+		NGCItemJinn card = NGCItem.CreateJinn(new NGCWCFWebAPIUserJinnVo { ID = 50000001, ItemUID = "j-sub", StatCode = 11, Level = 1 });
+		// Worn in the first sub slot, as the character's record puts it (key 3).
+		NGCCharacterMgr.Instance.ChaEquip.EquipItem(DefineNGCGamePlay.EQUIP_TYPE.SUB_1, card, false, null);
+		GameWeb.Replies["UnEquip"] = req => "{\"ErrorCode\":0}";
+		UI_Item_Info_Card info = LobbyMgr.root.UI_Info_Card;
+		info.Show(card);
+
+		info.BN_UnEquip_Jinn();
+
+		Lobby.RunUntil(() => NGCCharacterMgr.Instance.ChaInven.FindItem_UID("j-sub") != null);
+		Lobby.AssertNoErrors();
+		Assert.Equal(3, GameWeb.LastRequest("UnEquip").Value.GetProperty("TargetSlotIdx").GetInt32());
+		Assert.Null(NGCCharacterMgr.Instance.ChaEquip.GetJinn(DefineNGCGamePlay.EQUIP_JINN_TYPE.SUB_1));
+	}
 }
