@@ -240,6 +240,41 @@ public class SocialJobsTests
 		Assert.Equal(SolriRel.FLLocalizeMgr.Instance.Find(212910019, new object[] { "Knights" }), dialog.labelContent.text);
 	}
 
+	// Job 19, inviting: a listed player's request button asks first; a player already among the
+	// friends gets the game's refusal, another is invited (InviteFriend) once the player says OK.
+	[Fact]
+	public void Friends_Invite_AsksThenSendsInviteFriend_RefusesExistingFriend()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["InviteFriend"] = req => "{\"_msgtype\":\"InviteFriend\",\"ErrorCode\":0}";
+		JobScreens.App();
+		BSModalDlgPanel dialog = JobScreens.Dialogs();
+		JobScreens.Character();
+		JobScreens.StatisticsData();
+		LobbyMgr.root = null;
+		NGCWCFWebAPIFriendVo known = new NGCWCFWebAPIFriendVo();
+		known.CharacterUID = "f1";
+		NGCCharacterMgr.Instance.ChaFriend.SetList(DefineNGCGamePlay.FRIEND_TYPE.FRIEND, new NGCWCFWebAPIFriendVo[] { known });
+		NGCWCFWebAPIFriendVo stranger = new NGCWCFWebAPIFriendVo();
+		stranger.CharacterUID = "r9";
+		UI_ListItem_Friend item = new GameObject("friendItem").AddComponent<UI_ListItem_Friend>();
+
+		item.Info = new NGCFriendData(known);
+		item.BN_Request();
+		Assert.True(dialog.gameObject.activeSelf);
+		Assert.Equal(SolriRel.FLLocalizeMgr.Instance.Find(112800016), dialog.labelContent.text);
+		Assert.False(dialog.obBN_Cancel.activeSelf);
+		dialog.BN_Ok();
+
+		item.Info = new NGCFriendData(stranger);
+		item.BN_Request();
+		Assert.True(dialog.obBN_Cancel.activeSelf);
+		dialog.BN_Ok();
+
+		Assert.True(GameWeb.RunUntil(() => GameWeb.LastRequest("InviteFriend") != null));
+		Assert.Equal("r9", GameWeb.LastRequest("InviteFriend").Value.GetProperty("FriendCharacterUID").GetString());
+	}
+
 	// Job 19: the friend screen's list tab asks FriendList, which chains PendingInviteList; both
 	// lists land in the character's friend data, then the screen's callback runs.
 	[Fact]
