@@ -273,6 +273,7 @@ public class SocialJobsTests
 
 		Assert.True(GameWeb.RunUntil(() => GameWeb.LastRequest("InviteFriend") != null));
 		Assert.Equal("r9", GameWeb.LastRequest("InviteFriend").Value.GetProperty("FriendCharacterUID").GetString());
+		Assert.Single(GameWeb.Requests, r => r.Item1 == "InviteFriend");
 	}
 
 	// Job 19: the friend screen's list tab asks FriendList, which chains PendingInviteList; both
