@@ -117,4 +117,31 @@ public class ShopJobsTests
 			GoogleIABManager.purchaseFailedEvent -= onFailed;
 		}
 	}
+
+	// Without IAB (useIAB off) a cash item goes straight to BuyProduct with no market and no
+	// receipt: the check is the server's. A refusal (an error code) takes the game's error path and
+	// gives nothing.
+	[Fact]
+	public void CashShop_CashItemWithoutIAB_SendsNoReceipt_ServerRefusalShowsErrorAndGivesNothing()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["BuyProduct"] = req => "{\"_msgtype\":\"BuyProduct\",\"ErrorCode\":515151}";
+		DBCashShop item = LoadShopItem(503, (int)DefineNGCGamePlay.CASHSHOP_COST_TYPE.CASH, 1100, "jewel_pack_2");
+		UI_LobbyMain main;
+		UICashShopPopup popup = OpenShop(false, out main);
+		BSModalDlgPanel dialog = JobScreens.Dialogs();
+		NGCCharacterMgr.Instance.SetJewel(100);
+
+		popup.Apply(item);
+		popup.OnOK();
+
+		Assert.True(GameWeb.RunUntil(() => dialog.gameObject.activeSelf));
+		System.Text.Json.JsonElement sent = GameWeb.LastRequest("BuyProduct").Value;
+		Assert.Equal(503, sent.GetProperty("ProductID").GetInt32());
+		Assert.Equal("", sent.GetProperty("Market").GetString());
+		Assert.Equal("", sent.GetProperty("ReceiptData").GetString());
+		Assert.Equal("515151", dialog.labelContent.text);
+		Assert.Equal(100L, NGCCharacterMgr.Instance.Jewel);
+		Assert.Null(GameWeb.LastRequest("AbleBuying"));
+	}
 }
