@@ -84,7 +84,7 @@ public class BattleJobsTests
 	}
 
 	// The lobby's system data as its prefab holds it: two story maps (the second opened by clearing the first)
-	// the data variables naming the first map open at start, and the defence floors (none).
+	// the data variables naming the first map open at start and the revival product, and the defence floors (none).
 	static void LoadMapData()
 	{
 		if (!NGCDataMgr.Instance.IsInit)
@@ -102,6 +102,7 @@ public class BattleJobsTests
 		GameObject varGo = new GameObject("DataVariable");
 		ComNGCDataVariable vars = varGo.AddComponent<ComNGCDataVariable>();
 		vars.dataVar.lobbyInfo.firstOpenMapList.Add(100010101);
+		vars.dataVar.cashShopInfo.StoryModeRevivalCashShopID = 9001;
 
 		GameObject defenseGo = new GameObject("DefenseMap");
 		defenseGo.AddComponent<ComNGCDBDefenseMap>();
@@ -326,6 +327,44 @@ public class BattleJobsTests
 		finally
 		{
 			BSModalDlgMgr.root = null;
+		}
+	}
+
+	[Fact]
+	public void InMapHelpers_RevivalButton_BuysRevivalProductAndPaysItsGold()
+	{
+		GameWeb.Start();
+		Lobby();
+		// The cash shop table with the story-mode revival row the data variables name.
+		GameObject shopGo = new GameObject("CashShop");
+		shopGo.AddComponent<ComDBCashShop>().dataInfoList.Add(new DBCashShop { ID = 9001, CostType = DefineNGCGamePlay.CostTypeValue.GOLD, RealCost = 300 });
+		GameObject collectGo = new GameObject("SystemData_CashShop");
+		collectGo.AddComponent<ComNGCDBSystemUnitCollect>().dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._21000_CashShop, dataGO = shopGo });
+		Assert.True(NGCDataMgr.Instance.Load(21000, collectGo));
+		NGCGameDocument.Instance.PlayMode = NGCGameDocument.PLAY_MODE.STORY;
+		NGCCharacterMgr.Instance.SetGold(1000);
+		// The in-game UI root, its death panel and the panel's revival button, as the in-game prefab holds them.
+		GameObject uiGo = new GameObject("InGameUI");
+		uiGo.SetActive(false);
+		NGCUIInGameMgr.root = uiGo.AddComponent<NGCUIInGameMgr>();
+		GameObject dieGo = new GameObject("PanelDie");
+		dieGo.SetActive(false);
+		NGCInGameDieBtnRevival button = new GameObject("BtnRevival").AddComponent<NGCInGameDieBtnRevival>();
+		button.DiePanel = dieGo.AddComponent<NGCUIInGamePanelDie>();
+		button.TargetGO = uiGo;
+		GameWeb.Replies["BuyProduct"] = req => "{\"_msgtype\":\"BuyProduct\",\"ErrorCode\":0}";
+		try
+		{
+			button.gameObject.SendMessage("Btn_Revival");
+
+			Assert.True(GameWeb.RunUntil(() => NGCCharacterMgr.Instance.Gold == 700));
+			var sent = GameWeb.LastRequest("BuyProduct").Value;
+			Assert.Equal(9001, sent.GetProperty("ProductID").GetInt32());
+			Assert.Equal("", sent.GetProperty("ReceiptData").GetString());
+		}
+		finally
+		{
+			NGCUIInGameMgr.root = null;
 		}
 	}
 }
