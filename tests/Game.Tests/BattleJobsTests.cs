@@ -71,6 +71,23 @@ public class BattleJobsTests
 		return panel;
 	}
 
+	// The modal panels a scene load resets (BSModalDlgMgr.ResetForLoadSet) and a map entry fills: the quest
+	// complete panel, the auto-repeat timer and the option panel, as the bootstrap scene holds them.
+	static void LoadModals()
+	{
+		GameObject modalGo = new GameObject("BSModalDlgMgr");
+		modalGo.SetActive(false);
+		BSModalDlgMgr.root = modalGo.AddComponent<BSModalDlgMgr>();
+		UIQuestCompletePanel quest = new GameObject("Quest").AddComponent<UIQuestCompletePanel>();
+		quest.Tag = "UIQuestCompletePanel";
+		quest.m_Scroll = new GameObject("QuestScroll");
+		UI_BaseEntity repeat = new GameObject("Repeat").AddComponent<BSModalDlgPanelAutoRepeatTimer>();
+		repeat.Tag = "BSModalDlgPanelAutoRepeatTimer";
+		UI_BaseEntity option = new GameObject("Option").AddComponent<UI_Option>();
+		option.Tag = "UI_Option";
+		BSModalDlgMgr.root.m_EntityArray = new UI_BaseEntity[] { quest, repeat, option };
+	}
+
 	static DBMap StoryMap(int theme, int mapNo, int order)
 	{
 		DBMap map = new DBMap();
@@ -83,8 +100,9 @@ public class BattleJobsTests
 		return map;
 	}
 
-	// The lobby's system data as its prefab holds it: two story maps (the second opened by clearing the first)
-	// the data variables naming the first map open at start and the revival product, and the defence floors (none).
+	// The lobby's system data as its prefab holds it: two story maps (the second opened by clearing the first), a
+	// special dungeon map,
+	// the data variables naming the first map open at start and the revival product, and the defence floors and quests (none).
 	static void LoadMapData()
 	{
 		if (!NGCDataMgr.Instance.IsInit)
@@ -93,6 +111,9 @@ public class BattleJobsTests
 		ComDBMap maps = mapGo.AddComponent<ComDBMap>();
 		maps.dataInfoList.Add(StoryMap(1, 2, 2));
 		maps.dataInfoList.Add(StoryMap(1, 1, 1));
+		maps.dataInfoList.Add(new DBMap { ID = 200010101, SubType = 1, Theme = 1, MapNo = 1, MapType = DefineNGCGamePlay.MAP_TYPE.SPECAIL });
+		GameObject specialGo = new GameObject("MapSpecial");
+		specialGo.AddComponent<ComDBMapSpecial>();
 		GameObject openGo = new GameObject("MapOpen");
 		ComDBMapOpen opens = openGo.AddComponent<ComDBMapOpen>();
 		DBMapOpen open = new DBMapOpen();
@@ -106,13 +127,17 @@ public class BattleJobsTests
 
 		GameObject defenseGo = new GameObject("DefenseMap");
 		defenseGo.AddComponent<ComNGCDBDefenseMap>();
+		GameObject questGo = new GameObject("Quest");
+		questGo.AddComponent<ComDBQuest>();
 
 		GameObject collectGo = new GameObject("SystemData_All_Lobby");
 		ComNGCDBSystemUnitCollect collect = collectGo.AddComponent<ComNGCDBSystemUnitCollect>();
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._11000_Map, dataGO = mapGo });
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._11001_MapOpen, dataGO = openGo });
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._11002_MapSpecial, dataGO = specialGo });
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._21_DataVariable, dataGO = varGo });
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._32_DefenseMap, dataGO = defenseGo });
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._34_Quest, dataGO = questGo });
 		Assert.True(NGCDataMgr.Instance.Load(11000, collectGo));
 		NGCMapMgr.Instance.Clear();
 	}
@@ -365,6 +390,36 @@ public class BattleJobsTests
 		finally
 		{
 			NGCUIInGameMgr.root = null;
+		}
+	}
+
+	[Fact]
+	public void SpecialMode_StartSpecialMap_SetsKeysAndGoldAndLoadsScene()
+	{
+		GameWeb.Start();
+		Lobby();
+		Resources();
+		LoadModals();
+		NGCGameDocument.Instance.PlayMode = NGCGameDocument.PLAY_MODE.SPECIAL;
+		NGCMapMgr.Instance.SelMapID = 200010101;
+		GameWeb.Replies["StartSpecialMap"] = req => "{\"_msgtype\":\"StartSpecialMap\",\"ErrorCode\":0,\"SpecialKey\":2,\"Gold\":650}";
+		try
+		{
+			// UI_BNStageSpecial.Enter / ProcessMapEntry for the chosen dungeon.
+			NGCWCFWebMgr.Instance.Process(new NGCWCFWebMapSpecialEntry(1), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.MAP_ENTRY_SPECIAL);
+
+			Assert.True(GameWeb.RunUntil(LoadingSceneRequested));
+			var sent = GameWeb.LastRequest("StartSpecialMap").Value;
+			Assert.Equal(200010101, sent.GetProperty("MapID").GetInt32());
+			Assert.Equal(1, sent.GetProperty("ThemaType").GetInt32());
+			Assert.Equal(2L, NGCCharacterMgr.Instance.SpecialKey);
+			Assert.Equal(650L, NGCCharacterMgr.Instance.Gold);
+			Assert.Equal(200010101, NGCInGameStoryModeMgr.Instance.SelectedMap.MapID);
+			Assert.True(GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading));
+		}
+		finally
+		{
+			BSModalDlgMgr.root = null;
 		}
 	}
 }
