@@ -584,9 +584,9 @@ public class DefineNGCGamePlay
 		AWAKE,		// 3
 		CASH_BUFF,	// 4
 		RESULT,		// 5
-		GLOBAL_BUFF, // 6
-		EQUIP_SET_STATUS, // 7
 		END,
+		GLOBAL_BUFF = BUFF, // NGCUnitStatus holds one slot each for DEFAULT..RESULT
+		EQUIP_SET_STATUS = EQUIP_ITEM,
 	}
 
 	// 패킷 타입

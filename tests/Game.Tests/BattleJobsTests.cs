@@ -422,4 +422,46 @@ public class BattleJobsTests
 			BSModalDlgMgr.root = null;
 		}
 	}
+
+	[Fact]
+	public void StoryMode_StartScenarioMap_SendsMapAndEntersItThroughLoadingScene()
+	{
+		GameWeb.Start();
+		Lobby();
+		Resources();
+		LoadModals();
+		// The character as character select leaves it, from its class and level rows.
+		GameObject levelGo = new GameObject("Level");
+		levelGo.AddComponent<ComDBLevel>().dataInfoList.Add(new DBLevel(DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR, 1));
+		GameObject chaGo = new GameObject("Character");
+		chaGo.AddComponent<ComDBCharacter>().dataInfoList.Add(new DBCharacter { Class = DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR });
+		GameObject collectGo = new GameObject("SystemData_Character");
+		ComNGCDBSystemUnitCollect collect = collectGo.AddComponent<ComNGCDBSystemUnitCollect>();
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._10000_Level, dataGO = levelGo });
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._10001_Character, dataGO = chaGo });
+		Assert.True(NGCDataMgr.Instance.Load(10000, collectGo));
+		NGCChaInfo info = new NGCChaInfo();
+		Assert.True(info.Initialize(new NGCWCFWebAPICharacterVo { CharacterUID = "cha-77", Job = 1, Level = 1 }, "", 0));
+		typeof(NGCCharacterMgr).GetField("chaInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, info);
+		NGCGameDocument.Instance.PlayMode = NGCGameDocument.PLAY_MODE.STORY;
+		NGCMapMgr.Instance.SelMapID = 100010102;
+		GameWeb.Replies["StartScenarioMap"] = req => "{\"_msgtype\":\"StartScenarioMap\",\"ErrorCode\":0,\"Gold\":820}";
+		try
+		{
+			// NGCWCFWebMapStoryEntry's own entry request (reqStoryMapEntry) for the chosen map.
+			NGCWCFWebMgr.Instance.Process(new NGCWCFWebMapStoryEntry(), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.MAP_ENTRY_SCENARIO);
+
+			Assert.True(GameWeb.RunUntil(LoadingSceneRequested));
+			var sent = GameWeb.LastRequest("StartScenarioMap").Value;
+			Assert.Equal(100010102, sent.GetProperty("MapID").GetInt32());
+			Assert.Equal("", sent.GetProperty("FriendCharacterUID").GetString());
+			Assert.Equal(820L, NGCCharacterMgr.Instance.Gold);
+			Assert.Equal(100010102, NGCInGameStoryModeMgr.Instance.SelectedMap.MapID);
+			Assert.True(GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading));
+		}
+		finally
+		{
+			BSModalDlgMgr.root = null;
+		}
+	}
 }
