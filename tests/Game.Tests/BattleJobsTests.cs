@@ -71,13 +71,11 @@ public class BattleJobsTests
 		return panel;
 	}
 
-	// The modal panels a scene load resets (BSModalDlgMgr.ResetForLoadSet) and a map entry fills: the quest
-	// complete panel, the auto-repeat timer and the option panel, as the bootstrap scene holds them.
-	static void LoadModals()
+	// The modal panels a scene load resets (BSModalDlgMgr.ResetForLoadSet) and a map entry fills: the dialog, the
+	// quest complete panel, the auto-repeat timer and the option panel, as the bootstrap scene holds them.
+	static BSModalDlgPanel LoadModals()
 	{
-		GameObject modalGo = new GameObject("BSModalDlgMgr");
-		modalGo.SetActive(false);
-		BSModalDlgMgr.root = modalGo.AddComponent<BSModalDlgMgr>();
+		BSModalDlgPanel dialog = Dialogs();
 		UIQuestCompletePanel quest = new GameObject("Quest").AddComponent<UIQuestCompletePanel>();
 		quest.Tag = "UIQuestCompletePanel";
 		quest.m_Scroll = new GameObject("QuestScroll");
@@ -85,7 +83,8 @@ public class BattleJobsTests
 		repeat.Tag = "BSModalDlgPanelAutoRepeatTimer";
 		UI_BaseEntity option = new GameObject("Option").AddComponent<UI_Option>();
 		option.Tag = "UI_Option";
-		BSModalDlgMgr.root.m_EntityArray = new UI_BaseEntity[] { quest, repeat, option };
+		BSModalDlgMgr.root.m_EntityArray = new UI_BaseEntity[] { dialog, quest, repeat, option };
+		return dialog;
 	}
 
 	static DBMap StoryMap(int theme, int mapNo, int order)
@@ -423,14 +422,14 @@ public class BattleJobsTests
 		}
 	}
 
-	[Fact]
-	public void StoryMode_StartScenarioMap_SendsMapAndEntersItThroughLoadingScene()
+	// The lobby about to enter a story map: resources, modal panels, and the character as character select
+	// leaves it, from its class and level rows.
+	static BSModalDlgPanel StoryLobby()
 	{
 		GameWeb.Start();
 		Lobby();
 		Resources();
-		LoadModals();
-		// The character as character select leaves it, from its class and level rows.
+		BSModalDlgPanel dialog = LoadModals();
 		GameObject levelGo = new GameObject("Level");
 		levelGo.AddComponent<ComDBLevel>().dataInfoList.Add(new DBLevel(DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR, 1));
 		GameObject chaGo = new GameObject("Character");
@@ -445,6 +444,13 @@ public class BattleJobsTests
 		typeof(NGCCharacterMgr).GetField("chaInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, info);
 		NGCGameDocument.Instance.PlayMode = NGCGameDocument.PLAY_MODE.STORY;
 		NGCMapMgr.Instance.SelMapID = 100010102;
+		return dialog;
+	}
+
+	[Fact]
+	public void StoryMode_StartScenarioMap_SendsMapAndEntersItThroughLoadingScene()
+	{
+		StoryLobby();
 		GameWeb.Replies["StartScenarioMap"] = req => "{\"_msgtype\":\"StartScenarioMap\",\"ErrorCode\":0,\"Gold\":820}";
 		try
 		{
@@ -458,6 +464,34 @@ public class BattleJobsTests
 			Assert.Equal(820L, NGCCharacterMgr.Instance.Gold);
 			Assert.Equal(100010102, NGCInGameStoryModeMgr.Instance.SelectedMap.MapID);
 			Assert.True(GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading));
+		}
+		finally
+		{
+			BSModalDlgMgr.root = null;
+		}
+	}
+
+	[Fact]
+	public void StoryMode_EntryRefusedForFatigue_StopsAutoRepeatAndStaysInLobby()
+	{
+		BSModalDlgPanel dialog = StoryLobby();
+		// The error manager idle, as in a game whose earlier dialogs all opened (in this process a test without
+		// dialogs can leave it mid-way).
+		typeof(SolriRel.FLErrorCodeMgr).GetField("m_IsProcessing", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCErrorCodeMgr.Instance, false);
+		// An auto-repeat bought for the next hour (BuyAutoStartScenarioMap's expiry, in Unix seconds).
+		NGCCharacterMgr.Instance.StoryMapRepeatEndTimeTick = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600;
+		NGCGameDocument.Instance.Option.IsOnAutoStartStoryMap = true;
+		GameWeb.Replies["StartScenarioMap"] = req => "{\"_msgtype\":\"StartScenarioMap\",\"ErrorCode\":1127}";
+		try
+		{
+			NGCWCFWebMgr.Instance.Process(new NGCWCFWebMapStoryEntry(), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.MAP_ENTRY_SCENARIO);
+
+			Assert.True(GameWeb.RunUntil(() => !NGCGameDocument.Instance.Option.IsOnAutoStartStoryMap));
+			Assert.True(GameWeb.LastRequest("StartScenarioMap").Value.GetProperty("IsAutoStart").GetBoolean());
+			Assert.False(NGCCharacterMgr.Instance.StoryMapRepeat);
+			Assert.False(NGCCharacterMgr.Instance.checkAutoStartRemainingTime(out _, out _, out _));
+			Assert.False(NGCResMgr.Instance.IsDownloading);
+			Assert.True(dialog.gameObject.activeSelf);
 		}
 		finally
 		{
