@@ -498,4 +498,37 @@ public class BattleJobsTests
 			BSModalDlgMgr.root = null;
 		}
 	}
+
+	[Fact]
+	public void Defense_StartDefenceMap_SendsFloorMapAndLoadsScene()
+	{
+		GameWeb.Start();
+		Lobby();
+		Resources();
+		LoadModals();
+		// The defence floor table: floor 3 is played on the second story map.
+		GameObject floorGo = new GameObject("DefenseMap");
+		floorGo.AddComponent<ComNGCDBDefenseMap>().dataInfoList.Add(new NGCDBDefenseMap { FLOOR_NO = 3, MAP_ID = 100010102 });
+		GameObject collectGo = new GameObject("SystemData_Defense");
+		collectGo.AddComponent<ComNGCDBSystemUnitCollect>().dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._32_DefenseMap, dataGO = floorGo });
+		Assert.True(NGCDataMgr.Instance.Load(32, collectGo));
+		NGCGameDocument.Instance.PlayMode = NGCGameDocument.PLAY_MODE.STORY;
+		GameWeb.Replies["StartDefenceMap"] = req => "{\"_msgtype\":\"StartDefenceMap\",\"ErrorCode\":0,\"Gold\":480}";
+		try
+		{
+			// UIDefenseMain.GameStart: best floor 2, next floor 3, the tower's HP.
+			NGCInGameDefenseModeMgr.Instance.GameSetting(2, 3, 100, 100);
+			NGCInGameDefenseModeMgr.Instance.GameStart();
+
+			Assert.True(GameWeb.RunUntil(LoadingSceneRequested));
+			Assert.Equal(100010102, GameWeb.LastRequest("StartDefenceMap").Value.GetProperty("MapID").GetInt32());
+			Assert.Equal(480L, NGCCharacterMgr.Instance.Gold);
+			Assert.Equal(NGCGameDocument.PLAY_MODE.DEFENSE, NGCGameDocument.Instance.PlayMode);
+			Assert.True(GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading));
+		}
+		finally
+		{
+			BSModalDlgMgr.root = null;
+		}
+	}
 }
