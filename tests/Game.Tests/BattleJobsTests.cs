@@ -531,4 +531,29 @@ public class BattleJobsTests
 			BSModalDlgMgr.root = null;
 		}
 	}
+
+	[Fact]
+	public void BattleModeMenu_ClearMapInfoError_ShowsErrorAndLeavesListUnreceived()
+	{
+		GameWeb.Start();
+		App();
+		LoadMapData();
+		BSModalDlgPanel dialog = Dialogs();
+		typeof(SolriRel.FLErrorCodeMgr).GetField("m_IsProcessing", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCErrorCodeMgr.Instance, false);
+		GameWeb.Replies["ClearMapInfo"] = req => "{\"_msgtype\":\"ClearMapInfo\",\"ErrorCode\":4321}";
+		bool calledBack = false;
+		try
+		{
+			NGCWCFWebMgr.Instance.Process(new NGCWCFWebClearMapList(() => calledBack = true, null, false), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.MAP_LIST);
+
+			Assert.True(GameWeb.RunUntil(() => dialog.gameObject.activeSelf));
+			Assert.Equal("4321", dialog.labelContent.text);
+			Assert.False(calledBack);
+			Assert.False(NGCMapMgr.Instance.IsReceiveWebClearMapList);
+		}
+		finally
+		{
+			BSModalDlgMgr.root = null;
+		}
+	}
 }
