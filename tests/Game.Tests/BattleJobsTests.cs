@@ -33,7 +33,7 @@ public class BattleJobsTests
 	class ResHost : MonoBehaviour { }
 
 	// The resource manager as ComNGCApp.Awake sets it up (editor load type), running on this test's frame loop.
-	static void Resources()
+	static void ResourceMgr()
 	{
 		MonoBehaviour host = new GameObject("res").AddComponent<ResHost>();
 		if (!NGCResMgr.Instance.IsInit)
@@ -100,8 +100,8 @@ public class BattleJobsTests
 	}
 
 	// The lobby's system data as its prefab holds it: two story maps (the second opened by clearing the first), a
-	// special dungeon map,
-	// the data variables naming the first map open at start and the revival product, and the defence floors and quests (none).
+	// special dungeon map, the data variables naming the first map open at start and the revival product, and the
+	// defence floors and quests (none).
 	static void LoadMapData()
 	{
 		if (!NGCDataMgr.Instance.IsInit)
@@ -178,7 +178,8 @@ public class BattleJobsTests
 		GameWeb.Replies["BuyDefenceLeaderBuff"] = req =>
 			"{\"_msgtype\":\"BuyDefenceLeaderBuff\",\"ErrorCode\":0,\"Gold\":900,\"Jewel\":12,\"BuffId\":3001,\"BuffEndTime\":" + endTime + "}";
 
-		// UI_RulerInfo.BuyDefenseLeaderBuff, once the cost check passed.
+		// UI_RulerInfo.BuyDefenseLeaderBuff, once the cost check passed. (The ruler panel and money labels the handler
+		// refreshes afterwards are not built here.)
 		NGCWCFWebMgr.Instance.Process(new NGCWCFWebReqBuyDefenseLeaderBuff(), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.DEFENSE_BUY_BUFF);
 
 		Assert.True(GameWeb.RunUntil(() => NGCCharacterMgr.Instance.Gold == 900));
@@ -196,7 +197,7 @@ public class BattleJobsTests
 	{
 		GameWeb.Start();
 		Lobby();
-		Resources();
+		ResourceMgr();
 		NGCCardBTMgr.Instance.SelDeck = 2;
 		NGCCardBTMgr.Instance.SelEnemy = new NGCWCFWebDataCardBTMatchList { UID = "foe-9" };
 		GameWeb.Replies["TowerBattleMatch"] = req =>
@@ -397,7 +398,7 @@ public class BattleJobsTests
 	{
 		GameWeb.Start();
 		Lobby();
-		Resources();
+		ResourceMgr();
 		LoadModals();
 		NGCGameDocument.Instance.PlayMode = NGCGameDocument.PLAY_MODE.SPECIAL;
 		NGCMapMgr.Instance.SelMapID = 200010101;
@@ -428,7 +429,7 @@ public class BattleJobsTests
 	{
 		GameWeb.Start();
 		Lobby();
-		Resources();
+		ResourceMgr();
 		BSModalDlgPanel dialog = LoadModals();
 		GameObject levelGo = new GameObject("Level");
 		levelGo.AddComponent<ComDBLevel>().dataInfoList.Add(new DBLevel(DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR, 1));
@@ -504,7 +505,7 @@ public class BattleJobsTests
 	{
 		GameWeb.Start();
 		Lobby();
-		Resources();
+		ResourceMgr();
 		LoadModals();
 		// The defence floor table: floor 3 is played on the second story map.
 		GameObject floorGo = new GameObject("DefenseMap");
