@@ -33,7 +33,7 @@ public class BattleJobsTests
 	class ResHost : MonoBehaviour { }
 
 	// The resource manager as ComNGCApp.Awake sets it up (editor load type), running on this test's frame loop.
-	static void Resources()
+	static void ResourceMgr()
 	{
 		MonoBehaviour host = new GameObject("res").AddComponent<ResHost>();
 		if (!NGCResMgr.Instance.IsInit)
@@ -71,6 +71,22 @@ public class BattleJobsTests
 		return panel;
 	}
 
+	// The modal panels a scene load resets (BSModalDlgMgr.ResetForLoadSet) and a map entry fills: the dialog, the
+	// quest complete panel, the auto-repeat timer and the option panel, as the bootstrap scene holds them.
+	static BSModalDlgPanel LoadModals()
+	{
+		BSModalDlgPanel dialog = Dialogs();
+		UIQuestCompletePanel quest = new GameObject("Quest").AddComponent<UIQuestCompletePanel>();
+		quest.Tag = "UIQuestCompletePanel";
+		quest.m_Scroll = new GameObject("QuestScroll");
+		UI_BaseEntity repeat = new GameObject("Repeat").AddComponent<BSModalDlgPanelAutoRepeatTimer>();
+		repeat.Tag = "BSModalDlgPanelAutoRepeatTimer";
+		UI_BaseEntity option = new GameObject("Option").AddComponent<UI_Option>();
+		option.Tag = "UI_Option";
+		BSModalDlgMgr.root.m_EntityArray = new UI_BaseEntity[] { dialog, quest, repeat, option };
+		return dialog;
+	}
+
 	static DBMap StoryMap(int theme, int mapNo, int order)
 	{
 		DBMap map = new DBMap();
@@ -83,8 +99,9 @@ public class BattleJobsTests
 		return map;
 	}
 
-	// The lobby's system data as its prefab holds it: two story maps (the second opened by clearing the first)
-	// the data variables naming the first map open at start, and the defence floors (none).
+	// The lobby's system data as its prefab holds it: two story maps (the second opened by clearing the first), a
+	// special dungeon map, the data variables naming the first map open at start and the revival product, and the
+	// defence floors and quests (none).
 	static void LoadMapData()
 	{
 		if (!NGCDataMgr.Instance.IsInit)
@@ -93,6 +110,9 @@ public class BattleJobsTests
 		ComDBMap maps = mapGo.AddComponent<ComDBMap>();
 		maps.dataInfoList.Add(StoryMap(1, 2, 2));
 		maps.dataInfoList.Add(StoryMap(1, 1, 1));
+		maps.dataInfoList.Add(new DBMap { ID = 200010101, SubType = 1, Theme = 1, MapNo = 1, MapType = DefineNGCGamePlay.MAP_TYPE.SPECAIL });
+		GameObject specialGo = new GameObject("MapSpecial");
+		specialGo.AddComponent<ComDBMapSpecial>();
 		GameObject openGo = new GameObject("MapOpen");
 		ComDBMapOpen opens = openGo.AddComponent<ComDBMapOpen>();
 		DBMapOpen open = new DBMapOpen();
@@ -102,16 +122,21 @@ public class BattleJobsTests
 		GameObject varGo = new GameObject("DataVariable");
 		ComNGCDataVariable vars = varGo.AddComponent<ComNGCDataVariable>();
 		vars.dataVar.lobbyInfo.firstOpenMapList.Add(100010101);
+		vars.dataVar.cashShopInfo.StoryModeRevivalCashShopID = 9001;
 
 		GameObject defenseGo = new GameObject("DefenseMap");
 		defenseGo.AddComponent<ComNGCDBDefenseMap>();
+		GameObject questGo = new GameObject("Quest");
+		questGo.AddComponent<ComDBQuest>();
 
 		GameObject collectGo = new GameObject("SystemData_All_Lobby");
 		ComNGCDBSystemUnitCollect collect = collectGo.AddComponent<ComNGCDBSystemUnitCollect>();
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._11000_Map, dataGO = mapGo });
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._11001_MapOpen, dataGO = openGo });
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._11002_MapSpecial, dataGO = specialGo });
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._21_DataVariable, dataGO = varGo });
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._32_DefenseMap, dataGO = defenseGo });
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._34_Quest, dataGO = questGo });
 		Assert.True(NGCDataMgr.Instance.Load(11000, collectGo));
 		NGCMapMgr.Instance.Clear();
 	}
@@ -153,7 +178,8 @@ public class BattleJobsTests
 		GameWeb.Replies["BuyDefenceLeaderBuff"] = req =>
 			"{\"_msgtype\":\"BuyDefenceLeaderBuff\",\"ErrorCode\":0,\"Gold\":900,\"Jewel\":12,\"BuffId\":3001,\"BuffEndTime\":" + endTime + "}";
 
-		// UI_RulerInfo.BuyDefenseLeaderBuff, once the cost check passed.
+		// UI_RulerInfo.BuyDefenseLeaderBuff, once the cost check passed. (The ruler panel and money labels the handler
+		// refreshes afterwards are not built here.)
 		NGCWCFWebMgr.Instance.Process(new NGCWCFWebReqBuyDefenseLeaderBuff(), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.DEFENSE_BUY_BUFF);
 
 		Assert.True(GameWeb.RunUntil(() => NGCCharacterMgr.Instance.Gold == 900));
@@ -171,7 +197,7 @@ public class BattleJobsTests
 	{
 		GameWeb.Start();
 		Lobby();
-		Resources();
+		ResourceMgr();
 		NGCCardBTMgr.Instance.SelDeck = 2;
 		NGCCardBTMgr.Instance.SelEnemy = new NGCWCFWebDataCardBTMatchList { UID = "foe-9" };
 		GameWeb.Replies["TowerBattleMatch"] = req =>
@@ -322,6 +348,209 @@ public class BattleJobsTests
 			NGCItem made = NGCCharacterMgr.Instance.ChaInven.FindItem_UID("w-501");
 			Assert.Equal(DefineNGCGamePlay.ITEM_TYPE.WEAPON, made.ItemType);
 			Assert.Equal("Make Item - " + made.Name, dialog.labelContent.text);
+		}
+		finally
+		{
+			BSModalDlgMgr.root = null;
+		}
+	}
+
+	[Fact]
+	public void InMapHelpers_RevivalButton_BuysRevivalProductAndPaysItsGold()
+	{
+		GameWeb.Start();
+		Lobby();
+		// The cash shop table with the story-mode revival row the data variables name.
+		GameObject shopGo = new GameObject("CashShop");
+		shopGo.AddComponent<ComDBCashShop>().dataInfoList.Add(new DBCashShop { ID = 9001, CostType = DefineNGCGamePlay.CostTypeValue.GOLD, RealCost = 300 });
+		GameObject collectGo = new GameObject("SystemData_CashShop");
+		collectGo.AddComponent<ComNGCDBSystemUnitCollect>().dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._21000_CashShop, dataGO = shopGo });
+		Assert.True(NGCDataMgr.Instance.Load(21000, collectGo));
+		NGCGameDocument.Instance.PlayMode = NGCGameDocument.PLAY_MODE.STORY;
+		NGCCharacterMgr.Instance.SetGold(1000);
+		// The in-game UI root, its death panel and the panel's revival button, as the in-game prefab holds them.
+		GameObject uiGo = new GameObject("InGameUI");
+		uiGo.SetActive(false);
+		NGCUIInGameMgr.root = uiGo.AddComponent<NGCUIInGameMgr>();
+		GameObject dieGo = new GameObject("PanelDie");
+		dieGo.SetActive(false);
+		NGCInGameDieBtnRevival button = new GameObject("BtnRevival").AddComponent<NGCInGameDieBtnRevival>();
+		button.DiePanel = dieGo.AddComponent<NGCUIInGamePanelDie>();
+		button.TargetGO = uiGo;
+		GameWeb.Replies["BuyProduct"] = req => "{\"_msgtype\":\"BuyProduct\",\"ErrorCode\":0}";
+		try
+		{
+			button.gameObject.SendMessage("Btn_Revival");
+
+			Assert.True(GameWeb.RunUntil(() => NGCCharacterMgr.Instance.Gold == 700));
+			var sent = GameWeb.LastRequest("BuyProduct").Value;
+			Assert.Equal(9001, sent.GetProperty("ProductID").GetInt32());
+			Assert.Equal("", sent.GetProperty("ReceiptData").GetString());
+		}
+		finally
+		{
+			NGCUIInGameMgr.root = null;
+		}
+	}
+
+	[Fact]
+	public void SpecialMode_StartSpecialMap_SetsKeysAndGoldAndLoadsScene()
+	{
+		GameWeb.Start();
+		Lobby();
+		ResourceMgr();
+		LoadModals();
+		NGCGameDocument.Instance.PlayMode = NGCGameDocument.PLAY_MODE.SPECIAL;
+		NGCMapMgr.Instance.SelMapID = 200010101;
+		GameWeb.Replies["StartSpecialMap"] = req => "{\"_msgtype\":\"StartSpecialMap\",\"ErrorCode\":0,\"SpecialKey\":2,\"Gold\":650}";
+		try
+		{
+			// UI_BNStageSpecial.Enter / ProcessMapEntry for the chosen dungeon.
+			NGCWCFWebMgr.Instance.Process(new NGCWCFWebMapSpecialEntry(1), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.MAP_ENTRY_SPECIAL);
+
+			Assert.True(GameWeb.RunUntil(LoadingSceneRequested));
+			var sent = GameWeb.LastRequest("StartSpecialMap").Value;
+			Assert.Equal(200010101, sent.GetProperty("MapID").GetInt32());
+			Assert.Equal(1, sent.GetProperty("ThemaType").GetInt32());
+			Assert.Equal(2L, NGCCharacterMgr.Instance.SpecialKey);
+			Assert.Equal(650L, NGCCharacterMgr.Instance.Gold);
+			Assert.Equal(200010101, NGCInGameStoryModeMgr.Instance.SelectedMap.MapID);
+			Assert.True(GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading));
+		}
+		finally
+		{
+			BSModalDlgMgr.root = null;
+		}
+	}
+
+	// The lobby about to enter a story map: resources, modal panels, and the character as character select
+	// leaves it, from its class and level rows.
+	static BSModalDlgPanel StoryLobby()
+	{
+		GameWeb.Start();
+		Lobby();
+		ResourceMgr();
+		BSModalDlgPanel dialog = LoadModals();
+		GameObject levelGo = new GameObject("Level");
+		levelGo.AddComponent<ComDBLevel>().dataInfoList.Add(new DBLevel(DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR, 1));
+		GameObject chaGo = new GameObject("Character");
+		chaGo.AddComponent<ComDBCharacter>().dataInfoList.Add(new DBCharacter { Class = DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR });
+		GameObject collectGo = new GameObject("SystemData_Character");
+		ComNGCDBSystemUnitCollect collect = collectGo.AddComponent<ComNGCDBSystemUnitCollect>();
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._10000_Level, dataGO = levelGo });
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._10001_Character, dataGO = chaGo });
+		Assert.True(NGCDataMgr.Instance.Load(10000, collectGo));
+		NGCChaInfo info = new NGCChaInfo();
+		Assert.True(info.Initialize(new NGCWCFWebAPICharacterVo { CharacterUID = "cha-77", Job = 1, Level = 1 }, "", 0));
+		typeof(NGCCharacterMgr).GetField("chaInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, info);
+		NGCGameDocument.Instance.PlayMode = NGCGameDocument.PLAY_MODE.STORY;
+		NGCMapMgr.Instance.SelMapID = 100010102;
+		return dialog;
+	}
+
+	[Fact]
+	public void StoryMode_StartScenarioMap_SendsMapAndEntersItThroughLoadingScene()
+	{
+		StoryLobby();
+		GameWeb.Replies["StartScenarioMap"] = req => "{\"_msgtype\":\"StartScenarioMap\",\"ErrorCode\":0,\"Gold\":820}";
+		try
+		{
+			// NGCWCFWebMapStoryEntry's own entry request (reqStoryMapEntry) for the chosen map.
+			NGCWCFWebMgr.Instance.Process(new NGCWCFWebMapStoryEntry(), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.MAP_ENTRY_SCENARIO);
+
+			Assert.True(GameWeb.RunUntil(LoadingSceneRequested));
+			var sent = GameWeb.LastRequest("StartScenarioMap").Value;
+			Assert.Equal(100010102, sent.GetProperty("MapID").GetInt32());
+			Assert.Equal("", sent.GetProperty("FriendCharacterUID").GetString());
+			Assert.Equal(820L, NGCCharacterMgr.Instance.Gold);
+			Assert.Equal(100010102, NGCInGameStoryModeMgr.Instance.SelectedMap.MapID);
+			Assert.True(GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading));
+		}
+		finally
+		{
+			BSModalDlgMgr.root = null;
+		}
+	}
+
+	[Fact]
+	public void StoryMode_EntryRefusedForFatigue_StopsAutoRepeatAndStaysInLobby()
+	{
+		BSModalDlgPanel dialog = StoryLobby();
+		// The error manager idle, as in a game whose earlier dialogs all opened (in this process a test without
+		// dialogs can leave it mid-way).
+		typeof(SolriRel.FLErrorCodeMgr).GetField("m_IsProcessing", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCErrorCodeMgr.Instance, false);
+		// An auto-repeat bought for the next hour (BuyAutoStartScenarioMap's expiry, in Unix seconds).
+		NGCCharacterMgr.Instance.StoryMapRepeatEndTimeTick = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600;
+		NGCGameDocument.Instance.Option.IsOnAutoStartStoryMap = true;
+		GameWeb.Replies["StartScenarioMap"] = req => "{\"_msgtype\":\"StartScenarioMap\",\"ErrorCode\":1127}";
+		try
+		{
+			NGCWCFWebMgr.Instance.Process(new NGCWCFWebMapStoryEntry(), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.MAP_ENTRY_SCENARIO);
+
+			Assert.True(GameWeb.RunUntil(() => !NGCGameDocument.Instance.Option.IsOnAutoStartStoryMap));
+			Assert.True(GameWeb.LastRequest("StartScenarioMap").Value.GetProperty("IsAutoStart").GetBoolean());
+			Assert.False(NGCCharacterMgr.Instance.StoryMapRepeat);
+			Assert.False(NGCCharacterMgr.Instance.checkAutoStartRemainingTime(out _, out _, out _));
+			Assert.False(NGCResMgr.Instance.IsDownloading);
+			Assert.True(dialog.gameObject.activeSelf);
+		}
+		finally
+		{
+			BSModalDlgMgr.root = null;
+		}
+	}
+
+	[Fact]
+	public void Defense_StartDefenceMap_SendsFloorMapAndLoadsScene()
+	{
+		GameWeb.Start();
+		Lobby();
+		ResourceMgr();
+		LoadModals();
+		// The defence floor table: floor 3 is played on the second story map.
+		GameObject floorGo = new GameObject("DefenseMap");
+		floorGo.AddComponent<ComNGCDBDefenseMap>().dataInfoList.Add(new NGCDBDefenseMap { FLOOR_NO = 3, MAP_ID = 100010102 });
+		GameObject collectGo = new GameObject("SystemData_Defense");
+		collectGo.AddComponent<ComNGCDBSystemUnitCollect>().dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._32_DefenseMap, dataGO = floorGo });
+		Assert.True(NGCDataMgr.Instance.Load(32, collectGo));
+		NGCGameDocument.Instance.PlayMode = NGCGameDocument.PLAY_MODE.STORY;
+		GameWeb.Replies["StartDefenceMap"] = req => "{\"_msgtype\":\"StartDefenceMap\",\"ErrorCode\":0,\"Gold\":480}";
+		try
+		{
+			// UIDefenseMain.GameStart: best floor 2, next floor 3, the tower's HP.
+			NGCInGameDefenseModeMgr.Instance.GameSetting(2, 3, 100, 100);
+			NGCInGameDefenseModeMgr.Instance.GameStart();
+
+			Assert.True(GameWeb.RunUntil(LoadingSceneRequested));
+			Assert.Equal(100010102, GameWeb.LastRequest("StartDefenceMap").Value.GetProperty("MapID").GetInt32());
+			Assert.Equal(480L, NGCCharacterMgr.Instance.Gold);
+			Assert.Equal(NGCGameDocument.PLAY_MODE.DEFENSE, NGCGameDocument.Instance.PlayMode);
+			Assert.True(GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading));
+		}
+		finally
+		{
+			BSModalDlgMgr.root = null;
+		}
+	}
+
+	[Fact]
+	public void BattleModeMenu_ClearMapInfoError_ShowsErrorAndLeavesListUnreceived()
+	{
+		GameWeb.Start();
+		App();
+		LoadMapData();
+		BSModalDlgPanel dialog = Dialogs();
+		typeof(SolriRel.FLErrorCodeMgr).GetField("m_IsProcessing", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCErrorCodeMgr.Instance, false);
+		GameWeb.Replies["ClearMapInfo"] = req => "{\"_msgtype\":\"ClearMapInfo\",\"ErrorCode\":4321}";
+		bool calledBack = false;
+		try
+		{
+			NGCWCFWebMgr.Instance.Process(new NGCWCFWebClearMapList(() => calledBack = true, null, false), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.MAP_LIST);
+
+			Assert.True(GameWeb.RunUntil(() => dialog.gameObject.activeSelf));
+			Assert.Equal("4321", dialog.labelContent.text);
+			Assert.False(calledBack);
+			Assert.False(NGCMapMgr.Instance.IsReceiveWebClearMapList);
 		}
 		finally
 		{

@@ -40,6 +40,84 @@ public class CharacterJobsTests
 		Lobby.RunUntil(() => !panel.m_PopupBuySkillPoint.activeSelf);
 	}
 
+	// The other point request of the skill screen: resetting refunds every point for its gold cost.
+	[Fact]
+	public void Skills_SkillPointReset_SendsResetAndReplySetsPointsAndGold()
+	{
+		Lobby.Start();
+		NGCDataMgr.Instance.DataVar.skillInfo.initSkillPointCost = 300;
+		NGCCharacterMgr.Instance.SetGold(1000);
+		GameWeb.Replies["SkillPointReset"] = req => "{\"ErrorCode\":0,\"RemainSkillPoint\":12,\"Gold\":700}";
+		UISkillPanel panel = Lobby.Build<UISkillPanel>("skill");
+		UISkillPanel.root = panel;
+		panel.m_ResetCost.gameObject.AddComponent<UI_DigitSetting>();
+
+		panel.OnSkillPointReset();
+		Assert.Contains("300", panel.m_ResetCost.text);
+		Assert.True(panel.m_PopupSkillPointReset.activeSelf);
+		panel.OnOK_Reset();
+
+		Lobby.RunUntil(() => NGCCharacterMgr.Instance.Gold == 700);
+		Lobby.AssertNoErrors();
+		Assert.NotNull(GameWeb.LastRequest("SkillPointReset"));
+		Assert.Equal(12, NGCCharacterMgr.Instance.SelCharacter.RemainSkillPoint);
+		Assert.Equal("12", panel.m_SkillPoint.text);
+		Assert.False(panel.m_PopupSkillPointReset.activeSelf);
+	}
+
+	// Renaming, the paid request of the same screen: its confirm panel's OK checks the name and the
+	// jewel cost, and the reply sets the name and the jewels.
+	[Fact]
+	public void CharacterInfo_ChangeName_SendsNameAndReplySetsNameAndJewels()
+	{
+		Lobby.Start();
+		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Min = 2;
+		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Max = 12;
+		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterNameChangeCost = new Cost { CostType = DefineNGCGamePlay.CostType.JEWEL, NeedCost = 50 };
+		ComDBUnicodeBanCharacters banned = Lobby.Table<ComDBUnicodeBanCharacters>(NGCDataMgr.DATA_TYPE._30001_UnicodeBanCharacters);
+		banned.dataInfoList.Add(new DBUnicodeBanCharacters { Min = 0x3000, Max = 0x303F });
+		Lobby.Load(banned);
+		NGCCharacterMgr.Instance.SetJewel(100);
+		GameWeb.Replies["CharacterNameChange"] = req => "{\"ErrorCode\":0,\"Jewel\":50}";
+		UI_ChangeChaInfo screen = Lobby.Screen<UI_ChangeChaInfo>();
+		screen.inputName.value = "newhero";
+
+		Lobby.Call(screen, "BN_ChangeName");
+		Assert.True(screen.confirmPopup.activeSelf);
+		Lobby.Call(screen, "BN_ConfirmOK");
+
+		Lobby.RunUntil(() => NGCCharacterMgr.Instance.Jewel == 50);
+		Lobby.AssertNoErrors();
+		Assert.Equal("newhero", GameWeb.LastRequest("CharacterNameChange").Value.GetProperty("Name").GetString());
+		Assert.Equal("newhero", NGCCharacterMgr.Instance.ChaInfo.Name);
+		Assert.False(screen.confirmPopup.activeSelf);
+	}
+
+	// A name holding a character of a banned Unicode range is refused on the device: a notice, no request.
+	[Fact]
+	public void CharacterInfo_ChangeName_BannedCharacterIsRefusedWithoutRequest()
+	{
+		Lobby.Start();
+		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Min = 2;
+		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Max = 12;
+		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterNameChangeCost = new Cost { CostType = DefineNGCGamePlay.CostType.JEWEL, NeedCost = 50 };
+		ComDBUnicodeBanCharacters banned = Lobby.Table<ComDBUnicodeBanCharacters>(NGCDataMgr.DATA_TYPE._30001_UnicodeBanCharacters);
+		banned.dataInfoList.Add(new DBUnicodeBanCharacters { Min = 0x3000, Max = 0x303F });
+		Lobby.Load(banned);
+		NGCCharacterMgr.Instance.SetJewel(100);
+		GameWeb.Replies["CharacterNameChange"] = req => "{\"ErrorCode\":0,\"Jewel\":50}";
+		UI_ChangeChaInfo screen = Lobby.Screen<UI_ChangeChaInfo>();
+		screen.inputName.value = "new\u3001hero";
+
+		Lobby.Call(screen, "BN_ConfirmOK");
+		GameWeb.RunUntil(() => false, 30);
+
+		Lobby.AssertNoErrors();
+		Assert.Null(GameWeb.LastRequest("CharacterNameChange"));
+		Assert.Equal("hero", NGCCharacterMgr.Instance.ChaInfo.Name);
+		Assert.True(BSModalDlgMgr.root.m_EntityArray[0].gameObject.activeSelf);
+	}
+
 	[Fact]
 	public void CharacterInfo_ChangeComment_SendsCommentAndReplySetsCommentAndGold()
 	{
@@ -95,7 +173,7 @@ static class Lobby
 		ComNGCApp.root = appGo.AddComponent<ComNGCApp>();
 		BSModalDlgMgr.root = Build<BSModalDlgMgr>("modal");
 		BSModalDlgPanel dlg = Build<BSModalDlgPanel>("BSModalDlgPanel");
-		BSModalDlgMgr.root.m_EntityArray = new UI_BaseEntity[] { dlg };
+		BSModalDlgMgr.root.m_EntityArray = new UI_BaseEntity[] { dlg, Build<UIQuestCompletePanel>("UIQuestCompletePanel") };
 		Call(BSModalDlgMgr.root, "init");
 		// ComNGCApp.Awake hands NGCResMgr the app's behaviour to run its loads on.
 		typeof(NGCResMgr).GetField("mono", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCResMgr.Instance, new GameObject("res").AddComponent<Host>());
@@ -104,15 +182,25 @@ static class Lobby
 		LobbyMgr.root.Texture_Loader_Icon.Init(NGCResMgr.NGC_RESOURCE_TYPE.IMG_ICON, 200);
 		// The inventory's three tabs: wearing, jinn, etc.
 		Fill(LobbyMgr.root.Inventory, 3, "m_objNew", "m_bnTap", "m_laSelectSort", "m_objSortBtns", "m_twBnSort");
+		InvenRows(LobbyMgr.root.Inventory.m_scrollView);
+		// The set-up panel: ten status lines, two active skills, six equipment icons.
+		Fill(LobbyMgr.root.Inventory.UI_SetUp, 10, "m_laStatus", "m_laStatus_Add");
+		Fill(LobbyMgr.root.Inventory.UI_SetUp, 2, "m_spSkillActive", "m_laSkillActivePoint");
+		Fill(LobbyMgr.root.Inventory.UI_SetUp, 6, "m_scIcon", "m_objTotalPoint", "m_laTotalPoint");
 
 		NGCCharacterMgr.Instance.SetGold(0);
 		typeof(NGCCharacterMgr).GetField("chaInven", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, new NGCChaInventory());
-		// The selected character, as character select leaves it (NGCChaInfo.Initialize from its web record).
-		NGCWCFWebAPICharacterVo vo = new NGCWCFWebAPICharacterVo { CharacterUID = "cha-1", Job = 1, Level = 1, Name = "hero", Comment = "" };
+		// An empty inventory of 30 slots, as the Inventory reply makes it.
+		NGCCharacterMgr.Instance.ChaInven.CreateInventory(null, 30);
+		// The selected character, as character select leaves it (NGCCharacterMgr.CreateCharacter from its web record).
+		NGCWCFWebAPICharacterVo vo = new NGCWCFWebAPICharacterVo
+		{
+			CharacterUID = "cha-1", Job = 1, Level = 1, Name = "hero", Comment = "",
+			WeaponItems = "{\"ID\":30000001,\"ItemUID\":\"w-0\"}", ArmorItems = "{\"ID\":40000001,\"ItemUID\":\"a-0\"}",
+			JinnItems = new[] { new NGCWCFWebAPICharacterVo.JinnItem { Key = 2, Value = "{\"ID\":50000001,\"ItemUID\":\"j-0\",\"StatCode\":11,\"Level\":1}" } },
+		};
 		typeof(NGCCharacterMgr).GetField("m_SelCharacter", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, vo);
-		NGCChaInfo chaInfo = new NGCChaInfo();
-		Assert.True(chaInfo.Initialize(vo, "", 0));
-		typeof(NGCCharacterMgr).GetField("chaInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, chaInfo);
+		Assert.True(NGCCharacterMgr.Instance.CreateCharacter(vo, "", 0));
 	}
 
 	// The first story map, open (the lobby's statistics name the player's last open map).
@@ -124,7 +212,22 @@ static class Lobby
 		classes.dataInfoList.Add(new DBCharacter { Class = DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR });
 		ComDBLevel levels = Table<ComDBLevel>(NGCDataMgr.DATA_TYPE._10000_Level);
 		levels.dataInfoList.Add(new DBLevel(DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR, 1) { FullExp = 100 });
-		Load(maps, Table<ComDBMapOpen>(NGCDataMgr.DATA_TYPE._11001_MapOpen), classes, levels);
+		// Weapon (item type 3), 1 star, grade 1: enchant steps 0 and 1.
+		ComDBEnchant enchants = Table<ComDBEnchant>(NGCDataMgr.DATA_TYPE._12111_Enchant);
+		enchants.dataInfoList.Add(new DBEnchant(3, 1, 1, 0) { EnchantSuccessRate = 5000, EnchantItemID = 7101, EhchantItemCnt = 1, Cost = 200, DefEnchantOpportunity = 5, P_Attack = 1000 });
+		enchants.dataInfoList.Add(new DBEnchant(3, 1, 1, 1) { EnchantSuccessRate = 4000, EnchantItemID = 7101, EhchantItemCnt = 1, Cost = 300, DefEnchantOpportunity = 5, P_Attack = 1000 });
+		// The starting weapon and armour; the weapon composes (by reward set 501) into its 2-star one.
+		ComDBEquipment equipment = Table<ComDBEquipment>(NGCDataMgr.DATA_TYPE._12110_Equipment);
+		equipment.dataInfoList.Add(new DBEquipment { ItemID = 30000001, ItemType = 3, StarGrade = 1, Grade = 1, RequiredClass = 1, UpgradeCost = 100, UpgradeRewardSetID1 = 501 });
+		equipment.dataInfoList.Add(new DBEquipment { ItemID = 30000002, ItemType = 3, StarGrade = 2, Grade = 1, RequiredClass = 1 });
+		equipment.dataInfoList.Add(new DBEquipment { ItemID = 40000001, ItemType = 4, StarGrade = 1, Grade = 1, RequiredClass = 1 });
+		// A 1-star card (jinn) of levels 1-10.
+		ComDBJinn jinns = Table<ComDBJinn>(NGCDataMgr.DATA_TYPE._12120_Jinn);
+		jinns.dataInfoList.Add(new DBJinn { ID = 50000001, ItemType = 5, StarGrade = 1, Grade = 1, ReqClass = 1, BaseLv = 1, MaxLv = 10, InputCost = 50 });
+		ComDBJinnLevelSet jinnLevels = Table<ComDBJinnLevelSet>(NGCDataMgr.DATA_TYPE._12121_JinnLevelSet);
+		for (int lv = 1; lv <= 10; lv++)
+			jinnLevels.dataInfoList.Add(new DBJinnLevelSet(1, 1, lv) { MinExp = (lv - 1) * 100, FullExp = lv * 100 });
+		Load(maps, Table<ComDBMapOpen>(NGCDataMgr.DATA_TYPE._11001_MapOpen), classes, levels, enchants, equipment, jinns, jinnLevels, Table<ComDBQuest>(NGCDataMgr.DATA_TYPE._34_Quest));
 		NGCDataMgr.Instance.DataVar.lobbyInfo.firstOpenMapList.Add(100010101);
 		Assert.True(NGCMapMgr.Instance.Initialize());
 	}
@@ -187,6 +290,14 @@ static class Lobby
 	public static void AssertNoErrors()
 	{
 		Assert.True(Errors.Count == 0, string.Join("\n----\n", Errors));
+	}
+
+	// An item list's row (its UI_InfiniteScrollItem) holds a line of four inventory slots.
+	public static void InvenRows(UI_InfiniteScrollView view)
+	{
+		Wire(view, 1);
+		UI_Inven_Line line = view.objItem.gameObject.AddComponent<UI_Inven_Line>();
+		Fill(line, 4, "m_Slot");
 	}
 
 	// Inspector arrays of `count` fresh elements.

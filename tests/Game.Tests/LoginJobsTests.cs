@@ -48,8 +48,30 @@ public class LoginJobsTests
 		return dlg;
 	}
 
+	class Host : MonoBehaviour { }
+
+	// The resource manager as ComNGCApp.Awake sets it up (once a process: later runs hand it, and its
+	// FLResourceMgr, this run's host). No asset bundles here: a set requested downloads and fails.
+	static void ResMgr()
+	{
+		Host host = new GameObject("res").AddComponent<Host>();
+		if (!NGCResMgr.Instance.IsInit)
+			Assert.True(NGCResMgr.Instance.Initialize("file://AssetBundles/", host, SolriRel.FL_RESOURCE_LOAD_TYPE.ASSET_BUNDLE, DefineSystem.NGC_HW_QUALITY.HIGH, new System.Collections.Generic.List<NGCSystemSceneInfo>()));
+		typeof(NGCResMgr).GetField("mono", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCResMgr.Instance, host);
+		typeof(SolriRel.FLResourceMgr).GetField("mono", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(SolriRel.FLResourceMgr.Instance, host);
+		while (NGCResMgr.Instance.IsDownloading) NGCResMgr.Instance.IsDownloading = false;
+	}
+
+	// The scene whose set NGCResMgr.LoadSet is downloading.
+	static bool Loading(DefineSystem.NGC_SCENE_ID scene)
+	{
+		NGCResProcSet set = NGCResMgr.Instance.GetCurrentProSet();
+		return NGCResMgr.Instance.IsDownloading && set != null && set.SceneID == scene;
+	}
+
 	// The Character scene's system data (SystemData_All_Character): levels and classes 1-3, a weapon
-	// (1001) and an armour (2001), their enchant step 0, the game variables.
+	// (30001001) and an armour (40002001), their enchant step 0; on the game variables
+	// (name length 2-12; the class carousel woman warrior, warrior, wizard), banned Hangul jamo in names.
 	static void LoadCharacterData()
 	{
 		if (!NGCDataMgr.Instance.IsInit) NGCDataMgr.Instance.Initialize();
@@ -62,19 +84,28 @@ public class LoginJobsTests
 				levels.dataInfoList.Add(new DBLevel((DefineNGCGamePlay.CHARACTER_CLASS)job, lv) { FullExp = lv * 100, HP = 100 + lv });
 		}
 		ComDBEquipment equipment = new GameObject("Equipment").AddComponent<ComDBEquipment>();
-		equipment.dataInfoList.Add(new DBEquipment { ItemID = 1001 });
-		equipment.dataInfoList.Add(new DBEquipment { ItemID = 2001 });
+		equipment.dataInfoList.Add(new DBEquipment { ItemID = 30001001 });
+		equipment.dataInfoList.Add(new DBEquipment { ItemID = 40002001 });
 		ComDBEnchant enchant = new GameObject("Enchant").AddComponent<ComDBEnchant>();
 		enchant.dataInfoList.Add(new DBEnchant(0, 0, 0, 0));
-		ComNGCDataVariable variables = new GameObject("DataVariable").AddComponent<ComNGCDataVariable>();
-		variables.dataVar.lobbyInfo.EnchantMax = 15;
+		ComDBUnicodeBanCharacters banChars = new GameObject("UnicodeBan").AddComponent<ComDBUnicodeBanCharacters>();
+		banChars.dataInfoList.Add(new DBUnicodeBanCharacters { Min = 0x3130, Max = 0x318F });
 		ComNGCDBSystemUnitCollect collect = new GameObject("SystemData").AddComponent<ComNGCDBSystemUnitCollect>();
+		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._30001_UnicodeBanCharacters, dataGO = banChars.gameObject });
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._12111_Enchant, dataGO = enchant.gameObject });
-		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._21_DataVariable, dataGO = variables.gameObject });
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._12110_Equipment, dataGO = equipment.gameObject });
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._10000_Level, dataGO = levels.gameObject });
 		collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._10001_Character, dataGO = classes.gameObject });
+		if (NGCDataMgr.Instance.DataVar == null)
+			collect.dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._21_DataVariable, dataGO = new GameObject("DataVariable").AddComponent<ComNGCDataVariable>().gameObject });
 		Assert.True(NGCDataMgr.Instance.Load(10000, collect.gameObject));
+		NGCDataVariable variables = NGCDataMgr.Instance.DataVar;
+		variables.lobbyInfo.UserCharacterName_Min = 2;
+		variables.lobbyInfo.UserCharacterName_Max = 12;
+		variables.cha.equipmentInfo.baseEquipments = new NGCDataBaseEquipment[] {
+			new NGCDataBaseEquipment { classID = DefineNGCGamePlay.CHARACTER_CLASS.WOMAN_WARRIOR, isOpen = true },
+			new NGCDataBaseEquipment { classID = DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR, isOpen = true },
+			new NGCDataBaseEquipment { classID = DefineNGCGamePlay.CHARACTER_CLASS.WIZARD, isOpen = true } };
 	}
 
 	[Fact]
@@ -102,7 +133,25 @@ public class LoginJobsTests
 	}
 
 	[Fact]
-	public void Login_GuestLogin_SendsLoginThenSignatureOfRandCode_AndSetsAccount()
+	public void Patch_CheckVersionOk_WithoutBundles_FinishesPatchAndLoadsLoadDataScene()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["CheckVersion"] = req => "{\"_msgtype\":\"CheckVersion\",\"_sid\":\"\",\"ErrorCode\":0}";
+		App().resourceLoadType = SolriRel.FL_RESOURCE_LOAD_TYPE.RESOURCE;
+		ResMgr();
+		new GameObject("login").AddComponent<BSLoginMgr>();
+		ComNGCScenePatch scene = new GameObject("patch").AddComponent<ComNGCScenePatch>();
+		scene.progressCurve = new AnimationCurve();
+
+		scene.StartPatchProcess();
+
+		Assert.True(GameWeb.RunUntil(() => Loading(DefineSystem.NGC_SCENE_ID.LOAD_DATA)));
+		Assert.False(PatchMgr.Instance.isInit);
+		GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading);
+	}
+
+	[Fact]
+	public void Login_GuestLogin_SendsLoginThenSignatureOfRandCode_SetsAccountAndLoadsCharacterScene()
 	{
 		GameWeb.Start();
 		GameWeb.Replies["Login"] = req => "{\"_msgtype\":\"Login\",\"_sid\":\"s0\",\"ErrorCode\":0,\"RandCode\":\"R7\"}";
@@ -110,38 +159,102 @@ public class LoginJobsTests
 			"{\"_msgtype\":\"ClientSignature\",\"_sid\":\"s1\",\"ErrorCode\":0,\"UID\":77,\"Gold\":10,\"Jewel\":2," +
 			"\"LastSelectedCharacterUID\":\"c1\",\"Characters\":[{\"CharacterUID\":\"c1\",\"Job\":1,\"Level\":3,\"Name\":\"a\"}]}";
 		App();
+		ResMgr();
 		BSLoginMgr login = new GameObject("login").AddComponent<BSLoginMgr>();
 		login.StartTitle();
 
 		login.BN_Start();
 
-		Assert.True(GameWeb.RunUntil(() => NGCGameDocument.Instance.UID == 77));
+		Assert.True(GameWeb.RunUntil(() => Loading(DefineSystem.NGC_SCENE_ID.CHARACTER)));
+		Assert.Equal(77L, NGCGameDocument.Instance.UID);
 		Assert.Equal("9999", GameWeb.LastRequest("Login").Value.GetProperty("UserKeyType").GetString());
 		Assert.Equal(SystemInfo.deviceUniqueIdentifier, GameWeb.LastRequest("Login").Value.GetProperty("UserKey").GetString());
 		Assert.Equal("sig:R7", GameWeb.LastRequest("ClientSignature").Value.GetProperty("Signature").GetString());
 		Assert.Equal("c1", NGCCharacterMgr.Instance.SelCharacter.CharacterUID);
+		GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading);
+	}
+
+	[Fact]
+	public void Logout_FromLobby_ClearsSessionAndInventoryAndLoadsLoginScene()
+	{
+		GameWeb.Start();
+		App();
+		ResMgr();
+		NGCGameDocument.Instance.SID = "s9";
+		NGCCharacterMgr.Instance.ChaInven.CreateInventory(new NGCItem[0], 40);
+		GameObject lobbyGo = new GameObject("lobby");
+		lobbyGo.SetActive(false);
+
+		lobbyGo.AddComponent<LobbyMgr>().BN_GoToLoginScene();	// UI_Option.LogOut
+
+		Assert.True(GameWeb.RunUntil(() => Loading(DefineSystem.NGC_SCENE_ID.LOGIN)));
+		Assert.Equal("", NGCGameDocument.Instance.SID);
+		Assert.False(NGCCharacterMgr.Instance.ChaInven.IsInit);
+		GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading);
+		// The logout cleared the map list; later runs' lobby has it back, as the next login would.
+		if (NGCDataMgr.Instance.DBNMapListB != null) NGCMapMgr.Instance.Initialize();
+	}
+
+	// The character select panel prefab: three class slots and the labels, buttons and nickname
+	// input it drives.
+	static UICharSelPanel CharSelPanel()
+	{
+		UICharSelPanel panel = new GameObject("charSel").AddComponent<UICharSelPanel>();
+		panel.m_ClassImg = new UISprite[3];
+		panel.m_LockImg = new UISprite[3];
+		for (int i = 0; i < 3; ++i)
+		{
+			panel.m_ClassImg[i] = new GameObject("class" + i).AddComponent<UISprite>();
+			panel.m_LockImg[i] = new GameObject("lock" + i).AddComponent<UISprite>();
+		}
+		panel.m_ClassOnImgName = new string[] { "on0", "on1", "on2" };
+		panel.m_ClassOffImgName = new string[] { "off0", "off1", "off2" };
+		panel.m_ClassName = new GameObject("name").AddComponent<UILabel>();
+		panel.m_ClassDescription = new GameObject("desc").AddComponent<UILabel>();
+		panel.m_Nickname = new GameObject("nick").AddComponent<UILabel>();
+		panel.m_Level = new GameObject("level").AddComponent<UILabel>();
+		panel.m_Score = new GameObject("score").AddComponent<UILabel>();
+		panel.m_InfoClassName = new GameObject("infoName").AddComponent<UILabel>();
+		panel.m_InfoClassDescription = new GameObject("infoDesc").AddComponent<UILabel>();
+		panel.m_NicknameObject = new GameObject("nicknameInput");
+		panel.m_NicknameObject.SetActive(false);
+		panel.m_InputNickname = panel.m_NicknameObject.AddComponent<UILabel>();
+		panel.m_InputNotice = new GameObject("notice").AddComponent<UILabel>();
+		panel.m_CameraObject = new GameObject("camera");
+		panel.m_BtnSelect = new GameObject("select");
+		panel.m_BtnBuy = new GameObject("buy");
+		panel.m_BtnBegin = new GameObject("begin");
+		return panel;
 	}
 
 	// A character's worn weapon and armour, as the server sends them (JSON strings).
-	const string Gear = "\"WeaponItems\":\"{\\\"ID\\\":1001,\\\"ItemUID\\\":\\\"w1\\\"}\",\"ArmorItems\":\"{\\\"ID\\\":2001,\\\"ItemUID\\\":\\\"a1\\\"}\"";
+	const string WeaponJson = "{\"ID\":30001001,\"ItemUID\":\"w1\"}";
+	const string ArmorJson = "{\"ID\":40002001,\"ItemUID\":\"a1\"}";
+	const string Gear = "\"WeaponItems\":\"{\\\"ID\\\":30001001,\\\"ItemUID\\\":\\\"w1\\\"}\",\"ArmorItems\":\"{\\\"ID\\\":40002001,\\\"ItemUID\\\":\\\"a1\\\"}\"";
 
 	[Fact]
-	public void SelectCharacter_SendsCharacterUID_EntersGameThenFetchesCollectionBookAndPurchaseKey()
+	public void SelectCharacter_OnCreatedSlot_SendsCharacterUID_EntersGameThenFetchesCollectionBookAndPurchaseKey()
 	{
 		GameWeb.Start();
 		GameWeb.Replies["SelectCharacter"] = req =>
 			"{\"_msgtype\":\"SelectCharacter\",\"_sid\":\"s4\",\"ErrorCode\":0,\"UID\":88,\"Gold\":5," +
 			"\"LastSelectedCharacterUID\":\"c2\",\"Characters\":[{\"CharacterUID\":\"c1\",\"Job\":1,\"Level\":4,\"Name\":\"a\"}," +
-			"{\"CharacterUID\":\"c2\",\"Job\":2,\"Level\":6,\"Name\":\"b\"," + Gear + "}]," +
+			"{\"CharacterUID\":\"c2\",\"Job\":1,\"Level\":6,\"Name\":\"b\"," + Gear + "}]," +
 			"\"GuildUID\":\"g9\",\"GuildImageVersion\":2,\"EnchantSkillList\":[]}";
 		GameWeb.Replies["CollectionBook"] = req => "{\"_msgtype\":\"CollectionBook\",\"_sid\":\"s5\",\"ErrorCode\":0,\"CollectionBook\":[]}";
 		GameWeb.Replies["PurchaseSet"] = req => "{\"_msgtype\":\"PurchaseSet\",\"_sid\":\"s6\",\"ErrorCode\":0,\"version\":4,\"api_key\":\"QUJD\"}";
 		App().useIAB = false;
 		PlayerPrefs.DeleteKey(DefineSystem.GOOGLE_PUBLIC_KEY_VERSION_PLAYERPREFS_KEY);
 		LoadCharacterData();
+		NGCCharacterMgr.Instance.MyCharacterList = new NGCWCFWebAPICharacterVo[] {
+			new NGCWCFWebAPICharacterVo { CharacterUID = "c1", Job = 2, Level = 4, Name = "a", WeaponItems = WeaponJson, ArmorItems = ArmorJson, JinnItems = new NGCWCFWebAPICharacterVo.JinnItem[0] },
+			new NGCWCFWebAPICharacterVo { CharacterUID = "c2", Job = 1, Level = 6, Name = "b", WeaponItems = WeaponJson, ArmorItems = ArmorJson, JinnItems = new NGCWCFWebAPICharacterVo.JinnItem[0] } };
+		UICharSelPanel panel = CharSelPanel();
+		panel.Startup();	// the warrior's slot (created: c2) is shown first
+		Assert.Equal("b", panel.m_Nickname.text);
+		Assert.True(panel.m_BtnSelect.activeSelf);
 
-		// UICharSelPanel.OnSelect on a created character's slot.
-		NGCWCFWebMgr.Instance.Process(new NGCWCFWebCharacterSelect("c2"), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.CHARACTER_SELECT);
+		panel.OnSelect();
 
 		Assert.True(GameWeb.RunUntil(() => PlayerPrefs.GetInt(DefineSystem.GOOGLE_PUBLIC_KEY_VERSION_PLAYERPREFS_KEY) == 4));
 		Assert.Equal("c2", GameWeb.LastRequest("SelectCharacter").Value.GetProperty("characterUID").GetString());
@@ -152,15 +265,46 @@ public class LoginJobsTests
 	}
 
 	[Fact]
+	public void CreateCharacter_FreeClassNickname_SendsJobAndName_AndEntersWithNewCharacter()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["CreateCharacter"] = req =>
+			"{\"_msgtype\":\"CreateCharacter\",\"_sid\":\"s9\",\"ErrorCode\":0,\"UID\":90,\"Gold\":7," +
+			"\"LastSelectedCharacterUID\":\"c3\",\"Characters\":[{\"CharacterUID\":\"c3\",\"Job\":1,\"Level\":1,\"Name\":\"Hero\"," + Gear + "}]," +
+			"\"GuildUID\":\"\",\"GuildImageVersion\":0,\"EnchantSkillList\":[]}";
+		GameWeb.Replies["CollectionBook"] = req => "{\"_msgtype\":\"CollectionBook\",\"_sid\":\"s10\",\"ErrorCode\":0,\"CollectionBook\":[]}";
+		GameWeb.Replies["PurchaseSet"] = req => "{\"_msgtype\":\"PurchaseSet\",\"_sid\":\"s11\",\"ErrorCode\":0,\"version\":5,\"api_key\":\"QUJD\"}";
+		App().useIAB = false;
+		PlayerPrefs.DeleteKey(DefineSystem.GOOGLE_PUBLIC_KEY_VERSION_PLAYERPREFS_KEY);
+		LoadCharacterData();
+		NGCCharacterMgr.Instance.MyCharacterList = new NGCWCFWebAPICharacterVo[0];
+		UICharSelPanel panel = CharSelPanel();
+		panel.Startup();
+
+		panel.OnSelect();	// "begin" on the free class: the nickname input opens
+		Assert.True(panel.m_NicknameObject.activeSelf);
+		panel.m_InputNickname.text = " Hero ";
+		panel.OnAccept_Nickname();
+
+		Assert.True(GameWeb.RunUntil(() => PlayerPrefs.GetInt(DefineSystem.GOOGLE_PUBLIC_KEY_VERSION_PLAYERPREFS_KEY) == 5));
+		Assert.Equal(1, GameWeb.LastRequest("CreateCharacter").Value.GetProperty("JobCode").GetInt32());
+		Assert.Equal("Hero", GameWeb.LastRequest("CreateCharacter").Value.GetProperty("Name").GetString());
+		Assert.Equal(0, GameWeb.LastRequest("CreateCharacter").Value.GetProperty("ProductID").GetInt32());
+		Assert.Equal("c3", NGCCharacterMgr.Instance.SelCharacter.CharacterUID);
+		Assert.Equal("Hero", NGCCharacterMgr.Instance.ChaInfo.Name);
+	}
+
+	[Fact]
 	public void Lobby_Enter_WithoutInventoryFetchesInventoryThenEntersLobbyWithGuild()
 	{
 		GameWeb.Start();
 		GameWeb.Replies["Inventory"] = req => "{\"_msgtype\":\"Inventory\",\"_sid\":\"s7\",\"ErrorCode\":0,\"Items\":[],\"MaxInventorySlotCount\":40}";
 		GameWeb.Replies["EnterLobby"] = req => "{\"_msgtype\":\"EnterLobby\",\"_sid\":\"s8\",\"ErrorCode\":0}";
-		App().ClearGameData(true);	// as the login scene does
+		App();
+		NGCCharacterMgr.Instance.ChaInven.Clear();	// no inventory yet (the login scene's ClearGameData)
 		LoadCharacterData();
 		NGCGameDocument.Instance.ImmediatelyLoginChat = false;
-		NGCCharacterMgr.Instance.CreateCharacter(new NGCWCFWebAPICharacterVo { CharacterUID = "c1", Job = 1, Level = 3, Name = "a", WeaponItems = "{\"ID\":1001,\"ItemUID\":\"w1\"}", ArmorItems = "{\"ID\":2001,\"ItemUID\":\"a1\"}" }, "g5", 1);
+		NGCCharacterMgr.Instance.CreateCharacter(new NGCWCFWebAPICharacterVo { CharacterUID = "c1", Job = 1, Level = 3, Name = "a", WeaponItems = WeaponJson, ArmorItems = ArmorJson }, "g5", 1);
 
 		new GameObject("lobby").AddComponent<LobbyMgr>();
 
@@ -172,7 +316,7 @@ public class LoginJobsTests
 	}
 
 	[Fact]
-	public void Attendance_AfterPurchaseKeySync_SendsAttendanceAndKeepsStamps()
+	public void Attendance_AfterPurchaseKeySync_KeepsStampsAndLoadsLobby()
 	{
 		GameWeb.Start();
 		PlayerPrefs.DeleteKey(DefineSystem.GOOGLE_PUBLIC_KEY_PLAYERPREFS_KEY);
@@ -182,12 +326,16 @@ public class LoginJobsTests
 		GameWeb.Replies["Attendance"] = req =>
 			"{\"_msgtype\":\"Attendance\",\"_sid\":\"s3\",\"ErrorCode\":0,\"Attendance\":{\"AttendBoard\":2,\"AttendCount\":5,\"UserGradeType\":1}}";
 		App().useIAB = true;
+		ResMgr();
+		TutorialMgr.Instance.init();	// as ComNGCApp.Start: no tutorial step open
 
 		IFunWebProcEnchantSkillInfo.GoNext();
 
-		Assert.True(GameWeb.RunUntil(() => NGCGameDocument.Instance.AttendanceData != null && NGCGameDocument.Instance.AttendanceData.AttendCount == 5));
+		Assert.True(GameWeb.RunUntil(() => Loading(DefineSystem.NGC_SCENE_ID.LOBBY)));
+		Assert.Equal(5, NGCGameDocument.Instance.AttendanceData.AttendCount);
 		Assert.Equal(3, PlayerPrefs.GetInt(DefineSystem.GOOGLE_PUBLIC_KEY_VERSION_PLAYERPREFS_KEY));
 		Assert.NotNull(GameWeb.LastRequest("Attendance"));
+		GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading);
 	}
 
 	[Fact]
