@@ -585,8 +585,6 @@ public class DefineNGCGamePlay
 		CASH_BUFF,	// 4
 		RESULT,		// 5
 		END,
-		GLOBAL_BUFF = BUFF, // NGCUnitStatus holds one slot each for DEFAULT..RESULT
-		EQUIP_SET_STATUS = EQUIP_ITEM,
 	}
 
 	// 패킷 타입
