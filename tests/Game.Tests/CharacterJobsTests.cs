@@ -165,7 +165,8 @@ static class Lobby
 		if (NGCDataMgr.Instance.DataVar == null)
 			typeof(NGCDataMgr).GetField("dataVar", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCDataMgr.Instance, new NGCDataVariable());
 
-		if (NGCDataMgr.Instance.DBNMapListB == null) World();
+		// Other tests load tables of their own: the lobby's are read in anew each time.
+		World();
 		NGCDataMgr.Instance.DataVar.itemNameColor.ItemColor = new Color[] { Color.white };
 
 		GameObject appGo = new GameObject("app");
@@ -228,7 +229,8 @@ static class Lobby
 		for (int lv = 1; lv <= 10; lv++)
 			jinnLevels.dataInfoList.Add(new DBJinnLevelSet(1, 1, lv) { MinExp = (lv - 1) * 100, FullExp = lv * 100 });
 		Load(maps, Table<ComDBMapOpen>(NGCDataMgr.DATA_TYPE._11001_MapOpen), classes, levels, enchants, equipment, jinns, jinnLevels, Table<ComDBQuest>(NGCDataMgr.DATA_TYPE._34_Quest));
-		NGCDataMgr.Instance.DataVar.lobbyInfo.firstOpenMapList.Add(100010101);
+		if (!NGCDataMgr.Instance.DataVar.lobbyInfo.firstOpenMapList.Contains(100010101))
+			NGCDataMgr.Instance.DataVar.lobbyInfo.firstOpenMapList.Add(100010101);
 		Assert.True(NGCMapMgr.Instance.Initialize());
 	}
 
