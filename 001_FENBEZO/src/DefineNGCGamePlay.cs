@@ -988,7 +988,7 @@ public class DefineNGCGamePlay
 		FRIEND	 = 0,
 		REQUEST,
 		RECOMMEND,
-		RESPONSE,	// 수락 대기 목록
+		RESPONSE = RECOMMEND,	// 요청을 보낸 상대: 이 버전은 추천 목록에 둔다
 		END
 	}
 

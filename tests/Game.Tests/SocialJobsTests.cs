@@ -240,62 +240,131 @@ public class SocialJobsTests
 		Assert.Equal(SolriRel.FLLocalizeMgr.Instance.Find(212910019, new object[] { "Knights" }), dialog.labelContent.text);
 	}
 
-	// Job 19, inviting: a listed player's request button asks first; a player already among the
-	// friends gets the game's refusal, another is invited (InviteFriend) once the player says OK.
+	// A friend list item as the UI_Friend prefab holds it.
+	static UI_ListItem_Friend FriendItem(string name, Transform parent)
+	{
+		UI_ListItem_Friend item = new GameObject(name).AddComponent<UI_ListItem_Friend>();
+		item.transform.parent = parent;
+		item.m_spLastPlay = new GameObject("lastPlay").AddComponent<UISprite>();
+		item.m_imgNew = new GameObject("new");
+		item.m_laUserName = new GameObject("name").AddComponent<UILabel>();
+		item.m_laCharacterLv = new GameObject("level").AddComponent<UILabel>();
+		item.m_laFame = new GameObject("fame").AddComponent<UILabel>();
+		item.m_laLastPlayTime = new GameObject("lastPlayTime").AddComponent<UILabel>();
+		item.rootMyFriend = new GameObject("myFriend");
+		item.rootRequest = new GameObject("request");
+		item.rootRecommend = new GameObject("recommend");
+		item.m_texGuildSymbol = new GameObject("guild").AddComponent<UI_Guild_Symbol>();
+		foreach (Component part in new Component[] { item.m_spLastPlay, item.m_laUserName, item.m_laCharacterLv, item.m_laFame, item.m_laLastPlayTime, item.m_texGuildSymbol })
+			part.transform.parent = item.transform;
+		foreach (GameObject part in new GameObject[] { item.m_imgNew, item.rootMyFriend, item.rootRequest, item.rootRecommend })
+			part.transform.parent = item.transform;
+		return item;
+	}
+
+	// The lobby's friend button: LobbyMgr.LoadCompleteFriend makes the screen from the UI_Friend prefab
+	// and shows its friend tab once FriendList (and PendingInviteList) answer.
+	static UI_Friend OpenFriendScreen()
+	{
+		GameObject lobbyGO = new GameObject("lobby");
+		lobbyGO.SetActive(false);
+		LobbyMgr.root = lobbyGO.AddComponent<LobbyMgr>();
+		LobbyMgr.root.UI_Main = new GameObject("main").AddComponent<UI_LobbyMain>();
+		GameObject prefab = new GameObject("UI_Friend");
+		prefab.SetActive(false);
+		UI_Friend screen = prefab.AddComponent<UI_Friend>();
+		screen.m_objView = new GameObject("view");
+		screen.m_objView.transform.parent = prefab.transform;
+		screen.m_objView.AddComponent<UIScrollView>();
+		screen.Item = FriendItem("item", screen.m_objView.transform);
+		screen.FindItem = FriendItem("findItem", screen.m_objView.transform);
+		screen.m_laFriendCnt = new GameObject("friendCnt").AddComponent<UILabel>();
+		screen.m_laEmpty = new GameObject("empty").AddComponent<UILabel>();
+		screen.m_Input = new GameObject("input").AddComponent<UIInput>();
+		foreach (Component part in new Component[] { screen.m_laFriendCnt, screen.m_laEmpty, screen.m_Input })
+			part.transform.parent = prefab.transform;
+		for (int i = 0; i < 3; i++)
+		{
+			screen.m_bnFriendType[i] = new GameObject("tab").AddComponent<UI_SelectButton>();
+			screen.m_bnFriendType[i].transform.parent = prefab.transform;
+			screen.m_imgNew[i] = new GameObject("tabNew");
+			screen.m_imgNew[i].transform.parent = prefab.transform;
+		}
+
+		LobbyMgr.root.LoadCompleteFriend(null, new SolriRel.FLAssetBundleInfo(SolriRel.FL_ASSET_TYPE.PREFAB, "UI_Friend", prefab));
+
+		Assert.True(GameWeb.RunUntil(() => LobbyMgr.root.UI_Friend != null && LobbyMgr.root.UI_Friend.gameObject.activeSelf));
+		return LobbyMgr.root.UI_Friend;
+	}
+
+	// Job 19, inviting, on the friend screen's recommend tab: a search shows the found player; his
+	// request button gets the game's refusal, as he is a friend already. A recommended player's request
+	// button asks first and, once the player says OK, invites him (InviteFriend), which takes him off
+	// the recommend list.
 	[Fact]
 	public void Friends_Invite_AsksThenSendsInviteFriend_RefusesExistingFriend()
 	{
 		GameWeb.Start();
+		GameWeb.Replies["FriendList"] = req => "{\"_msgtype\":\"FriendList\",\"ErrorCode\":0,\"Friends\":[{\"CharacterUID\":\"f1\",\"Name\":\"Ara\"}]}";
+		GameWeb.Replies["PendingInviteList"] = req => "{\"_msgtype\":\"PendingInviteList\",\"ErrorCode\":0,\"Friends\":[]}";
+		GameWeb.Replies["RecommendFriend"] = req => "{\"_msgtype\":\"RecommendFriend\",\"ErrorCode\":0,\"Friends\":[{\"CharacterUID\":\"r9\",\"Name\":\"Rin\"}]}";
+		GameWeb.Replies["SearchFriend"] = req => "{\"_msgtype\":\"SearchFriend\",\"ErrorCode\":0,\"FriendInfo\":{\"CharacterUID\":\"f1\",\"Name\":\"Ara\"}}";
 		GameWeb.Replies["InviteFriend"] = req => "{\"_msgtype\":\"InviteFriend\",\"ErrorCode\":0}";
 		JobScreens.App();
 		BSModalDlgPanel dialog = JobScreens.Dialogs();
 		JobScreens.Character();
 		JobScreens.StatisticsData();
-		LobbyMgr.root = null;
-		NGCWCFWebAPIFriendVo known = new NGCWCFWebAPIFriendVo();
-		known.CharacterUID = "f1";
-		NGCCharacterMgr.Instance.ChaFriend.SetList(DefineNGCGamePlay.FRIEND_TYPE.FRIEND, new NGCWCFWebAPIFriendVo[] { known });
-		NGCWCFWebAPIFriendVo stranger = new NGCWCFWebAPIFriendVo();
-		stranger.CharacterUID = "r9";
-		UI_ListItem_Friend item = new GameObject("friendItem").AddComponent<UI_ListItem_Friend>();
+		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Max = 12;
+		UI_Friend screen = OpenFriendScreen();
+		screen.BN_Tap_Recommend();
+		Assert.True(GameWeb.RunUntil(() => screen.Item.Info != null && screen.Item.Info.UID == "r9"));
 
-		item.Info = new NGCFriendData(known);
-		item.BN_Request();
+		screen.m_Input.value = "Ara";
+		screen.BN_Search();
+		Assert.True(GameWeb.RunUntil(() => screen.FindItem.gameObject.activeSelf));
+		Assert.Equal("Ara", GameWeb.LastRequest("SearchFriend").Value.GetProperty("FriendCharacterName").GetString());
+		Assert.Equal("Ara", screen.FindItem.m_laUserName.text);
+		Assert.True(screen.FindItem.rootRecommend.activeSelf);
+
+		screen.FindItem.BN_Request();
 		Assert.True(dialog.gameObject.activeSelf);
 		Assert.Equal(SolriRel.FLLocalizeMgr.Instance.Find(112800016), dialog.labelContent.text);
 		Assert.False(dialog.obBN_Cancel.activeSelf);
 		dialog.BN_Ok();
 
-		item.Info = new NGCFriendData(stranger);
-		item.BN_Request();
+		screen.Item.BN_Request();
 		Assert.True(dialog.obBN_Cancel.activeSelf);
 		dialog.BN_Ok();
 
-		Assert.True(GameWeb.RunUntil(() => GameWeb.LastRequest("InviteFriend") != null));
+		Assert.True(GameWeb.RunUntil(() => !screen.Item.gameObject.activeSelf));
 		Assert.Equal("r9", GameWeb.LastRequest("InviteFriend").Value.GetProperty("FriendCharacterUID").GetString());
 		Assert.Single(GameWeb.Requests, r => r.Item1 == "InviteFriend");
+		Assert.Empty(NGCCharacterMgr.Instance.ChaFriend.GetList(DefineNGCGamePlay.FRIEND_TYPE.RECOMMEND));
+		Assert.False(screen.FindItem.gameObject.activeSelf);
 	}
 
 	// Job 19: the friend screen's list tab asks FriendList, which chains PendingInviteList; both
-	// lists land in the character's friend data, then the screen's callback runs.
+	// lists land in the character's friend data, then the screen shows the friends.
 	[Fact]
-	public void Friends_List_LoadsFriendsAndPendingInvites_ThenCallsBack()
+	public void Friends_List_LoadsFriendsAndPendingInvites_ThenShowsFriends()
 	{
 		GameWeb.Start();
 		GameWeb.Replies["FriendList"] = req => "{\"_msgtype\":\"FriendList\",\"ErrorCode\":0,\"Friends\":[" +
 			"{\"CharacterUID\":\"f1\",\"Name\":\"Ara\",\"Level\":12,\"Fame\":300},{\"CharacterUID\":\"f2\",\"Name\":\"Bo\",\"Level\":7}]}";
 		GameWeb.Replies["PendingInviteList"] = req => "{\"_msgtype\":\"PendingInviteList\",\"ErrorCode\":0,\"Friends\":[" +
 			"{\"CharacterUID\":\"p1\",\"Name\":\"Cy\",\"Level\":3,\"IsNew\":true}]}";
-		bool shown = false;
+		JobScreens.App();
+		JobScreens.Dialogs();
 
-		NGCWCFWebMgr.Instance.Process(new NGCWCFWebFriendList(() => shown = true), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.FRIEND_LIST);
+		UI_Friend screen = OpenFriendScreen();
 
-		Assert.True(GameWeb.RunUntil(() => shown));
 		NGCFriendData[] friends = NGCCharacterMgr.Instance.ChaFriend.GetList(DefineNGCGamePlay.FRIEND_TYPE.FRIEND);
 		Assert.Equal(2, friends.Length);
 		Assert.Contains(friends, f => f.UID == "f1" && f.f_nic == "Ara" && f.f_level == 12);
 		NGCFriendData[] pending = NGCCharacterMgr.Instance.ChaFriend.GetList(DefineNGCGamePlay.FRIEND_TYPE.REQUEST);
 		Assert.Single(pending);
 		Assert.Equal("p1", pending[0].UID);
+		Assert.Equal("Ara", screen.Item.m_laUserName.text);
+		Assert.True(screen.Item.rootMyFriend.activeSelf);
 	}
 }
