@@ -26,6 +26,10 @@ public class NGCWCFWebCheckSignature : FLWCFWeb
 		if (SetData(this, resultText) == false)
 			return;
 
+		// 게임 서버 로그인 성공: 플랫폼 로그인 진행과 계정 연동 모드를 끝낸다.
+		if (ComNGCApp.root.useWELVIVIK)
+			NPAccountMgr.Instance.SuccessLogin();
+
 		// 인증이 끝나면 캐릭터 선택 화면으로
 		if (NGCCharacterMgr.Instance.MyCharacterList == null)
 		{

@@ -89,7 +89,7 @@ public class UI_ChaInfo : MonoBehaviour
 		
 		m_spPortrait.spriteName = DefineNGCGamePlay.GET_CLASS_ICON_NAME((DefineNGCGamePlay.CHARACTER_CLASS)NGCFriendMgr.Instance.FriendVo.Job);
 
-		SetWearItems();	// UI에 착용 중인 아이템 표식
+		SetWearItems(NGCFriendMgr.Instance.FriendEquip);	// UI에 착용 중인 아이템 표식
 		
 		// Stat Info
 		NGCStatus stAll = new NGCStatus();
@@ -104,13 +104,13 @@ public class UI_ChaInfo : MonoBehaviour
 		TimeCallBackMgr.Instance.setProcessByFrame(3, this.ShowFriendInfo_After);
 	}
 	
-	void SetWearItems()
+	void SetWearItems(NGCChaEquip equip)
 	{
-		wearItems[0].SetData(NGCFriendMgr.Instance.FriendEquip.Weapon);
-		wearItems[1].SetData(NGCFriendMgr.Instance.FriendEquip.Armor);
-		wearItems[2].SetData(NGCFriendMgr.Instance.FriendEquip.GetJinn(DefineNGCGamePlay.EQUIP_JINN_TYPE.MAIN));
-		wearItems[3].SetData(NGCFriendMgr.Instance.FriendEquip.GetJinn(DefineNGCGamePlay.EQUIP_JINN_TYPE.SUB_1));
-		wearItems[4].SetData(NGCFriendMgr.Instance.FriendEquip.GetJinn(DefineNGCGamePlay.EQUIP_JINN_TYPE.SUB_2));
+		wearItems[0].SetData(equip.Weapon);
+		wearItems[1].SetData(equip.Armor);
+		wearItems[2].SetData(equip.GetJinn(DefineNGCGamePlay.EQUIP_JINN_TYPE.MAIN));
+		wearItems[3].SetData(equip.GetJinn(DefineNGCGamePlay.EQUIP_JINN_TYPE.SUB_1));
+		wearItems[4].SetData(equip.GetJinn(DefineNGCGamePlay.EQUIP_JINN_TYPE.SUB_2));
 	}
 
 	public void SetGuildinfo(NGCWCFWebDataGuild_Info info)
@@ -228,9 +228,86 @@ public class UI_ChaInfo : MonoBehaviour
 	
 	public void ShowMyInfo()
 	{
+		LobbyMgr.root.Show_Lobby_BtnUI(false);
+		LobbyMgr.root.Show_Lobby_TopUI(false);
+		if(m_objMyInfo != null)
+		{
+			m_objMyInfo.SetActive(true);
+		}
+		
+		NGCChaInfo chaInfo = NGCCharacterMgr.Instance.ChaInfo;
+		m_laName.text = chaInfo.Name;
+		m_laComment.text = chaInfo.Comment;
+		m_laLv.text = chaInfo.Level.ToString();
+			
+		m_spExp.fillAmount = chaInfo.GetExpAmountNextLevelUp();
+		m_laExp.text = string.Format("{0:F2}%", m_spExp.fillAmount * 100F);
+		
+		m_spPortrait.spriteName = DefineNGCGamePlay.GET_CLASS_ICON_NAME(chaInfo.Class);
+
+		SetWearItems(NGCCharacterMgr.Instance.ChaEquip);	// UI에 착용 중인 아이템 표식
+		
+		// Stat Info
+		NGCStatus stAll = new NGCStatus();
+		chaInfo.UnitStatus.GetUIStatus(stAll);
+		
+		NGCStatus stDefault = new NGCStatus();
+		chaInfo.UnitStatus.GetUIDefaultStatus(stDefault);
+
+		UpdateState(stAll, stDefault);
+		gameObject.SetActive(true);
 	}
 	
 	void UpdateState(NGCStatus stAll, NGCStatus stDefault)
 	{
+		int iPointTotal = System.Convert.ToInt32( stAll.GetValue(DefineNGCGamePlay.STATUS_TYPE.PHYSICAL_ATTACK) );
+		int iPointDefault = System.Convert.ToInt32( stDefault.GetValue(DefineNGCGamePlay.STATUS_TYPE.PHYSICAL_ATTACK) );
+		m_laStatus[0].text = iPointDefault.ToString();
+		m_laStatus_Add[0].text = "(+"+(iPointTotal-iPointDefault)+")";
+		
+		iPointTotal = System.Convert.ToInt32( stAll.GetValue(DefineNGCGamePlay.STATUS_TYPE.PHYSICAL_DEFENSE) );
+		iPointDefault = System.Convert.ToInt32( stDefault.GetValue(DefineNGCGamePlay.STATUS_TYPE.PHYSICAL_DEFENSE) );
+		m_laStatus[1].text = iPointDefault.ToString();
+		m_laStatus_Add[1].text = "(+"+(iPointTotal-iPointDefault)+")";
+		
+		iPointTotal = stAll.GetValue(DefineNGCGamePlay.STATUS_TYPE.HP);
+		iPointDefault = stDefault.GetValue(DefineNGCGamePlay.STATUS_TYPE.HP);
+		m_laStatus[2].text = iPointDefault.ToString();
+		m_laStatus_Add[2].text = "(+"+(iPointTotal-iPointDefault)+")";
+		
+		iPointTotal = (int)SolriRel.MyMath.Rounding( stAll.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.CRITICAL_PROBABILITY_PER), 0 );
+		iPointDefault = (int)SolriRel.MyMath.Rounding( stDefault.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.CRITICAL_PROBABILITY_PER), 0 );
+		m_laStatus[3].text = iPointDefault.ToString()+"%";
+		m_laStatus_Add[3].text = "(+"+(iPointTotal-iPointDefault)+"%)";
+		
+		iPointTotal = (int)SolriRel.MyMath.Rounding( stAll.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.ATTACK_SPEED_PER), 0 );
+		iPointDefault = (int)SolriRel.MyMath.Rounding( stDefault.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.ATTACK_SPEED_PER), 0 );
+		m_laStatus[4].text = iPointDefault.ToString()+"%";
+		m_laStatus_Add[4].text = "(+"+(iPointTotal-iPointDefault)+"%)";
+		
+		iPointTotal = (int)SolriRel.MyMath.Rounding( stAll.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.MOVE_SPEED_PER), 0 );
+		iPointDefault = (int)SolriRel.MyMath.Rounding( stDefault.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.MOVE_SPEED_PER), 0 );
+		m_laStatus[5].text = iPointDefault.ToString()+"%";
+		m_laStatus_Add[5].text = "(+"+(iPointTotal-iPointDefault)+"%)";
+		
+		iPointTotal = (int)SolriRel.MyMath.Rounding( stAll.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.DECREASE_SKILL_COOL_TIME_PER), 0 );
+		iPointDefault = (int)SolriRel.MyMath.Rounding( stDefault.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.DECREASE_SKILL_COOL_TIME_PER), 0 );
+		m_laStatus[6].text = iPointDefault.ToString()+"%";
+		m_laStatus_Add[6].text = "(+"+(iPointTotal-iPointDefault)+"%)";
+		
+		iPointTotal = (int)SolriRel.MyMath.Rounding( stAll.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.RESTORE_LIFE_PER_SECOND_PER), 0 );
+		iPointDefault = (int)SolriRel.MyMath.Rounding( stDefault.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.RESTORE_LIFE_PER_SECOND_PER), 0 );
+		m_laStatus[7].text = iPointDefault.ToString()+"%";
+		m_laStatus_Add[7].text = "(+"+(iPointTotal-iPointDefault)+"%)";
+		
+		iPointTotal = (int)SolriRel.MyMath.Rounding( stAll.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.AWAKE_ADD_ABSORB_RATE_PER), 0 );
+		iPointDefault = (int)SolriRel.MyMath.Rounding( stDefault.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.AWAKE_ADD_ABSORB_RATE_PER), 0 );
+		m_laStatus[8].text = iPointDefault.ToString()+"%";
+		m_laStatus_Add[8].text = "(+"+(iPointTotal-iPointDefault)+"%)";
+		
+		iPointTotal = (int)SolriRel.MyMath.Rounding( stAll.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.CRITICAL_ABSORB_LIFE_PER), 0 );
+		iPointDefault = (int)SolriRel.MyMath.Rounding( stDefault.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.CRITICAL_ABSORB_LIFE_PER), 0 );
+		m_laStatus[9].text = iPointDefault.ToString()+"%";
+		m_laStatus_Add[9].text = "(+"+(iPointTotal-iPointDefault)+"%)";
 	}
 }

@@ -136,6 +136,23 @@ public class CharacterJobsTests
 		Assert.Equal("hello all", GameWeb.LastRequest("CharacterCommentChange").Value.GetProperty("Comment").GetString());
 		Assert.Equal("hello all", NGCCharacterMgr.Instance.ChaInfo.Comment);
 		Assert.Contains("4,321", Lobby.Field<UILabel>(LobbyMgr.root.UI_Main, "m_laGold").text);
+
+		// "My info" shows the player with the new comment, the worn items and the status lines.
+		UI_ChaInfo info = Lobby.Build<UI_ChaInfo>("chaInfo");
+		UI_ChaInfo.root = info;	// its Awake
+		Lobby.Fill(info, 5, "wearItems");
+		Lobby.Fill(info, 10, "m_laStatus", "m_laStatus_Add");
+		LobbyMgr.root.BN_ShowMyInfo();
+
+		Lobby.AssertNoErrors();
+		Assert.True(info.gameObject.activeSelf);
+		Assert.Equal("hero", info.m_laName.text);
+		Assert.Equal("hello all", info.m_laComment.text);
+		Assert.Equal("1", info.m_laLv.text);
+		Assert.Equal("w-0", info.wearItems[0].Icon.ItemData.ItemUID);
+		Assert.Equal("j-0", info.wearItems[2].Icon.ItemData.ItemUID);
+		Assert.Equal("(+30)", info.m_laStatus_Add[0].text);	// the weapon's attack
+		Assert.Equal("120", info.m_laStatus[2].text);	// the level's HP
 	}
 }
 
@@ -212,14 +229,14 @@ static class Lobby
 		ComDBCharacter classes = Table<ComDBCharacter>(NGCDataMgr.DATA_TYPE._10001_Character);
 		classes.dataInfoList.Add(new DBCharacter { Class = DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR });
 		ComDBLevel levels = Table<ComDBLevel>(NGCDataMgr.DATA_TYPE._10000_Level);
-		levels.dataInfoList.Add(new DBLevel(DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR, 1) { FullExp = 100 });
+		levels.dataInfoList.Add(new DBLevel(DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR, 1) { FullExp = 100, HP = 120 });
 		// Weapon (item type 3), 1 star, grade 1: enchant steps 0 and 1.
 		ComDBEnchant enchants = Table<ComDBEnchant>(NGCDataMgr.DATA_TYPE._12111_Enchant);
 		enchants.dataInfoList.Add(new DBEnchant(3, 1, 1, 0) { EnchantSuccessRate = 5000, EnchantItemID = 7101, EhchantItemCnt = 1, Cost = 200, DefEnchantOpportunity = 5, P_Attack = 1000 });
 		enchants.dataInfoList.Add(new DBEnchant(3, 1, 1, 1) { EnchantSuccessRate = 4000, EnchantItemID = 7101, EhchantItemCnt = 1, Cost = 300, DefEnchantOpportunity = 5, P_Attack = 1000 });
-		// The starting weapon and armour; the weapon composes (by reward set 501) into its 2-star one.
+		// The starting weapon (attack 30) and armour; the weapon composes (by reward set 501) into its 2-star one.
 		ComDBEquipment equipment = Table<ComDBEquipment>(NGCDataMgr.DATA_TYPE._12110_Equipment);
-		equipment.dataInfoList.Add(new DBEquipment { ItemID = 30000001, ItemType = 3, StarGrade = 1, Grade = 1, RequiredClass = 1, UpgradeCost = 100, UpgradeRewardSetID1 = 501 });
+		equipment.dataInfoList.Add(new DBEquipment { ItemID = 30000001, ItemType = 3, P_Attack_Min = 30, P_Attack_Max = 30, StarGrade = 1, Grade = 1, RequiredClass = 1, UpgradeCost = 100, UpgradeRewardSetID1 = 501 });
 		equipment.dataInfoList.Add(new DBEquipment { ItemID = 30000002, ItemType = 3, StarGrade = 2, Grade = 1, RequiredClass = 1 });
 		equipment.dataInfoList.Add(new DBEquipment { ItemID = 40000001, ItemType = 4, StarGrade = 1, Grade = 1, RequiredClass = 1 });
 		// A 1-star card (jinn) of levels 1-10.

@@ -174,23 +174,49 @@ public class LoginJobsTests
 		GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading);
 	}
 
+	// The Login scene comes up (its EnableCamera, run once its font has loaded).
+	static void LoginSceneShown()
+	{
+		GameObject sceneGo = new GameObject("loginScene");
+		sceneGo.SetActive(false);
+		Lobby.Call(sceneGo.AddComponent<ComNGCSceneLogin>(), "EnableCamera");
+	}
+
+	// With the account SDK on, as start/ sets it: an account link first, then the logout.
 	[Fact]
 	public void Logout_FromLobby_ClearsSessionAndInventoryAndLoadsLoginScene()
 	{
 		GameWeb.Start();
-		App();
+		GameWeb.Replies["Login"] = req => "{\"_msgtype\":\"Login\",\"_sid\":\"s0\",\"ErrorCode\":0,\"RandCode\":\"R7\"}";
+		GameWeb.Replies["ClientSignature"] = req => "{\"_msgtype\":\"ClientSignature\",\"_sid\":\"s1\",\"ErrorCode\":0,\"UID\":77,\"Characters\":[]}";
+		App().useWELVIVIK = true;
+		NPAccountMgr.Instance.Initialize();	// as ComNGCApp.Awake
 		ResMgr();
+		// The guest links an account (UI_Option.SyncAccount): signed in anew, the title logs in to the game server.
+		UI_Option option = new GameObject("option").AddComponent<UI_Option>();
+		Lobby.Call(option, "SyncAccount", (GameObject)null);
+		Assert.True(GameWeb.RunUntil(() => Loading(DefineSystem.NGC_SCENE_ID.LOGIN)));
+		GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading);
+		LoginSceneShown();
+		Assert.True(GameWeb.RunUntil(() => Loading(DefineSystem.NGC_SCENE_ID.CHARACTER)));
+		GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading);
 		NGCGameDocument.Instance.SID = "s9";
 		NGCCharacterMgr.Instance.ChaInven.CreateInventory(new NGCItem[0], 40);
 		GameObject lobbyGo = new GameObject("lobby");
 		lobbyGo.SetActive(false);
 
-		lobbyGo.AddComponent<LobbyMgr>().BN_GoToLoginScene();	// UI_Option.LogOut
+		LobbyMgr.root = lobbyGo.AddComponent<LobbyMgr>();
+
+		Lobby.Call(option, "LogOut", (GameObject)null);	// the SDK's logout, then LobbyMgr.BN_GoToLoginScene
 
 		Assert.True(GameWeb.RunUntil(() => Loading(DefineSystem.NGC_SCENE_ID.LOGIN)));
 		Assert.Equal("", NGCGameDocument.Instance.SID);
 		Assert.False(NGCCharacterMgr.Instance.ChaInven.IsInit);
 		GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading);
+		// The title waits for its start button: no login of its own.
+		LoginSceneShown();
+		GameWeb.RunUntil(() => false, 30);
+		Assert.Single(GameWeb.Requests, r => r.Item1 == "Login");
 		// The logout cleared the map list; later runs' lobby has it back, as the next login would.
 		if (NGCDataMgr.Instance.DBNMapListB != null) NGCMapMgr.Instance.Initialize();
 	}
@@ -338,11 +364,16 @@ public class LoginJobsTests
 		GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading);
 	}
 
-	[Fact]
-	public void ExitGame_BackButtonOnLoginScene_AsksAndOkQuits()
+	// Without the account SDK the game asks itself; with it (as start/ sets it) the SDK's ending banner
+	// asks, and its player leaves.
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void ExitGame_BackButtonOnLoginScene_AsksAndOkQuits(bool sdk)
 	{
 		GameWeb.Start();
-		App();
+		App().useWELVIVIK = sdk;
+		if (sdk) NPAccountMgr.Instance.Initialize();	// as ComNGCApp.Awake
 		BSModalSystemDlgMgr dlg = SystemDlg();
 		new GameObject("sound").AddComponent<ComLobbySound>();
 		TutorialMgr.Instance.init();	// as ComNGCApp.Start: no tutorial step open
@@ -356,9 +387,12 @@ public class LoginJobsTests
 		object backMgr = typeof(ComNGCApp).Assembly.GetType("NGCBackBtnMgr").GetProperty("Instance").GetValue(null);
 		backMgr.GetType().GetMethod("Back").Invoke(backMgr, null);
 
-		Assert.True(dlg.objDlg.activeSelf);
-		Assert.Equal("text" + (int)DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.EXIT_GAME, dlg.labelContent.text);
-		dlg.BN_Ok();
+		Assert.Equal(!sdk, dlg.objDlg.activeSelf);
+		if (!sdk)
+		{
+			Assert.Equal("text" + (int)DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.EXIT_GAME, dlg.labelContent.text);
+			dlg.BN_Ok();
+		}
 		Assert.True(GameWeb.RunUntil(() => FrameLoop.HasQuit));
 	}
 }

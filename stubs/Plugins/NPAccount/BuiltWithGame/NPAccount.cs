@@ -1,7 +1,8 @@
 // Stand-in for the platform account SDK (WELVIVIK.NPAccount): the sign-in service, not rebuilt. It signs the
 // player in as a guest of this machine and answers each request through the listener it was given, on a
-// later frame as the SDK does, so that the game's own login to its web API goes on. It has no banners,
-// notices, FAQ, SNS or Google Play games services, and no device to show a notification on.
+// later frame as the SDK does, so that the game's own login to its web API goes on. It has no banners
+// (asked for the ending banner, it answers as a player who leaves the game), notices, FAQ, SNS or Google
+// Play games services, and no device to show a notification on.
 // Built with the game, beside the SDK types it ships (src/WELVIVIK: NPResult, NPRequestTypeTag, ...).
 using System;
 using System.Collections.Generic;
@@ -130,10 +131,10 @@ namespace WELVIVIK
 			Post(() => listener.OnBannerFailed(result));
 		}
 
+		// No ending banner is shown: the player who asked for it leaves, as by the banner's exit button.
 		public void ShowEndingBanner(INPEndingBannerListener listener)
 		{
-			NPResult result = Result(NPRequestTypeTag.NPRequestTypeGetBannerList, NPErrorCode.CODE_NOT_REGISTERED_BANNER, new JObject());
-			Post(() => listener.OnEndingBannerFailed(result));
+			Post(() => listener.OnEndingBannerExit());
 		}
 
 		// There is no notice to read, so the notice screen closes at once.
