@@ -260,54 +260,6 @@ public class UI_ChaInfo : MonoBehaviour
 	
 	void UpdateState(NGCStatus stAll, NGCStatus stDefault)
 	{
-		int iPointTotal = System.Convert.ToInt32( stAll.GetValue(DefineNGCGamePlay.STATUS_TYPE.PHYSICAL_ATTACK) );
-		int iPointDefault = System.Convert.ToInt32( stDefault.GetValue(DefineNGCGamePlay.STATUS_TYPE.PHYSICAL_ATTACK) );
-		m_laStatus[0].text = iPointDefault.ToString();
-		m_laStatus_Add[0].text = "(+"+(iPointTotal-iPointDefault)+")";
-		
-		iPointTotal = System.Convert.ToInt32( stAll.GetValue(DefineNGCGamePlay.STATUS_TYPE.PHYSICAL_DEFENSE) );
-		iPointDefault = System.Convert.ToInt32( stDefault.GetValue(DefineNGCGamePlay.STATUS_TYPE.PHYSICAL_DEFENSE) );
-		m_laStatus[1].text = iPointDefault.ToString();
-		m_laStatus_Add[1].text = "(+"+(iPointTotal-iPointDefault)+")";
-		
-		iPointTotal = stAll.GetValue(DefineNGCGamePlay.STATUS_TYPE.HP);
-		iPointDefault = stDefault.GetValue(DefineNGCGamePlay.STATUS_TYPE.HP);
-		m_laStatus[2].text = iPointDefault.ToString();
-		m_laStatus_Add[2].text = "(+"+(iPointTotal-iPointDefault)+")";
-		
-		iPointTotal = (int)SolriRel.MyMath.Rounding( stAll.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.CRITICAL_PROBABILITY_PER), 0 );
-		iPointDefault = (int)SolriRel.MyMath.Rounding( stDefault.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.CRITICAL_PROBABILITY_PER), 0 );
-		m_laStatus[3].text = iPointDefault.ToString()+"%";
-		m_laStatus_Add[3].text = "(+"+(iPointTotal-iPointDefault)+"%)";
-		
-		iPointTotal = (int)SolriRel.MyMath.Rounding( stAll.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.ATTACK_SPEED_PER), 0 );
-		iPointDefault = (int)SolriRel.MyMath.Rounding( stDefault.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.ATTACK_SPEED_PER), 0 );
-		m_laStatus[4].text = iPointDefault.ToString()+"%";
-		m_laStatus_Add[4].text = "(+"+(iPointTotal-iPointDefault)+"%)";
-		
-		iPointTotal = (int)SolriRel.MyMath.Rounding( stAll.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.MOVE_SPEED_PER), 0 );
-		iPointDefault = (int)SolriRel.MyMath.Rounding( stDefault.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.MOVE_SPEED_PER), 0 );
-		m_laStatus[5].text = iPointDefault.ToString()+"%";
-		m_laStatus_Add[5].text = "(+"+(iPointTotal-iPointDefault)+"%)";
-		
-		iPointTotal = (int)SolriRel.MyMath.Rounding( stAll.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.DECREASE_SKILL_COOL_TIME_PER), 0 );
-		iPointDefault = (int)SolriRel.MyMath.Rounding( stDefault.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.DECREASE_SKILL_COOL_TIME_PER), 0 );
-		m_laStatus[6].text = iPointDefault.ToString()+"%";
-		m_laStatus_Add[6].text = "(+"+(iPointTotal-iPointDefault)+"%)";
-		
-		iPointTotal = (int)SolriRel.MyMath.Rounding( stAll.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.RESTORE_LIFE_PER_SECOND_PER), 0 );
-		iPointDefault = (int)SolriRel.MyMath.Rounding( stDefault.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.RESTORE_LIFE_PER_SECOND_PER), 0 );
-		m_laStatus[7].text = iPointDefault.ToString()+"%";
-		m_laStatus_Add[7].text = "(+"+(iPointTotal-iPointDefault)+"%)";
-		
-		iPointTotal = (int)SolriRel.MyMath.Rounding( stAll.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.AWAKE_ADD_ABSORB_RATE_PER), 0 );
-		iPointDefault = (int)SolriRel.MyMath.Rounding( stDefault.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.AWAKE_ADD_ABSORB_RATE_PER), 0 );
-		m_laStatus[8].text = iPointDefault.ToString()+"%";
-		m_laStatus_Add[8].text = "(+"+(iPointTotal-iPointDefault)+"%)";
-		
-		iPointTotal = (int)SolriRel.MyMath.Rounding( stAll.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.CRITICAL_ABSORB_LIFE_PER), 0 );
-		iPointDefault = (int)SolriRel.MyMath.Rounding( stDefault.GetValueToPercent(DefineNGCGamePlay.STATUS_TYPE.CRITICAL_ABSORB_LIFE_PER), 0 );
-		m_laStatus[9].text = iPointDefault.ToString()+"%";
-		m_laStatus_Add[9].text = "(+"+(iPointTotal-iPointDefault)+"%)";
+		UI_SetUp.UpdateStatusLabels(m_laStatus, m_laStatus_Add, stAll, stDefault);
 	}
 }
