@@ -141,7 +141,7 @@ public class UI_PvP_RankPage : MonoBehaviour {
         m_laRanking.text = SolriRel.FLLocalizeMgr.Instance.Find(211310003,
             data.Rank.ToString());
         m_laRanking.text += SolriRel.FLLocalizeMgr.Instance.Find(211310004,
-            string.Format("{0:f2}",((float)m_nTotalRankCount/ data.Rank)*100));
+            string.Format("{0:f2}",((float)data.Rank/ m_nTotalRankCount)*100));
 
 
 

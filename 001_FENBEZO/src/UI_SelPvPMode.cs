@@ -88,5 +88,6 @@ public class UI_SelPvPMode : MonoBehaviour {
     }
     void BN_PvPModeTournament()
     {
+        UI_T_Lobby.Show();
     }
 }

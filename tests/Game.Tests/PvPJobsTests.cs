@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading.Tasks;
 using Fun;
 using funapi.network.fun_message;
@@ -130,31 +131,98 @@ public class PvPJobsTests
 	}
 
 	[Fact]
-	public void Rankings_PvPIndividualRankPage_ShowsMyRecordAndAsksFirstRankListPage()
+	public void Rankings_PvPIndividualRankPage_ShowsMyRecordAndRulerAsksFirstRankListPage_TournamentOpensLobby()
 	{
 		GameWeb.Start();
 		NGCCharacterMgr.Instance.CashBuff.clearBuffInfo();
 		NGCGameDocument.Instance.LastSelectBatleMode = DefineNGCGamePlay.BATTLE_MODE_TYPE.PVP;
-		// The PvP mode screen's rank page with its ruler panel and record widgets, as the prefab holds them.
+		GameObject appGo = new GameObject("App");
+		appGo.SetActive(false);
+		ComNGCApp.root = appGo.AddComponent<ComNGCApp>();
+		// The player, who holds the PvP ruler's seat, with gold for the ruler's buff.
+		NGCChaInfo me = new NGCChaInfo();
+		typeof(NGCChaInfo).GetField("m_UID", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(me, "cha-31");
+		typeof(NGCCharacterMgr).GetField("chaInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, me);
+		NGCCharacterMgr.Instance.SetGold(1000);
+		// The data variables, the buff option, cash shop and schedule tables, and the rank line's texts.
+		GameObject varGo = new GameObject("DataVariable");
+		varGo.AddComponent<ComNGCDataVariable>();
+		GameObject optionGo = new GameObject("BuffOption");
+		optionGo.AddComponent<ComDBIngamePlayBuffOption>();
+		GameObject shopGo = new GameObject("CashShop");
+		shopGo.AddComponent<ComDBCashShop>().dataInfoList.Add(new DBCashShop { ID = 2001, CostType = DefineNGCGamePlay.CostTypeValue.GOLD, RealCost = 300 });
+		GameObject scheduleGo = new GameObject("Schedule");
+		scheduleGo.AddComponent<ComDBSchedule>();
+		GameObject collectGo = new GameObject("SystemData");
+		collectGo.AddComponent<ComNGCDBSystemUnitCollect>().dataList.AddRange(new[] {
+			new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._21_DataVariable, dataGO = varGo },
+			new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._14000_InGameBuffOption, dataGO = optionGo },
+			new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._21000_CashShop, dataGO = shopGo },
+			new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._24000_Schedule, dataGO = scheduleGo } });
+		NGCDataMgr.Instance.Initialize();
+		Assert.True(NGCDataMgr.Instance.Load(21000, collectGo));
+		SolriRel.FLLocalizeMgr.Instance.Set(9999, new List<SolriRel.FLDBLocalTextInfo> {
+			new SolriRel.FLDBLocalTextInfo { ID = 211310003, Text = "#{0} " }, new SolriRel.FLDBLocalTextInfo { ID = 211310004, Text = "top {0}%" } });
+		// The modal manager with its OK/cancel dialog.
+		GameObject modalGo = new GameObject("BSModalDlgMgr");
+		modalGo.SetActive(false);
+		BSModalDlgMgr.root = modalGo.AddComponent<BSModalDlgMgr>();
+		BSModalDlgPanel dialog = new GameObject("BSModalDlgPanel").AddComponent<BSModalDlgPanel>();
+		dialog.Tag = "BSModalDlgPanel";
+		dialog.obBN_Ok = new GameObject("Ok");
+		dialog.obBN_Cancel = new GameObject("Cancel");
+		dialog.labelOk = new GameObject("OkLabel").AddComponent<UILabel>();
+		dialog.labelCancel = new GameObject("CancelLabel").AddComponent<UILabel>();
+		dialog.labelContent = new GameObject("Content").AddComponent<UILabel>();
+		dialog.labelTitle = new GameObject("Title").AddComponent<UILabel>();
+		BSModalDlgMgr.root.m_EntityArray = new UI_BaseEntity[] { dialog };
+		// The lobby's money and buff icons, and the PvP mode screen's rank page with its ruler panel and record
+		// widgets and its tournament lobby, as the prefabs hold them.
 		GameObject lobbyGo = new GameObject("Lobby");
 		lobbyGo.SetActive(false);
 		LobbyMgr.root = lobbyGo.AddComponent<LobbyMgr>();
 		LobbyMgr.root.selPvPMode = lobbyGo.AddComponent<UI_SelPvPMode>();
+		LobbyMgr.root.UI_Main = lobbyGo.AddComponent<UI_LobbyMain>();
+		LobbyMgr.root.UI_Main.buffIconPos = new[] { new GameObject("b0").AddComponent<UISprite>(), new GameObject("b1").AddComponent<UISprite>(), new GameObject("b2").AddComponent<UISprite>(), new GameObject("b3").AddComponent<UISprite>() };
+		LobbyMgr.root.UI_Main.m_laGold = new GameObject("Gold").AddComponent<UILabel>();
+		LobbyMgr.root.UI_Main.m_laJewel = new GameObject("Jewel").AddComponent<UILabel>();
 		GameObject pageGo = new GameObject("RankPage");
 		pageGo.SetActive(false);
 		UI_PvP_RankPage page = LobbyMgr.root.selPvPMode.UI_RankPage = pageGo.AddComponent<UI_PvP_RankPage>();
 		page.m_objSingle = new GameObject("Single");
 		page.m_objGuild = new GameObject("Guild");
 		page.m_objWinnerGuild = new GameObject("WinnerGuild");
-		page.UI_Ruler = new GameObject("Ruler").AddComponent<UI_RulerInfo>();
+		UI_RulerInfo ruler = page.UI_Ruler = new GameObject("Ruler").AddComponent<UI_RulerInfo>();
+		ruler.m_LabelName = new GameObject("RulerName").AddComponent<UILabel>();
+		ruler.m_LabelGreeting = new GameObject("RulerGreeting").AddComponent<UILabel>();
+		ruler.m_LabelBuffValue = new GameObject("BuffValue").AddComponent<UILabel>();
+		ruler.m_SpriteBuffIcon = new GameObject("BuffIcon").AddComponent<UISprite>();
+		ruler.m_BuffDisabled = new GameObject("BuffDisabled");
+		ruler.m_BuffBuy = new GameObject("BuffBuy");
+		ruler.m_GuildSymbol = new GameObject("RulerSymbol").AddComponent<UI_Guild_Symbol>();
+		ruler.m_GuildSymbol.gameObject.AddComponent<UISprite>();
+		Guild_Symbol symbol = ruler.m_GuildSymbol.symbol = new GameObject("Symbol").AddComponent<Guild_Symbol>();
+		symbol.m_spOutline = new GameObject("Outline").AddComponent<UISprite>();
+		symbol.m_spBG = new GameObject("BG").AddComponent<UISprite>();
+		symbol.m_spCore = new GameObject("Core").AddComponent<UISprite>();
+		symbol.m_spNoGuild = new GameObject("NoGuild").AddComponent<UISprite>();
 		page.m_laRanking = new GameObject("Ranking").AddComponent<UILabel>();
 		page.m_laPoint = new GameObject("Point").AddComponent<UILabel>();
 		page.m_laRecord = new GameObject("Record").AddComponent<UILabel>();
 		page.m_spLastRecord = new[] { new GameObject("r0").AddComponent<UISprite>(), new GameObject("r1").AddComponent<UISprite>() };
 		page.m_laLastPoint = new[] { new GameObject("p0").AddComponent<UILabel>(), new GameObject("p1").AddComponent<UILabel>() };
+		GameObject tLobbyGo = new GameObject("TournamentLobby");
+		tLobbyGo.SetActive(false);
+		UI_PvP_T_Lobby tLobby = LobbyMgr.root.selPvPMode.UI_T_Lobby = tLobbyGo.AddComponent<UI_PvP_T_Lobby>();
+		tLobby.prefabItem = new GameObject("Room").AddComponent<UI_PvP_T_BattleRoomInfo>();
+		tLobby.m_View = new GameObject("RoomView").AddComponent<UIScrollView>();
 		GameWeb.Replies["PvPIndividualRanking"] = req =>
-			"{\"_msgtype\":\"PvPIndividualRanking\",\"ErrorCode\":0,\"Rank\":3,\"TotalCount\":40,\"Score\":1500,\"WinCount\":7,\"LoseCount\":2,\"WinPoint\":[-12]}";
+			"{\"_msgtype\":\"PvPIndividualRanking\",\"ErrorCode\":0,\"Rank\":3,\"TotalCount\":40,\"Score\":1500,\"WinCount\":7,\"LoseCount\":2,\"WinPoint\":[-12]," +
+			"\"PvpLeader\":[{\"CharacterUID\":\"cha-31\",\"CharacterName\":\"Ruler\",\"CharacterComment\":\"hi\"}]}";
 		GameWeb.Replies["PvPIndividualRankingList"] = req => "{\"_msgtype\":\"PvPIndividualRankingList\",\"ErrorCode\":0,\"RankList\":[]}";
+		long endTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600;
+		GameWeb.Replies["BuyPvpIndividualLeaderBuff"] = req =>
+			"{\"_msgtype\":\"BuyPvpIndividualLeaderBuff\",\"ErrorCode\":0,\"Gold\":700,\"Jewel\":0,\"BuffId\":2001,\"BuffEndTime\":" + endTime + "}";
 		try
 		{
 			// UI_SelPvPMode's individual-ranking button.
@@ -165,15 +233,40 @@ public class PvPJobsTests
 			Assert.True(page.m_objSingle.activeSelf);
 			Assert.False(page.m_objGuild.activeSelf);
 			Assert.False(page.m_objWinnerGuild.activeSelf);
-			Assert.False(page.UI_Ruler.gameObject.activeSelf);
+			Assert.Equal("#3 top 7.50%", page.m_laRanking.text);
 			Assert.Equal("win_stamp", page.m_spLastRecord[0].spriteName);
 			Assert.Equal("(-12)", page.m_laLastPoint[0].text);
 			Assert.False(page.m_spLastRecord[1].gameObject.activeSelf);
+			// The player is the ruler and has not bought the buff yet.
+			Assert.True(ruler.gameObject.activeSelf);
+			Assert.Equal("Ruler", ruler.m_LabelName.text);
+			Assert.True(ruler.m_BuffBuy.activeSelf);
+			Settle();
+
+			// The ruler panel's buy button, then the dialog's OK.
+			ruler.gameObject.SendMessage("BuyBuff");
+			dialog.BN_Ok();
+
+			Assert.True(GameWeb.RunUntil(() => NGCCharacterMgr.Instance.Gold == 700));
+			Assert.Equal(2001, GameWeb.LastRequest("BuyPvpIndividualLeaderBuff").Value.GetProperty("ProductID").GetInt32());
+			Assert.True(NGCCharacterMgr.Instance.CashBuff.getGlobalBuff(DefineNGCGamePlay.InGameBuffType.LEADER_PVP).IsActive);
+			Assert.False(ruler.m_BuffBuy.activeSelf);
+			Settle();
+
+			// UI_SelPvPMode's tournament button.
+			lobbyGo.SendMessage("BN_PvPModeTournament");
+
+			Assert.True(GameWeb.RunUntil(() => GameWeb.LastRequest("TournamentRanking") != null));
+			Assert.Equal(32, GameWeb.LastRequest("TournamentRanking").Value.GetProperty("Class").GetInt32());
+			Assert.True(tLobbyGo.activeSelf);
 			Settle();
 		}
 		finally
 		{
+			SolriRel.FLLocalizeMgr.Instance.Remove(9999);
 			LobbyMgr.root = null;
+			BSModalDlgMgr.root = null;
+			ComNGCApp.root = null;
 		}
 	}
 
