@@ -136,46 +136,26 @@ public class PvPJobsTests
 		GameWeb.Start();
 		NGCCharacterMgr.Instance.CashBuff.clearBuffInfo();
 		NGCGameDocument.Instance.LastSelectBatleMode = DefineNGCGamePlay.BATTLE_MODE_TYPE.PVP;
-		GameObject appGo = new GameObject("App");
-		appGo.SetActive(false);
-		ComNGCApp.root = appGo.AddComponent<ComNGCApp>();
+		JobScreens.App();
+		BSModalDlgPanel dialog = JobScreens.Dialogs();
 		// The player, who holds the PvP ruler's seat, with gold for the ruler's buff.
-		NGCChaInfo me = new NGCChaInfo();
-		typeof(NGCChaInfo).GetField("m_UID", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(me, "cha-31");
-		typeof(NGCCharacterMgr).GetField("chaInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, me);
+		typeof(NGCChaInfo).GetField("m_UID", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(JobScreens.Character(), "cha-31");
 		NGCCharacterMgr.Instance.SetGold(1000);
 		// The data variables, the buff option, cash shop and schedule tables, and the rank line's texts.
 		GameObject varGo = new GameObject("DataVariable");
 		varGo.AddComponent<ComNGCDataVariable>();
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._21_DataVariable, varGo);
 		GameObject optionGo = new GameObject("BuffOption");
 		optionGo.AddComponent<ComDBIngamePlayBuffOption>();
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._14000_InGameBuffOption, optionGo);
 		GameObject shopGo = new GameObject("CashShop");
 		shopGo.AddComponent<ComDBCashShop>().dataInfoList.Add(new DBCashShop { ID = 2001, CostType = DefineNGCGamePlay.CostTypeValue.GOLD, RealCost = 300 });
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._21000_CashShop, shopGo);
 		GameObject scheduleGo = new GameObject("Schedule");
 		scheduleGo.AddComponent<ComDBSchedule>();
-		GameObject collectGo = new GameObject("SystemData");
-		collectGo.AddComponent<ComNGCDBSystemUnitCollect>().dataList.AddRange(new[] {
-			new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._21_DataVariable, dataGO = varGo },
-			new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._14000_InGameBuffOption, dataGO = optionGo },
-			new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._21000_CashShop, dataGO = shopGo },
-			new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._24000_Schedule, dataGO = scheduleGo } });
-		NGCDataMgr.Instance.Initialize();
-		Assert.True(NGCDataMgr.Instance.Load(21000, collectGo));
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._24000_Schedule, scheduleGo);
 		SolriRel.FLLocalizeMgr.Instance.Set(9999, new List<SolriRel.FLDBLocalTextInfo> {
 			new SolriRel.FLDBLocalTextInfo { ID = 211310003, Text = "#{0} " }, new SolriRel.FLDBLocalTextInfo { ID = 211310004, Text = "top {0}%" } });
-		// The modal manager with its OK/cancel dialog.
-		GameObject modalGo = new GameObject("BSModalDlgMgr");
-		modalGo.SetActive(false);
-		BSModalDlgMgr.root = modalGo.AddComponent<BSModalDlgMgr>();
-		BSModalDlgPanel dialog = new GameObject("BSModalDlgPanel").AddComponent<BSModalDlgPanel>();
-		dialog.Tag = "BSModalDlgPanel";
-		dialog.obBN_Ok = new GameObject("Ok");
-		dialog.obBN_Cancel = new GameObject("Cancel");
-		dialog.labelOk = new GameObject("OkLabel").AddComponent<UILabel>();
-		dialog.labelCancel = new GameObject("CancelLabel").AddComponent<UILabel>();
-		dialog.labelContent = new GameObject("Content").AddComponent<UILabel>();
-		dialog.labelTitle = new GameObject("Title").AddComponent<UILabel>();
-		BSModalDlgMgr.root.m_EntityArray = new UI_BaseEntity[] { dialog };
 		// The lobby's money and buff icons, and the PvP mode screen's rank page with its ruler panel and record
 		// widgets and its tournament lobby, as the prefabs hold them.
 		GameObject lobbyGo = new GameObject("Lobby");
