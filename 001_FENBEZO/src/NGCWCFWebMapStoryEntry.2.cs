@@ -91,7 +91,7 @@ public class NGCWCFWebMapStoryEntry : FLWCFWeb
     /// <summary>
     /// 스토리맵 입장 커넥션 호출
     /// </summary>
-    private void reqStoryMapEntry()
+    static public void reqStoryMapEntry()
     {
         NGCWCFWebMgr.Instance.Process( new NGCWCFWebMapStoryEntry(), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.MAP_ENTRY_SCENARIO );
     }

@@ -9,7 +9,6 @@ public class UI_BNStage : MonoBehaviour
 	public UILabel labelMapName;
 	public UISprite[] spStar;
 	public GameObject objLock;
-	public UI_BattleReady battleReady;
 
 	private NGCMap m_map = null;
 
@@ -42,12 +41,17 @@ public class UI_BNStage : MonoBehaviour
 
 	public void BN_Click()
 	{
-		if (m_map == null || !m_map.IsOpen || battleReady == null)
+		if (m_map == null || !m_map.IsOpen)
 			return;
 
 		NGCMapMgr.Instance.SelMapID = m_map.DBMap.ID;
 
-		battleReady.gameObject.SetActive(true);
-		battleReady.setInfo(m_map, DefineNGCGamePlay.MAP_TYPE.STORY);
+		LobbyMgr.root.UI_BattleMode.UI_CashBuff.openCashBuffWindow(BattleStart, DefineNGCGamePlay.MAP_TYPE.STORY, m_map);
+	}
+
+	// 전투 시작: 친구 카드를 고른 뒤 스토리 맵 입장 요청
+	private void BattleStart()
+	{
+		LobbyMgr.root.UI_BattleMode.UI_Card_Friend_Select.Show(NGCWCFWebMapStoryEntry.reqStoryMapEntry);
 	}
 }

@@ -1,12 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// 전투 전 버프 선택 창 (월드보스 / 방어전): 모드의 버프 목록을 새로 만들고 전투 준비 정보를 보여준다.
+/// 전투 전 버프 선택 창 (스토리 / 월드보스 / 방어전): 모드의 버프 목록을 새로 만들어 버튼에 채우고 전투 준비 정보를 보여준다.
 /// 시작 버튼을 누르면 창을 닫고 받은 시작 함수를 부른다.
 /// </summary>
 public class UI_CashBuff : MonoBehaviour
 {
 	public UI_BattleReady m_BattleReady;
+	public UI_CashBuffButton[] m_BuffButtons;
 
 	private DelegateBaseFunc startFunc = null;
 
@@ -15,6 +16,13 @@ public class UI_CashBuff : MonoBehaviour
 		startFunc = startFunc_;
 
 		NGCCharacterMgr.Instance.CashBuff.init(mode_);
+		NGCCashBuffData[] buffList = NGCCharacterMgr.Instance.CashBuff.getCashBuffDataList(mode_, false);
+		for (int i = 0; i < m_BuffButtons.Length; i++)
+		{
+			m_BuffButtons[i].reset();
+			if (i < buffList.Length)
+				m_BuffButtons[i].setData(buffList[i]);
+		}
 
 		gameObject.SetActive(true);
 		if (m_BattleReady != null)

@@ -451,24 +451,57 @@ public class BattleJobsTests
 	[Fact]
 	public void StoryMode_StartScenarioMap_SendsMapAndEntersItThroughLoadingScene()
 	{
-		StoryLobby();
+		// The lobby as the lobby jobs build it (its screens as their prefab holds them, the character with its gear,
+		// the card tables, the first map open), set to enter a story map, with the play buffs on sale: one for story,
+		// one for defence.
+		global::Lobby.Start();
+		App();
+		ResourceMgr();
+		LoadModals();
+		LobbyMgr.root.Texture_Loader_BattleReady.Init(NGCResMgr.NGC_RESOURCE_TYPE.IMG_ETC, 1); // Init_Texture_Loader_BattleMode
+		NGCGameDocument.Instance.PlayMode = NGCGameDocument.PLAY_MODE.STORY;
+		ComDBIngamePlayBuffOption buffs = global::Lobby.Table<ComDBIngamePlayBuffOption>(NGCDataMgr.DATA_TYPE._14000_InGameBuffOption);
+		buffs.dataInfoList.Add(new DBIngamePlayBuffOption { BuffOptionID = 41, MapType = 1, BuffOptionType = 1, Cost = 300 });
+		buffs.dataInfoList.Add(new DBIngamePlayBuffOption { BuffOptionID = 42, MapType = 4, BuffOptionType = 1, Cost = 300 });
+		global::Lobby.Load(buffs);
+		NGCCharacterMgr.Instance.SetGold(1000);
+		// Two buff buttons in the battle-start window, and the first map's stage button (its row names its picture).
+		UI_CashBuff window = LobbyMgr.root.UI_BattleMode.UI_CashBuff;
+		window.m_BuffButtons = new[] { global::Lobby.Build<UI_CashBuffButton>("buff0"), global::Lobby.Build<UI_CashBuffButton>("buff1") };
+		NGCMap map = NGCMapMgr.Instance.GetMap(100010101);
+		map.DBMap.MapInfoRes = "MapInfo_1";
+		UI_BNStage stage = global::Lobby.Build<UI_BNStage>("stage");
+		stage.Show(map);
+		UI_Card_Friend_Select friends = LobbyMgr.root.UI_BattleMode.UI_Card_Friend_Select;
+		GameWeb.Replies["JinnItemInfoOfFriend"] = req => "{\"_msgtype\":\"JinnItemInfoOfFriend\",\"ErrorCode\":0,\"Infos\":[{\"FriendCharacterUID\":\"pal-3\",\"Name\":\"pal\"," +
+			"\"Item\":\"{\\\"ID\\\":50000001,\\\"ItemUID\\\":\\\"j-9\\\",\\\"StatCode\\\":11,\\\"Level\\\":1}\"}]}";
 		GameWeb.Replies["StartScenarioMap"] = req => "{\"_msgtype\":\"StartScenarioMap\",\"ErrorCode\":0,\"Gold\":820}";
 		try
 		{
-			// NGCWCFWebMapStoryEntry's own entry request (reqStoryMapEntry) for the chosen map.
-			NGCWCFWebMgr.Instance.Process(new NGCWCFWebMapStoryEntry(), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.MAP_ENTRY_SCENARIO);
+			stage.BN_Click();
+			// The window shows the story buff only; the player buys it.
+			Assert.Equal(41, window.m_BuffButtons[0].BuffData.id);
+			Assert.False(window.m_BuffButtons[1].gameObject.activeSelf);
+			window.m_BuffButtons[0].gameObject.SendMessage("OnClick");
+			window.BN_BattleStart();
+			// The friend card list comes in; the player picks the card and starts.
+			Assert.True(GameWeb.RunUntil(() => friends.gameObject.activeSelf));
+			friends.m_listItem[0].BN_Select();
+			friends.BN_Start();
 
 			Assert.True(GameWeb.RunUntil(LoadingSceneRequested));
 			var sent = GameWeb.LastRequest("StartScenarioMap").Value;
-			Assert.Equal(100010102, sent.GetProperty("MapID").GetInt32());
-			Assert.Equal("", sent.GetProperty("FriendCharacterUID").GetString());
+			Assert.Equal(100010101, sent.GetProperty("MapID").GetInt32());
+			Assert.Equal("pal-3", sent.GetProperty("FriendCharacterUID").GetString());
+			Assert.Equal(41, Assert.Single(sent.GetProperty("BuyBuffList").EnumerateArray()).GetInt32());
 			Assert.Equal(820L, NGCCharacterMgr.Instance.Gold);
-			Assert.Equal(100010102, NGCInGameStoryModeMgr.Instance.SelectedMap.MapID);
+			Assert.Equal(100010101, NGCInGameStoryModeMgr.Instance.SelectedMap.MapID);
 			Assert.True(GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading));
 		}
 		finally
 		{
 			BSModalDlgMgr.root = null;
+			LobbyMgr.root = null;
 		}
 	}
 
