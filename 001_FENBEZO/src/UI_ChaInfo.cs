@@ -260,6 +260,5 @@ public class UI_ChaInfo : MonoBehaviour
 	
 	void UpdateState(NGCStatus stAll, NGCStatus stDefault)
 	{
-		UI_SetUp.UpdateStatusLabels(m_laStatus, m_laStatus_Add, stAll, stDefault);
 	}
 }

@@ -68,12 +68,6 @@ public class UI_SetUp : MonoBehaviour
 		NGCStatus statusDefault = new NGCStatus();
 		NGCCharacterMgr.Instance.ChaInfo.UnitStatus.GetUIDefaultStatus( statusDefault );
 		
-		UpdateStatusLabels( m_laStatus, m_laStatus_Add, statusTotal, statusDefault );
-	}
-	
-	// 스테이터스 줄: 기본값과 (+추가값). 캐릭터 정보(UI_ChaInfo)도 같은 줄을 쓴다.
-	public static void UpdateStatusLabels( UILabel[] m_laStatus, UILabel[] m_laStatus_Add, NGCStatus statusTotal, NGCStatus statusDefault )
-	{
 		int iPointTotal = System.Convert.ToInt32( statusTotal.GetValue(DefineNGCGamePlay.STATUS_TYPE.PHYSICAL_ATTACK) );
 		int iPointDefault = System.Convert.ToInt32( statusDefault.GetValue(DefineNGCGamePlay.STATUS_TYPE.PHYSICAL_ATTACK) );
 		m_laStatus[0].text = iPointDefault.ToString();

@@ -33,7 +33,7 @@ public class BattleJobsTests
 	class ResHost : MonoBehaviour { }
 
 	// The resource manager as ComNGCApp.Awake sets it up (editor load type), running on this test's frame loop.
-	static void ResourceMgr()
+	internal static void ResourceMgr()
 	{
 		MonoBehaviour host = new GameObject("res").AddComponent<ResHost>();
 		if (!NGCResMgr.Instance.IsInit)

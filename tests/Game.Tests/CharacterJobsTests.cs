@@ -137,11 +137,11 @@ public class CharacterJobsTests
 		Assert.Equal("hello all", NGCCharacterMgr.Instance.ChaInfo.Comment);
 		Assert.Contains("4,321", Lobby.Field<UILabel>(LobbyMgr.root.UI_Main, "m_laGold").text);
 
-		// "My info" shows the player with the new comment, the worn items and the status lines.
+		// "My info" shows the player with the new comment and the worn items; the screen's hidden
+		// status arrays stay empty, as its prefab holds them.
 		UI_ChaInfo info = Lobby.Build<UI_ChaInfo>("chaInfo");
 		UI_ChaInfo.root = info;	// its Awake
 		Lobby.Fill(info, 5, "wearItems");
-		Lobby.Fill(info, 10, "m_laStatus", "m_laStatus_Add");
 		LobbyMgr.root.BN_ShowMyInfo();
 
 		Lobby.AssertNoErrors();
@@ -151,8 +151,7 @@ public class CharacterJobsTests
 		Assert.Equal("1", info.m_laLv.text);
 		Assert.Equal("w-0", info.wearItems[0].Icon.ItemData.ItemUID);
 		Assert.Equal("j-0", info.wearItems[2].Icon.ItemData.ItemUID);
-		Assert.Equal("(+30)", info.m_laStatus_Add[0].text);	// the weapon's attack
-		Assert.Equal("120", info.m_laStatus[2].text);	// the level's HP
+		Assert.Empty(info.m_laStatus);
 	}
 }
 

@@ -266,10 +266,13 @@ public class SocialJobsTests
 	// and shows its friend tab once FriendList (and PendingInviteList) answer.
 	static UI_Friend OpenFriendScreen()
 	{
-		GameObject lobbyGO = new GameObject("lobby");
-		lobbyGO.SetActive(false);
-		LobbyMgr.root = lobbyGO.AddComponent<LobbyMgr>();
-		LobbyMgr.root.UI_Main = new GameObject("main").AddComponent<UI_LobbyMain>();
+		if (LobbyMgr.root == null)
+		{
+			GameObject lobbyGO = new GameObject("lobby");
+			lobbyGO.SetActive(false);
+			LobbyMgr.root = lobbyGO.AddComponent<LobbyMgr>();
+			LobbyMgr.root.UI_Main = new GameObject("main").AddComponent<UI_LobbyMain>();
+		}
 		GameObject prefab = new GameObject("UI_Friend");
 		prefab.SetActive(false);
 		UI_Friend screen = prefab.AddComponent<UI_Friend>();
@@ -344,17 +347,18 @@ public class SocialJobsTests
 	}
 
 	// Job 19: the friend screen's list tab asks FriendList, which chains PendingInviteList; both
-	// lists land in the character's friend data, then the screen shows the friends.
+	// lists land in the character's friend data, then the screen shows the friends. A friend row's
+	// detail asks FriendInfo and opens the character info screen with the friend.
 	[Fact]
 	public void Friends_List_LoadsFriendsAndPendingInvites_ThenShowsFriends()
 	{
-		GameWeb.Start();
+		Lobby.Start();
 		GameWeb.Replies["FriendList"] = req => "{\"_msgtype\":\"FriendList\",\"ErrorCode\":0,\"Friends\":[" +
 			"{\"CharacterUID\":\"f1\",\"Name\":\"Ara\",\"Level\":12,\"Fame\":300},{\"CharacterUID\":\"f2\",\"Name\":\"Bo\",\"Level\":7}]}";
 		GameWeb.Replies["PendingInviteList"] = req => "{\"_msgtype\":\"PendingInviteList\",\"ErrorCode\":0,\"Friends\":[" +
 			"{\"CharacterUID\":\"p1\",\"Name\":\"Cy\",\"Level\":3,\"IsNew\":true}]}";
-		JobScreens.App();
-		JobScreens.Dialogs();
+		GameWeb.Replies["FriendInfo"] = req => "{\"_msgtype\":\"FriendInfo\",\"ErrorCode\":0,\"Character\":{\"CharacterUID\":\"f1\",\"Job\":1,\"Level\":1,\"Name\":\"Ara\",\"Comment\":\"hi all\"," +
+			"\"WeaponItems\":\"{\\\"ID\\\":30000001,\\\"ItemUID\\\":\\\"fw\\\"}\",\"ArmorItems\":\"{\\\"ID\\\":40000001,\\\"ItemUID\\\":\\\"fa\\\"}\"}}";
 
 		UI_Friend screen = OpenFriendScreen();
 
@@ -366,5 +370,30 @@ public class SocialJobsTests
 		Assert.Equal("p1", pending[0].UID);
 		Assert.Equal("Ara", screen.Item.m_laUserName.text);
 		Assert.True(screen.Item.rootMyFriend.activeSelf);
+
+		// The lobby scene (its friend model root) and the info screen as its prefab holds it: the
+		// hidden status arrays empty.
+		BattleJobsTests.ResourceMgr();
+		Lobby.Build<ComNGCSceneLobby>("scene").gameObject.SetActive(true);	// its Awake sets the root
+		NGCResChaCustomization models = new NGCResChaCustomization();
+		models.Initialize(ComNGCSceneLobby.root, false, 1, 1, 1);
+		typeof(ComNGCSceneLobby).GetField("lobbyResFriend", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+			.SetValue(ComNGCSceneLobby.root, new NGCLobbyResCha(models, ComNGCSceneLobby.root.friendRootWithUIGO, Vector3.zero, Vector3.zero));
+		UI_ChaInfo info = Lobby.Build<UI_ChaInfo>("chaInfo");
+		UI_ChaInfo.root = info;	// its Awake
+		Lobby.Fill(info, 5, "wearItems");
+		info.guildImage.gameObject.AddComponent<UISprite>();
+		screen.Item.BN_Detail();
+
+		Assert.True(GameWeb.RunUntil(() => info.gameObject.activeSelf));
+		Lobby.AssertNoErrors();
+		Assert.Equal("f1", GameWeb.LastRequest("FriendInfo").Value.GetProperty("FriendCharacterUID").GetString());
+		Assert.Equal("Ara", info.m_laName.text);
+		Assert.Equal("hi all", info.m_laComment.text);
+		Assert.Equal("1", info.m_laLv.text);
+		Assert.Equal("fw", info.wearItems[0].Icon.ItemData.ItemUID);
+		Assert.Empty(info.m_laStatus);
+		// The friend's model load (no models here) ends.
+		Assert.True(GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading));
 	}
 }
