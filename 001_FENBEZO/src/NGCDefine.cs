@@ -8,9 +8,9 @@ public class NGCDefine
 		NONE = 0,	// 컷신 없음
 	}
 
-	// 리더 버프 종류 (NGCBuffInfo 에 넘긴다; 값은 DefineNGCGamePlay.InGameBuffType 과 같게 둠)
+	// 리더 버프 종류 (NGCBuffInfo 에 넘긴다; 값은 DefineNGCGamePlay.InGameBuffType)
 	public enum LEADER_BUFF_TYPE
 	{
-		PVP = 2001,
+		PVP = (int)DefineNGCGamePlay.InGameBuffType.LEADER_PVP,
 	}
 }
