@@ -17,8 +17,6 @@ public class NGCWCFWebResultDefenseRankingInfo
 /// </summary>
 public class NGCWCFWebDefenseRankingInfo : FLWCFWeb
 {
-	private const int DefenseLeaderBuffId = 3001;
-
 	private string _characterUID;
 
 	public NGCWCFWebDefenseRankingInfo(string characterUID)
@@ -49,7 +47,7 @@ public class NGCWCFWebDefenseRankingInfo : FLWCFWeb
 
 				if (result.DefenceLeader != null && result.DefenceLeader.Length > 0)
 				{
-					NGCCharacterMgr.Instance.CashBuff.setBuffInfo(new NGCBuffInfo(DefenseLeaderBuffId, result.DefenceLeader[0]));
+					NGCCharacterMgr.Instance.CashBuff.setBuffInfo(new NGCBuffInfo((int)DefineNGCGamePlay.InGameBuffType.LEADER_DEFENSE, result.DefenceLeader[0]));
 				}
 				LobbyMgr.root.UI_BattleMode.m_RulerInfo.show();
 
