@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -23,68 +21,30 @@ public class PvPJobsTests
 		Assert.True(GameWeb.RunUntil(() => !SolriRel.FLWCFWeb.isWebConnectting));
 	}
 
-	static readonly FunMessageSerializer Model = new FunMessageSerializer();
-
-	static byte[] ReadExactly(NetworkStream stream, int count)
-	{
-		byte[] buffer = new byte[count];
-		int offset = 0;
-		while (offset < count)
-		{
-			int read = stream.Read(buffer, offset, count - offset);
-			if (read <= 0) throw new EndOfStreamException();
-			offset += read;
-		}
-		return buffer;
-	}
-
-	static FunMessage Read(NetworkStream stream)
-	{
-		byte[] header = ReadExactly(stream, 4);
-		int length = (header[0] << 24) | (header[1] << 16) | (header[2] << 8) | header[3];
-		return (FunMessage)Model.Deserialize(new MemoryStream(ReadExactly(stream, length)), null, typeof(FunMessage));
-	}
-
-	static void Write(NetworkStream stream, MessageType type, object body)
-	{
-		FunMessage msg = new FunMessage();
-		msg.msgtype = type.ToString();
-		Extensible.AppendValue(Model, msg, (int)type, DataFormat.Default, body);
-		MemoryStream ms = new MemoryStream();
-		Model.Serialize(ms, msg);
-		byte[] bytes = ms.ToArray();
-		stream.Write(new byte[] { (byte)(bytes.Length >> 24), (byte)(bytes.Length >> 16), (byte)(bytes.Length >> 8), (byte)bytes.Length }, 0, 4);
-		stream.Write(bytes, 0, bytes.Length);
-	}
-
 	static T Body<T>(FunMessage msg, MessageType type)
 	{
 		object value;
-		Assert.True(Extensible.TryGetValue(Model, typeof(T), msg, (int)type, DataFormat.Default, true, out value));
+		Assert.True(Extensible.TryGetValue(FunServer.Model, typeof(T), msg, (int)type, DataFormat.Default, true, out value));
 		return (T)value;
 	}
 
 	[Fact]
 	public void PvP_IndividualGameStart_SendsEachModeAccessThenSubscribesOnSuccess()
 	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		int port;
+		TcpListener listener = FunServer.Listen(out port);
 		List<FunMessage> received = new List<FunMessage>();
 		// The server: access accepted; the chat-mode access that follows is taken in silence; the match-mode
 		// access is accepted, and the server waits for the matchmaking subscription.
-		Task server = Task.Run(() =>
+		Task server = FunServer.Accept(listener, stream =>
 		{
-			using (TcpClient client = listener.AcceptTcpClient())
-			{
-				NetworkStream stream = client.GetStream();
-				received.Add(Read(stream));
-				Write(stream, MessageType.AccessRes_, new elletra.AccessRes { ACCESS_RESULT_TYPE = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_SUCCESS, pid = 31 });
-				received.Add(Read(stream));
-				received.Add(Read(stream));
-				Write(stream, MessageType.EachModeAccessRes_, new elletra.EachModeAccessRes { ACCESS_RESULT_TYPE = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_SUCCESS });
-				received.Add(Read(stream));
-			}
+			received.Add(FunServer.Read(stream));
+			FunServer.Write(stream, MessageType.AccessRes_, new elletra.AccessRes { ACCESS_RESULT_TYPE = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_SUCCESS, pid = 31 });
+			received.Add(FunServer.Read(stream));
+			received.Add(FunServer.Read(stream));
+			FunServer.Write(stream, MessageType.EachModeAccessRes_, new elletra.EachModeAccessRes { ACCESS_RESULT_TYPE = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_SUCCESS });
+			received.Add(FunServer.Read(stream));
+			return received;
 		});
 
 		GameObject lobbyGo = new GameObject("Lobby");
@@ -106,10 +66,10 @@ public class PvPJobsTests
 			// The lobby's chat link (LobbyMgr start -> GettingServer -> Access).
 			ComNGCNetIFLobbyChatRoot chat = new GameObject("Chat").AddComponent<ComNGCNetIFLobbyChatRoot>();
 			chat.Access("127.0.0.1", (ushort)port);
-			Assert.True(Pump(() => chat.isAccessing || server.IsCompleted));
+			Assert.True(FunServer.Pump(() => chat.isAccessing || server.IsCompleted));
 
 			rankPage.BN_Singel_GameStart();
-			Assert.True(Pump(() => server.IsCompleted), "the server got no matchmaking subscription");
+			Assert.True(FunServer.Pump(() => server.IsCompleted), "the server got no matchmaking subscription");
 			server.Wait();
 
 			Assert.Equal(4, received.Count);
@@ -248,16 +208,5 @@ public class PvPJobsTests
 			BSModalDlgMgr.root = null;
 			ComNGCApp.root = null;
 		}
-	}
-
-	static bool Pump(Func<bool> until)
-	{
-		DateTime end = DateTime.UtcNow.AddSeconds(10);
-		while (!until() && DateTime.UtcNow < end)
-		{
-			FrameLoop.Run(1);
-			System.Threading.Thread.Sleep(5);
-		}
-		return until();
 	}
 }

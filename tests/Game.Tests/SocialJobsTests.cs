@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Net;
 using System.Net.Sockets;
 using System.Text.Json;
 using System.Threading.Tasks;
@@ -48,70 +46,31 @@ public class SocialJobsTests
 		Assert.True(dialog.gameObject.activeSelf);
 	}
 
-	static readonly FunMessageSerializer Model = new FunMessageSerializer();
-
-	static byte[] ReadExactly(NetworkStream stream, int count)
-	{
-		byte[] buffer = new byte[count];
-		int offset = 0;
-		while (offset < count)
-		{
-			int read = stream.Read(buffer, offset, count - offset);
-			if (read <= 0) throw new EndOfStreamException();
-			offset += read;
-		}
-		return buffer;
-	}
-
-	static FunMessage ReadFrame(NetworkStream stream)
-	{
-		byte[] header = ReadExactly(stream, 4);
-		int length = (header[0] << 24) | (header[1] << 16) | (header[2] << 8) | header[3];
-		return (FunMessage)Model.Deserialize(new MemoryStream(ReadExactly(stream, length)), null, typeof(FunMessage));
-	}
-
-	static void WriteFrame(NetworkStream stream, MessageType type, object body)
-	{
-		FunMessage msg = new FunMessage();
-		msg.msgtype = type.ToString();
-		Extensible.AppendValue(Model, msg, (int)type, DataFormat.Default, body);
-		MemoryStream ms = new MemoryStream();
-		Model.Serialize(ms, msg);
-		byte[] bytes = ms.ToArray();
-		stream.Write(new byte[] { (byte)(bytes.Length >> 24), (byte)(bytes.Length >> 16), (byte)(bytes.Length >> 8), (byte)bytes.Length }, 0, 4);
-		stream.Write(bytes, 0, bytes.Length);
-	}
-
 	// Job 21: the chat root links to the lobby server; once the server accepts the AccessReq
 	// (AccessRes), a message sent from the chat screen (NGCChatMgr.SendMsgGen, UI_Chat.OnSubmit_All)
 	// goes out as a ChatReq to the whole channel.
 	[Fact]
 	public void Chat_SendAfterAccess_SendsEntireChatReqToServer()
 	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		Task<elletra.ChatReq> server = Task.Run(() =>
+		int port;
+		TcpListener listener = FunServer.Listen(out port);
+		Task<elletra.ChatReq> server = FunServer.Accept(listener, stream =>
 		{
-			using (TcpClient client = listener.AcceptTcpClient())
+			while (true)
 			{
-				NetworkStream stream = client.GetStream();
-				while (true)
+				FunMessage msg = FunServer.Read(stream);
+				object value;
+				if (msg.msgtype == "AccessReq_")
 				{
-					FunMessage msg = ReadFrame(stream);
-					object value;
-					if (msg.msgtype == "AccessReq_")
-					{
-						elletra.AccessRes res = new elletra.AccessRes();
-						res.ACCESS_RESULT_TYPE = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_SUCCESS;
-						res.pid = 77;
-						WriteFrame(stream, MessageType.AccessRes_, res);
-					}
-					else if (msg.msgtype == "ChatReq_" &&
-						Extensible.TryGetValue(Model, typeof(elletra.ChatReq), msg, (int)MessageType.ChatReq_, DataFormat.Default, true, out value))
-					{
-						return (elletra.ChatReq)value;
-					}
+					elletra.AccessRes res = new elletra.AccessRes();
+					res.ACCESS_RESULT_TYPE = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_SUCCESS;
+					res.pid = 77;
+					FunServer.Write(stream, MessageType.AccessRes_, res);
+				}
+				else if (msg.msgtype == "ChatReq_" &&
+					Extensible.TryGetValue(FunServer.Model, typeof(elletra.ChatReq), msg, (int)MessageType.ChatReq_, DataFormat.Default, true, out value))
+				{
+					return (elletra.ChatReq)value;
 				}
 			}
 		});
