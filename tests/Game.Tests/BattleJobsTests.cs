@@ -16,10 +16,7 @@ public class BattleJobsTests
 	// The app root only for its settings and server time, with the lobby sound beside it (kept inactive, so they don't wake).
 	static void App()
 	{
-		GameObject appGo = new GameObject("app");
-		appGo.SetActive(false);
-		ComNGCApp.root = appGo.AddComponent<ComNGCApp>();
-		ComLobbySound.root = appGo.AddComponent<ComLobbySound>();
+		ComLobbySound.root = JobScreens.App().gameObject.AddComponent<ComLobbySound>();
 	}
 
 	// The selected character's UID, as the character-select reply leaves it (NGCChaInfo.m_UID).
@@ -51,33 +48,12 @@ public class BattleJobsTests
 		return NGCResMgr.Instance.IsDownloading && NGCResMgr.Instance.GetCurrentProSet() is ZENREROResPSLoading;
 	}
 
-	// The modal manager with its OK/cancel dialog, as the bootstrap scene holds them; the dialog starts hidden.
-	static BSModalDlgPanel Dialogs()
-	{
-		GameObject modalGo = new GameObject("BSModalDlgMgr");
-		modalGo.SetActive(false);
-		BSModalDlgMgr.root = modalGo.AddComponent<BSModalDlgMgr>();
-		GameObject panelGo = new GameObject("BSModalDlgPanel");
-		panelGo.SetActive(false);
-		BSModalDlgPanel panel = panelGo.AddComponent<BSModalDlgPanel>();
-		panel.Tag = "BSModalDlgPanel";
-		panel.obBN_Ok = new GameObject("Ok");
-		panel.obBN_Cancel = new GameObject("Cancel");
-		panel.labelOk = new GameObject("OkLabel").AddComponent<UILabel>();
-		panel.labelCancel = new GameObject("CancelLabel").AddComponent<UILabel>();
-		panel.labelContent = new GameObject("Content").AddComponent<UILabel>();
-		panel.labelTitle = new GameObject("Title").AddComponent<UILabel>();
-		BSModalDlgMgr.root.m_EntityArray = new UI_BaseEntity[] { panel };
-		return panel;
-	}
-
 	// The modal panels a scene load resets (BSModalDlgMgr.ResetForLoadSet) and a map entry fills: the dialog, the
 	// quest complete panel, the auto-repeat timer and the option panel, as the bootstrap scene holds them.
 	static BSModalDlgPanel LoadModals()
 	{
-		BSModalDlgPanel dialog = Dialogs();
-		UIQuestCompletePanel quest = new GameObject("Quest").AddComponent<UIQuestCompletePanel>();
-		quest.Tag = "UIQuestCompletePanel";
+		BSModalDlgPanel dialog = JobScreens.Dialogs();
+		UIQuestCompletePanel quest = BSModalDlgMgr.root.questCompletePanel;
 		quest.m_Scroll = new GameObject("QuestScroll");
 		UI_BaseEntity repeat = new GameObject("Repeat").AddComponent<BSModalDlgPanelAutoRepeatTimer>();
 		repeat.Tag = "BSModalDlgPanelAutoRepeatTimer";
@@ -338,7 +314,7 @@ public class BattleJobsTests
 		GameWeb.Replies["AddItem"] = req =>
 			"{\"_msgtype\":\"AddItem\",\"ErrorCode\":0,\"Items\":[\"{\\\"ID\\\":30000001,\\\"ItemUID\\\":\\\"w-501\\\",\\\"Enchant\\\":0}\"]}";
 
-		BSModalDlgPanel dialog = Dialogs();
+		BSModalDlgPanel dialog = JobScreens.Dialogs();
 		try
 		{
 			lobby.BN_MakeItem();
@@ -572,7 +548,7 @@ public class BattleJobsTests
 		GameWeb.Start();
 		App();
 		LoadMapData();
-		BSModalDlgPanel dialog = Dialogs();
+		BSModalDlgPanel dialog = JobScreens.Dialogs();
 		typeof(SolriRel.FLErrorCodeMgr).GetField("m_IsProcessing", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCErrorCodeMgr.Instance, false);
 		GameWeb.Replies["ClearMapInfo"] = req => "{\"_msgtype\":\"ClearMapInfo\",\"ErrorCode\":4321}";
 		bool calledBack = false;
