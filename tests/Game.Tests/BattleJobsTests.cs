@@ -339,9 +339,7 @@ public class BattleJobsTests
 		// The cash shop table with the story-mode revival row the data variables name.
 		GameObject shopGo = new GameObject("CashShop");
 		shopGo.AddComponent<ComDBCashShop>().dataInfoList.Add(new DBCashShop { ID = 9001, CostType = DefineNGCGamePlay.CostTypeValue.GOLD, RealCost = 300 });
-		GameObject collectGo = new GameObject("SystemData_CashShop");
-		collectGo.AddComponent<ComNGCDBSystemUnitCollect>().dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._21000_CashShop, dataGO = shopGo });
-		Assert.True(NGCDataMgr.Instance.Load(21000, collectGo));
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._21000_CashShop, shopGo);
 		NGCGameDocument.Instance.PlayMode = NGCGameDocument.PLAY_MODE.STORY;
 		NGCCharacterMgr.Instance.SetGold(1000);
 		// The in-game UI root, its death panel and the panel's revival button, as the in-game prefab holds them.
@@ -519,9 +517,7 @@ public class BattleJobsTests
 		// The defence floor table: floor 3 is played on the second story map.
 		GameObject floorGo = new GameObject("DefenseMap");
 		floorGo.AddComponent<ComNGCDBDefenseMap>().dataInfoList.Add(new NGCDBDefenseMap { FLOOR_NO = 3, MAP_ID = 100010102 });
-		GameObject collectGo = new GameObject("SystemData_Defense");
-		collectGo.AddComponent<ComNGCDBSystemUnitCollect>().dataList.Add(new NGCDBSystemUnitCollectInfo { dataType = NGCDataMgr.DATA_TYPE._32_DefenseMap, dataGO = floorGo });
-		Assert.True(NGCDataMgr.Instance.Load(32, collectGo));
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._32_DefenseMap, floorGo);
 		NGCGameDocument.Instance.PlayMode = NGCGameDocument.PLAY_MODE.STORY;
 		GameWeb.Replies["StartDefenceMap"] = req => "{\"_msgtype\":\"StartDefenceMap\",\"ErrorCode\":0,\"Gold\":480}";
 		try

@@ -11,13 +11,10 @@ public class ShopJobsTests
 {
 	static DBCashShop LoadShopItem(int id, int costType, long cost, string storeID)
 	{
-		if (!NGCDataMgr.Instance.IsInit)
-		{
-			NGCDataMgr.Instance.Initialize();
-		}
 		// The data prefab: the data variables and the cash shop table.
 		GameObject varGO = new GameObject("DataVariable");
 		varGO.AddComponent<ComNGCDataVariable>();
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._21_DataVariable, varGO);
 		DBCashShop row = new DBCashShop();
 		row.ID = id;
 		row.CostType = costType;
@@ -25,17 +22,7 @@ public class ShopJobsTests
 		row.StoreID = storeID;
 		GameObject shopGO = new GameObject("CashShop");
 		shopGO.AddComponent<ComDBCashShop>().dataInfoList.Add(row);
-		GameObject collectGO = new GameObject("SystemData");
-		ComNGCDBSystemUnitCollect collect = collectGO.AddComponent<ComNGCDBSystemUnitCollect>();
-		NGCDBSystemUnitCollectInfo varInfo = new NGCDBSystemUnitCollectInfo();
-		varInfo.dataType = NGCDataMgr.DATA_TYPE._21_DataVariable;
-		varInfo.dataGO = varGO;
-		collect.dataList.Add(varInfo);
-		NGCDBSystemUnitCollectInfo shopInfo = new NGCDBSystemUnitCollectInfo();
-		shopInfo.dataType = NGCDataMgr.DATA_TYPE._21000_CashShop;
-		shopInfo.dataGO = shopGO;
-		collect.dataList.Add(shopInfo);
-		Assert.True(NGCDataMgr.Instance.Load(21000, collectGO));
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._21000_CashShop, shopGO);
 		return row;
 	}
 
