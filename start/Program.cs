@@ -155,22 +155,14 @@ static class Program
 		string cdnUrl = Setting("GAME_CDN_URL", "http://127.0.0.1:20080/root");
 		int frames = int.Parse(Setting("START_FRAMES", "3000"));
 
-		Type app = Type.GetType("ComNGCApp, FENBEZO");
-		if (app == null)
-		{
-			Console.WriteLine("start: ComNGCApp is not in the game's build yet (001's not-yet-building list); nothing to run.");
-			return 0;
-		}
-
 		// Unity has every script assembly loaded before a scene names its scripts.
-		foreach (AssemblyName name in app.Assembly.GetReferencedAssemblies()) Assembly.Load(name);
+		foreach (AssemblyName name in typeof(ComNGCApp).Assembly.GetReferencedAssemblies()) Assembly.Load(name);
 
 		// The settings that point the game at this machine, before any script wakes.
-		foreach (string field in new[] { "SERVER_URL_DEVELOP", "SERVER_URL_KD", "SERVER_URL_YH", "SERVER_URL_YSK", "SERVER_URL_PHONE_STAGE",
-			"SERVER_URL_PHONE_USA", "SERVER_URL_PHONE_SERVICE", "SERVER_URL", "SERVER_ERROR_URL_DEVELOP", "SERVER_ERROR_URL_IFUN_PHONE", "SERVER_ERROR_URL" })
-			SetStatic(app.Assembly, "DefineSystem", field, serverUrl);
-		foreach (string field in new[] { "CDN_URL_ROOT_KOR", "CDN_URL_ROOT_USA", "ASSET_DOWNLOAD_URL" })
-			SetStatic(app.Assembly, "DefineSystem", field, cdnUrl);
+		DefineSystem.SERVER_URL_DEVELOP = DefineSystem.SERVER_URL_KD = DefineSystem.SERVER_URL_YH = DefineSystem.SERVER_URL_YSK =
+			DefineSystem.SERVER_URL_PHONE_STAGE = DefineSystem.SERVER_URL_PHONE_USA = DefineSystem.SERVER_URL_PHONE_SERVICE = DefineSystem.SERVER_URL =
+			DefineSystem.SERVER_ERROR_URL_DEVELOP = DefineSystem.SERVER_ERROR_URL_IFUN_PHONE = DefineSystem.SERVER_ERROR_URL = serverUrl;
+		DefineSystem.CDN_URL_ROOT_KOR = DefineSystem.CDN_URL_ROOT_USA = DefineSystem.ASSET_DOWNLOAD_URL = cdnUrl;
 
 		// The player build's data: the game's Resources folder is packed where Resources.Load reads.
 		CopyFolder(Path.Combine(AppContext.BaseDirectory, "Resources"), Path.Combine(Application.dataPath, "Resources"));
@@ -195,13 +187,6 @@ static class Program
 	{
 		string value = Environment.GetEnvironmentVariable(name);
 		return string.IsNullOrEmpty(value) ? fallback : value;
-	}
-
-	static void SetStatic(Assembly game, string typeName, string field, object value)
-	{
-		FieldInfo f = game.GetType(typeName)?.GetField(field, BindingFlags.Public | BindingFlags.Static);
-		if (f == null) Console.WriteLine("start: no field " + typeName + "." + field + " in the game");
-		else f.SetValue(null, value);
 	}
 
 	static void CopyFolder(string from, string to)
