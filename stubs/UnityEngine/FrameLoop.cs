@@ -16,10 +16,6 @@ namespace UnityEngine
 		// Seconds of game time per frame.
 		public static float FrameStep = 1f / 30f;
 
-		// When true, each frame waits until its step of real time has passed (for runs that talk to servers,
-		// whose timeouts count game time); game time still advances by FrameStep per frame either way.
-		public static bool RealTimePacing;
-
 		// Builds the objects of a scene named by Application.LoadLevel (set by the program's start).
 		// With none set, a level load leaves only the objects kept by DontDestroyOnLoad.
 		public static Action<string> SceneLoader;
@@ -79,18 +75,9 @@ namespace UnityEngine
 			Time.timeScale = 1f;
 		}
 
-		static readonly System.Diagnostics.Stopwatch s_Clock = System.Diagnostics.Stopwatch.StartNew();
-		static double s_LastFrameEnd;
-
 		static void RunFrame()
 		{
-			if (RealTimePacing)
-			{
-				double wait = s_LastFrameEnd + FrameStep - s_Clock.Elapsed.TotalSeconds;
-				if (wait > 0) System.Threading.Thread.Sleep(TimeSpan.FromSeconds(wait));
-				s_LastFrameEnd = s_Clock.Elapsed.TotalSeconds;
-			}
-			else WWW.PaceWithNetwork();
+			WWW.PaceWithNetwork();
 			Time.s_FrameCount++;
 			float step = FrameStep;
 			float delta = Math.Min(step * Time.timeScale, Time.maximumDeltaTime * Math.Max(Time.timeScale, 0f));
