@@ -107,15 +107,7 @@ namespace UnityEngine
 
 		public byte[] bytes { get { return (byte[])m_Bytes.Clone(); } }
 
-		public string text
-		{
-			get
-			{
-				if (m_Bytes.Length >= 3 && m_Bytes[0] == 0xEF && m_Bytes[1] == 0xBB && m_Bytes[2] == 0xBF)
-					return Encoding.UTF8.GetString(m_Bytes, 3, m_Bytes.Length - 3);
-				return Encoding.UTF8.GetString(m_Bytes);
-			}
-		}
+		public string text { get { return WWW.Utf8Text(m_Bytes); } }
 
 		public override string ToString() { return text; }
 	}

@@ -115,14 +115,13 @@ namespace UnityEngine
 		public byte[] bytes { get { return m_Done ? m_Bytes : new byte[0]; } }
 		public Dictionary<string, string> responseHeaders { get { return m_Done ? m_Headers : new Dictionary<string, string>(); } }
 
-		public string text
+		public string text { get { return Utf8Text(bytes); } }
+
+		// The bytes as UTF-8 text, without a leading byte order mark (also TextAsset.text).
+		internal static string Utf8Text(byte[] b)
 		{
-			get
-			{
-				byte[] b = bytes;
-				if (b.Length >= 3 && b[0] == 0xEF && b[1] == 0xBB && b[2] == 0xBF) return Encoding.UTF8.GetString(b, 3, b.Length - 3);
-				return Encoding.UTF8.GetString(b);
-			}
+			if (b.Length >= 3 && b[0] == 0xEF && b[1] == 0xBB && b[2] == 0xBF) return Encoding.UTF8.GetString(b, 3, b.Length - 3);
+			return Encoding.UTF8.GetString(b);
 		}
 
 		public AssetBundle assetBundle
