@@ -13,6 +13,8 @@ namespace TapjoyUnity
 		public static event Action<TJPlacement> OnContentDismiss;
 		public static event Action<TJPlacement, TJActionRequest, string> OnPurchaseRequest;
 
+		private static readonly SdkAnswers answers = new SdkAnswers("TapjoyUnity");
+
 		private readonly string placementName;
 
 		private TJPlacement(string placementName)
@@ -33,7 +35,7 @@ namespace TapjoyUnity
 		public void RequestContent()
 		{
 			Tapjoy.Log("RequestContent", placementName);
-			TapjoyCallbacks.Post(() =>
+			answers.Post(() =>
 			{
 				if (OnRequestSuccess != null)
 					OnRequestSuccess(this);

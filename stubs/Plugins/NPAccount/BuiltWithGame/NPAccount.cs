@@ -5,7 +5,6 @@
 // Play games services, and no device to show a notification on.
 // Built with the game, beside the SDK types it ships (src/WELVIVIK: NPResult, NPRequestTypeTag, ...).
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using Newtonsoft.Json.Linq;
 using SimpleJSON;
@@ -23,6 +22,8 @@ namespace WELVIVIK
 		private const string NoMemberMemType = "-1";
 
 		private static NPAccount instance;
+		// The SDK's answers reach the game on a later frame.
+		private static readonly SdkAnswers answers = new SdkAnswers("NPAccount");
 
 		private string npToken;
 		private NPCountry country = NPCountry.ETC;
@@ -128,13 +129,13 @@ namespace WELVIVIK
 		public void ShowBanner(string group, INPBannerListener listener)
 		{
 			NPResult result = Result(NPRequestTypeTag.NPRequestTypeGetBannerList, NPErrorCode.CODE_NOT_REGISTERED_BANNER, new JObject());
-			Post(() => listener.OnBannerFailed(result));
+			answers.Post(() => listener.OnBannerFailed(result));
 		}
 
 		// No ending banner is shown: the player who asked for it leaves, as by the banner's exit button.
 		public void ShowEndingBanner(INPEndingBannerListener listener)
 		{
-			Post(() => listener.OnEndingBannerExit());
+			answers.Post(() => listener.OnEndingBannerExit());
 		}
 
 		// There is no notice to read, so the notice screen closes at once.
@@ -144,7 +145,7 @@ namespace WELVIVIK
 			result.requestTag = NPRequestTypeTag.NPRequestTypeGetBannerList;
 			result.errorCode = (int)NPErrorCode.Success;
 			result.resultJson = Json(NPErrorCode.Success, new JObject());
-			Post(() => listener.OnClose(result));
+			answers.Post(() => listener.OnClose(result));
 		}
 
 		public void ShowFAQ()
@@ -264,44 +265,12 @@ namespace WELVIVIK
 		private static void Answer(INPListener listener, NPRequestTypeTag tag, NPErrorCode errorCode, JObject result)
 		{
 			NPResult npResult = Result(tag, errorCode, result);
-			Post(() => listener.OnResult(npResult));
-		}
-
-		private static void Post(Action answer)
-		{
-			Answers.Post(answer);
+			answers.Post(() => listener.OnResult(npResult));
 		}
 
 		private static void Log(string message)
 		{
 			UnityEngine.Debug.Log("NPAccount." + message);
-		}
-
-		// The SDK's answers reach the game on a later frame, through a hidden object the frame loop updates.
-		private class Answers : MonoBehaviour
-		{
-			private static Answers host;
-			private static readonly Queue<Action> pending = new Queue<Action>();
-
-			internal static void Post(Action answer)
-			{
-				if (host == null)
-				{
-					// A new host means a new run of the engine: answers for the last one are dropped.
-					pending.Clear();
-					GameObject owner = new GameObject("NPAccount");
-					DontDestroyOnLoad(owner);
-					host = owner.AddComponent<Answers>();
-				}
-				pending.Enqueue(answer);
-			}
-
-			void Update()
-			{
-				// Answers posted while these run wait for the next frame.
-				for (int count = pending.Count; count > 0; count--)
-					pending.Dequeue()();
-			}
 		}
 	}
 }
