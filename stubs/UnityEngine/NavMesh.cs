@@ -34,16 +34,12 @@ namespace UnityEngine
 	{
 		Vector3 m_Destination;
 		bool m_HasPath;
+		bool m_Stopped;
 
 		public float speed { get; set; } = 3.5f;
 		public float angularSpeed { get; set; } = 120f;
 		public float acceleration { get; set; } = 8f;
-		public float stoppingDistance { get; set; }
-		public bool updatePosition { get; set; } = true;
-		public bool updateRotation { get; set; } = true;
 		public int walkableMask { get; set; } = -1;
-		public Vector3 velocity { get; private set; }
-		public bool isStopped { get; set; }
 
 		public Vector3 destination
 		{
@@ -57,15 +53,15 @@ namespace UnityEngine
 		{
 			m_Destination = target;
 			m_HasPath = true;
-			isStopped = false;
+			m_Stopped = false;
 			NavAgents.Track(this);
 			return true;
 		}
 
-		public void Stop() { isStopped = true; velocity = Vector3.zero; }
+		public void Stop() { m_Stopped = true; }
 		public void Stop(bool stopUpdates) { Stop(); }
-		public void Resume() { isStopped = false; }
-		public void ResetPath() { m_HasPath = false; velocity = Vector3.zero; }
+		public void Resume() { m_Stopped = false; }
+		public void ResetPath() { m_HasPath = false; }
 
 		// The nearest edge of the navigation mesh: with no mesh here the agent is on none, so false.
 		public bool FindClosestEdge(out NavMeshHit hit)
@@ -78,15 +74,12 @@ namespace UnityEngine
 
 		internal void Step(float dt)
 		{
-			if (!m_HasPath || isStopped || !enabled || !gameObject.activeInHierarchy) { velocity = Vector3.zero; return; }
+			if (!m_HasPath || m_Stopped || !enabled || !gameObject.activeInHierarchy) return;
 			Vector3 pos = transform.position;
-			Vector3 to = m_Destination - pos;
-			float dist = to.magnitude;
-			if (dist <= Mathf.Max(stoppingDistance, 1e-4f)) { velocity = Vector3.zero; return; }
+			if ((m_Destination - pos).magnitude <= 1e-4f) return;
 			Vector3 step = Vector3.MoveTowards(pos, m_Destination, speed * dt) - pos;
-			velocity = dt > 0f ? step / dt : Vector3.zero;
-			if (updatePosition) transform.position = pos + step;
-			if (updateRotation && step.sqrMagnitude > 1e-8f) transform.rotation = Quaternion.LookRotation(new Vector3(step.x, 0f, step.z).sqrMagnitude > 1e-8f ? new Vector3(step.x, 0f, step.z) : step);
+			transform.position = pos + step;
+			if (step.sqrMagnitude > 1e-8f) transform.rotation = Quaternion.LookRotation(new Vector3(step.x, 0f, step.z).sqrMagnitude > 1e-8f ? new Vector3(step.x, 0f, step.z) : step);
 		}
 	}
 
