@@ -1,5 +1,6 @@
 // Stand-in for NGUI (UIButton): a clickable button. Its onClick delegates run when it is clicked
-// while enabled (see UICamera.Click); it tints its target widget with the colour of its state.
+// (an "OnClick" message, see UICamera) while enabled; it tints its target widget with the colour
+// of its state.
 using System.Collections.Generic;
 using UnityEngine;
 

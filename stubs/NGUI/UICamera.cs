@@ -1,7 +1,7 @@
 // Stand-in for NGUI (UICamera): the event system on the UI camera. There is no touch input here:
-// UICamera.Click(go) is the stand-in's way to tap an object (it sends "OnClick" to it, which reaches
-// UIButton, UIButtonMessage, UIToggle and the game's own OnClick handlers). Update reports a change
-// of screen size through onScreenResize.
+// a tap is the "OnClick" message sent to an object (SendMessage), which reaches UIButton,
+// UIButtonMessage, UIToggle and the game's own OnClick handlers. Update reports a change of screen
+// size through onScreenResize.
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
@@ -12,13 +12,6 @@ public class UICamera : MonoBehaviour
 
 	static int mLastWidth = 0;
 	static int mLastHeight = 0;
-
-	/// <summary>Taps the object: sends it "OnClick" if it is active in the hierarchy.</summary>
-	static public void Click(GameObject go)
-	{
-		if (go == null || !go.activeInHierarchy) return;
-		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-	}
 
 	void Start()
 	{
