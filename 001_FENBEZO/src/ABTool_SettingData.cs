@@ -51,7 +51,9 @@ public class ABTool_SettingData
      //emptyData(0번째)를 제외한 개수를 리턴 -> 실제 데이터 사이즈
 	public int getObjCnt()
 	{
-		if(objData == null || objData.Count == 0)
+		if(objData == null)
+			objData = new List<ABTool_ObjectData>();
+		if(objData.Count == 0)
 			this.addObjData();
 
 		//emptyData -> 데이터를 가진경우 0 즉, isEmpty = false-> 0 리턴, ture -> 1 리턴..
