@@ -1,8 +1,7 @@
 /*
  * Holds one version file's name, version, platform and resource info, and looks up resource
  * entries by key through a dictionary from key to list index that is built on first use. setData
- * replaces the fields but leaves resDic as it was, so a dictionary built earlier keeps its old
- * indices until makeDictionary runs again.
+ * replaces the fields and clears resDic, so the dictionary is rebuilt on the next lookup.
  */
 using UnityEngine;
 using System.Collections.Generic;
@@ -27,6 +26,7 @@ public class ABTool_VersionFile : MonoBehaviour
 		platform = platform_;
 		resFileNames = resFileNames_;
 		resInfo = resInfo_;
+		resDic = null;
 	}
 
 	/// <summary>
