@@ -117,11 +117,19 @@ public class AssetBundleLoader : MonoBehaviour
 	{
 		// Each request flag is cleared before its work runs, so a request fires only once even if
 		// that work throws.
+		if (m_ResLoad)
+		{
+			m_ResLoad = false;
+			ResLoad();
+		}
+
 		if (m_ResCreate)
 		{
 			m_ResCreate = false;
 			for (int i=0 ; i<m_ObjectList.Count ; ++i)
 			{
+				if (!(m_ObjectList[i] is GameObject))
+					continue;
 				GameObject gobj = (GameObject)Instantiate(m_ObjectList[i]);
 				m_LoadedObject.Add(gobj);
 			}
@@ -247,6 +255,7 @@ public class AssetBundleLoader : MonoBehaviour
 		ABTool_LightResourceInfoData resInfoData = m_CategoryFile.resInfo.data[m_Index];
 		if (m_BundleList == null)
 			m_BundleList = new List<AssetBundleInfo>();
+		int bundleCount = m_BundleList.Count;
 		
 		if (m_CategoryFile.resType == AssetBundleResToolDefine.RESOURCE_TYPE.SCENE)
 		{
@@ -311,8 +320,9 @@ public class AssetBundleLoader : MonoBehaviour
 		}
 
 		// Queues the main asset of the newest bundle in m_BundleArray, which load rebuilds after
-		// every append.
-		m_ObjectList.Add(m_BundleArray[m_BundleArray.Length-1].assetbundle.mainAsset);
+		// every append, when this entry appended one.
+		if (m_BundleArray != null && m_BundleList.Count > bundleCount)
+			m_ObjectList.Add(m_BundleArray[m_BundleArray.Length-1].assetbundle.mainAsset);
 	}
 	
 	/// <summary>
@@ -325,7 +335,15 @@ public class AssetBundleLoader : MonoBehaviour
 		WWW www = new WWW(path_);
 		yield return www;
 
+		if (!string.IsNullOrEmpty(www.error) || www.assetBundle == null)
+		{
+			Debug.LogError("AssetBundle load failed: " + path_ + " " + www.error);
+			www.Dispose();
+			yield break;
+		}
+
 		AssetBundle bundle = www.assetBundle;
+		www.Dispose();
 		
 		AssetBundleInfo info = new AssetBundleInfo();
 		info.name = bundle.mainAsset.name;
@@ -340,6 +358,11 @@ public class AssetBundleLoader : MonoBehaviour
 	
 	private IEnumerator loadForScene(string path_, string sceneName_)
 	{
+		if (m_SceneAssetBundle != null)
+		{
+			m_SceneAssetBundle.Unload(false);
+			m_SceneAssetBundle = null;
+		}
 		WWW www = new WWW(path_);
 		
 		yield return www;
@@ -347,6 +370,7 @@ public class AssetBundleLoader : MonoBehaviour
 		// Keeps the scene bundle loaded and uses its name field to carry the scene name for
 		// LoadLevel.
 		m_SceneAssetBundle = www.assetBundle;
+		www.Dispose();
 		m_SceneAssetBundle.name = sceneName_;
 	}
 
