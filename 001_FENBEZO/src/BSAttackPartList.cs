@@ -33,7 +33,8 @@ public class BSAttackPartList {
         // 두손 
         if (attckType == ATTACK_PART_TYPE.HAND_ALL )
         {
-            attackList[ATTACK_PART_TYPE.HAND_LEFT].AttackArea();
+            if (attackList.ContainsKey(ATTACK_PART_TYPE.HAND_LEFT)) attackList[ATTACK_PART_TYPE.HAND_LEFT].AttackArea();
+            if (attackList.ContainsKey(ATTACK_PART_TYPE.HAND_RIGHT)) attackList[ATTACK_PART_TYPE.HAND_RIGHT].AttackArea();
         }
 
         else if (attackList.ContainsKey(attckType))
