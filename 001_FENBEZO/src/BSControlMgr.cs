@@ -224,6 +224,16 @@ public class BSControlMgr
 
     bool SetMoveArea()
     {
+		if ( uiCameraGO == null )
+		{
+			uiCameraGO = GameObject.FindGameObjectWithTag( DefineSystem.TAG_UI_Camera );
+		}
+
+		if ( uiCameraGO == null )
+		{
+			return false;
+		}
+
 		GameObject ctrlMoveCenter = GameObject.FindGameObjectWithTag( DefineSystem.TAG_UI_Move_Center );
 		if ( ctrlMoveCenter == null )
 		{
@@ -369,6 +379,7 @@ public class BSControlMgr
 			cameraTPS.enabled		= true;
 
 			curControl = controlTPS;
+			SetLookTarget( tpsLookTarget );
 		}
 
 		isUseTPSControl = !isUseTPSControl;
