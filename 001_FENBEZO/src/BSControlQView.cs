@@ -271,7 +271,8 @@ public class BSControlQView : BSControl
             Quaternion quat = GetMoveRotation(frontMoveDis, sideMoveDis);
 
             targetQuat = quat;
-            moveDirection = quat * Vector3.forward;
+            Vector3 forward = quat * Vector3.forward;
+            moveDirection = new Vector2(forward.x, forward.z);
             return true;
         }
         else
