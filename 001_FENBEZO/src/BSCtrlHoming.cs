@@ -41,7 +41,7 @@ public class BSCtrlHoming
     {
         if(isHoming == true && this.targetObjForHoming != null)
         {
-            float angle = MyMath.GetAngleFromObjectLookToOjbect(bSCharacter.transform, this.targetObjForHoming.transform);
+            float angle = MyMath.GetAngleFromObjectLookToOjbectWithoutY(bSCharacter.transform, this.targetObjForHoming.transform);
             if(angle > controlData.homingData.stopAngle)
             {
                 float value = homingAnglePerSec * Time.deltaTime;
