@@ -168,6 +168,7 @@ public class BSFSMActionMPBePushed :BSFSMActionMP
 	protected override void OnExitPvPMain()
 	{
 		m_ComPvPSendMove.MoveStop();
+		OnExitSingle();
 	}
 	
 	//-------------------------------------------------------
