@@ -163,6 +163,9 @@ public class BSFSMActionMPFlee :BSFSMActionMP
 		// TPSカメラロック解除
 		BSControlMgr.Instance.ControlTPS.TPSViewCamera.IsStop = false;
 		
+		comGeneral.Oneself.IsFlee = false;										// 回避フラグを解除
+		comGeneral.Oneself.ConditionMask.ClearBit(DefineGamePlay.CONDITION_MASK.FLEE);		// 暫定ムテキ解除
+		
 		// レイヤーを元に戻す
 		comGeneral.Oneself.gameObject.layer = (int)GameObjectUtility.POINT.LAYER.P_SELF;
 	}
