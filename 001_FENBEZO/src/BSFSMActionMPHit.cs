@@ -116,6 +116,7 @@ public class BSFSMActionMPHit :BSFSMActionMP
 	//-------------------------------------------------------
 	protected override void OnExitPvPMain()
 	{
+		OnExitSingle();
 	}
 	
 	//-------------------------------------------------------
