@@ -34,7 +34,7 @@ public class BSFSMActionMonAttackGen : MyFSMAction
     protected override bool OnCheckToState(object args)
     {
         monSkill = oneself.MonSkill;
-        skillData = monSkill.GetSkillGeneral();
+        skillData = monSkill != null ? monSkill.GetSkillGeneral() : null;
         
         if (monSkill == null || skillData == null) return false; 
         return true; 
