@@ -57,7 +57,7 @@ public class BSFSMActionMonBackdownMove : MyFSMAction
         }
 
         // 목적지까지 도착했다면(갱신될 수 있으므로)
-        if (oneself.NaviAgent.remainingDistance <= 0.1f)
+        if (!oneself.NaviAgent.pathPending && oneself.NaviAgent.remainingDistance <= 0.1f)
         {
             oneself.MonAI.ChangeChaseStateOrObserve(false);
             return MY_FSM_ACTION_RESULT.FINISH;

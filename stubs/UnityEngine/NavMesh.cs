@@ -47,6 +47,9 @@ namespace UnityEngine
 			set { SetDestination(value); }
 		}
 
+		// The path is worked out at once when the destination is set, so it is never pending.
+		public bool pathPending { get { return false; } }
+
 		public float remainingDistance { get { return m_HasPath ? Vector3.Distance(transform.position, m_Destination) : 0f; } }
 
 		public bool SetDestination(Vector3 target)
