@@ -86,7 +86,7 @@ public class BSFSMActionMonChase :
 
 		oneself.MonAI.UpdateKeepDistanceCoolTime();
 
-		float	distanceToPlayer	= Vector2.Distance(oneself.transform.position, oneself.MonAI.Enemy.transform.position);
+		float	distanceToPlayer	= Vector3.Distance(oneself.transform.position, oneself.MonAI.Enemy.transform.position);
 
 		if (oneself.MonAI.IsChaseRefresh(distanceToPlayer) == true)
 		{
