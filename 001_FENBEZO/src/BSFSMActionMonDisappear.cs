@@ -35,7 +35,7 @@ public class BSFSMActionMonDisappear :
 		isApplyDisappear	= false;
 
 		// 클리어시 사망하는 몬스터의 경우 소멸 처리를 하지 않는다
-		if (oneself.SpawnElement.isStageClearWhenDead == true)
+		if (oneself.SpawnElement != null && oneself.SpawnElement.isStageClearWhenDead == true)
 		{
 			return;
 		}
