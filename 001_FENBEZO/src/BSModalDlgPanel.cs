@@ -20,6 +20,17 @@ public class BSModalDlgPanel : UI_BaseEntity
     private BSModalDlgMgr.DelegateFunc delFuncCancel = null;
 
     int showDlgCnt = 0;	// 동시에 1개이상 ShowDlg가 도착했을 때, 한번씩 에만 메시지 처리하고 끔
+    private Stack<BSModalDlgMgr.DelegateFunc[]> prevFuncs = new Stack<BSModalDlgMgr.DelegateFunc[]>();
+
+    private void RestorePrevFuncs()
+    {
+        if (showDlgCnt > 1 && prevFuncs.Count > 0)
+        {
+            BSModalDlgMgr.DelegateFunc[] prev = prevFuncs.Pop();
+            this.delFuncOk = prev[0];
+            this.delFuncCancel = prev[1];
+        }
+    }
 
     public override void init()
     {
@@ -68,6 +79,8 @@ public class BSModalDlgPanel : UI_BaseEntity
     {
         labelContent.text = strContent;
 
+        if (showDlgCnt > 0)
+            prevFuncs.Push(new BSModalDlgMgr.DelegateFunc[] { this.delFuncOk, this.delFuncCancel });
         this.delFuncOk = funcOk;
         this.delFuncCancel = funcCancel;
         this.eType = type;
@@ -147,9 +160,11 @@ public class BSModalDlgPanel : UI_BaseEntity
 
         StopCoroutine("AutoTimeRoutine");
 
-        if (this.delFuncOk != null)
+        BSModalDlgMgr.DelegateFunc func = this.delFuncOk;
+        RestorePrevFuncs();
+        if (func != null)
         {
-            this.delFuncOk();
+            func();
         }
 
         showDlgCnt--;
@@ -169,9 +184,11 @@ public class BSModalDlgPanel : UI_BaseEntity
 
         StopCoroutine("AutoTimeRoutine");
 
-        if (this.delFuncCancel != null)
+        BSModalDlgMgr.DelegateFunc func = this.delFuncCancel;
+        RestorePrevFuncs();
+        if (func != null)
         {
-            this.delFuncCancel();
+            func();
         }
         showDlgCnt--;
         if (showDlgCnt <= 0)
@@ -189,6 +206,7 @@ public class BSModalDlgPanel : UI_BaseEntity
         this.delFuncCancel = null;
 
         showDlgCnt = 0;
+        prevFuncs.Clear();
 
         BSModalDlgMgr.root.setActiveEntity(this.Tag, false);
         labelContent.gameObject.SetActive(false);
