@@ -234,6 +234,8 @@ public class BSMonsterChainGroup
 					{
 						m_ChainList.Add( chain );
 					}
+					else
+						chain.Destory();
 				}
 			}
 		}
