@@ -29,7 +29,7 @@ public class BSMonsterDash
 
     public bool IsDashing
     {
-        get{ return (progressType == PROGRESS_TYPE.END) ? false : true;}
+        get{ return (progressType == PROGRESS_TYPE.END || progressType == PROGRESS_TYPE.NONE) ? false : true;}
     }
 
     // Method
