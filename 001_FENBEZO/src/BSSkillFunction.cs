@@ -316,7 +316,7 @@ public class BSSkillFunction{
       DBSkillPoint point = NGCDataMgr.Instance.DBNSkillPointListB.Get(new DBSkillPoint(3, link.DBSkillLink.Order, link.EnchantLevel), new DBSkillPointComparer() );
       if (point != null) {
         int tempAvoidRate = NGCCharacterMgr.Instance.ChaInfo.DBCharacter.DefConfusedStateAvoid + point.SkillUpRate + NGCCharacterMgr.Instance.ChaInfo.UnitStatus.GetStatus(DefineNGCGamePlay.STATUS_BIND_TYPE.CASH_BUFF).GetValue(DefineNGCGamePlay.STATUS_TYPE.CASH_BUFF_AVOID_MEZ_PER);
-        isOwnMiss = UnityEngine.Random.Range(0,10000+1) <= tempAvoidRate;
+        isOwnMiss = UnityEngine.Random.Range(0,10000) < tempAvoidRate;
       }
     }
     
