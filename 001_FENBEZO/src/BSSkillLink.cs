@@ -202,13 +202,15 @@ public class BSSkillLink
 
 		public void LevelUp (int level, List<BSSkillLinkItem> newLearnSkill)
 		{
-		for (int i = this.closedSkillList.Count - 1; i >= 0; i--) {
+		for (int i = 0; i < this.closedSkillList.Count; i++) {
 			if (level >= this.closedSkillList[i].NeedLevel) {
 				this.closedSkillList[i].IsLearn = true;
 				this.lastSkillLinkItem = this.closedSkillList[i];
 				this.SetSkillCount();
 				newLearnSkill.Add(this.closedSkillList[i]);
 				this.closedSkillList.RemoveAt(i);
+				this.nextSkillLinkItem = (i < this.closedSkillList.Count) ? this.closedSkillList[i] : null;
+				i--;
 			}
 		}
 		}
