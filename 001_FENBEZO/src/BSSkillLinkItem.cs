@@ -95,7 +95,7 @@ public class BSSkillLinkItem
         {
             return false;
         }
-        return false;
+        return true;
     }	
 
     private bool SetCoolTime(string strCoolTime)
