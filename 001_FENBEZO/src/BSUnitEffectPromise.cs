@@ -104,6 +104,7 @@ public class BSUnitEffectPromise
         else
         {
             comPivot.DeletePromiseEffect(62);
+            Clear();
         }
     }
 	
