@@ -307,7 +307,7 @@ public class BSUtilGamePlay
 
 		foreach (PathGuidePoint p in PathGuideMgr.Instance.PointList.Values)
 		{
-			if (isAlive == true)
+			if (isAlive == false)
 			{
 				enemies.Add(p.TargetGO);
 			}
