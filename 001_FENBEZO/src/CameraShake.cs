@@ -10,11 +10,18 @@ public class CameraShake : MonoBehaviour
 
 	public bool		isRevertPos;
 	private	Vector3	neutralPos;
+	private	int		activeShakes;
 
 
 	void Start ()
 	{
 	}//end func Start
+
+
+	void OnDisable ()
+	{
+		activeShakes = 0;
+	}//end func OnDisable
 
 
 	void Update ()
@@ -31,10 +38,11 @@ public class CameraShake : MonoBehaviour
 	{
 		float startTime = Time.time;
 
-		if( isRevertPos )
+		if( isRevertPos && activeShakes == 0 )
 		{
 			neutralPos = transform.position;
 		}//end if
+		activeShakes++;
 
 		while( Time.time < startTime + shakeTime )
 		{
@@ -48,6 +56,8 @@ public class CameraShake : MonoBehaviour
 			}//end else
 			yield return null;
 		}//end while
+
+		activeShakes--;
 
 		if( isRevertPos )
 		{
