@@ -45,7 +45,7 @@ public class ComBSCameraZoomPinch : MonoBehaviour
 					    {
 							selectedCamera.fieldOfView = Mathf.Clamp(selectedCamera.fieldOfView + 1 * speed , 15f, curFieldOfView);
 					    }
-					    if( ((touchDelta + varianceInDistances) > 1))
+					    if( ((touchDelta - varianceInDistances) > 1))
 					    {
 							selectedCamera.fieldOfView = Mathf.Clamp(selectedCamera.fieldOfView - 1 * speed , 15f, curFieldOfView);
 					    }
