@@ -143,7 +143,7 @@ public class ComBSCutSceneMsgEvent : MonoBehaviour
 	/// </summary>
 	void RMSSetTimeScale(string timeScaleStr) {
 		try{
-			float timeScale = (float)System.Convert.ToDouble(timeScaleStr);
+			float timeScale = (float)System.Convert.ToDouble(timeScaleStr, System.Globalization.CultureInfo.InvariantCulture);
 			Time.timeScale = timeScale;
 		}catch(System.Exception e ) {
 		}
@@ -154,7 +154,7 @@ public class ComBSCutSceneMsgEvent : MonoBehaviour
 	/// </summary>
 	void RMSSetPlayerRotation(string angleStr) {
 		try{			
-			float angle = (float)System.Convert.ToDouble(angleStr);
+			float angle = (float)System.Convert.ToDouble(angleStr, System.Globalization.CultureInfo.InvariantCulture);
 			ComBSMainPlayer.root.transform.eulerAngles = new Vector3(0,angle,0);
 		}catch(System.Exception e ) {
 		}		
@@ -162,7 +162,7 @@ public class ComBSCutSceneMsgEvent : MonoBehaviour
 	
 	void RMSSetBossRotation(string angleStr) {
 		try{			
-			float angle = (float)System.Convert.ToDouble(angleStr);
+			float angle = (float)System.Convert.ToDouble(angleStr, System.Globalization.CultureInfo.InvariantCulture);
 			ComBSMonster boss = NGCInGameStoryModeMgr.Instance.InGame.ComBossMon;
 			boss.transform.eulerAngles = new Vector3(0,angle,0);
 		}catch(System.Exception e ) {
@@ -189,7 +189,7 @@ public class ComBSCutSceneMsgEvent : MonoBehaviour
 		
 		try{
 			string[] poss = pos.Split(new char[]{','});
-			resultPos = new Vector3((float)System.Convert.ToDouble(poss[0]),(float)System.Convert.ToDouble(poss[1]),(float)System.Convert.ToDouble(poss[2]));
+			resultPos = new Vector3((float)System.Convert.ToDouble(poss[0], System.Globalization.CultureInfo.InvariantCulture),(float)System.Convert.ToDouble(poss[1], System.Globalization.CultureInfo.InvariantCulture),(float)System.Convert.ToDouble(poss[2], System.Globalization.CultureInfo.InvariantCulture));
 		}catch(System.Exception e ) {
 		}
 
