@@ -97,6 +97,7 @@ public class ComBSDissolveDisappear : MonoBehaviour
     {
 		foreach(AlphaFadeOriginalInfo eachRenderer in alphaFadeRenderers)
 		{
+			Destroy(eachRenderer.renderer.sharedMaterial);
 			eachRenderer.renderer.material = eachRenderer.originalMaterial;
 		}
         
@@ -184,7 +185,7 @@ public class ComBSDissolveDisappear : MonoBehaviour
         foreach(AlphaFadeOriginalInfo eachRenderer in alphaFadeRenderers)
         {
             // _DissAmount 설정
-			eachRenderer.renderer.material.SetFloat("_DissAmount", progress);
+			eachRenderer.renderer.sharedMaterial.SetFloat("_DissAmount", progress);
         }
     }
     
@@ -202,7 +203,7 @@ public class ComBSDissolveDisappear : MonoBehaviour
         foreach(AlphaFadeOriginalInfo eachRenderer in alphaFadeRenderers)
         {
             // _DissAmount 설정
-			eachRenderer.renderer.material.SetFloat("_DissAmount", 1.0f -progress);
+			eachRenderer.renderer.sharedMaterial.SetFloat("_DissAmount", 1.0f -progress);
         }
     }
         
@@ -216,7 +217,7 @@ public class ComBSDissolveDisappear : MonoBehaviour
         Material newMaterial = null;
         if(applyMat != null)
         {
-            newMaterial = new Material(new Material(applyMat));
+            newMaterial = new Material(applyMat);
         }
         else
         {
@@ -234,7 +235,7 @@ public class ComBSDissolveDisappear : MonoBehaviour
         
         
 		// _DissAmount 설정
-		originalInfo.renderer.material.SetFloat("_DissAmount", 1.0f - progress);
+		originalInfo.renderer.sharedMaterial.SetFloat("_DissAmount", fadeType == FADE_TYPE.FADE_IN_OUT ? progress : 1.0f - progress);
     }
     
     // 쉐이더에 필요했던 속성을 대입
