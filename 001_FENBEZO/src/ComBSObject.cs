@@ -232,7 +232,7 @@ public abstract class ComBSObject : MonoBehaviour
 			changeHP = maxHitPoint - curHitPoint;
 		} else if(newHP < 0) {
 			newHP = 0;
-			changeHP = curHitPoint - hp;
+			changeHP = -curHitPoint;
 		} else {
 			changeHP = hp;
 		}
