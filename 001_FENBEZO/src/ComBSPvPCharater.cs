@@ -416,7 +416,6 @@ public class ComBSPvPCharater : MonoBehaviour
     public void Revival( Vector3 pos )
     {
         m_IsRespawning = false;
-        ComNGCScenePvP.root.ClearControlState( );
 
         // フィールド情報UIオン
         m_ComNGCPvPFieldInfo.gameObject.SetActive( true );
@@ -425,6 +424,7 @@ public class ComBSPvPCharater : MonoBehaviour
         if( m_PlayerInfo.IsMine == true )
         {
             // 自分：復活する
+            ComNGCScenePvP.root.ClearControlState( );
             this.RevertHP();
             this.gameObject.transform.position = pos;
 
