@@ -259,7 +259,7 @@ public class ComBSPvPRecvMove : UnityEngine.MonoBehaviour
             return;
         }
 
-        if (num < 0f)
+        if (num > 0f)
         {
             this.m_CurMoveDamping = 1f / num;
             if (MOVE_TYPE.FLEE_START == this.m_MoveType || MOVE_TYPE.FLEE_MOVE == this.m_MoveType)
