@@ -98,7 +98,10 @@ public class ComBSPvPRecvMoveAdv : UnityEngine.MonoBehaviour
             return;
         }
 
-        this.m_UpdateFunc();
+        if (null != this.m_UpdateFunc)
+        {
+            this.m_UpdateFunc();
+        }
         if (ComBSPvPRecvMoveAdv.MOVE_STATUS_TYPE.STOP_LERP == this.m_MoveStatusType)
         {
             if (UnityEngine.Mathf.Abs(UnityEngine.Vector3.Distance(this.transform.position, this.m_To)) < this.m_ChangeIdleDist)
@@ -136,6 +139,7 @@ public class ComBSPvPRecvMoveAdv : UnityEngine.MonoBehaviour
             this.m_BSCharacter.MyFsm.Fsm.ChangeState(2, null, false, false);
             this.m_MoveSyncKeyType = ComBSPvPRecvMoveAdv.MOVE_SYNC_KEY_TYPE.GENERAL;
             this.m_CurMoveDamping = this.m_MoveDamping;
+            this.m_ElaspedTime = 0f;
             this.m_From = this.transform.position;
             this.m_To = this.m_ToOnStopLerp;
             this.m_UpdateFunc = new DelegateBaseFunc(this.UpdateFixedSpeed);
