@@ -81,6 +81,7 @@ public class ComBSShaderHit : MonoBehaviour
             {
                 // 증가가 완료되면 되돌아가도록
                 revert = true;
+                curElapsedTime = 0.0f;
                 return;
             }
             
