@@ -43,6 +43,7 @@ public class ComBSShaderRim : MonoBehaviour
     {
         foreach ( MaterialInfo info in materialInfoList )
         {
+            Destroy(info.renderer.sharedMaterial);
             info.renderer.material = info.originalMaterial;
         }
         materialInfoList.Clear();
@@ -69,7 +70,7 @@ public class ComBSShaderRim : MonoBehaviour
     private void SetMaterial(Renderer renderer)
     {
         MaterialInfo info = new MaterialInfo();
-        info.originalMaterial = renderer.material;
+        info.originalMaterial = renderer.sharedMaterial;
         info.renderer = renderer;
 
         Material newmaterial = new Material(Shader.Find("Mobile/BS/Bumped Specular Self Rim_u")); 
@@ -124,7 +125,7 @@ public class ComBSShaderRim : MonoBehaviour
         float curValue = rimAmountBias + Mathf.Abs(Mathf.Sin(Mathf.PI * curElapsedTime * rimAmountSpeed) * rimAmountScale);
         foreach (MaterialInfo info in materialInfoList)
         {
-            info.renderer.material.SetFloat("_RimAmount", curValue);
+            info.renderer.sharedMaterial.SetFloat("_RimAmount", curValue);
         }
     }
 }
