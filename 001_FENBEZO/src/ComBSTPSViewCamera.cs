@@ -145,7 +145,7 @@ public class ComBSTPSViewCamera : MonoBehaviour
 		
 		Vector3 oldPos = transform.position;
 		
-		transform.position = Vector3.Lerp(transform.position, target.position + (dir * -data.distance) + new Vector3(0, data.height, 0), data.heightDamping);
+		transform.position = Vector3.Lerp(transform.position, target.position + (dir * -data.distance) + new Vector3(0, data.height, 0), heightDamping);
 		
 		if(oldPos == transform.position && SolriRel.MyMath.IsEqual(heightDamping, data.maxHeightDamping))
 		{
