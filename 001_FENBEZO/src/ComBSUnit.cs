@@ -325,7 +325,7 @@ public abstract class ComBSUnit : ComBSObject
 
         // Hit Collider 초기화
         comHitColliders = gameObject.GetComponentsInChildren<ComBSUnitHitCollider>();
-        if (comHitColliders == null && comHitColliders.Length <= 0)
+        if (comHitColliders == null || comHitColliders.Length <= 0)
         {
             return false;
         }
