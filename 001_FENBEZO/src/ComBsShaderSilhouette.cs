@@ -6,6 +6,7 @@ public class ComBsShaderSilhouette : MonoBehaviour
     public class MaterialInfo
     {
         public Material originalMaterial = null;
+        public Material silhouetteMaterial = null;
         public Renderer renderer = null;
     }
 
@@ -20,7 +21,8 @@ public class ComBsShaderSilhouette : MonoBehaviour
     {
         foreach (MaterialInfo info in materialInfoList)
         {
-            info.renderer.material = info.originalMaterial;
+            info.renderer.sharedMaterial = info.originalMaterial;
+            Destroy(info.silhouetteMaterial);
         }
         materialInfoList.Clear();
     }
@@ -56,7 +58,7 @@ public class ComBsShaderSilhouette : MonoBehaviour
     private void SetMaterial(Renderer renderer)
     {
         MaterialInfo info = new MaterialInfo();
-        info.originalMaterial = renderer.material;
+        info.originalMaterial = renderer.sharedMaterial;
         info.renderer = renderer;
 
         Material newMaterial = new Material(Shader.Find("Mobile/BS/Silhouette"));
@@ -66,6 +68,7 @@ public class ComBsShaderSilhouette : MonoBehaviour
             SetSilhouetteInfo(info.originalMaterial, newMaterial);
             newMaterial.mainTexture = info.originalMaterial.mainTexture;
             renderer.material = newMaterial;
+            info.silhouetteMaterial = newMaterial;
             materialInfoList.Add(info);
         }
     }
