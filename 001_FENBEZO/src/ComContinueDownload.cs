@@ -113,7 +113,7 @@ public class ComContinueDownload
 				}
 			}
 		}
-		catch (WebException e)
+		catch (System.Exception e)
 		{
 			if(webResponse != null)
 			{
