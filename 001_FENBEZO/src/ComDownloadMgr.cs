@@ -146,6 +146,7 @@ public class ComDownloadMgr
 						bytesRead = tempProgress;
 
 						PatchMgr.Instance.UseDownloadingCallBackPerFile(bytesRead);
+						bytesRead = 0;
 					}
 
 					if (bytesRead > 0)
@@ -153,7 +154,7 @@ public class ComDownloadMgr
 						PatchMgr.Instance.UseDownloadingCallBackPerFile(bytesRead);
 					}
 
-					if (webResponse.ContentLength == strLocal.Length)
+					if (webResponse.ContentLength + start_Point == strLocal.Length)
 					{
 						PatchMgr.Instance.IsDownSuccess = true;
 					}
@@ -161,6 +162,10 @@ public class ComDownloadMgr
 			}
 		}
 		catch (WebException e)
+		{
+			Error = e.ToString();
+		}
+		catch (Exception e)
 		{
 			Error = e.ToString();
 		}
