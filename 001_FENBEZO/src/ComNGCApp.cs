@@ -293,9 +293,12 @@ public class ComNGCApp : MonoBehaviour
         InitNGCEncrypt();
 
         //푸쉬용 페이로드 값얻어오기.
-        AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-        jo.Call("GetTapjoyPush", "call GetTapjoyPush");
+        if (Application.platform == RuntimePlatform.Android)
+        {
+            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+            jo.Call("GetTapjoyPush", "call GetTapjoyPush");
+        }
 
         isUseTestInput = false;
 
@@ -596,7 +599,10 @@ public class ComNGCApp : MonoBehaviour
     }
    void InitNGCEncrypt()
     {
-        signatureEncrypt = new NGCEncryptBase();
+        if (signatureEncrypt == null)
+        {
+            signatureEncrypt = new NGCEncryptBase();
+        }
 
         //코드를 로드해서 assemble 시킨다.
         dynamicScriptLoader.MakeAssembly(scriptAssets);
