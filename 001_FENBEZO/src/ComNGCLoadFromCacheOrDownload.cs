@@ -187,6 +187,7 @@ public class ComNGCLoadFromCacheOrDownload
         } else {
             MakeDictionary(www.text);
         }
+        www.Dispose();
     }
 
     /// <summary>
@@ -202,6 +203,9 @@ public class ComNGCLoadFromCacheOrDownload
 
         for (int i = 0; i < tmp.Length; i++) {
             tmp[i] = tmp[i].Replace("\r", string.Empty);
+            if (string.IsNullOrEmpty(tmp[i])) {
+                continue;
+            }
             string[] split_ = tmp[i].Split(new char[]{','});
             cacheFileDic.Set(false, split_[0], Convert.ToInt32(split_[1]), Convert.ToUInt32(split_[2]));
         }
