@@ -62,7 +62,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 
 	public bool IsChatStart
 		{
-		get { return network.Started; }
+		get { return network_ != null && network_.Started; }
 		}
 
 	void Awake()
