@@ -360,19 +360,28 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
     #region CALLBACK FUNCTION FROM OTHER PLACE
 	public void AddFuncAvoidSubThread(DelegateAvoidSubThreadFunc info)
 	{
-		m_AvoidSubThreadFuncList.Add(info);
+		lock (m_AvoidSubThreadFuncList)
+		{
+			m_AvoidSubThreadFuncList.Add(info);
+		}
 	}
 	
 	public void UpdateQueueAvoidSubThread()
 	{
-		if (m_AvoidSubThreadFuncList.Count > 0)
+		DelegateAvoidSubThreadFunc[] funcs;
+		lock (m_AvoidSubThreadFuncList)
 		{
-			for (int i = 0; i < m_AvoidSubThreadFuncList.Count; ++i)
+			if (m_AvoidSubThreadFuncList.Count == 0)
 			{
-				m_AvoidSubThreadFuncList[i]();
+				return;
 			}
-		
+			funcs = m_AvoidSubThreadFuncList.ToArray();
 			m_AvoidSubThreadFuncList.Clear();
+		}
+		
+		for (int i = 0; i < funcs.Length; ++i)
+		{
+			funcs[i]();
 		}
 	}
     #endregion
@@ -456,7 +465,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
 		torromex.LocationInfo arMessage = arMessage_Object as torromex.LocationInfo;
         
         NGCPvPPlayerInfo player = game.GetUser((int)arMessage.id);
-        if(player.ComBSPvPCha.BSCharacter == ComBSMainPlayer.root.BSCharacter)
+        if(player == null || player.ComBSPvPCha.BSCharacter == ComBSMainPlayer.root.BSCharacter)
             return;
     }
     
@@ -885,7 +894,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
             return;
 
         NGCPvPPlayerInfo player = NGCPvPMgr.Instance.InGame.GetUser((int)arMessage.slotIndex);
-        if(player.ComBSPvPCha.BSCharacter == ComBSMainPlayer.root.BSCharacter)
+        if(player == null || player.ComBSPvPCha.BSCharacter == ComBSMainPlayer.root.BSCharacter)
             return;
 	}
     
@@ -914,7 +923,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
             return;
 
         NGCPvPPlayerInfo player = NGCPvPMgr.Instance.InGame.GetUser((int)arMessage.slotIndex);
-        if(player.ComBSPvPCha.BSCharacter == ComBSMainPlayer.root.BSCharacter)
+        if(player == null || player.ComBSPvPCha.BSCharacter == ComBSMainPlayer.root.BSCharacter)
             return;
 	}
 
