@@ -145,7 +145,7 @@ public class ComNGCSceneCharacter : ComNGCScene {
 		
 		FLLightMgr.Instance.Clear();
 		
-		if( ComNGCApp.root == this ) {
+		if( ComNGCApp.root != null && ComNGCApp.root.CurScene == this ) {
 			ComNGCApp.root.CurScene = null;
 		}
 		
@@ -244,15 +244,22 @@ public class ComNGCSceneCharacter : ComNGCScene {
 			}
 
 			if (maxClassCount <= maxStandCount) {
-				return;
+				continue;
 			}
 			
 			foreach (NGCResChaBaseInfo cB in chaBaseInfo) {
+				if (cB == null) {
+					continue;
+				}
 				cB.BaseGO.SetActive(false);
 				cB.BaseGO.transform.parent = null;
 			}
 			
 			for (int i=0; i<seqStand.Length; ++i) {
+				if (chaBaseInfo[seqClass[i]] == null) {
+					lobbyAniCtrl[seqStand[i]] = null;
+					continue;
+				}
 				chaBaseInfo[seqClass[i]].BaseGO.SetActive(true);
 				chaBaseInfo[seqClass[i]].BaseGO.transform.parent = chaAxis[seqStand[i]].transform;
 				chaBaseInfo[seqClass[i]].BaseGO.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -304,15 +311,22 @@ public class ComNGCSceneCharacter : ComNGCScene {
 			}
 			
 			if (maxClassCount <= maxStandCount) {
-				return;
+				continue;
 			}
 			
 			foreach (NGCResChaBaseInfo cB in chaBaseInfo) {
+				if (cB == null) {
+					continue;
+				}
 				cB.BaseGO.SetActive(false);
 				cB.BaseGO.transform.parent = null;
 			}
 			
 			for (int i=0; i<seqStand.Length; ++i) {
+				if (chaBaseInfo[seqClass[i]] == null) {
+					lobbyAniCtrl[seqStand[i]] = null;
+					continue;
+				}
 				chaBaseInfo[seqClass[i]].BaseGO.SetActive(true);
 				chaBaseInfo[seqClass[i]].BaseGO.transform.parent = chaAxis[seqStand[i]].transform;
 				chaBaseInfo[seqClass[i]].BaseGO.transform.localPosition = new Vector3(0f, 0f, 0f);

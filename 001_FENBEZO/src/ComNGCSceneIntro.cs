@@ -22,7 +22,7 @@ public class ComNGCSceneIntro : ComNGCScene
 		go = null;
 		root = null;
 		
-		if(ComNGCApp.root == this)
+		if(ComNGCApp.root != null && ComNGCApp.root.CurScene == this)
 		{
 			ComNGCApp.root.CurScene = null;
 		}

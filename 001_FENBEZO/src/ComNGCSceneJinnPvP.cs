@@ -21,7 +21,7 @@ public class ComNGCSceneJinnPvP : ComNGCScene
 		go = null;
 		root = null;
 
-		if(ComNGCApp.root == this)
+		if(ComNGCApp.root != null && ComNGCApp.root.CurScene == this)
 		{
 			ComNGCApp.root.CurScene = null;
 		}

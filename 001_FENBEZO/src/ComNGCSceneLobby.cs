@@ -195,7 +195,7 @@ public class ComNGCSceneLobby : ComNGCScene
 
         FLLightMgr.Instance.Clear();
 
-        if (ComNGCApp.root == this)
+        if (ComNGCApp.root != null && ComNGCApp.root.CurScene == this)
         {
             ComNGCApp.root.CurScene = null;
         }
