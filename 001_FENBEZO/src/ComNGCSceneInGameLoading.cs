@@ -53,7 +53,7 @@ public class ComNGCSceneInGameLoading : ComNGCScene
 		}
 		
 		
-		Texture tex = pe.GetAsset() as Texture;
+		Texture tex = (pe != null) ? pe.GetAsset() as Texture : null;
 		NGCUIInGameLoadingMgr.root.backgroundTex.mainTexture = tex;
 		
 		NGCUIInGameLoadingMgr.root.loadingBarImg.fillAmount = 0f;
@@ -81,7 +81,7 @@ public class ComNGCSceneInGameLoading : ComNGCScene
 		
 		List<int> storyBookIDs = NGCMapMgr.Instance.GetSelMap().DBMap.StoryBookIDs;
 
-		if(storyBookIDs != null && storyBookIDs.Count >= 2)
+		if(storyBookIDs != null && storyBookIDs.Count > 0)
 		{
 			BSModalDlgMgr.root.storyBookPanel.Startup(storyBookIDs[0], LoadScene);
 		}
@@ -96,7 +96,7 @@ public class ComNGCSceneInGameLoading : ComNGCScene
 		go = null;
 		root = null;
 		
-		if(ComNGCApp.root == this)
+		if(ComNGCApp.root != null && ComNGCApp.root.CurScene == this)
 		{
 			ComNGCApp.root.CurScene = null;
 		}
