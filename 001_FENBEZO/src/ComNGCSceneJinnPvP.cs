@@ -52,6 +52,8 @@ public class ComNGCSceneJinnPvP : ComNGCScene
 		}
 		else 
 		{
+			Debug.LogError(error);
+			NGCErrorCodeMgr.Instance.ProcessClientFatalError(ERROR_CODE.ALL_RES_DOWNLOAD_FAILED, root.gameObject, true, null);
 		}
 	}
 }
