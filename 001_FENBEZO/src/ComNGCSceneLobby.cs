@@ -253,6 +253,13 @@ public class ComNGCSceneLobby : ComNGCScene
         }
         else
         {
+            Debug.LogError(err);
+
+            if (null != FUNC_LOAD_END)
+            {
+                FUNC_LOAD_END();
+                FUNC_LOAD_END = null;
+            }
         }
     }
 
