@@ -27,7 +27,7 @@ public class ComNGCSceneLogin : ComNGCScene
         go   = null;
         root = null;
 
-        if (ComNGCApp.root == this)
+        if (ComNGCApp.root != null && ComNGCApp.root.CurScene == this)
         {
             ComNGCApp.root.CurScene = null;
         }
