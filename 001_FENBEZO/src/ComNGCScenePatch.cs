@@ -31,7 +31,7 @@ public class ComNGCScenePatch : ComNGCScene
             BSLoginMgr.root.StartBG();
         }
 
-        if (ComNGCApp.root == this)
+        if (ComNGCApp.root != null && ComNGCApp.root.CurScene == this)
         {
             ComNGCApp.root.CurScene = null;
         }
