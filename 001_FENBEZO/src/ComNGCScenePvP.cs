@@ -146,6 +146,8 @@ public class ComNGCScenePvP : ComNGCScene
         }
         else
         {
+            Debug.LogError(error);
+            NGCErrorCodeMgr.Instance.ProcessClientFatalError(ERROR_CODE.ALL_RES_DOWNLOAD_FAILED, root.gameObject, true, null);
         }
     }
 
