@@ -94,7 +94,7 @@ public class ComNGCScenePvPLoading : ComNGCScene
         go = null;
         root = null;
 
-        if (ComNGCApp.root == this)
+        if (ComNGCApp.root != null && ComNGCApp.root.CurScene == this)
         {
             ComNGCApp.root.CurScene = null;
         }
