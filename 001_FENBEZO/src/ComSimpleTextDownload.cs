@@ -99,6 +99,13 @@ public class ComSimpleTextDownload
 		WWW www = new WWW(url_);
 		yield return www;
 
+		if (string.IsNullOrEmpty(www.error) == false)
+		{
+			Error = www.error;
+			NGCErrorCodeMgr.Instance.ProcessClientFatalError(80020000, ComNGCApp.root.gameObject, true, null);
+			yield break;
+		}
+
 		if (completeCallback != null)
 		{
 			completeCallback(www.text);
