@@ -137,6 +137,12 @@ public class ComUnZip
 		catch (Exception e)
 		{
 			Error = e.ToString();
+
+			if (inputStream != null)
+			{
+				inputStream.Close();
+				inputStream = null;
+			}
 		}
 
 		yield return null;
@@ -242,42 +248,52 @@ public class ComUnZip
 		FileStream fsOut = File.Create(outPathname_);
 		ZipOutputStream zipStream = new ZipOutputStream(fsOut);
 
-		zipStream.SetLevel(9); //0-9, 9 being the highest compression  
-		zipStream.Password = password_;  //Password  
+		try
+		{
+			zipStream.SetLevel(9); //0-9, 9 being the highest compression  
+			zipStream.Password = password_;  //Password  
 
-		int folderOffset = folderName_.Length + (folderName_.EndsWith("\\") ? 0 : 1);
+			int folderOffset = folderName_.Length + (folderName_.EndsWith("\\") ? 0 : 1);
 
-		log = "[patch history]";
+			log = "[patch history]";
 
-		CompressFolder(folderName_, zipStream, folderOffset);
+			CompressFolder(folderName_, zipStream, folderOffset);
 
-		log = string.Format("{0}\r\n[end]", log);
+			log = string.Format("{0}\r\n[end]", log);
 
-		string txtPathName = outPathname_.Replace(".zip", "_history.txt");
-		TextFileIO.Save(log, txtPathName);
+			string txtPathName = outPathname_.Replace(".zip", "_history.txt");
+			TextFileIO.Save(log, txtPathName);
 
-		log = null;
-		txtPathName = null;
-
-		zipStream.IsStreamOwner = true;
-		zipStream.Close();
+			log = null;
+			txtPathName = null;
+		}
+		finally
+		{
+			zipStream.IsStreamOwner = true;
+			zipStream.Close();
+		}
 	}
 
 	public void CreateZipSingleFile(string outPathname_, string folderPath_, string fileName_, string password_ = null)
 	{
 		FileStream fsOut = File.Create(outPathname_);
 		ZipOutputStream zipStream = new ZipOutputStream(fsOut);
-		zipStream.SetLevel(9); //0-9, 9 being the highest compression  
-		zipStream.Password = password_;  //Password  
+		try
+		{
+			zipStream.SetLevel(9); //0-9, 9 being the highest compression  
+			zipStream.Password = password_;  //Password  
 
-		int folderOffset = folderPath_.Length + (folderPath_.EndsWith("\\") ? 0 : 1);
+			int folderOffset = folderPath_.Length + (folderPath_.EndsWith("\\") ? 0 : 1);
 
-		string fileFullPath = string.Format("{0}/{1}", folderPath_, fileName_);
+			string fileFullPath = string.Format("{0}/{1}", folderPath_, fileName_);
 
-		CompressFile(fileFullPath, zipStream, folderOffset);
-
-		zipStream.IsStreamOwner = true;
-		zipStream.Close();
+			CompressFile(fileFullPath, zipStream, folderOffset);
+		}
+		finally
+		{
+			zipStream.IsStreamOwner = true;
+			zipStream.Close();
+		}
 	}
 
 	private void CompressFolder(string path, ZipOutputStream zipStream, int folderOffset)
