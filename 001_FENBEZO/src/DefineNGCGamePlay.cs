@@ -1459,8 +1459,8 @@ public class DefineNGCGamePlay
 		if (time.Second < 0)
 			return FLLocalizeMgr.Instance.Find(4100007, new object[] { 0 });
 
-		if (time.Day > 0)
-			return FLLocalizeMgr.Instance.Find(4100004, new object[] { time.Day, time.Hour });
+		if (time.Ticks >= TimeSpan.TicksPerDay)
+			return FLLocalizeMgr.Instance.Find(4100004, new object[] { (int)(time.Ticks / TimeSpan.TicksPerDay), time.Hour });
 
 		if (time.Hour > 0)
 			return FLLocalizeMgr.Instance.Find(4100005, new object[] { time.Hour, time.Minute });
@@ -1493,7 +1493,7 @@ public class DefineNGCGamePlay
 		if (time.Second < 0)
 			return "00:00";
 
-		int nTotalHours = time.Hour + time.Day * 24;
+		int nTotalHours = (int)(time.Ticks / TimeSpan.TicksPerHour);
 		if (nTotalHours > 0)
 			return string.Format("{0}:{1:D2}:{2:D2}", nTotalHours, time.Minute, time.Second);
 
