@@ -95,6 +95,8 @@ namespace FENBEZO.App {
 			if(this.sceneTable.ContainsKey(uid)) {
 				Scene scene = this.sceneTable[uid];
 				scene.Terminate();
+				if(this.curScene == scene)
+					this.curScene = null;
 				
 				if(this.sceneTable.Remove(uid)) 
 					return true;
