@@ -56,7 +56,7 @@ namespace FENBEZO
             if (ellapsedTimd > TAP_TICK)
             {
                 int callCount = (int)(ellapsedTimd / TAP_TICK);
-                lasttapTick = Time.time;
+                lasttapTick += callCount * TAP_TICK;
 
                 int callTimes = 0;
 
