@@ -24,6 +24,7 @@ namespace FENBEZO.Core
         private float baseTotalTime;
         private bool isPause;
         private bool isDestoryWhenComplete;
+        private bool isCompleted;
         private DelegateUpdate updateFunc;
         
         private DelegateUpdate originalUpdateFunc;
@@ -52,6 +53,7 @@ namespace FENBEZO.Core
             this.completeTime = completeTime;
             this.completeFunc = comFunc;
             this.isDestoryWhenComplete = isDestoryWhenComplete;
+            this.isCompleted = false;
             this.isInit = true;
             
             if( type == TYPE.COMPLETE_TIME )
@@ -75,6 +77,7 @@ namespace FENBEZO.Core
         {
             this.curElapsedTime = 0.0f;
             this.totalElapsedTime = 0.0f;
+            this.isCompleted = false;
         }
         
         void Start()
@@ -105,8 +108,9 @@ namespace FENBEZO.Core
         {
             this.totalElapsedTime += Time.deltaTime;
             
-            if( this.completeTime < this.totalElapsedTime )
+            if( this.isCompleted == false && this.completeTime < this.totalElapsedTime )
             {
+                this.isCompleted = true;
                 if( completeFunc != null )
                 {
                     completeFunc();
@@ -140,8 +144,9 @@ namespace FENBEZO.Core
                 }
             }
             
-            if( completeTime < totalElapsedTime )
+            if( isCompleted == false && completeTime < totalElapsedTime )
             {
+                isCompleted = true;
                 if( completeFunc != null )
                 {
                     completeFunc();
