@@ -135,17 +135,21 @@ namespace FENBEZO.Core
 
             if (eventList != null)
             {
-                for (int i = 0; i < eventList.Count; i++)
+                // Iterate a copy so handlers may remove entries during the send; entries removed
+                // before their turn are not called.
+                System.Collections.ArrayList snapshot = new System.Collections.ArrayList(eventList);
+                for (int i = 0; i < snapshot.Count; i++)
                 {
-                    EventData evt = (EventData)eventList[i];
+                    EventData evt = (EventData)snapshot[i];
+                    if (!eventList.Contains(evt))
+                        continue;
 
                     if (evt.revObject != null)
                         evt.SendMessage(args);
                     else
                     {
                         // Remove the null entry immediately
-                        eventList.RemoveAt(i);
-                        i--;
+                        eventList.Remove(evt);
                     }
                 }
             }
@@ -236,9 +240,14 @@ namespace FENBEZO.Core
 
                 if (eventList != null)
                 {
-                    for (int i = 0; i < eventList.Count; i++)
+                    // Iterate a copy so handlers may remove entries during the send; entries
+                    // removed before their turn are not called.
+                    List<EventData> snapshot = new List<EventData>(eventList);
+                    for (int i = 0; i < snapshot.Count; i++)
                     {
-                        EventData evt = eventList[i];
+                        EventData evt = snapshot[i];
+                        if (!eventList.Contains(evt))
+                            continue;
 
                         if (evt.revObject != null)
                             evt.SendMessage(args);
@@ -327,17 +336,19 @@ namespace FENBEZO.Core
 
             if (eventList != null)
             {
-                for (int i = 0; i < eventList.Count; i++)
+                System.Collections.ArrayList snapshot = new System.Collections.ArrayList(eventList);
+                for (int i = 0; i < snapshot.Count; i++)
                 {
-                    EventData evt = (EventData)eventList[i];
+                    EventData evt = (EventData)snapshot[i];
+                    if (!eventList.Contains(evt))
+                        continue;
 
                     if (evt.revObject != null)
                         evt.SendMessage(args);
                     else
                     {
                         // Remove the null entry immediately
-                        eventList.RemoveAt(i);
-                        i--;
+                        eventList.Remove(evt);
                     }
                 }
             }
@@ -422,9 +433,12 @@ namespace FENBEZO.Core
 
                 if (eventList != null)
                 {
-                    for (int i = 0; i < eventList.Count; i++)
+                    List<EventData> snapshot = new List<EventData>(eventList);
+                    for (int i = 0; i < snapshot.Count; i++)
                     {
-                        EventData evt = eventList[i];
+                        EventData evt = snapshot[i];
+                        if (!eventList.Contains(evt))
+                            continue;
 
                         if (evt.revObject != null)
                             evt.SendMessage(args);
