@@ -318,6 +318,7 @@ namespace FENBEZO.Core
             if( curElapsedTime >= info.callTapTime )
             {
                 int callCount = (int)(curElapsedTime/info.callTapTime);
+                callCount = Mathf.Min(callCount, info.count - curCount);
                 
                 for(int i = 0; i < callCount; i++)
                 {
