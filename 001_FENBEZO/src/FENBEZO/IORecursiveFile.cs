@@ -113,9 +113,10 @@ namespace FENBEZO
                 for (int i = 0; i < checkFiles.Length; ++i)
                 {
                     // PlatformData에 있는 것만 검색
-                    if (path.Contains(checkFiles[i] + extension_) == true)
+                    if (Path.GetFileName(path) == checkFiles[i] + extension_)
                     {
                         ProcessFileName(path, option, processFile, args);
+                        break;
                     }
                 }
             }
