@@ -155,7 +155,7 @@ namespace FENBEZO
         
         public void Release()
         {
-            if (isUse == false)
+            if (logList.Count == 0)
                 return;
 
             foreach (LogInfo info in logList.Values)
