@@ -70,7 +70,7 @@ namespace FENBEZO
         
         public bool TestBit(int bit)
         {
-            return ((this.bitValue & ((1) << bit)) > 0) ? true : false;
+            return ((this.bitValue & ((1) << bit)) != 0) ? true : false;
         }
         
         public bool TestFlags( int tValue )
@@ -80,7 +80,7 @@ namespace FENBEZO
 
         public bool TestAny(int tValue)
         {
-            return ((this.bitValue & tValue) > 0) ? true : false;
+            return ((this.bitValue & tValue) != 0) ? true : false;
         }
 
         public int TotalBits()
