@@ -259,14 +259,14 @@ namespace FENBEZO
             errorInfo.userMsg = userMsg;
             errorInfo.coderMsg = coderMsg;
 
-            // Requires either the default error dialog or an error callback from Init, since the
-            // other branch calls the callback directly.
+            // Shows the default error dialog when Init enabled it; otherwise passes the info to
+            // the error callback from Init, if one was given.
             if (isUseDefaultErrorGUI)
             {
                 defultLogErrorGUI.SetErrorInfo(errorInfo);
                 defultLogErrorGUI.Show(true);
             }
-            else
+            else if (null != callBackErrorProc)
             {
                 callBackErrorProc(errorInfo);
             }
