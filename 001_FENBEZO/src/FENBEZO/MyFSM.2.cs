@@ -303,6 +303,10 @@ namespace FENBEZO
                 curState = stateList[typeID];
                 curState.Enter(args);
 			}
+			else
+			{
+				return false;
+			}
 
 			// 상태 전이 완료
 			return true;
