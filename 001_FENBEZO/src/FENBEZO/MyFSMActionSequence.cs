@@ -127,10 +127,15 @@ namespace FENBEZO
 		
 		protected override MY_FSM_ACTION_RESULT OnUpdate ()
 		{
-            MyFSMAction curAction = remainCallList.Peek();
+            MyFSMAction curAction = remainCallList.Count > 0 ? remainCallList.Peek() : null;
 			if(curAction != null)
 			{
-                if (curAction.Update() == MY_FSM_ACTION_RESULT.FINISH)
+                MY_FSM_ACTION_RESULT result = curAction.Update();
+                if (result == MY_FSM_ACTION_RESULT.RUNNING)
+                {
+                    return MY_FSM_ACTION_RESULT.RUNNING;
+                }
+                if (result == MY_FSM_ACTION_RESULT.FINISH)
                 {
                     remainCallList.Dequeue();
                     if (remainCallList.Count > 0)
@@ -145,10 +150,15 @@ namespace FENBEZO
 		
 		protected override MY_FSM_ACTION_RESULT OnLateUpdate ()
 		{
-            MyFSMAction curAction = remainCallList.Peek();
+            MyFSMAction curAction = remainCallList.Count > 0 ? remainCallList.Peek() : null;
             if (curAction != null)
             {
-                if (curAction.LateUpdate() == MY_FSM_ACTION_RESULT.FINISH)
+                MY_FSM_ACTION_RESULT result = curAction.LateUpdate();
+                if (result == MY_FSM_ACTION_RESULT.RUNNING)
+                {
+                    return MY_FSM_ACTION_RESULT.RUNNING;
+                }
+                if (result == MY_FSM_ACTION_RESULT.FINISH)
                 {
                     remainCallList.Dequeue();
                     if (remainCallList.Count > 0)
@@ -163,10 +173,15 @@ namespace FENBEZO
 		
 		protected override MY_FSM_ACTION_RESULT OnFixedUpdate ()
 		{
-            MyFSMAction curAction = remainCallList.Peek();
+            MyFSMAction curAction = remainCallList.Count > 0 ? remainCallList.Peek() : null;
             if (curAction != null)
             {
-                if (curAction.FixedUpdate() == MY_FSM_ACTION_RESULT.FINISH)
+                MY_FSM_ACTION_RESULT result = curAction.FixedUpdate();
+                if (result == MY_FSM_ACTION_RESULT.RUNNING)
+                {
+                    return MY_FSM_ACTION_RESULT.RUNNING;
+                }
+                if (result == MY_FSM_ACTION_RESULT.FINISH)
                 {
                     remainCallList.Dequeue();
                     if (remainCallList.Count > 0)
