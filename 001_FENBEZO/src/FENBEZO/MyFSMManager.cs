@@ -39,6 +39,10 @@ namespace FENBEZO
         {
             // FSM을 검색
             MyFSM fsmTemplete = fsmList.Find(comMyFSM.fsmID);
+            if (fsmTemplete == null)
+            {
+                return null;
+            }
 
             MyFSM newFSM = new MyFSM();
             if (fsmTemplete.Clone(newFSM) == false)
