@@ -103,9 +103,8 @@ namespace FENBEZO
 				if(newSeq != null)
 				{
 					seq.Clone(newSeq);
+					state.AddAction(newSeq);
 				}			
-
-                state.AddAction(newSeq);
 			}
 
 			return true;
@@ -130,9 +129,8 @@ namespace FENBEZO
                 if (newAction != null)
                 {
                     newAction.SetValue(action);
+                    AddAction(newAction);
                 }
-
-                AddAction(newAction);
             }
 
             return true;
@@ -196,6 +194,8 @@ namespace FENBEZO
 		public void RemoveAction(MyFSMAction action)
 		{
 			totalList.Remove(action);
+			actionOneCallList.Remove(action);
+			actionInfiniteCallList.Remove(action);
         }
 
 		public void Enter(object args)
