@@ -145,8 +145,9 @@ namespace FENBEZO.Network
                     }
                     else
                     {
-                        // A stream that cannot read triggers a warning and the loop tries again.
+                        // A stream that cannot read triggers a warning and the read fails.
                         client.Warning(MyNetClientTCPFH.WARNING_TYPE.CAN_NOT_READ);
+                        return false;
                     }
                 }
                 catch (System.Exception )
