@@ -64,7 +64,7 @@ public class FLComCutSceneGen : MonoBehaviour {
 		
 		string fisrtStr = words[0];
 		
-		string restStr = msgs.Replace(string.Format("{0},", fisrtStr), string.Empty);
+		string restStr = msgs.IndexOf(',') < 0 ? string.Empty : msgs.Substring(msgs.IndexOf(',') + 1);
 
 		
 		if (string.IsNullOrEmpty(restStr) == true)
