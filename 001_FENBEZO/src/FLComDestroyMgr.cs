@@ -93,6 +93,6 @@ public class FLComDestroyMgr : MonoBehaviour
     {
         FLDestroyInfo info = (FLDestroyInfo)args;
 
-        Destroy(info.go, info.destroyCallTime);
+        Destroy(info.go);
     }
 }
