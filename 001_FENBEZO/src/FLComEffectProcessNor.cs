@@ -224,6 +224,7 @@ public class FLComEffectProcessNor : FLComEffectProcess
         if(childInfo.isAttach == false || (childInfo.isAttach && childInfo.ignoreRotWhenAttaching))
         {
             childInfo.CreateObject.transform.rotation = childInfo.PivotGO.transform.rotation;
+            Rotate(childInfo, childInfo.CreateObject);
         }
     }
 
@@ -332,6 +333,7 @@ public class FLComEffectProcessNor : FLComEffectProcess
             {
                 FLEffectMgr.Instance.DestroyEffect(info.CreateObject);
                 DestoryChildeEffect(info);
+                this.DeleteLineMove(info);
             }
         }
     }
@@ -348,6 +350,10 @@ public class FLComEffectProcessNor : FLComEffectProcess
                 {
                     DestoryChildeEffect(info);
                 }
+            }
+            if (goEffectMgr != null)
+            {
+                goEffectMgr.DeleteColliderCyclic(this);
             }
             this.DestroyEffect();
 
@@ -386,7 +392,7 @@ public class FLComEffectProcessNor : FLComEffectProcess
         {
             lineMoveList.Add(info);
 
-            if (info.isAttach && info.ignoreRotWhenAttaching)
+            if (info.isAttach && info.ignoreRotWhenAttaching && info.PivotGO != null)
             {
                 info.IsNeedFollowParent = true;
                 info.lineMoveInfo.SetDirection(info.CreateObject);
@@ -474,8 +480,8 @@ public class FLComEffectProcessNor : FLComEffectProcess
 
                 if (isOk)
                 {
-                    DestoryChildeEffect(info);
                     FLEffectMgr.Instance.DestroyEffect(info.CreateObject);
+                    DestoryChildeEffect(info);
                     partilceEmitList.RemoveAt(i);
                 }
             }
@@ -549,6 +555,7 @@ public class FLComEffectProcessNor : FLComEffectProcess
     //-------------------------------------------------------------------------
     private void DestroyEffect()
     {
+        isCallDestory = false;
         if (completeFunc != null)
         {
             completeFunc(this, completeArgs);
@@ -585,6 +592,10 @@ public class FLComEffectProcessNor : FLComEffectProcess
             {
                 DestoryChildeEffect(info);
             }
+        }
+        if (goEffectMgr != null)
+        {
+            goEffectMgr.DeleteColliderCyclic(this);
         }
         this.DestroyEffect();
     }
