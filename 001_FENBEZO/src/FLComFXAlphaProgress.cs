@@ -27,6 +27,7 @@ public class FLComFXAlphaProgress : MonoBehaviour
 	{
 		this.completeType = completeType;
 		this.time = time;
+		curTime = 0f;
 		isUse = true;
 	}
 
