@@ -32,6 +32,7 @@ public class FLComFXAniAlpha : MonoBehaviour
 	{
 		curIndex = 1;
 		startTime = Time.time;
+		updateAlpha = true;
 
 		if (alphaList.Count < 1)
 		{
