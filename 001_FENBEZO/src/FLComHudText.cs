@@ -365,7 +365,7 @@ public class FLComHudText:MonoBehaviour
             else
             {
                 // UI와 NGUI공간은 동일한 월드 좌표를 가지고 있다 -> 위치를 바로 가져온다.
-                transform.position = target.position;
+                transform.position = targetPos;
             }
 
             // 계산한 대로 변경 
@@ -383,7 +383,7 @@ public class FLComHudText:MonoBehaviour
     public void Destory()
     {
         // 현재 타겟 위치를 설정해준다.
-        if (isFollowTarget)
+        if (isFollowTarget && target != null)
         {
             targetPos = target.position;
         }
