@@ -89,7 +89,7 @@ public class FLComNGUITextureAni : MonoBehaviour
             uiTextureNext.transform.localScale = new Vector3(Screen.width, Screen.height, 1);
         }
         
-        progressCount = texList.Count - 1;
+        progressCount = useBlending ? texList.Count - 1 : texList.Count;
         curProgress = 0;
 
         isPlay = true;
@@ -172,14 +172,14 @@ public class FLComNGUITextureAni : MonoBehaviour
     // 텍스처 변경
     void ChangeTexture(int progress)
     {
-        if (progress + 1 >= texList.Count)
+        if (progress >= texList.Count)
         {
             return;
         }
 
 
         uiTextureCur.mainTexture = texList[progress];
-        if(useBlending)
+        if(useBlending && progress + 1 < texList.Count)
         {
             uiTextureNext.mainTexture = texList[progress + 1];
         }
