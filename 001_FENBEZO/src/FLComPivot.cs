@@ -110,7 +110,7 @@ public class FLComPivot : MonoBehaviour
         foreach(GameObject go in goList)
         {
             string[] name = go.name.Split(SPLIT);
-            if(name.Length > 2)
+            if(name.Length > 1)
             {
                 //ID얻기
                 int id = 0;
@@ -129,7 +129,7 @@ public class FLComPivot : MonoBehaviour
                 }
 
                 //Pivot이 "R"라는 옵션이 있다면 방향을 동기화 시킨다.
-                if (name[2] == "R")
+                if (name.Length > 2 && name[2] == "R")
                 {
                     go.transform.rotation = this.gameObject.transform.rotation;
                 }
@@ -227,7 +227,7 @@ public class FLComPivot : MonoBehaviour
     //-------------------------------------------------------------------------
     public void EnablePromiseFixEffect(int idx, bool isEnable)
     {
-        if (promiseFixEffectGoHash.ContainsKey(idx) && promiseFixEffectGoHash[idx].gameObject != null)
+        if (promiseFixEffectGoHash.ContainsKey(idx) && promiseFixEffectGoHash[idx] != null)
         {
             promiseFixEffectGoHash[idx].gameObject.SetActive(isEnable);
         }
@@ -236,7 +236,7 @@ public class FLComPivot : MonoBehaviour
     //-------------------------------------------------------------------------
     public GameObject FindPromiseFixEffect(int idx)
     {
-        if (promiseFixEffectGoHash.ContainsKey(idx))
+        if (promiseFixEffectGoHash.ContainsKey(idx) && promiseFixEffectGoHash[idx] != null)
         {
             return promiseFixEffectGoHash[idx].gameObject;
         }
@@ -274,6 +274,7 @@ public class FLComPivot : MonoBehaviour
         {
             proce.Destory();
         }
+        promiseEffectHash.Clear();
         colCyclicList.DestoryAll();        
     }
 
