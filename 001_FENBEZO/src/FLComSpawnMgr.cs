@@ -360,7 +360,11 @@ public class FLComSpawnMgr : MonoBehaviour
 	{
 		if (curSpawnGroup != null)
 		{
-			curSpawnGroup.GetNearestLiveElem(tr);
+			GameObject nearestObj = curSpawnGroup.GetNearestLiveElem(tr);
+			if (nearestObj != null)
+			{
+				return nearestObj.GetComponent<FLComSpawnElement>();
+			}
 		}
 		
 		return null;
