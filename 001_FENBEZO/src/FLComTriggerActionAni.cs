@@ -98,7 +98,7 @@ public class FLComTriggerActionAni : MonoBehaviour
 		{
 			if (stopType == TRIGGER_ANI_STOP_TYPE.NONE)
 			{
-				if (curUpdateFunc == null)
+				if (curUpdateFunc == null || curUpdateFunc == (DelegateUpdateFunc)UpdateStop || playType == TRIGGER_ANI_PLAY_TYPE.LOOP)
 				{
 					updateFunc	= UpdatePlay;
 				}
