@@ -162,7 +162,7 @@ public class FLComTriggerMgr : MonoBehaviour
         {
             if( triggerHashList.ContainsKey( tr.triggerID ) )
             {
-                break;
+                continue;
             }
             else
             {
@@ -376,6 +376,11 @@ public class FLComTriggerMgr : MonoBehaviour
 
     public void HappenEventDespawn( FLComSpawnElement e )
     {
+        if( this.isStop )
+        {
+            return;
+        }
+
         int id = e.GetInstanceID();
 
         if( this.eventDespawnTriggerList.ContainsKey( id ) )
@@ -454,7 +459,7 @@ public class FLComTriggerMgr : MonoBehaviour
 			return;			
 		}
 		
-        if( layer > 0 )
+        if( layer >= 0 )
         {
             if( null != this.eventColliderLayerTriggerList[layer] )
             {
