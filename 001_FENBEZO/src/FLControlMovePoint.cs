@@ -126,7 +126,10 @@ public class FLControlMovePoint
 		isMove = false;
 		fingerId = -1;
 		movePosition = Vector2.zero;
-		FLControlCenterObj.root.releaseStandardPointAndMovedPoint();
+		if( FLControlCenterObj.root != null )
+		{
+			FLControlCenterObj.root.releaseStandardPointAndMovedPoint();
+		}
 		SetPositionToObj( defaultCenterPoint );
 	}
 	
