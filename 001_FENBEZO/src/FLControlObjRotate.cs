@@ -404,6 +404,12 @@ public class FLControlObjRotate : MonoBehaviour
 		{
 			rotateGameObject.transform.localEulerAngles = resetAngle;
 		}
+		if (rotateStand != null)
+		{
+			rotateStand.transform.localEulerAngles = resetAngle;
+		}
+		accumSnapAngle = resetAngle.y;
+		targetSnapAngle = resetAngle.y;
 	}
 
 	public void resetCharModelCamera()
