@@ -71,14 +71,15 @@ public class FLTriggerEventTime
 	}
 	public void Play(SolriRel.FLTriggerActionElementEventTime element)
 	{
-		curTrigger = FLComTriggerMgr.root.GetTrigger(element.triggerID);
+		SolriRel.FLTrigger trigger = FLComTriggerMgr.root.GetTrigger(element.triggerID);
 
-		if (curTrigger != null)
+		if (trigger != null)
 		{
 
 			// A trigger that is already ready is not restarted, so a second Play on it is ignored.
-			if (false == curTrigger.IsReady)
+			if (false == trigger.IsReady)
 			{
+				curTrigger = trigger;
 				this.element = element;
 				curElapsedTime = 0.0f;
 				state = STATE.PLAY;
