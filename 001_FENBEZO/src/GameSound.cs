@@ -147,7 +147,7 @@ public class GameSound
 		// 페이드 아웃 중이던 사운드는 볼륨값 원복
 		if(gameSoundData.m_FadeOutTime > 0f)
 		{
-			audio.volume = gameSoundData.m_Volume;
+			audio.volume = (gameSoundTypeData.m_PlayType == DefineGameSound.PlayType.PLAY || gameSoundTypeData.m_PlayType == DefineGameSound.PlayType.BGM) ? gameSoundData.m_Volume : 1.0f;
 		}
 	}
 
@@ -243,7 +243,7 @@ public class GameSound
 				
 				if(p_fFadeInTime >= 0f && p_fFadeInTime <= gameSoundData.m_FadeInTime)
 				{
-					audio.volume = (p_fFadeInTime / gameSoundData.m_FadeInTime) * gameSoundData.m_Volume;
+					audio.volume = (p_fFadeInTime / gameSoundData.m_FadeInTime) * ((gameSoundTypeData.m_PlayType == DefineGameSound.PlayType.PLAY || gameSoundTypeData.m_PlayType == DefineGameSound.PlayType.BGM) ? gameSoundData.m_Volume : 1.0f);
 				}
 			}
 		}
@@ -260,7 +260,7 @@ public class GameSound
 				
 				if(p_fFadeOutTime >= 0f && p_fFadeOutTime <= gameSoundData.m_FadeOutTime)
 				{
-					audio.volume = ((gameSoundData.m_FadeOutTime - p_fFadeOutTime) / gameSoundData.m_FadeOutTime) * gameSoundData.m_Volume;
+					audio.volume = ((gameSoundData.m_FadeOutTime - p_fFadeOutTime) / gameSoundData.m_FadeOutTime) * ((gameSoundTypeData.m_PlayType == DefineGameSound.PlayType.PLAY || gameSoundTypeData.m_PlayType == DefineGameSound.PlayType.BGM) ? gameSoundData.m_Volume : 1.0f);
 				}
 			}
 		}
