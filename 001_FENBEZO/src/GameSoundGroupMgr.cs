@@ -114,7 +114,7 @@ public class GameSoundGroupMgr
                             return true;
                         // 개수 걸리면.
                         case DefineGameSound.OverlapType.COUNT:
-                            if (gameSoundGroupList.Count > gameSoundTypeData.m_MaxCount)
+                            if (gameSoundGroupList.Count >= gameSoundTypeData.m_MaxCount)
                                 return false;
                         break;
                     }
@@ -134,6 +134,8 @@ public class GameSoundGroupMgr
             return false;
 		
 		List<DBSoundData> gameSoundDataList = GameSoundDataMgr.Instance.GetGameSoundDataList(p_iSoundID);
+		if (gameSoundDataList == null || gameSoundDataList.Count <= 0)
+			return false;
 		DBSoundTypeData gameSoundTypeData = GameSoundDataMgr.Instance.GetGameSoundTypeData(gameSoundDataList[0].m_SoundType);
 		
 		bool isBGM = gameSoundTypeData.m_PlayType == DefineGameSound.PlayType.BGM;
