@@ -17,6 +17,9 @@ public class Guild_Symbol : MonoBehaviour
 		if( nVersion == 0 )
 		{
 			m_spNoGuild.gameObject.SetActive( true );
+			m_spOutline.gameObject.SetActive( false );
+			m_spBG.gameObject.SetActive( false );
+			m_spCore.gameObject.SetActive( false );
 			gameObject.SetActive( true );
 			return;
 		}
