@@ -1300,7 +1300,9 @@ public class LobbyMgr : MonoBehaviour
 
 	public void BN_MakeItem()
 	{
-		int id = System.Convert.ToInt32(input.value);
+		int id;
+		if (!int.TryParse(input.value, out id))
+			return;
 		DefineNGCGamePlay.ITEM_TYPE itemType = NGCItem.GetItemTypeByID(id);
 		if(itemType == DefineNGCGamePlay.ITEM_TYPE.ARMOR || itemType==DefineNGCGamePlay.ITEM_TYPE.WEAPON
 		                                                 || itemType == DefineNGCGamePlay.ITEM_TYPE.JINN
