@@ -19,6 +19,7 @@ public class MyFadeoutLineOfSight : MonoBehaviour
 
 	private	float tickTime = 0;
 	private	bool isInit;
+	private	bool isTickDriven;
 
 	private LayerMask	layerMask = 1<<12;
 
@@ -67,6 +68,7 @@ public class MyFadeoutLineOfSight : MonoBehaviour
 				return false;
 
 			this.tickTime = tickTime;
+			isTickDriven = true;
 		}//end if
 
 		return true;
@@ -100,9 +102,9 @@ public class MyFadeoutLineOfSight : MonoBehaviour
 			for( int i = 0; i < losInfo.originalMaterials.Length; i++ )
 			{
 				Material alphaMtrl = null;
-				if( losInfo.renderer.material.HasProperty("_TintColor") )
+				if( losInfo.originalMaterials[i].HasProperty("_TintColor") )
 				{
-					alphaMtrl  = new Material( losInfo.renderer.material );
+					alphaMtrl  = new Material( losInfo.originalMaterials[i] );
 				}//end if
 				else
 				{
@@ -232,7 +234,7 @@ public class MyFadeoutLineOfSight : MonoBehaviour
 	{
 		string colorName;
 
-		if( fade.renderer.material.HasProperty("_TintColor") == true )
+		if( fade.renderer.sharedMaterial.HasProperty("_TintColor") == true )
 		{
 			colorName = "_TintColor";
 		}//end if
@@ -246,7 +248,7 @@ public class MyFadeoutLineOfSight : MonoBehaviour
 			float alpha = 0;
 			if( isSmooth )
 			{
-		        Color oldColor = fade.renderer.material.GetColor(colorName);
+		        Color oldColor = fade.alphaMaterials[i].GetColor(colorName);
 		        alpha = oldColor.a;
 		        alpha -= fadeDelta;
 		        alpha = Mathf.Max(alpha, fadedOutAlpha);
@@ -262,7 +264,7 @@ public class MyFadeoutLineOfSight : MonoBehaviour
 				alpha = fadedOutAlpha;
 			}//end else
 			Color newColor = new Color(fade.alphaMaterials[i].color.r, fade.alphaMaterials[i].color.g, fade.alphaMaterials[i].color.b, alpha);
-			fade.renderer.material.SetColor(colorName, newColor);
+			fade.alphaMaterials[i].SetColor(colorName, newColor);
 		}//end for
 	}//end func FadeOutObject
 
@@ -282,7 +284,7 @@ public class MyFadeoutLineOfSight : MonoBehaviour
 		{
 			string colorName;
 
-			if( fade.renderer.material.HasProperty("_TintColor") == true )
+			if( fade.renderer.sharedMaterial.HasProperty("_TintColor") == true )
 			{
 				colorName = "_TintColor";
 			}//end if
@@ -293,13 +295,13 @@ public class MyFadeoutLineOfSight : MonoBehaviour
 
 			foreach( Material m in fade.alphaMaterials )
 			{
-		        Color oldColor = fade.renderer.material.GetColor(colorName);
+		        Color oldColor = m.GetColor(colorName);
 		        float alpha = oldColor.a;
 		        alpha += fadeDelta;
 		        alpha = Mathf.Min(alpha, 1);
 
 		        Color newColor = new Color(m.color.r, m.color.g, m.color.b, alpha);
-		        fade.renderer.material.SetColor(colorName, newColor);
+		        m.SetColor(colorName, newColor);
 
 				if( alpha >= 0.99f )
 				{
@@ -352,7 +354,7 @@ public class MyFadeoutLineOfSight : MonoBehaviour
 		// ComMyGameTick 대신에 MonoBehavior update를 사용하려면,
 		// 이 부분을 그대로 사용해 주면 됩니다.
 
-		if( target != null )
+		if( target != null && isTickDriven == false )
 		{
 			Tick( tickTime );
 		}//end if
@@ -373,6 +375,21 @@ public class MyFadeoutLineOfSight : MonoBehaviour
 		{
 			Destroy( gameTick );
 		}//end if
+
+		foreach( FadeoutLOSInfo losInfo in fadedOutObjects )
+		{
+			if( losInfo.renderer )
+			{
+				losInfo.renderer.enabled = true;
+				losInfo.renderer.sharedMaterials = losInfo.originalMaterials;
+			}//end if
+
+			foreach( Material m in losInfo.alphaMaterials )
+			{
+				Destroy( m );
+			}//end foreach
+		}//end foreach
+		fadedOutObjects.Clear();
 
 		target = null;
 	}//end func OnDestroy
