@@ -24,9 +24,10 @@ public class NGCCardPVP_2DEventMgr : MonoBehaviour {
     // Update is called once per frame
     void Update () 
     {
-        for (int i = 0; i < m_listUpdateFunc.Count; ++i)
+        DefineNGCGamePlay.FUNC_DEFAULT[] arrUpdateFunc = m_listUpdateFunc.ToArray();
+        for (int i = 0; i < arrUpdateFunc.Length; ++i)
         {
-            m_listUpdateFunc[i]();
+            arrUpdateFunc[i]();
         }
 	}
 
