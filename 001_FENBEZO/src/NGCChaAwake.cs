@@ -151,7 +151,7 @@ public class NGCChaAwake
 	// 각성 시간 강제 조절.(pvp)
 	public void SetAwakeTimeForPvP(float time)
 	{
-		awakeTime = maxBlood / consumeGagePerSec;
+		awakeTime = time;
 		NGCUIInGamePanelPlay.root.SetAwakeAmount(1f);
 	}
 
