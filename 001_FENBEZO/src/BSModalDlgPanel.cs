@@ -137,7 +137,7 @@ public class BSModalDlgPanel : UI_BaseEntity
             System.TimeSpan ts = NGCCharacterMgr.Instance.GetAutoStartRemainingTime();
 
             bool isStop = false;
-            if (ts.Hours <= 0 && ts.Minutes <= 0 && ts.Seconds <= 0)
+            if (ts.Days <= 0 && ts.Hours <= 0 && ts.Minutes <= 0 && ts.Seconds <= 0)
             {
                 isStop = true;
             }

@@ -697,7 +697,7 @@ public class NGCCharacterMgr
 		second_ = 0;
 
 		TimeSpan autoStartTime = GetAutoStartRemainingTime();
-		hour_ = autoStartTime.Hours;
+		hour_ = autoStartTime.Days * 24 + autoStartTime.Hours;
 		minute_ = autoStartTime.Minutes;
 		second_ = autoStartTime.Seconds;
 
