@@ -384,6 +384,7 @@ public class NGCChatMgr
         }
 
         m_IsCallSetData = false;
+        m_IsInit = false;
 
         m_CurChannel = null;
         m_MoveingChannel = null;
