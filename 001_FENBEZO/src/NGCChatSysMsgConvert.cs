@@ -243,8 +243,8 @@ public class NGCChatSysMsgConvert
 					long sec = data.EndTime - ComNGCApp.root.BaseTime.Tick;
 					if (sec < 0)
 						sec = 0;
-					DateTime end = new DateTime(sec);
-					string value = string.Format("{0:D2}:{1:D2}:{2:D2} ", end.Hour, end.Minute, end.Second);
+					TimeSpan end = new TimeSpan(sec);
+					string value = string.Format("{0:D2}:{1:D2}:{2:D2} ", (long)end.TotalHours, end.Minutes, end.Seconds);
 
 					DBGuildLevel dBGuildLevel = NGCDataMgr.Instance.DBNGuildLevelDic.Get(LobbyMgr.root.UI_Guild.UI_Main.UI_Info.GuildLevel);
 					int guildLevel = dBGuildLevel.GuildBuffValue/100;
