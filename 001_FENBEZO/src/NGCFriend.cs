@@ -28,7 +28,7 @@ public class NGCFriend
 	{
 		get
 		{
-			return m_List.Count;
+			return m_List != null ? m_List.Count : 0;
 		}
 	}
 	/// <summary>
@@ -93,7 +93,8 @@ public class NGCFriend
 
 	public void Clear()
 	{
-		m_List.Clear();
+		if( m_List != null )
+			m_List.Clear();
 		m_List = null;
 	}
 
