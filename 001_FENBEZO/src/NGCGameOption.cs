@@ -367,8 +367,7 @@ public class NGCGameOption
 	
 	public void SetUnityQuality(DefineSystem.NGC_UNITY_QUALITY unityQuality)
 	{
-		unityQuality = DefineSystem.NGC_UNITY_QUALITY.HIGH;
-		if (supportUnityQualitys[(int)hwQuality].IsSupportQuality[(int)unityQuality] == true)
+		if (supportUnityQualitys[(int)hwQuality].IsSupportQuality[(int)unityQuality - (int)DefineSystem.NGC_UNITY_QUALITY.HIGH] == true)
 		{
 			QualitySettings.SetQualityLevel(SelectedUnityQualityID.UnityQualityIDs[(int)unityQuality]);
 
@@ -400,7 +399,7 @@ public class NGCGameOption
 		if (reservedUnityQuality != DefineSystem.NGC_UNITY_QUALITY.NONE)
 		{
 			saveUnityQuality = reservedUnityQuality;
-			supportUnityQualitys[(int)hwQuality].IsSupportQuality[(int)saveUnityQuality] = true;
+			supportUnityQualitys[(int)hwQuality].IsSupportQuality[(int)saveUnityQuality - (int)DefineSystem.NGC_UNITY_QUALITY.HIGH] = true;
 			SaveOption();
 		}
 	}
