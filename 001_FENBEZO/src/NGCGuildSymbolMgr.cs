@@ -68,6 +68,7 @@ public class NGCGuildSymbolMgr
             }
         }
         if (delKey != string.Empty) {
+            UnityEngine.Object.Destroy(data.texture);
             m_dicData.Remove(delKey);
         }
     }
@@ -86,6 +87,7 @@ public class NGCGuildSymbolMgr
         data.texture = texture;
         string      key = getFileName(guildUID, version);
         if (m_dicData.ContainsKey(key)) {
+            UnityEngine.Object.Destroy(m_dicData[key].texture);
             m_dicData.Remove(key);
         }
         m_dicData.Add(getFileName(guildUID, version), data);
@@ -158,11 +160,7 @@ public class NGCGuildSymbolMgr
     }
     public void SetData(NGCWCFWebDataGuild_SymbolList[] images)
     {
-        if (images == null || images.Length < 1) {
-            //エラー
-            return;
-        }
-        for (int i = 0; i < images.Length; i++) {
+        for (int i = 0; images != null && i < images.Length; i++) {
             if (images[i].Version > 1) {
                 for (int j = images[i].Version - 1; j > 0; j--) {
                     TextFileIO.Delete(getFileFullPath(images[i].GuildUID, j));
@@ -174,6 +172,7 @@ public class NGCGuildSymbolMgr
             }
             m_dicRequesting.Remove(images[i].GuildUID);
         }
+        m_dicRequesting.Clear();
         m_isRequesting = false;
         if (m_listNeedGuildUID.Count > 0) {
             sendRequest();
@@ -195,6 +194,9 @@ public class NGCGuildSymbolMgr
                 return null;
             }
             addData(str, guildUID, version);
+            if (m_dicData.ContainsKey(key) == false) {
+                return null;
+            }
         }
         m_dicData[key].refCount++;
         return m_dicData[key].texture;
