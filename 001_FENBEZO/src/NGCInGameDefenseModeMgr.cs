@@ -771,6 +771,10 @@ public class NGCInGameDefenseModeMgr
 
 		if (deltaTime > m_WaitTime)
 		{
+			// 대기시간
+			m_WaitTime = NGCDataMgr.Instance.DataVar.inGame.defenseModeInfo.waitTimeFail;
+			m_WaitStartTime = Time.time;
+
 			NGCUIInGamePanelDefenseResult.root.SwitchingEnableObject(NGCUIInGamePanelDefenseResult.DRAW_TYPE.DRAW_FAIL);
 			
 			NGCGameSessionRefreshMgr.Release ();
