@@ -291,7 +291,12 @@ public class NGCInGameStoryMode
 			MyMath.Shuffle( monList );
 
 			// 웹에서 받아온 보상 정보를 몬스터들에게 분배한다. 최대한 보상 정보 보다 몬스터가 더 많이 Spawn 되지 않도록 한다.
-			SetItemToMonster( boss , monList );
+			if( SetItemToMonster( boss , monList ) == false )
+			{
+				// 보상 처리에 실패했습니다.
+				NGCErrorCodeMgr.Instance.Process( 99000002 );
+				return;
+			}
 				
 			
 			if( boss != null )
