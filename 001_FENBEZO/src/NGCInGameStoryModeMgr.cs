@@ -235,11 +235,11 @@ public class NGCInGameStoryModeMgr
 		foreach (string takeItem in webData.TakeItems)
 		{
 			NGCItem item = NGCItem.CreateItem(takeItem);
-			item.New = true;
-			if (takeItem == null)
+			if (item == null)
 			{
 				return false;
 			}
+			item.New = true;
 			NGCCharacterMgr.Instance.InsertItem(item, true);
 		}
 		return true;
