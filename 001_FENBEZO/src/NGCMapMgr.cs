@@ -196,7 +196,7 @@ public class NGCMapMgr
             else
             {
                 // 테마와 맵번호로 비교
-                if (rMap.ThemeID <= map.ThemeID && rMap.MapNo <= map.MapNo)
+                if (rMap.ThemeID < map.ThemeID || (rMap.ThemeID == map.ThemeID && rMap.MapNo <= map.MapNo))
                 {
                     rMap = map;
                 }
@@ -331,5 +331,6 @@ public class NGCMapMgr
         this.m_IsReceiveWebClearMapList = false;
 
         m_dicMap.Clear();
+        m_SpecialMapList = new NGCSpecialMapList();
     }
 }
