@@ -368,7 +368,7 @@ public class NGCMonAI
 			if (dist <= keepDist - m_DBMon.KEEP_DISTANCE_RANGE && m_AICool[(int)AI_COOL_TYPE.BACK_MV].IsFullCool &&
 			   m_AIData.GetValueB(NGCMonAIData.VAR_TYPE.ESCAPE_OFF) == false)
 			{
-				if (m_DBMon.BACK_MV_COOL_PROB == 100 || Random.Range(0, 100) <= m_DBMon.BACK_MV_COOL_PROB)
+				if (m_DBMon.BACK_MV_COOL_PROB == 100 || Random.Range(0, 100) < m_DBMon.BACK_MV_COOL_PROB)
 				{
 					return KEEP_DISTANCE_TYPE.OUT_NEAR;
 				}
@@ -446,7 +446,7 @@ public class NGCMonAI
 		if (dist <= keepDist - m_DBMon.KEEP_DISTANCE_RANGE && m_AICool[(int)AI_COOL_TYPE.BACK_MV].IsFullCool &&
 			m_AIData.GetValueB(NGCMonAIData.VAR_TYPE.ESCAPE_OFF) == false)
 		{
-			if (m_DBMon.BACK_MV_COOL_PROB == 100 || Random.Range(0, 100) <= m_DBMon.BACK_MV_COOL_PROB)
+			if (m_DBMon.BACK_MV_COOL_PROB == 100 || Random.Range(0, 100) < m_DBMon.BACK_MV_COOL_PROB)
 			{
 				m_AICool[(int)AI_COOL_TYPE.BACK_MV].Use();
 				return true;
@@ -527,7 +527,7 @@ public class NGCMonAI
 		m_AICool[(int)AI_COOL_TYPE.BACK_MV].Update();
 		if (m_AICool[(int)AI_COOL_TYPE.BACK_MV].IsFullCool && m_AIData.GetValueB(NGCMonAIData.VAR_TYPE.ESCAPE_OFF) == false)
 		{
-			if (m_DBMon.BACK_MV_COOL_PROB == 100 || Random.Range(0, 100) <= m_DBMon.BACK_MV_COOL_PROB)
+			if (m_DBMon.BACK_MV_COOL_PROB == 100 || Random.Range(0, 100) < m_DBMon.BACK_MV_COOL_PROB)
 			{
 				return true;
 			}
