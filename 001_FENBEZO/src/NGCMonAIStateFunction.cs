@@ -92,6 +92,9 @@ public class NGCMonAIStateFunction {
 					curValue = Mathf.RoundToInt(curValue * (-100 + applyValue) * 0.01f);
 				}
 			}
+			else {
+				curValue = 0;
+			}
 						
 			NGCArgsOneValue<int> arg = new NGCArgsOneValue<int>(curValue);
 			elem.SaveArg(arg,pos);			
