@@ -13,7 +13,7 @@ public class NGCPluginResultImageInfos
 	/// </summary>
 	public int Count
 	{
-		get { return m_Cnt; }
+		get { return m_Infos.Count; }
 	}
 	
 	/// <summary>
