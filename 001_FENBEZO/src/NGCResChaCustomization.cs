@@ -623,6 +623,7 @@ public class NGCResChaCustomization
 
 			if (enchantedWeapon == null)
 			{
+				GameObject.Destroy(go);
 				return false;
 			}
 
@@ -668,6 +669,7 @@ public class NGCResChaCustomization
 			{
 				if (baseInfo.BaseGO == null)
 				{
+					GameObject.Destroy(go);
 					return false;
 				}
 				
@@ -675,6 +677,7 @@ public class NGCResChaCustomization
 			
 				if (unit == null)
 				{
+					GameObject.Destroy(go);
 					return false;
 				}
 				
@@ -688,20 +691,24 @@ public class NGCResChaCustomization
 					FLComPivot otherPivot = go.GetComponent<FLComPivot>();
 					if ( null == otherPivot )
 					{
+						GameObject.Destroy(go);
 						return false;
 					}
 					FLComPivot pivot = baseInfo.BaseGO.GetComponent<FLComPivot>();
 					if ( null == pivot )
 					{
+						GameObject.Destroy(go);
 						return false;
 					}
 
 					if ( false == pivot.DeletePivot(otherPivot) )
 					{
+						GameObject.Destroy(go);
 						return false;
 					}
 					if ( false == pivot.AddPivot(otherPivot) )
 					{
+						GameObject.Destroy(go);
 						return false;
 					}
 				}
@@ -857,6 +864,7 @@ public class NGCResChaCustomization
 		// the body's renderer.
 		if (smrs.Length != 1)
 		{
+			GameObject.Destroy(go);
 			return false;
 		}
 
@@ -1368,11 +1376,13 @@ public class NGCResChaCustomization
 
 		if (CreateArmor(baseInfo, armorName) == false)
 		{
+			GameObject.Destroy(baseInfo.BaseGO);
 			return null;
 		}
 
 		if (CreateWeapon(baseInfo, weaponName) == false)
 		{
+			GameObject.Destroy(baseInfo.BaseGO);
 			return null;
 		}
 
