@@ -814,7 +814,7 @@ public class NGCResMgr
 		if(string.IsNullOrEmpty(Instance.error) == false)
 		{
 			Instance.error += " in LoadTextureWithoutProset";
-			Instance.CallResultFunc(func, Instance.error, null);		
+			Instance.CallResultFunc(func, Instance.error, null, false);
 			yield break;
 		}
 		
@@ -824,13 +824,13 @@ public class NGCResMgr
 		if(assetInfo == null)
 		{
 			Instance.error = "error not found Asset  (" + path + "/"+ name + " ) in LoadTextureWithoutProset";
-			Instance.CallResultFunc(func, Instance.error, null);		
+			Instance.CallResultFunc(func, Instance.error, null, false);
 			yield break;
 		}
 		
 		FLResourceMgr.Instance.ReleaseMemory(assetInfo, false);
 		
-		Instance.CallResultFunc(func, null, assetInfo);
+		Instance.CallResultFunc(func, null, assetInfo, false);
 	}
 	
 	// 프로세스 셋에 관계없이 해당 텍스쳐 하나를 로드할 경우2
@@ -1325,6 +1325,7 @@ public class NGCResMgr
 		if(abCategoryFile == null)
 		{
 			Instance.error = "not found component in DependencyData";
+			ReleaseDependencyData();
 			yield break;
 		}
 		
