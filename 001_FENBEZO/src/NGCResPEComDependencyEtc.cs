@@ -35,6 +35,7 @@ public class NGCResPEComDependencyEtc : NGCResProcElem
       yield return NGCResMgr.Instance.Mono.StartCoroutine(FLResourceMgr.Instance.Load(FL_ASSET_TYPE.PREFAB, path, fileName));
       if (string.IsNullOrEmpty(NGCResMgr.Instance.error) == false)
       {
+        FLResourceMgr.Instance.IsDownloadingABCategoryFile = false;
         yield break;
       }
 
@@ -42,6 +43,7 @@ public class NGCResPEComDependencyEtc : NGCResProcElem
       if (assetInfo == null)
       {
         NGCResMgr.Instance.error = "error systemData";
+        FLResourceMgr.Instance.IsDownloadingABCategoryFile = false;
         yield break;
       }
     }
@@ -55,6 +57,7 @@ public class NGCResPEComDependencyEtc : NGCResProcElem
       yield return NGCResMgr.Instance.Mono.StartCoroutine(FLResourceMgr.Instance.Load(FL_ASSET_TYPE.PREFAB, path, fileName));
       if (string.IsNullOrEmpty(NGCResMgr.Instance.error) == false)
       {
+        FLResourceMgr.Instance.IsDownloadingABCategoryFile = false;
         yield break;
       }
 
@@ -62,6 +65,7 @@ public class NGCResPEComDependencyEtc : NGCResProcElem
       if (assetInfo == null)
       {
         NGCResMgr.Instance.error = "error systemData";
+        FLResourceMgr.Instance.IsDownloadingABCategoryFile = false;
         yield break;
       }
     }
@@ -75,6 +79,7 @@ public class NGCResPEComDependencyEtc : NGCResProcElem
       yield return NGCResMgr.Instance.Mono.StartCoroutine(FLResourceMgr.Instance.Load(FL_ASSET_TYPE.PREFAB, path, fileName));
       if (string.IsNullOrEmpty(NGCResMgr.Instance.error) == false)
       {
+        FLResourceMgr.Instance.IsDownloadingABCategoryFile = false;
         yield break;
       }
 
@@ -82,6 +87,7 @@ public class NGCResPEComDependencyEtc : NGCResProcElem
       if (assetInfo == null)
       {
         NGCResMgr.Instance.error = "error systemData";
+        FLResourceMgr.Instance.IsDownloadingABCategoryFile = false;
         yield break;
       }
     }
