@@ -640,7 +640,7 @@ public class NGCResPEInGameEffect : NGCResProcElem
 			}
 		}
 		
-		int totalCnt = FLEffectMgr.Instance.EffectList.Datas.Count + peCha.ChaResourceInfo.effectNameList.Count;
+		int totalCnt = psInGame.MapData.fxList.Count + peCha.ChaResourceInfo.effectNameList.Count + monsterEffectNameList.Count;
 		int curCnt = 0;
 		// Loads map effects, then character effects, then monster effects. A name in more than one
 		// list is loaded again, but Add rejects it and it is not registered twice.
