@@ -416,6 +416,7 @@ public class NGCResPEInGameData : NGCResProcElem
 			if( comMapData == null )
 			{
 				NGCResMgr.Instance.error = "not found ComNGCDBResMapData in NGCResPEInGameData";
+				NGCResMgr.Instance.UnLoad( asset, false );
 				yield break;
 			}
 			// The MapData set here is read later through psInGame.MapData by the map and effect

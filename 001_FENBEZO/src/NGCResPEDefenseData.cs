@@ -45,6 +45,7 @@ public class NGCResPEDefenseData : NGCResProcElem
         if (comMapData == null)
         {
             NGCResMgr.Instance.error = "not found ComNGCDBResMapData in NGCResPEDefenseData";
+            NGCResMgr.Instance.UnLoad(asset);
             yield break;
         }
         // Only the map data is kept, so its prefab bundle is unloaded right away.

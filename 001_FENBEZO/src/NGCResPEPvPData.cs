@@ -46,6 +46,7 @@ public class NGCResPEPvPData : NGCResProcElem
 		if( comMapData == null )
 		{
 			NGCResMgr.Instance.error = "not found ComNGCDBResMapData in NGCResPEInGameData";
+			NGCResMgr.Instance.UnLoad(asset, false);
 			yield break;
 		}
 		
