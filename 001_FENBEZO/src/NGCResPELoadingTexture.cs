@@ -56,9 +56,12 @@ public class NGCResPELoadingTexture : NGCResProcElem
 		if (loadingInfo == null)
 		{
 			string msg = string.Format( "ran = {0}", ran);
-			// Reports the index, then continues to the load below.
+			// Reports the index, then stops with an error.
 			Bugsnag.AddToTab("Message", "Download in NGCResPELoadingTexture(1) , loadingInfo is null", msg);
 			Bugsnag.Notify(new System.NullReferenceException());
+			
+			NGCResMgr.Instance.error = NGCResMgr.Instance.error + "in NGCResPELoadingTexture";
+			yield break;
 		}
 		
 		yield return NGCResMgr.Instance.Mono.StartCoroutine(NGCResMgr.Instance.Load(NGCResMgr.NGC_RESOURCE_TYPE.IMG_ETC, SolriRel.FL_ASSET_TYPE.TEXTURE, loadingInfo.imgName));
