@@ -92,8 +92,8 @@ public class NGCResPEWorldBossEffect : NGCResProcElem
             }
         }
 
-        // fx 리스트는 FLEffectMgr에 만들어져 있음; FLEffectMgr에 만들어진 내용을 쓰자
-        int totalCnt = (FLEffectMgr.Instance.EffectList.Datas.Count + peCha.ChaResourceInfo.effectNameList.Count);
+        // fx 리스트는 FLEffectMgr에 만들어져 있음; 진행률은 실제로 로드할 이름 수로 계산
+        int totalCnt = (monsterEffectNameList.Count + peCha.ChaResourceInfo.effectNameList.Count);
         int curCnt = 0;
         for(int i=0;i<peCha.ChaResourceInfo.effectNameList.Count;i++)
         {
