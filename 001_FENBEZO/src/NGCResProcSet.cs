@@ -254,7 +254,6 @@ public abstract class NGCResProcSet
         if (OnInitBeforeDownload() == false)
         {
             NGCResMgr.Instance.error = "fail to OnInitBeforeDownload";
-            NGCResMgr.Instance.CallResultFunc(func, NGCResMgr.Instance.error, true);
             yield break;
         }
 
