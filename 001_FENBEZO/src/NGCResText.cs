@@ -146,7 +146,11 @@ public class NGCResText
         
         SolriRel.FLResourceMgr.Instance.IsUsingDependency = false;
         yield return NGCResMgr.Instance.Mono.StartCoroutine(SolriRel.FLResourceMgr.Instance.Load(SolriRel.FL_ASSET_TYPE.PREFAB, path, name));
-        if (string.IsNullOrEmpty(NGCResMgr.Instance.error) == false) yield break;
+        if (string.IsNullOrEmpty(SolriRel.FLResourceMgr.Instance.error) == false)
+        {
+            NGCResMgr.Instance.CallResultFunc(func, SolriRel.FLResourceMgr.Instance.error, true);
+            yield break;
+        }
 
         NGCResMgr.Instance.ReleaseDependencyData();
 
@@ -162,6 +166,7 @@ public class NGCResText
         GameObject textDataGO = assetInfo.GetRef() as GameObject;
         if (textDataGO == null)
         {
+            SolriRel.FLResourceMgr.Instance.UnLoad(assetInfo,false);
             NGCResMgr.Instance.error = "error textData ";
             NGCResMgr.Instance.CallResultFunc(func, NGCResMgr.Instance.error, true);
             yield break;
@@ -170,6 +175,7 @@ public class NGCResText
         FLComLocalText localText = textDataGO.GetComponent<FLComLocalText>();
         if (localText == null)
         {
+            SolriRel.FLResourceMgr.Instance.UnLoad(assetInfo,false);
             NGCResMgr.Instance.error = "error textData ";
             NGCResMgr.Instance.CallResultFunc(func, NGCResMgr.Instance.error, true);
             yield break;
@@ -192,7 +198,11 @@ public class NGCResText
 
         SolriRel.FLResourceMgr.Instance.IsUsingDependency = false;
         yield return NGCResMgr.Instance.Mono.StartCoroutine(SolriRel.FLResourceMgr.Instance.Load(SolriRel.FL_ASSET_TYPE.PREFAB, path, name));
-        if (string.IsNullOrEmpty(NGCResMgr.Instance.error) == false) yield break;
+        if (string.IsNullOrEmpty(SolriRel.FLResourceMgr.Instance.error) == false)
+        {
+            NGCResMgr.Instance.CallResultFunc(func, SolriRel.FLResourceMgr.Instance.error, true);
+            yield break;
+        }
         
 
         NGCResMgr.Instance.ReleaseDependencyData();
@@ -209,6 +219,7 @@ public class NGCResText
         GameObject textDataGO = assetInfo.GetRef() as GameObject;
         if (textDataGO == null)
         {
+            SolriRel.FLResourceMgr.Instance.UnLoad(assetInfo,false);
             NGCResMgr.Instance.error = "error textData ";
             NGCResMgr.Instance.CallResultFunc(func, NGCResMgr.Instance.error, true);
             yield break;
@@ -217,6 +228,7 @@ public class NGCResText
         FLComBanWord comBanWord = textDataGO.GetComponent<FLComBanWord>();
         if (comBanWord == null)
         {
+            SolriRel.FLResourceMgr.Instance.UnLoad(assetInfo,false);
             NGCResMgr.Instance.error = "error textData ";
             NGCResMgr.Instance.CallResultFunc(func, NGCResMgr.Instance.error, true);
             yield break;
