@@ -462,7 +462,7 @@ public class NGCStatisticsMgr {
 			else
 			{
 				if(dbCashShop.CostType == 3)
-					return;
+					continue;
 
 				nCost = (int)dbCashShop.RealCost;
 			}
