@@ -68,6 +68,7 @@ public class NGCUIInGameCashBuffIconMgr
     private void createIcon(NGCCashBuffData[] data_, int iconPositionID_)
     {
         GameObject icon = (GameObject)GameObject.Instantiate( m_CashBuffIcon );
+        m_Icons.Add(icon);
         icon.SetActive(true);
         icon.transform.parent = NGCUIInGameMgr.root.transform.Find(m_IconPositions[iconPositionID_].parentPath);
         icon.transform.localScale = Vector3.one;
