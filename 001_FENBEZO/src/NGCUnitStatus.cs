@@ -123,6 +123,9 @@ public class NGCUnitStatus
     public void AddOption(DefineNGCGamePlay.STATUS_BIND_TYPE ut, DefineNGCGamePlay.STATUS_TYPE type, int val, bool isRefresh)
     {
         bindStatus[(int)ut].AddValue(type, val);
+
+        if (isRefresh)
+            Refresh();
     }
 
     public void Refresh()
@@ -172,7 +175,7 @@ public class NGCUnitStatus
 
         if (bsOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
         {
-            resultHP = (int)(hpVal * (1f + defaultStatus.GetValue(DefineNGCGamePlay.STATUS_TYPE.ADD_MAX_HEALTH_PER)));
+            resultHP = (int)(hpVal * (1f + defaultStatus.GetValueToRate(DefineNGCGamePlay.STATUS_TYPE.ADD_MAX_HEALTH_PER)));
         }
         else if (bsOBType == DefineGamePlay.BS_OBJECT_TYPE.MONSTER)
         {
