@@ -80,6 +80,7 @@ public class mediaWrapper : MonoBehaviour
 		
 		if(g_inst.MediaPlayerVideo != null)
 		{
+			g_inst.MediaPlayerVideo.Dispose();
 			g_inst.MediaPlayerVideo = null;
 		}
 	}
