@@ -90,6 +90,11 @@ public class NGCWCFWebGetTcpIP : FLWCFWeb
 
     void Retry()
     {
+        if (ComNGCNetIFLobbyChatRoot.root == null)
+        {
+            ComNGCApp.root.gameObject.AddComponent<ComNGCNetIFLobbyChatRoot>();
+        }
+
         ComNGCNetIFLobbyChatRoot.root.IsSendGetTcpIp = false;
         ComNGCNetIFLobbyChatRoot.root.GetTcpIP();
     }
