@@ -756,7 +756,7 @@ public class NGCWCFWebItemUpgrade : FLWCFWeb
 				}
 
 				BSModalDlgMgr.root.questCompletePanel.SetData(resultText);
-				NGCStatisticsMgr.Instance.Send_Currency_Use_Gold_Evolve(newItem, localResult.Gold - (int)NGCCharacterMgr.Instance.Gold);
+				NGCStatisticsMgr.Instance.Send_Currency_Use_Gold_Evolve(newItem, (int)NGCCharacterMgr.Instance.Gold - localResult.Gold);
 
 				NGCCharacterMgr.Instance.SetGold(localResult.Gold);
 				LobbyMgr.root.UI_Main.UpdateMoney();
