@@ -255,7 +255,7 @@ public class NGCWCFWebMgr
     }
     public static void Request(FLWCFWeb web)
     {
-        if (web.IsRetry == true && ComNGCApp.root.BuiltInSystemText != null)
+        if (web.IsRetry == true && ComNGCApp.root != null && ComNGCApp.root.BuiltInSystemText != null)
         {
             ComNGCApp.root.BuiltInSystemText.ShowDlg(DefineSystem.BUILT_IN_SYSTEM_TEXT_TYPE.NETWORK_FAILURE, string.Empty, web.Retry, null);
         }
