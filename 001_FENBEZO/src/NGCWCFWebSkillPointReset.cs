@@ -60,6 +60,7 @@ public class NGCWCFWebSkillPointReset : FLWCFWeb
         else
         {
             NGCErrorCodeMgr.Instance.Process(99000001, this);
+            UISkillPanel.root.ReleaseSendResetFlag();
         }
     }
 
