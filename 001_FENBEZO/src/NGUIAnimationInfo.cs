@@ -24,7 +24,7 @@ public class NGUIAnimationInfo {
 		this.ani = ani;
 		this.stopFunc = stopFunc;
 		
-		if (ani[clip.name].speed <= 0.0f)
+		if (speed <= 0.0f)
 			ani[clip.name].speed = 1.0f;
 		else
 			ani[clip.name].speed = speed;
@@ -60,7 +60,7 @@ public class NGUIAnimationInfo {
 	
 	public void ApplyAniInfo()
 	{
-		if (ani[clip.name].speed <= 0.0f)
+		if (speed <= 0.0f)
 			ani[clip.name].speed = 1.0f;
 		else
 			ani[clip.name].speed = speed;
