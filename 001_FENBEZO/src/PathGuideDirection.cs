@@ -49,9 +49,6 @@ public class PathGuideDirection
           Vector2 startingPoint = NGCDataMgr.Instance.DataVar.pathGuideInfo.triggerDirectionStartingPoint;
           float dist = NGCDataMgr.Instance.DataVar.pathGuideInfo.triggerDirectionDist;
 
-          startingPoint.x = 0.5f;
-          startingPoint.y = 0.7f;
-
           float passValX = 0.5f;
           float passValY = 0.5f;
 
