@@ -263,9 +263,6 @@ public class TextureLoader
 		}
 		else
 		{
-			//로딩을 인터넷에서 하는 것은 아니기 때문에 델리게이트를 여기만 넘긴다.
-			loadEndCBFunc = loadEndCBFunc_;
-
 			Remove_UITexture_Reference(target);
 			
 			//최대 개수 이상되면 
@@ -282,8 +279,18 @@ public class TextureLoader
 			}
 			
 			m_dicItem.Add(strName, addItem);
-			NGCResMgr.Instance.LoadTextureWithoutProset(m_eType, strName, LoadImageEnd);
+			DelegateBaseFunc cbFunc = loadEndCBFunc_;
+			NGCResMgr.Instance.LoadTextureWithoutProset(m_eType, strName, (err, asset) => OnLoadEnd(strName, cbFunc, err, asset));
 		}
+	}
+
+	private void OnLoadEnd(string strName, DelegateBaseFunc cbFunc, string err, FLAssetBundleInfo asset)
+	{
+		loadEndCBFunc = cbFunc;
+		if( !string.IsNullOrEmpty(err) && m_dicItem != null && m_dicItem.ContainsKey(strName) && m_dicItem[strName].asset == null )
+			m_dicItem.Remove(strName);
+		LoadImageEnd(err, asset);
+		loadEndCBFunc = null;
 	}
 	
 	public void LoadImageEnd(string err, FLAssetBundleInfo asset)
