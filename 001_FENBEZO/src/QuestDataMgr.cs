@@ -17,6 +17,9 @@ public class QuestDataMgr
 		public void Sort()
 		{
 			m_QuestList.Sort(new DBQuestComparer());
+			m_QustIDList.Clear();
+			foreach(DBQuest quest in m_QuestList)
+				m_QustIDList.Add(quest.ID);
 		}
 	}
 
