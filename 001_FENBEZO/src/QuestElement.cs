@@ -53,6 +53,9 @@ public class QuestElement
 
 	public void ApplyMissionCompleteCount(NGCWCFWebAPIQuestVo.QuestMission[] questMissionList)
 	{
+		if(questMissionList == null)
+			return;
+
 		foreach(NGCWCFWebAPIQuestVo.QuestMission questMission in questMissionList)
 		{
 			if(questMission != null && questMission.CompleteCount > 0)
@@ -161,7 +164,7 @@ public class QuestElement
 
                 TimeSpan tmSpan = new TimeSpan(ticks);
 				int nDelta = (int)tmSpan.TotalDays;
-				if(nDelta <= dbQuest.RepeatPeriodDate)
+				if(nDelta < dbQuest.RepeatPeriodDate)
 				{
 					return false;
 				}
