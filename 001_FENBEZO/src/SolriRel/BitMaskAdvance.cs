@@ -53,7 +53,7 @@ namespace SolriRel
             // int.MaxValue sets flags 0 through 30; the sign bit stays clear.
             this.bitValue = int.MaxValue;
 
-            for (int i = 1; i < this.cntList.Length; i++)
+            for (int i = 0; i < this.cntList.Length; i++)
             {
                 this.cntList[i] = 1;
             }
@@ -119,7 +119,7 @@ namespace SolriRel
         /// </summary>
         public bool TestBit(int bit)
         {
-            return ((this.bitValue & ((int)(1 << (bit)))) > 0);
+            return ((this.bitValue & ((int)(1 << (bit)))) != 0);
         }
 
         /// <summary>
