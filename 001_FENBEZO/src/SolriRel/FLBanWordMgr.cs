@@ -98,6 +98,10 @@ namespace SolriRel
 			for( int i = 1; i < str.Length; ++i )
 			{
 				key = MakeLower( str[ i ] );
+				if( CheckSpaceLetter( key ) )
+				{
+					continue;
+				}
 				word = word.AddKey( key );
                 if (word == null)
                 {
@@ -161,6 +165,10 @@ namespace SolriRel
 					}
 					++cnt;
 
+					if( word.GetEndMask() )
+					{
+						return true;
+					}
 
 					endWord = word;
 				}
@@ -171,6 +179,7 @@ namespace SolriRel
 				{
 					return true;
 				}
+				word = null;
 			}
 
 			return false;
@@ -267,6 +276,7 @@ namespace SolriRel
 
                 // A walk that found no word end leaves nothing behind for the next start position.
                 endIndexList = null;
+                word = null;
 			}
 
 			return null;
@@ -368,6 +378,7 @@ namespace SolriRel
 					i = endIndexList[ endIndexList.Count - 1 ];
 				}
 			    endIndexList = null;
+				word = null;
 			}
 
 			// outMsg is always written once the index exists, even when nothing was masked; flg
