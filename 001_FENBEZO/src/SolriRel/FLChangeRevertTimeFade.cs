@@ -100,6 +100,17 @@ public class FLChangeRevertTimeFade : FLChangeRevertTime
 
                 return true;
             }
+
+            if (fadeType == FADE_TYPE.FADE_IN_OUT_IN)
+            {
+                proc.StartFadeInOut();
+                updateFunc = new DelegateUpdateFunc(UpdateFadeInOutWithInOutIn);
+            }
+            else
+            {
+                proc.StartFadeOutIn();
+                updateFunc = new DelegateUpdateFunc(UpdateFadeOutInWithOutInOut);
+            }
         }
 
         return false;
@@ -121,7 +132,7 @@ public class FLChangeRevertTimeFade : FLChangeRevertTime
 
                 curElpasedTime = (curElpasedTime - changeTime);
 
-                proc.Stay(curElpasedTime / changeTime);
+                proc.Stay(curElpasedTime / stayTime);
             }
             else if (revertTime > 0f)
             {
@@ -131,7 +142,7 @@ public class FLChangeRevertTimeFade : FLChangeRevertTime
 
                 curElpasedTime = (curElpasedTime - changeTime);
 
-                proc.FadOutIn(curElpasedTime / changeTime);
+                proc.FadOutIn(curElpasedTime / revertTime);
             }
             else
             {
@@ -163,7 +174,7 @@ public class FLChangeRevertTimeFade : FLChangeRevertTime
                 updateFunc = new DelegateUpdateFunc(UpdateFadeOutInWithInOutIn);
 
                 curElpasedTime = curElpasedTime - stayTime;
-                proc.FadOutIn(curElpasedTime / stayTime);
+                proc.FadOutIn(curElpasedTime / revertTime);
             }
             else
             {
@@ -188,7 +199,6 @@ public class FLChangeRevertTimeFade : FLChangeRevertTime
         if (curElpasedTime >= revertTime)
         {
             curElpasedTime = 0;
-            proc.End();
             
             return true;
         }
@@ -219,7 +229,7 @@ public class FLChangeRevertTimeFade : FLChangeRevertTime
 
                 curElpasedTime = curElpasedTime - changeTime;
 
-                proc.Stay(curElpasedTime / changeTime);
+                proc.Stay(curElpasedTime / stayTime);
             }
             else if (revertTime > 0f)
             {
@@ -229,7 +239,7 @@ public class FLChangeRevertTimeFade : FLChangeRevertTime
 
                 curElpasedTime = curElpasedTime - changeTime;
 
-                proc.FadInOut(curElpasedTime / changeTime);
+                proc.FadInOut(curElpasedTime / revertTime);
             }
             else
             {
@@ -262,7 +272,7 @@ public class FLChangeRevertTimeFade : FLChangeRevertTime
                 updateFunc = new DelegateUpdateFunc(UpdateFadeInOutWithOutInOut);
 
                 curElpasedTime = curElpasedTime - stayTime;
-                proc.FadInOut(curElpasedTime / stayTime);
+                proc.FadInOut(curElpasedTime / revertTime);
             }
             else
             {
