@@ -146,6 +146,7 @@ namespace SolriRel
 			FLComEffectProcess comProcess = go.GetComponent<FLComEffectProcess>();
 			if (comProcess == null)
 			{
+				Object.Destroy(go);
 				return null;
 			}
 
@@ -188,6 +189,7 @@ namespace SolriRel
 				}
 			}
 
+			Object.Destroy(go);
 			return null;
 		}
 
