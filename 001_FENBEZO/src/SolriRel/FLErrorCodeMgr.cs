@@ -34,6 +34,7 @@ namespace SolriRel
         #region Mono Method
         void OnEnable()
         {
+            Application.RegisterLogCallback(HandleLog);
         }
         
         void OnDisable()
@@ -166,7 +167,9 @@ namespace SolriRel
 					return false;
 				}
 				
-                m_Handler = go.AddComponent<FLComErrorHandler>();
+                m_Handler = go.GetComponent<FLComErrorHandler>();
+                if (m_Handler == null)
+                    m_Handler = go.AddComponent<FLComErrorHandler>();
                 if (m_Handler == null)
                 {
                     return false;
