@@ -205,7 +205,7 @@ namespace SolriRel
 				info.assetBundle.Unload( true );
 				info.assetBundle = null;
 			}
-			else if ( info.asset != null ) {
+			else if ( info.asset != null && this.resourceLoadType != FL_RESOURCE_LOAD_TYPE.RESOURCE ) {
 				info.asset = null;
 			}
 			
@@ -370,6 +370,7 @@ namespace SolriRel
 			
 			if ( !string.IsNullOrEmpty( download.error ) ) {
 				this.error = download.error + " : " + fileName;
+				download.Dispose();
 				
 				yield break;
 			}
@@ -396,6 +397,9 @@ namespace SolriRel
 					}
 					else {
 						this.error = ERROR_MSG_DOWNLOAD;
+						assetBundle.Unload( true );
+						download.Dispose();
+						download = null;
 					}
 				}
 			}
@@ -460,6 +464,9 @@ namespace SolriRel
 					}
 					else {
 						this.error = ERROR_MSG_DOWNLOAD;
+						assetBundle.Unload( true );
+						download.Dispose();
+						download = null;
 					}
 				}
 			}
