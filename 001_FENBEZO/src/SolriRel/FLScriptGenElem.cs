@@ -40,7 +40,7 @@ namespace SolriRel {
 		
 		public FLScriptGenElemClass( string fullPath_, string scriptName, string content ) {
 			fullPath 	= fullPath_;
-			contents	= string.Format( "public partial {0} \n{1}\n\t{2}\n{3}", scriptName, "{", content, "}" );
+			contents	= string.Format( "public partial class {0} \n{1}\n\t{2}\n{3}", scriptName, "{", content, "}" );
 		}
 		
 		public FLScriptGenElemClass( string scriptName_, FLScriptGenElem elem ) {
