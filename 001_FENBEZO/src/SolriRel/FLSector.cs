@@ -111,13 +111,13 @@ namespace SolriRel {
 							secObj.PreSector.SetEnable(false);
 							
 							foreach( FLSector sector in secObj.PreSector.NeighborSectorList ) {
-								sector.SetEnable(false);
+								if ( sector != null ) sector.SetEnable(false);
 							}
 							
 							secObj.CurSector.SetEnable(true);
 							
 							foreach( FLSector sector in secObj.CurSector.NeighborSectorList ) {
-								sector.SetEnable(true);
+								if ( sector != null ) sector.SetEnable(true);
 							}
 						}
 					}
@@ -248,6 +248,7 @@ namespace SolriRel {
 			}
 			
 			foreach( FLSector sector in neighborSectorList ) {
+				if ( sector == null ) continue;
 				objectHash = sector.GetObjectsOrigin( type );
 				
 				if ( objectHash != null ) {
