@@ -64,8 +64,8 @@ namespace SolriRel
 			this.sHeigth = sHeigth;
 
 			this.size = size;
-			this.size.width += this.size.width % sWidth;
-			this.size.height += this.size.height % sHeigth;
+			this.size.width += (sWidth - this.size.width % sWidth) % sWidth;
+			this.size.height += (sHeigth - this.size.height % sHeigth) % sHeigth;
 
 			this.isChangeObjNameBySectorInEditor = isChangeObjNameBySectorInEditor;
 
@@ -77,6 +77,9 @@ namespace SolriRel
 			else
 				this.sectorObjectTypes = sectorObjectTypes;
 
+			sectorList.Clear();
+			pivotList.Clear();
+			totalObjList.Clear();
 			CreateSector();
 			CreateNeighborSector();
 			RegisterObject(sectorObjectList);
@@ -208,6 +211,9 @@ namespace SolriRel
 		{
 			foreach (FLSectorObject sectorObject in pivotList)
 			{
+				if (sectorObject.CurSector == null)
+					continue;
+
 				sectorObject.CurSector.SetEnable(true);
 
 				foreach (FLSector sector in sectorObject.CurSector.NeighborSectorList)
@@ -241,9 +247,9 @@ namespace SolriRel
 			float yCor = size.y;
 			int idx = 0;
 
-			for (int x = 0; x < sXCnt; x++)
+			for (int y = 0; y < sYCnt; y++)
 			{
-				for (int y = 0; y < sYCnt; y++)
+				for (int x = 0; x < sXCnt; x++)
 				{
 					Rect rect = new Rect(xCor + sWidth * x, yCor - sHeigth * y, sWidth, sHeigth);
 					FLSector sector = new FLSector(idx, rect, sectorObjectTypes);
@@ -399,7 +405,11 @@ namespace SolriRel
 
 		public int FindIndex(float x, float y)
 		{
-			int tmpX = (int)(Mathf.Abs(x - size.x) / sWidth);
+			if (x < size.x)
+				return -1;
+			int tmpX = (int)((x - size.x) / sWidth);
+			if (tmpX >= sXCnt)
+				return -1;
 			int tmpY = (int)(Mathf.Abs(y - size.y) / sHeigth);
 
 			return tmpX + tmpY * sXCnt;
@@ -542,6 +552,9 @@ namespace SolriRel
 
 			foreach(FLSector neighbor in secObj.CurSector.NeighborSectorList)
 			{
+				if (neighbor == null)
+					continue;
+
 				isContain = false;
 				foreach (FLSectorObject pivotObj in pivotList)
 				{
