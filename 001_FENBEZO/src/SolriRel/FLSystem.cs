@@ -13,7 +13,8 @@ namespace SolriRel
 	
 	        if (typeName.Contains(".")) {
 	            string assemblyName = typeName.Substring(0, typeName.IndexOf('.'));
-	            Assembly assembly = Assembly.Load(assemblyName);
+	            Assembly assembly = null;
+	            try { assembly = Assembly.Load(assemblyName); } catch (System.IO.FileNotFoundException) { }
 	            if (assembly != null) {
 	                type = assembly.GetType(typeName);
 	                if (type != null) { return type; }
