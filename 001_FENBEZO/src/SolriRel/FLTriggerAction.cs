@@ -178,6 +178,7 @@ namespace SolriRel
 			elementTotalCount += rigidbodyElements.Count;
 			elementTotalCount += stateElements.Count;
 			elementTotalCount += visibleElements.Count;
+			elementTotalCount += spawnElements.Count;
 		}
 		public void AddTriggerActionElement(FLTriggerActionElement element)
 		{
