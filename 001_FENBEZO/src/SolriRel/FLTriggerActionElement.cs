@@ -205,7 +205,7 @@ namespace SolriRel
 			// the scene object's collider is toggled. An object without a collider is left alone.
 			if (spawnGO != null)
 			{
-				col = spawnGO.SpawnGO.collider;
+				col = spawnGO.SpawnGO != null ? spawnGO.SpawnGO.collider : null;
 			}
 			else
 			{
@@ -385,7 +385,7 @@ namespace SolriRel
 
 			if (spawnGO != null)
 			{
-				rb = spawnGO.SpawnGO.rigidbody;
+				rb = spawnGO.SpawnGO != null ? spawnGO.SpawnGO.rigidbody : null;
 			}
 			else
 			{
