@@ -197,7 +197,7 @@ namespace SolriRel
 		{
 			get
 			{
-				return (comState.State == state);
+				return (comState != null && comState.State == state);
 			}
 		}
 		#endregion
