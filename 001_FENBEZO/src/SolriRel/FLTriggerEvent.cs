@@ -78,6 +78,7 @@ namespace SolriRel
 				//키값이 id와 같은 값이 있으면
 				if (sortedUserIDElements.ContainsKey(ue.userID))
 				{
+					if (ue.goList != null)
 					foreach (GameObject go in ue.goList)
 					{
 						int instanceID = go.GetInstanceID();
@@ -431,7 +432,7 @@ namespace SolriRel
 			get
 			{
 				// Example: with three listed objects, the third counted message makes this true.
-				return (curHappenCount >= goList.Count);
+				return (curHappenCount >= (goList == null ? 0 : goList.Count));
 			}
 		}
 		public void CompleteTrigger()
@@ -560,7 +561,7 @@ namespace SolriRel
 				// Without a mask, the contacting object must be the target and the event type must
 				// match. The element completes on the first such hit.
 				if ((genGO != null && genGO == go ) ||
-					(genGO == null && spawnGO == go))
+					(genGO == null && spawnGO != null && spawnGO.SpawnGO == go))
 				{
 
 					if (this.type == type)
