@@ -218,7 +218,7 @@ namespace SolriRel
             hash.Add("Method-Type", "POST");
             hash.Add("Content-Type", "application/x-www-form-urlencoded");
 
-            // Claimed before the form is filled in; the cancel path, the null www path and the
+            // Claimed before the form is filled in; the cancel path, the encryption failure, the null www path and the
             // arrival of the reply release it.
             if (isUseOneWebConnectting)
                 isWebConnectting = true;
@@ -252,6 +252,9 @@ namespace SolriRel
                 dt = EncryptThenSendMessage(hash, dt);
                 if (dt == null)
                 {
+                    if (isUseOneWebConnectting)
+                        isWebConnectting = false;
+
                     OnFail("Encrpyt Error");
                     ProcessFailing();
                     yield break;
