@@ -48,6 +48,7 @@ namespace SolriRel
         public bool isTool;
 
         MySceneMobileMgr mySceneMgr;
+        bool isTerminated;
 
         #region Properties
         public MySceneMobileMgr MySceneMgr { get { return mySceneMgr; } }
@@ -78,6 +79,7 @@ namespace SolriRel
         }
         void Start()
         {
+            if (isTerminated) return;
             OnStart();
         }
         void Awake()
@@ -123,6 +125,7 @@ namespace SolriRel
         }
         void Update()
         {
+            if (isTerminated) return;
             OnUpdate();
         }
         void OnApplicationQuit()
@@ -196,6 +199,8 @@ namespace SolriRel
         
         public void Terminate()
         {
+            if (isTerminated) return;
+            isTerminated = true;
             OnTerminate();
             mySceneMgr.Terminate();
             Application.Quit();
