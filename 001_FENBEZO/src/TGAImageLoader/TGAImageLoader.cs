@@ -145,14 +145,17 @@ namespace TGAImageLoader
             using (BinaryReader r = new BinaryReader(TGAStream))
             {
                 // Width and height are little-endian 16-bit values at offset 12. The depth byte
-                // follows, then one descriptor byte that is skipped, which leaves the reader at
-                // offset 18.
+                // follows, then one descriptor byte that is skipped; the pixels start after the
+                // image ID field (offset 18 plus the ID length in byte 0).
                 r.BaseStream.Seek(12, SeekOrigin.Begin);
                 // 헤더 정보에서 텍스쳐 폭, 높이, 픽셀당 비트값 획득
                 Int16 width = r.ReadInt16();
                 Int16 height = r.ReadInt16();
                 int pixelDepth = r.ReadByte();
                 r.BaseStream.Seek(1, SeekOrigin.Current);
+                r.BaseStream.Seek(0, SeekOrigin.Begin);
+                int idLength = r.ReadByte();
+                r.BaseStream.Seek(18 + idLength, SeekOrigin.Begin);
 
                 Texture2D texture = new Texture2D(width, height);
                 Color32[] pulledColors = new Color32[width * height];
@@ -178,7 +181,7 @@ namespace TGAImageLoader
                         B = r.ReadByte();
                         G = r.ReadByte();
                         R = r.ReadByte();
-                        pulledColors[i] = new Color32(R, G, B, 1);
+                        pulledColors[i] = new Color32(R, G, B, 255);
                     }
                 }
                 else
@@ -209,14 +212,17 @@ namespace TGAImageLoader
                 r.BaseStream.Seek(1, SeekOrigin.Current);
 			
                 TGAImageHeader imageHeader = new TGAImageHeader(pixelDepth, width, height);
-                // Reading continues from offset 18, where the packets start.
+                // Reading continues after the image ID field, where the packets start.
+                r.BaseStream.Seek(0, SeekOrigin.Begin);
+                int idLength = r.ReadByte();
+                r.BaseStream.Seek(18 + idLength, SeekOrigin.Begin);
                 byte[] byte_ = TGAImageParser.GetImageTypeBytes(r, imageHeader);
 
                 Texture2D texture = new Texture2D(imageHeader.Width, imageHeader.Height);
                 Color32[] pulledColors = new Color32[imageHeader.Width * imageHeader.Height];
                 long i_ = 0;
                 byte B_, G_, R_;
-                byte A_ = 1;
+                byte A_ = 255;
 
                 if (pixelDepth == 32)
                 { // BGRA 32비트
