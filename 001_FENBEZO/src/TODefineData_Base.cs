@@ -63,7 +63,9 @@ public class TOEventData
     {
         reset();
         type = data_.type;
+        eventProcess = data_.eventProcess;
         time = data_.time;
+        startTime = data_.startTime;
         uiPath = data_.uiPath;
         message = data_.message;
         isDialogueStop = data_.isDialogueStop;
@@ -121,6 +123,7 @@ public class TOProductionData
         rect = data_.rect;
         uiPath = data_.uiPath;
         screenLock = data_.screenLock;
+        buttonLock = data_.buttonLock;
         active = data_.active;
         position = data_.position;
         direction = data_.direction;
