@@ -32,8 +32,8 @@ public class TestComMoveSync : MonoBehaviour
         float fracCompleteX = fracComplete / m_DistX;
 
         m_SrcObj.transform.position = Vector3.Lerp(
-            new Vector2(m_SrcObj.transform.position.x, m_SrcObj.transform.position.z),
-            new Vector2(m_DestObj.transform.position.x, m_DestObj.transform.position.z), 
+            m_SrcObj.transform.position,
+            m_DestObj.transform.position, 
             fracCompleteX);
     }
 
