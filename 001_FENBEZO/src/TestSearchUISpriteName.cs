@@ -60,5 +60,9 @@ public class TestSearchUISpriteName : MonoBehaviour
             string parentPath = string.Format("{0}/{1}", parent.gameObject.name, childPath_);
             searchParentPath(parent, parentPath);
         }
+        else
+        {
+            Debug.Log(childPath_);
+        }
     }
 }
