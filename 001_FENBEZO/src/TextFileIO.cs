@@ -294,7 +294,7 @@ public static class TextFileIO
             sourcePath,
             FENBEZO.IORecursiveFile.FILE_NAME_OPTION.FILE_NAME_FULL,
             CopyDirectoryProcessFile,
-            targetPath);
+            new string[] { sourcePath, targetPath });
     }
     /// <summary>
     /// ProcessDirectory 내부에서 호출되는 함수. 대상  파일을 복사한다
@@ -306,7 +306,13 @@ public static class TextFileIO
         if(fileFullPath.Contains("BrateviaPatch") == true)
             return;
 
-        CopyDirectory(fileFullPath, (string)args);
+        string[] paths = (string[])args;
+        string root = Path.GetFullPath(paths[0]).TrimEnd('/', '\\');
+        string relativeDir = Path.GetDirectoryName(Path.GetFullPath(fileFullPath).Substring(root.Length).TrimStart('/', '\\'));
+        string targetDir = Path.Combine(paths[1], relativeDir);
+        Directory.CreateDirectory(targetDir);
+
+        CopyDirectory(fileFullPath, targetDir);
     }
     /// <summary>
     /// 실제 파일을 복사한다
