@@ -236,7 +236,7 @@ public class TOConditionEnchantWeaponLV : TutorialProcess<TOConditionData>
     public override bool Process(TOConditionData data_)
     {
         bool reVal = false;
-		if(data_.intValue >= NGCCharacterMgr.Instance.ChaEquip.Weapon.Enchant)
+		if(data_.intValue <= NGCCharacterMgr.Instance.ChaEquip.Weapon.Enchant)
 			reVal = true;
         return reVal;
     }
