@@ -26,6 +26,6 @@ public class UIBSHudTextAni : MonoBehaviour
 
     public void EndAnimation()
     {
-        this.gameObject.SetActive(true);
+        this.gameObject.SetActive(false);
     }
 }
