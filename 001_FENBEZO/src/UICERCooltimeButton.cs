@@ -63,6 +63,7 @@ public class UICERCooltimeButton : MonoBehaviour
 	{
 		changeCooltimeSprite.spriteName = iconName;
 		changeCooltimeSpriteDark.spriteName = iconName;
+		this.cooltime = cooltime;
 	}
 	
 	public void Reset()
