@@ -75,8 +75,10 @@ public class UIGenerableBossElement : MonoBehaviour
 		
 	void ApplyNeedFame(int chaFame,int needFame)
 	{
-		if(m_NeedFame != null)
-			m_NeedFame.text = needFame.ToString();
+		if(m_NeedFame == null)
+			return;
+		
+		m_NeedFame.text = needFame.ToString();
 		
 		if(chaFame >= needFame)
 		{
