@@ -62,6 +62,7 @@ public class UIPatchView : MonoBehaviour
 		if (cacheDownload != null) {
 			cacheDownload.Destroy();
 			cacheDownload = null;
+			isInit = false;
 		}
 	}
 
@@ -73,8 +74,10 @@ public class UIPatchView : MonoBehaviour
 			GameObject goPrefab = (GameObject)ret.GetObject();
 			if (goPrefab != null) {
 
-				GameObject img = goPrefab.transform.FindChild("Img").gameObject;
-				GameObject font = goPrefab.transform.Find(NGCGameDocument.Instance.GetLangTagText()).gameObject;
+				Transform imgTr = goPrefab.transform.FindChild("Img");
+				Transform fontTr = goPrefab.transform.Find(NGCGameDocument.Instance.GetLangTagText());
+				GameObject img = imgTr != null ? imgTr.gameObject : null;
+				GameObject font = fontTr != null ? fontTr.gameObject : null;
 
 				if (img != null && font != null) {
 					backList = img.GetComponent<UIPatchImgList>();
