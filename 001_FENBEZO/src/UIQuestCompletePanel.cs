@@ -70,7 +70,7 @@ public class UIQuestCompletePanel : UI_BaseEntity
 	
 	private void QuestSkipForTutorial()
 	{
-		if (TutorialMgr.Instance != null) {
+		if (TutorialMgr.Instance != null && m_CheckSkip == false) {
 			if (TutorialMgr.Instance.ActiveTutorialNo == -1)
 				m_CheckSkip = false;
 			else
@@ -227,18 +227,18 @@ public class UIQuestCompletePanel : UI_BaseEntity
 	{
 		if (dbQuest != null) {
 			int index = 0;
+			// # 베이스 req50342 같은 이유로 그룹 갯수가 0도 1과 같다.
+			if (QuestMgr.Instance.GetQuestGroupCount(dbQuest.ID) <= 1) {
+				m_SpecialQuestName.text = FLLocalizeMgr.Instance.Find(dbQuest.QuestTitleTextID);
+			} else {
+				int questOrder = QuestMgr.Instance.GetQuestOrderNo(dbQuest.ID);
+				string questTitle = FLLocalizeMgr.Instance.Find(dbQuest.QuestTitleTextID);
+				m_SpecialQuestName.text = string.Format("[{0}]{1}", questOrder, questTitle);
+			}
+			
 			foreach (int id in dbQuest.RewardSetIDs) {
 				if (index >= m_ItemInfos.Length) {
 					break;
-				}
-				
-				// # 베이스 req50342 같은 이유로 그룹 갯수가 0도 1과 같다.
-				if (QuestMgr.Instance.GetQuestGroupCount(dbQuest.ID) <= 1) {
-					m_SpecialQuestName.text = FLLocalizeMgr.Instance.Find(dbQuest.QuestTitleTextID);
-				} else {
-					int questOrder = QuestMgr.Instance.GetQuestOrderNo(dbQuest.ID);
-					string questTitle = FLLocalizeMgr.Instance.Find(dbQuest.QuestTitleTextID);
-					m_SpecialQuestName.text = string.Format("[{0}]{1}", questOrder, questTitle);
 				}
 				
 				DBRewardSet dbReward = NGCDataMgr.Instance.DBNRewardSetDic.Get(id);
