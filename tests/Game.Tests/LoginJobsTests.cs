@@ -151,6 +151,40 @@ public class LoginJobsTests
 	}
 
 	[Fact]
+	public void Patch_CacheDownload_MetadataWithBlankLine_FindsBundleListedAfterIt()
+	{
+		// The app object active, for the coroutines it runs (its own Awake, Start and Update left out).
+		GameWeb.Start();
+		ComNGCApp app = App();
+		app.cacheDataLoadType = SolriRel.FL_RESOURCE_LOAD_TYPE.ASSET_BUNDLE;
+		typeof(MonoBehaviour).GetField("m_Awoken", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(app, true);
+		app.enabled = false;
+		app.gameObject.SetActive(true);
+		// The content server as a folder: the cache metadata for this resource version (name, version, crc a line;
+		// a blank line between two entries) and the bundle of the second entry.
+		string cdn = DefineSystem.CDN_URL_ROOT_USA;
+		string root = Path.Combine(Path.GetTempPath(), "cdn-" + System.Guid.NewGuid().ToString("N"));
+		string cache = Path.Combine(root, "Contents_" + PatchMgr.Instance.Version.contents, PatchMgr.Instance.GetPlatform(), "Cache");
+		Directory.CreateDirectory(Path.Combine(cache, "5"));
+		File.WriteAllText(Path.Combine(cache, "BuildCacheFileInfo_" + PatchMgr.Instance.Version.resource + ".txt"), "title,4,76\r\n\r\natlas,5,77\r\n");
+		File.WriteAllText(Path.Combine(cache, "5", "atlas.unity3d"), "bundle");
+		DefineSystem.CDN_URL_ROOT_USA = "file://" + root;
+		CacheDownLoadResult result = null;
+		try
+		{
+			new ComNGCLoadFromCacheOrDownload().DownLoadCacheFile("ui/atlas", arg => result = (CacheDownLoadResult)arg);
+
+			Assert.True(GameWeb.RunUntil(() => result != null, 300));
+			Assert.Null(result.ErrorMsg);
+		}
+		finally
+		{
+			DefineSystem.CDN_URL_ROOT_USA = cdn;
+			Directory.Delete(root, true);
+		}
+	}
+
+	[Fact]
 	public void Login_GuestLogin_SendsLoginThenSignatureOfRandCode_SetsAccountAndLoadsCharacterScene()
 	{
 		GameWeb.Start();
