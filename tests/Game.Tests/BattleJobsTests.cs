@@ -562,4 +562,52 @@ public class BattleJobsTests
 			BSModalDlgMgr.root = null;
 		}
 	}
+
+	// An effect's part set in the inspector (FLComDestroyMgr.destoryList) goes when its destroy time has passed.
+	[Fact]
+	public void EffectPart_DestroyMgr_RemovesPartAtItsDestroyTime()
+	{
+		GameWeb.Start();
+		GameObject part = new GameObject("EffectPart");
+		FLComDestroyMgr.FLDestroyInfo info = new FLComDestroyMgr.FLDestroyInfo();
+		info.go = part;
+		info.destroyCallTime = 1.0f;
+		GameObject effect = new GameObject("Effect");
+		effect.SetActive(false);
+		effect.AddComponent<FLComDestroyMgr>().destoryList.Add(info);
+		effect.SetActive(true);
+
+		FrameLoop.Run(45);
+
+		Assert.True(part == null);
+	}
+
+	class StepAction : FENBEZO.MyFSMAction
+	{
+		public int frames;
+		public System.Collections.Generic.List<string> log;
+		protected override FENBEZO.MY_FSM_ACTION_RESULT OnUpdate()
+		{
+			log.Add(Name);
+			return --frames > 0 ? FENBEZO.MY_FSM_ACTION_RESULT.RUNNING : FENBEZO.MY_FSM_ACTION_RESULT.FINISH;
+		}
+	}
+
+	// A state's action sequence runs each action until it finishes, then the next, and finishes after the last.
+	[Fact]
+	public void StateActionSequence_RunsEachActionToItsEnd_ThenFinishes()
+	{
+		System.Collections.Generic.List<string> log = new System.Collections.Generic.List<string>();
+		FENBEZO.MyFSMActionSequence sequence = new FENBEZO.MyFSMActionSequence();
+		sequence.AddAction(new StepAction { Name = "a", frames = 2, log = log });
+		sequence.AddAction(new StepAction { Name = "b", frames = 1, log = log });
+		sequence.EnterToState(null);
+
+		System.Collections.Generic.List<FENBEZO.MY_FSM_ACTION_RESULT> results = new System.Collections.Generic.List<FENBEZO.MY_FSM_ACTION_RESULT>();
+		for (int i = 0; i < 4; i++)
+			results.Add(sequence.Update());
+
+		Assert.Equal(new[] { "a", "a", "b" }, log);
+		Assert.Equal(new[] { FENBEZO.MY_FSM_ACTION_RESULT.RUNNING, FENBEZO.MY_FSM_ACTION_RESULT.RUNNING, FENBEZO.MY_FSM_ACTION_RESULT.FINISH, FENBEZO.MY_FSM_ACTION_RESULT.FINISH }, results);
+	}
 }
