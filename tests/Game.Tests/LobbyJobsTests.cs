@@ -250,6 +250,22 @@ public class LobbyJobsTests
 		Assert.False(option.IsOnTextPlay);
 	}
 
+	// Job 34, the quality option: low quality chosen in the option screen is applied and kept for
+	// saving.
+	[Fact]
+	public void Options_ChooseLowQuality_AppliesAndKeepsLow()
+	{
+		JobScreens.App();
+		NGCSaveData.Register();
+		NGCGameOption option = NGCGameDocument.Instance.Option;
+		option.LoadOption();
+
+		option.SetUnityQuality(DefineSystem.NGC_UNITY_QUALITY.LOW);
+
+		Assert.Equal(DefineSystem.NGC_UNITY_QUALITY.LOW, option.SelectedUnityQuality);
+		Assert.Equal(DefineSystem.NGC_UNITY_QUALITY.LOW, option.SaveUnityQuality);
+	}
+
 	// Job 17's error path: a reward the server refuses (an error code in the QuestRewardRecv reply)
 	// goes to the game's error manager, which shows the code in its dialog; the quest keeps its
 	// reward waiting.
