@@ -479,6 +479,22 @@ public class BattleJobsTests
 		}
 	}
 
+	// The auto-repeat's remaining time as the battle-ready screen shows it: a repeat bought for more than a day
+	// counts the whole days in its hours.
+	[Fact]
+	public void StoryMode_AutoRepeatOverADay_ReportsItsFullHours()
+	{
+		App();
+		long now = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+		ComNGCApp.root.BaseTime.Tick = now;
+		NGCCharacterMgr.Instance.StoryMapRepeatEndTimeTick = now + 26 * 3600;
+
+		Assert.True(NGCCharacterMgr.Instance.checkAutoStartRemainingTime(out int hour, out int minute, out _));
+
+		Assert.Equal(25, hour);
+		Assert.Equal(59, minute);
+	}
+
 	[Fact]
 	public void StoryMode_EntryRefusedForFatigue_StopsAutoRepeatAndStaysInLobby()
 	{
