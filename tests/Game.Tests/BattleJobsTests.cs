@@ -126,6 +126,19 @@ public class BattleJobsTests
 		SelectCharacter("cha-77");
 	}
 
+	// The map list after a logout and a new login (NGCMapMgr.Clear, then Initialize): the special dungeon screen's
+	// list holds the special map the new map list holds, not the one from before the logout.
+	[Fact]
+	public void MapList_ClearThenInitialize_ListsTheNewSpecialMap()
+	{
+		Lobby();
+
+		NGCMapMgr.Instance.Clear();
+		Assert.True(NGCMapMgr.Instance.Initialize());
+
+		Assert.Same(NGCMapMgr.Instance.GetMap(200010101), Assert.Single(NGCMapMgr.Instance.SpecialMapList));
+	}
+
 	[Fact]
 	public void BattleModeMenu_ClearMapInfo_SetsStarsOpensNextMapAndCallsBack()
 	{
