@@ -166,6 +166,26 @@ public class SocialJobsTests
 		Assert.True(slot.m_RequestObject.activeSelf);
 	}
 
+	// Job 20, the rows' guild symbols: a symbol shown for a guild without a symbol (version 0) shows the no-guild mark
+	// alone, even where its outline, background and core were showing (a row reused from another guild).
+	[Fact]
+	public void Guild_SymbolOfGuildWithoutSymbol_ShowsOnlyNoGuildMark()
+	{
+		Guild_Symbol symbol = new GameObject("GuildSymbol").AddComponent<Guild_Symbol>();
+		symbol.m_spOutline = new GameObject("outline").AddComponent<UISprite>();
+		symbol.m_spBG = new GameObject("bg").AddComponent<UISprite>();
+		symbol.m_spCore = new GameObject("core").AddComponent<UISprite>();
+		symbol.m_spNoGuild = new GameObject("noGuild").AddComponent<UISprite>();
+		symbol.m_spNoGuild.gameObject.SetActive(false);
+
+		symbol.Show(0, 10);
+
+		Assert.True(symbol.m_spNoGuild.gameObject.activeSelf);
+		Assert.False(symbol.m_spOutline.gameObject.activeSelf);
+		Assert.False(symbol.m_spBG.gameObject.activeSelf);
+		Assert.False(symbol.m_spCore.gameObject.activeSelf);
+	}
+
 	// Job 20, joining: a row of the guild list asks to join its guild (BN_Join); once JoinGuild
 	// succeeds the game counts it in its statistics and tells the player in its dialog.
 	[Fact]
