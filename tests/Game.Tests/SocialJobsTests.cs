@@ -186,6 +186,23 @@ public class SocialJobsTests
 		Assert.False(symbol.m_spCore.gameObject.activeSelf);
 	}
 
+	// Job 20, the rows' guild symbols: the symbols are asked from DownloadGuildImage, one request at a time, and the
+	// guilds asked for meanwhile wait; a reply without images (guilds with no symbol uploaded) ends that request, so
+	// the waiting guilds' symbols are asked next.
+	[Fact]
+	public void Guild_SymbolReplyWithoutImages_AsksTheWaitingSymbolsNext()
+	{
+		GameWeb.Start();
+		typeof(NGCGuildSymbolMgr).GetField("instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+		GameWeb.Replies["DownloadGuildImage"] = req => "{\"_msgtype\":\"DownloadGuildImage\",\"ErrorCode\":0,\"Images\":[]}";
+		JobScreens.App();
+
+		NGCGuildSymbolMgr.Instance.AddNeedSymbol("g-31", 1);
+		NGCGuildSymbolMgr.Instance.AddNeedSymbol("g-32", 1);
+
+		Assert.True(GameWeb.RunUntil(() => GameWeb.LastRequest("DownloadGuildImage")?.GetProperty("GuildList")[0].GetString() == "g-32"));
+	}
+
 	// Job 20, joining: a row of the guild list asks to join its guild (BN_Join); once JoinGuild
 	// succeeds the game counts it in its statistics and tells the player in its dialog.
 	[Fact]
