@@ -65,15 +65,21 @@ public class CharacterJobsTests
 		Assert.False(panel.m_PopupSkillPointReset.activeSelf);
 	}
 
-	// Renaming, the paid request of the same screen: its confirm panel's OK checks the name and the
-	// jewel cost, and the reply sets the name and the jewels.
-	[Fact]
-	public void CharacterInfo_ChangeName_SendsNameAndReplySetsNameAndJewels()
+	// The lobby with the rename rules of the lobby info: 2 to 12 letters for 50 jewels.
+	static void StartWithNameRules()
 	{
 		Lobby.Start();
 		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Min = 2;
 		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Max = 12;
 		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterNameChangeCost = new Cost { CostType = DefineNGCGamePlay.CostType.JEWEL, NeedCost = 50 };
+	}
+
+	// Renaming, the paid request of the same screen: its confirm panel's OK checks the name and the
+	// jewel cost, and the reply sets the name and the jewels.
+	[Fact]
+	public void CharacterInfo_ChangeName_SendsNameAndReplySetsNameAndJewels()
+	{
+		StartWithNameRules();
 		ComDBUnicodeBanCharacters banned = Lobby.Table<ComDBUnicodeBanCharacters>(NGCDataMgr.DATA_TYPE._30001_UnicodeBanCharacters);
 		banned.dataInfoList.Add(new DBUnicodeBanCharacters { Min = 0x3000, Max = 0x303F });
 		Lobby.Load(banned);
@@ -97,10 +103,7 @@ public class CharacterJobsTests
 	[Fact]
 	public void CharacterInfo_ChangeName_BannedCharacterIsRefusedWithoutRequest()
 	{
-		Lobby.Start();
-		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Min = 2;
-		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Max = 12;
-		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterNameChangeCost = new Cost { CostType = DefineNGCGamePlay.CostType.JEWEL, NeedCost = 50 };
+		StartWithNameRules();
 		ComDBUnicodeBanCharacters banned = Lobby.Table<ComDBUnicodeBanCharacters>(NGCDataMgr.DATA_TYPE._30001_UnicodeBanCharacters);
 		banned.dataInfoList.Add(new DBUnicodeBanCharacters { Min = 0x3000, Max = 0x303F });
 		Lobby.Load(banned);
@@ -116,6 +119,38 @@ public class CharacterJobsTests
 		Assert.Null(GameWeb.LastRequest("CharacterNameChange"));
 		Assert.Equal("hero", NGCCharacterMgr.Instance.ChaInfo.Name);
 		Assert.True(BSModalDlgMgr.root.m_EntityArray[0].gameObject.activeSelf);
+	}
+
+	// Banned words are refused wherever they stand in the name or greeting: inside a longer banned
+	// word the name leaves unfinished, or as a phrase of two words.
+	[Fact]
+	public void CharacterInfo_BannedWordsAreRefusedWithoutRequest()
+	{
+		StartWithNameRules();
+		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterComment_Min = 1;
+		NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterComment_Max = 40;
+		NGCCharacterMgr.Instance.SetJewel(100);
+		// NGCResText.LoadIEBanText builds the name list (1) and the message list (2).
+		SolriRel.FLBanWordMgr.Instance.BuildFilterData(1, new List<string> { "devils", "evil" }, true);
+		SolriRel.FLBanWordMgr.Instance.BuildFilterData(2, new List<string> { "dark lord" }, true);
+		try
+		{
+			UI_ChangeChaInfo screen = Lobby.Screen<UI_ChangeChaInfo>();
+			screen.inputName.value = "devil";
+			Lobby.Call(screen, "BN_ConfirmOK");
+			screen.inputComment.value = "hail the dark lord";
+			Lobby.Call(screen, "ChangeComment");
+			GameWeb.RunUntil(() => false, 30);
+
+			Lobby.AssertNoErrors();
+			Assert.Null(GameWeb.LastRequest("CharacterNameChange"));
+			Assert.Null(GameWeb.LastRequest("CharacterCommentChange"));
+		}
+		finally
+		{
+			SolriRel.FLBanWordMgr.Instance.BuildFilterData(1, new List<string>(), true);
+			SolriRel.FLBanWordMgr.Instance.BuildFilterData(2, new List<string>(), true);
+		}
 	}
 
 	[Fact]
