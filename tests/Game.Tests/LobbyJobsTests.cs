@@ -230,6 +230,45 @@ public class LobbyJobsTests
 		Assert.True(dialog.gameObject.activeSelf);
 	}
 
+	// Job 17 on a chain quest: the chain runs in its quests' sort order, whatever order the quest
+	// table lists them in; the order number, the next quest and the last quest follow it.
+	[Fact]
+	public void Quests_ChainListedOutOfSortOrder_FollowsTheSortOrder()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["QuestList"] = req => "{\"_msgtype\":\"QuestList\",\"ErrorCode\":0,\"RewardCount\":0," +
+			"\"QuestList\":[{\"QuestID\":802,\"CompleteCount\":1,\"GoalCount\":5,\"CompleteType\":0,\"RegTime\":0,\"Missions\":[]}]," +
+			"\"QuestCountList\":[{\"QuestCategoryType\":1,\"QuestRewardAbleCount\":0}]}";
+		JobScreens.App().useQuest = true;
+		GameObject questGO = new GameObject("Quest");
+		ComDBQuest table = questGO.AddComponent<ComDBQuest>();
+		// Chain 800: its first step is 802 (sort index 1), its second 801 (sort index 2).
+		foreach (int[] q in new[] { new[] { 801, 2 }, new[] { 802, 1 } })
+		{
+			DBQuest quest = new DBQuest();
+			quest.ID = q[0];
+			quest.SortIndex = q[1];
+			quest.ChainQuestID = 800;
+			quest.Category = 1;
+			quest.GoalCount = 5;
+			quest.QuestMissionTargetIDs = new List<int>();
+			quest.RewardSetIDs = new List<int>();
+			table.dataInfoList.Add(quest);
+		}
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._34_Quest, questGO);
+		UIQuestPanel.root = null;
+		UIQuestTab tab = new GameObject("tab").AddComponent<UIQuestTab>();
+		tab.m_TabIndex = 0;
+
+		tab.GatherQuestList(true);
+
+		Assert.True(GameWeb.RunUntil(() => QuestMgr.Instance.GetQuest(802) != null));
+		Assert.Equal(1, QuestMgr.Instance.GetQuestOrderNo(802));
+		Assert.Equal(801, QuestMgr.Instance.GetNextQuestID(802));
+		Assert.False(QuestMgr.Instance.IsLastQuest(802));
+		Assert.True(QuestMgr.Instance.IsLastQuest(801));
+	}
+
 	// Job 34, the options' save and load: the options are written through the save-data manager
 	// under the "Option" key (SaveOption) and read back at the next start (LoadOption).
 	[Fact]
