@@ -150,6 +150,25 @@ public class LoginJobsTests
 		GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading);
 	}
 
+	// The load-data scene's last list, the banned words: when its bundle cannot be loaded the scene
+	// reports the failure instead of waiting for ever, and the loader is free again.
+	[Fact]
+	public void LoadData_BanTextBundleMissing_ReportsFailureAndFreesLoader()
+	{
+		GameWeb.Start();
+		App();
+		BSModalDlgPanel dialog = JobScreens.Dialogs();
+		ResMgr();
+		ComNGCSceneLoadData scene = new GameObject("loadData").AddComponent<ComNGCSceneLoadData>();
+
+		// The lobby pictures have loaded (LoadResultLobbyBGTextures), so the banned words load next.
+		typeof(ComNGCSceneLoadData).GetMethod("LoadResultLobbyBGTextures", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scene, new object[] { null });
+
+		Assert.True(GameWeb.RunUntil(() => dialog.gameObject.activeSelf));
+		Assert.Equal(((int)DefineSystem.CLIENT_FATAL_ERROR.LOAD_COMMON_BAN_TEXT_FAIL).ToString(), dialog.labelContent.text);
+		Assert.False(NGCResMgr.Instance.IsDownloading);
+	}
+
 	[Fact]
 	public void Patch_CacheDownload_MetadataWithBlankLine_FindsBundleListedAfterIt()
 	{
