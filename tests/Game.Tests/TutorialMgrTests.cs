@@ -50,6 +50,14 @@ public class TutorialMgrTests
 		return step;
 	}
 
+	static List<TOConditionData> Condition(DefineTutorial.CONDITION_TYPE type, int value)
+	{
+		TOConditionData condition = new TOConditionData();
+		condition.type = type;
+		condition.intValue = value;
+		return new List<TOConditionData> { condition };
+	}
+
 	static TutorialGroup Group(GameObject data, int tutorialNo, DefineTutorial.DATA_LOCATION location, params TutorialObject[] steps)
 	{
 		TutorialGroup group = Child(data, "Group" + tutorialNo).AddComponent<TutorialGroup>();
@@ -113,10 +121,7 @@ public class TutorialMgrTests
 		GameObject data = new GameObject("SystemData_Tutorial");
 		TutorialGroup later = Group(data, 22, DefineTutorial.DATA_LOCATION.Lobby,
 			Step(22000200, DefineTutorial.EVENT_TYPE.RECEIVE_MESSAGE));
-		TOConditionData needFirst = new TOConditionData();
-		needFirst.type = DefineTutorial.CONDITION_TYPE.TUTORIAL_CLEAR;
-		needFirst.intValue = 21;
-		later.conditionData = new List<TOConditionData> { needFirst };
+		later.conditionData = Condition(DefineTutorial.CONDITION_TYPE.TUTORIAL_CLEAR, 21);
 		Group(data, 21, DefineTutorial.DATA_LOCATION.Lobby_Inven,
 			Step(21000200, DefineTutorial.EVENT_TYPE.RECEIVE_MESSAGE));
 		Load(data);
@@ -161,5 +166,29 @@ public class TutorialMgrTests
 
 		TutorialMgr.Instance.UpdateTutorial();
 		Assert.Equal(41, TutorialMgr.Instance.ActiveTutorialNo);
+	}
+
+	// ENCHANT_WEAPON_LEVEL: the group waits until the worn weapon is enchanted at least to the value.
+	[Fact]
+	public void Group_WithEnchantWeaponCondition_StartsOnceTheWeaponReachesTheLevel()
+	{
+		Lobby.Start();
+		GameObject data = new GameObject("SystemData_Tutorial");
+		TutorialGroup group = Group(data, 51, DefineTutorial.DATA_LOCATION.Lobby,
+			Step(51000200, DefineTutorial.EVENT_TYPE.RECEIVE_MESSAGE));
+		group.conditionData = Condition(DefineTutorial.CONDITION_TYPE.ENCHANT_WEAPON_LEVEL, 2);
+		Load(data);
+
+		DBEquipment row = new DBEquipment { ItemID = 3001, ItemType = 3, Grade = 1, StarGrade = 1, RequiredClass = 1 };
+		NGCCharacterMgr.Instance.ChaEquip.EquipItem(DefineNGCGamePlay.EQUIP_TYPE.WEAPON,
+			new NGCItemWeapon(new NGCWCFWebAPIUserWeaponVo { ID = 3001, ItemUID = "w-plain", Enchant = 0, options = new NGCWCFWebAddOption[0] }, row));
+		TutorialMgr.Instance.ResetLocationStackRoot(DefineTutorial.DATA_LOCATION.Lobby);
+		TutorialMgr.Instance.UpdateTutorial();
+		Assert.Equal(-1, TutorialMgr.Instance.ActiveTutorialNo);
+
+		NGCCharacterMgr.Instance.ChaEquip.EquipItem(DefineNGCGamePlay.EQUIP_TYPE.WEAPON,
+			new NGCItemWeapon(new NGCWCFWebAPIUserWeaponVo { ID = 3001, ItemUID = "w-plus3", Enchant = 3, options = new NGCWCFWebAddOption[0] }, row));
+		TutorialMgr.Instance.UpdateTutorial();
+		Assert.Equal(51, TutorialMgr.Instance.ActiveTutorialNo);
 	}
 }
