@@ -639,4 +639,35 @@ public class BattleJobsTests
 		Assert.Equal(new[] { "a", "a", "b" }, log);
 		Assert.Equal(new[] { FENBEZO.MY_FSM_ACTION_RESULT.RUNNING, FENBEZO.MY_FSM_ACTION_RESULT.RUNNING, FENBEZO.MY_FSM_ACTION_RESULT.FINISH, FENBEZO.MY_FSM_ACTION_RESULT.FINISH }, results);
 	}
+
+	// Records the phases a fade drives, as the revival blink (NGCChangeRevertRevival) gets them.
+	class FadeLog : SolriRel.FLIChangeRevertProcFade
+	{
+		public System.Collections.Generic.List<string> Calls = new System.Collections.Generic.List<string>();
+		public void Start() { Calls.Add("Start"); }
+		public void StartFadeInOut() { Calls.Add("In"); }
+		public void FadInOut(float progress) { }
+		public void StartFadeOutIn() { Calls.Add("Out"); }
+		public void FadOutIn(float progress) { }
+		public void StartStay() { Calls.Add("Stay"); }
+		public void Stay(float progress) { }
+		public void End() { Calls.Add("End"); }
+	}
+
+	// A revival fade of two loops (ComBSCharacter passes the data's loopCount): each loop fades in, stays and
+	// fades out again, and the fade ends once, after the last loop.
+	[Fact]
+	public void RevivalFade_TwoLoops_RunsEveryPhaseEachLoop_AndEndsOnce()
+	{
+		FadeLog log = new FadeLog();
+		SolriRel.FLChangeRevertTimeFade fade = new SolriRel.FLChangeRevertTimeFade(1f, 1f, 1f, SolriRel.FLChangeRevertTimeFade.FADE_TYPE.FADE_IN_OUT_IN, 2);
+		fade.Initialize(log);
+
+		bool done = false;
+		for (int frame = 0; frame < 20 && !done; frame++)
+			done = fade.Update(0.5f);
+
+		Assert.True(done);
+		Assert.Equal(new[] { "Start", "In", "Stay", "Out", "In", "Stay", "Out", "End" }, log.Calls);
+	}
 }
