@@ -670,4 +670,22 @@ public class BattleJobsTests
 		Assert.True(done);
 		Assert.Equal(new[] { "Start", "In", "Stay", "Out", "In", "Stay", "Out", "End" }, log.Calls);
 	}
+
+	// A map trigger waiting for a spawned monster to enter its collider (the target is the spawn point): the
+	// spawned instance entering completes it; the spawn point's own object does not.
+	[Fact]
+	public void TriggerColliderEvent_OnSpawnPoint_CompletesWhenTheSpawnedInstanceEnters()
+	{
+		GameObject spawnPoint = new GameObject("spawn-point");
+		GameObject monster = new GameObject("monster");
+		spawnPoint.AddComponent<FLComSpawnElement>().SetSpawnGO(monster);
+		SolriRel.FLTriggerEventElementCollider enter = new SolriRel.FLTriggerEventElementCollider();
+		enter.go = spawnPoint;
+		enter.type = SolriRel.TRIGGER_COLLIDER_TYPE.ENTER;
+		enter.Initialize(null);
+
+		Assert.False(enter.Happen(spawnPoint, SolriRel.TRIGGER_COLLIDER_TYPE.ENTER));
+		Assert.True(enter.Happen(monster, SolriRel.TRIGGER_COLLIDER_TYPE.ENTER));
+		Assert.True(enter.IsComplete);
+	}
 }
