@@ -371,4 +371,22 @@ public class LobbyJobsTests
 		Assert.True(GameWeb.RunUntil(() => !option.IsOnFriendNotify));
 		Assert.False(GameWeb.LastRequest("SetEnvironmentOption").Value.GetProperty("isEnvironmentOption").GetBoolean());
 	}
+
+	// The modal dialog: two requests arrive before the player answers; each OK runs one request's
+	// callback once, and the dialog closes after the second.
+	[Fact]
+	public void Dialog_TwoRequestsThenOkTwice_RunsEachCallbackOnce()
+	{
+		JobScreens.App();
+		BSModalDlgPanel dialog = JobScreens.Dialogs();
+		List<string> ran = new List<string>();
+
+		dialog.ShowDlg("first", BSModalDlgMgr.TYPE.OK, () => ran.Add("first"));
+		dialog.ShowDlg("second", BSModalDlgMgr.TYPE.OK, () => ran.Add("second"));
+		dialog.BN_Ok();
+		dialog.BN_Ok();
+
+		Assert.Equal(new[] { "second", "first" }, ran);
+		Assert.False(dialog.gameObject.activeSelf);
+	}
 }
