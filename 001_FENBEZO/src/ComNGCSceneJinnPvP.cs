@@ -21,7 +21,7 @@ public class ComNGCSceneJinnPvP : ComNGCScene
 		go = null;
 		root = null;
 
-		if(ComNGCApp.root == this)
+		if(ComNGCApp.root != null && ComNGCApp.root.CurScene == this)
 		{
 			ComNGCApp.root.CurScene = null;
 		}
@@ -52,6 +52,8 @@ public class ComNGCSceneJinnPvP : ComNGCScene
 		}
 		else 
 		{
+			Debug.LogError(error);
+			NGCErrorCodeMgr.Instance.ProcessClientFatalError(ERROR_CODE.ALL_RES_DOWNLOAD_FAILED, root.gameObject, true, null);
 		}
 	}
 }

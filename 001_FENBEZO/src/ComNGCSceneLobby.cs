@@ -195,7 +195,7 @@ public class ComNGCSceneLobby : ComNGCScene
 
         FLLightMgr.Instance.Clear();
 
-        if (ComNGCApp.root == this)
+        if (ComNGCApp.root != null && ComNGCApp.root.CurScene == this)
         {
             ComNGCApp.root.CurScene = null;
         }
@@ -253,6 +253,13 @@ public class ComNGCSceneLobby : ComNGCScene
         }
         else
         {
+            Debug.LogError(err);
+
+            if (null != FUNC_LOAD_END)
+            {
+                FUNC_LOAD_END();
+                FUNC_LOAD_END = null;
+            }
         }
     }
 

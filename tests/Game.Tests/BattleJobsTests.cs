@@ -126,6 +126,19 @@ public class BattleJobsTests
 		SelectCharacter("cha-77");
 	}
 
+	// The map list after a logout and a new login (NGCMapMgr.Clear, then Initialize): the special dungeon screen's
+	// list holds the special map the new map list holds, not the one from before the logout.
+	[Fact]
+	public void MapList_ClearThenInitialize_ListsTheNewSpecialMap()
+	{
+		Lobby();
+
+		NGCMapMgr.Instance.Clear();
+		Assert.True(NGCMapMgr.Instance.Initialize());
+
+		Assert.Same(NGCMapMgr.Instance.GetMap(200010101), Assert.Single(NGCMapMgr.Instance.SpecialMapList));
+	}
+
 	[Fact]
 	public void BattleModeMenu_ClearMapInfo_SetsStarsOpensNextMapAndCallsBack()
 	{
@@ -479,6 +492,22 @@ public class BattleJobsTests
 		}
 	}
 
+	// The auto-repeat's remaining time as the battle-ready screen shows it: a repeat bought for more than a day
+	// counts the whole days in its hours.
+	[Fact]
+	public void StoryMode_AutoRepeatOverADay_ReportsItsFullHours()
+	{
+		App();
+		long now = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+		ComNGCApp.root.BaseTime.Tick = now;
+		NGCCharacterMgr.Instance.StoryMapRepeatEndTimeTick = now + 26 * 3600;
+
+		Assert.True(NGCCharacterMgr.Instance.checkAutoStartRemainingTime(out int hour, out int minute, out _));
+
+		Assert.Equal(25, hour);
+		Assert.Equal(59, minute);
+	}
+
 	[Fact]
 	public void StoryMode_EntryRefusedForFatigue_StopsAutoRepeatAndStaysInLobby()
 	{
@@ -561,5 +590,102 @@ public class BattleJobsTests
 		{
 			BSModalDlgMgr.root = null;
 		}
+	}
+
+	// An effect's part set in the inspector (FLComDestroyMgr.destoryList) goes when its destroy time has passed.
+	[Fact]
+	public void EffectPart_DestroyMgr_RemovesPartAtItsDestroyTime()
+	{
+		GameWeb.Start();
+		GameObject part = new GameObject("EffectPart");
+		FLComDestroyMgr.FLDestroyInfo info = new FLComDestroyMgr.FLDestroyInfo();
+		info.go = part;
+		info.destroyCallTime = 1.0f;
+		GameObject effect = new GameObject("Effect");
+		effect.SetActive(false);
+		effect.AddComponent<FLComDestroyMgr>().destoryList.Add(info);
+		effect.SetActive(true);
+
+		FrameLoop.Run(45);
+
+		Assert.True(part == null);
+	}
+
+	class StepAction : FENBEZO.MyFSMAction
+	{
+		public int frames;
+		public System.Collections.Generic.List<string> log;
+		protected override FENBEZO.MY_FSM_ACTION_RESULT OnUpdate()
+		{
+			log.Add(Name);
+			return --frames > 0 ? FENBEZO.MY_FSM_ACTION_RESULT.RUNNING : FENBEZO.MY_FSM_ACTION_RESULT.FINISH;
+		}
+	}
+
+	// A state's action sequence runs each action until it finishes, then the next, and finishes after the last.
+	[Fact]
+	public void StateActionSequence_RunsEachActionToItsEnd_ThenFinishes()
+	{
+		System.Collections.Generic.List<string> log = new System.Collections.Generic.List<string>();
+		FENBEZO.MyFSMActionSequence sequence = new FENBEZO.MyFSMActionSequence();
+		sequence.AddAction(new StepAction { Name = "a", frames = 2, log = log });
+		sequence.AddAction(new StepAction { Name = "b", frames = 1, log = log });
+		sequence.EnterToState(null);
+
+		System.Collections.Generic.List<FENBEZO.MY_FSM_ACTION_RESULT> results = new System.Collections.Generic.List<FENBEZO.MY_FSM_ACTION_RESULT>();
+		for (int i = 0; i < 4; i++)
+			results.Add(sequence.Update());
+
+		Assert.Equal(new[] { "a", "a", "b" }, log);
+		Assert.Equal(new[] { FENBEZO.MY_FSM_ACTION_RESULT.RUNNING, FENBEZO.MY_FSM_ACTION_RESULT.RUNNING, FENBEZO.MY_FSM_ACTION_RESULT.FINISH, FENBEZO.MY_FSM_ACTION_RESULT.FINISH }, results);
+	}
+
+	// Records the phases a fade drives, as the revival blink (NGCChangeRevertRevival) gets them.
+	class FadeLog : SolriRel.FLIChangeRevertProcFade
+	{
+		public System.Collections.Generic.List<string> Calls = new System.Collections.Generic.List<string>();
+		public void Start() { Calls.Add("Start"); }
+		public void StartFadeInOut() { Calls.Add("In"); }
+		public void FadInOut(float progress) { }
+		public void StartFadeOutIn() { Calls.Add("Out"); }
+		public void FadOutIn(float progress) { }
+		public void StartStay() { Calls.Add("Stay"); }
+		public void Stay(float progress) { }
+		public void End() { Calls.Add("End"); }
+	}
+
+	// A revival fade of two loops (ComBSCharacter passes the data's loopCount): each loop fades in, stays and
+	// fades out again, and the fade ends once, after the last loop.
+	[Fact]
+	public void RevivalFade_TwoLoops_RunsEveryPhaseEachLoop_AndEndsOnce()
+	{
+		FadeLog log = new FadeLog();
+		SolriRel.FLChangeRevertTimeFade fade = new SolriRel.FLChangeRevertTimeFade(1f, 1f, 1f, SolriRel.FLChangeRevertTimeFade.FADE_TYPE.FADE_IN_OUT_IN, 2);
+		fade.Initialize(log);
+
+		bool done = false;
+		for (int frame = 0; frame < 20 && !done; frame++)
+			done = fade.Update(0.5f);
+
+		Assert.True(done);
+		Assert.Equal(new[] { "Start", "In", "Stay", "Out", "In", "Stay", "Out", "End" }, log.Calls);
+	}
+
+	// A map trigger waiting for a spawned monster to enter its collider (the target is the spawn point): the
+	// spawned instance entering completes it; the spawn point's own object does not.
+	[Fact]
+	public void TriggerColliderEvent_OnSpawnPoint_CompletesWhenTheSpawnedInstanceEnters()
+	{
+		GameObject spawnPoint = new GameObject("spawn-point");
+		GameObject monster = new GameObject("monster");
+		spawnPoint.AddComponent<FLComSpawnElement>().SetSpawnGO(monster);
+		SolriRel.FLTriggerEventElementCollider enter = new SolriRel.FLTriggerEventElementCollider();
+		enter.go = spawnPoint;
+		enter.type = SolriRel.TRIGGER_COLLIDER_TYPE.ENTER;
+		enter.Initialize(null);
+
+		Assert.False(enter.Happen(spawnPoint, SolriRel.TRIGGER_COLLIDER_TYPE.ENTER));
+		Assert.True(enter.Happen(monster, SolriRel.TRIGGER_COLLIDER_TYPE.ENTER));
+		Assert.True(enter.IsComplete);
 	}
 }

@@ -230,6 +230,45 @@ public class LobbyJobsTests
 		Assert.True(dialog.gameObject.activeSelf);
 	}
 
+	// Job 17 on a chain quest: the chain runs in its quests' sort order, whatever order the quest
+	// table lists them in; the order number, the next quest and the last quest follow it.
+	[Fact]
+	public void Quests_ChainListedOutOfSortOrder_FollowsTheSortOrder()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["QuestList"] = req => "{\"_msgtype\":\"QuestList\",\"ErrorCode\":0,\"RewardCount\":0," +
+			"\"QuestList\":[{\"QuestID\":802,\"CompleteCount\":1,\"GoalCount\":5,\"CompleteType\":0,\"RegTime\":0,\"Missions\":[]}]," +
+			"\"QuestCountList\":[{\"QuestCategoryType\":1,\"QuestRewardAbleCount\":0}]}";
+		JobScreens.App().useQuest = true;
+		GameObject questGO = new GameObject("Quest");
+		ComDBQuest table = questGO.AddComponent<ComDBQuest>();
+		// Chain 800: its first step is 802 (sort index 1), its second 801 (sort index 2).
+		foreach (int[] q in new[] { new[] { 801, 2 }, new[] { 802, 1 } })
+		{
+			DBQuest quest = new DBQuest();
+			quest.ID = q[0];
+			quest.SortIndex = q[1];
+			quest.ChainQuestID = 800;
+			quest.Category = 1;
+			quest.GoalCount = 5;
+			quest.QuestMissionTargetIDs = new List<int>();
+			quest.RewardSetIDs = new List<int>();
+			table.dataInfoList.Add(quest);
+		}
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._34_Quest, questGO);
+		UIQuestPanel.root = null;
+		UIQuestTab tab = new GameObject("tab").AddComponent<UIQuestTab>();
+		tab.m_TabIndex = 0;
+
+		tab.GatherQuestList(true);
+
+		Assert.True(GameWeb.RunUntil(() => QuestMgr.Instance.GetQuest(802) != null));
+		Assert.Equal(1, QuestMgr.Instance.GetQuestOrderNo(802));
+		Assert.Equal(801, QuestMgr.Instance.GetNextQuestID(802));
+		Assert.False(QuestMgr.Instance.IsLastQuest(802));
+		Assert.True(QuestMgr.Instance.IsLastQuest(801));
+	}
+
 	// Job 34, the options' save and load: the options are written through the save-data manager
 	// under the "Option" key (SaveOption) and read back at the next start (LoadOption).
 	[Fact]
@@ -248,6 +287,22 @@ public class LobbyJobsTests
 
 		Assert.True(option.IsOnAutoCombo);
 		Assert.False(option.IsOnTextPlay);
+	}
+
+	// Job 34, the quality option: low quality chosen in the option screen is applied and kept for
+	// saving.
+	[Fact]
+	public void Options_ChooseLowQuality_AppliesAndKeepsLow()
+	{
+		JobScreens.App();
+		NGCSaveData.Register();
+		NGCGameOption option = NGCGameDocument.Instance.Option;
+		option.LoadOption();
+
+		option.SetUnityQuality(DefineSystem.NGC_UNITY_QUALITY.LOW);
+
+		Assert.Equal(DefineSystem.NGC_UNITY_QUALITY.LOW, option.SelectedUnityQuality);
+		Assert.Equal(DefineSystem.NGC_UNITY_QUALITY.LOW, option.SaveUnityQuality);
 	}
 
 	// Job 17's error path: a reward the server refuses (an error code in the QuestRewardRecv reply)
@@ -315,5 +370,23 @@ public class LobbyJobsTests
 
 		Assert.True(GameWeb.RunUntil(() => !option.IsOnFriendNotify));
 		Assert.False(GameWeb.LastRequest("SetEnvironmentOption").Value.GetProperty("isEnvironmentOption").GetBoolean());
+	}
+
+	// The modal dialog: two requests arrive before the player answers; each OK runs one request's
+	// callback once, and the dialog closes after the second.
+	[Fact]
+	public void Dialog_TwoRequestsThenOkTwice_RunsEachCallbackOnce()
+	{
+		JobScreens.App();
+		BSModalDlgPanel dialog = JobScreens.Dialogs();
+		List<string> ran = new List<string>();
+
+		dialog.ShowDlg("first", BSModalDlgMgr.TYPE.OK, () => ran.Add("first"));
+		dialog.ShowDlg("second", BSModalDlgMgr.TYPE.OK, () => ran.Add("second"));
+		dialog.BN_Ok();
+		dialog.BN_Ok();
+
+		Assert.Equal(new[] { "second", "first" }, ran);
+		Assert.False(dialog.gameObject.activeSelf);
 	}
 }

@@ -150,6 +150,59 @@ public class LoginJobsTests
 		GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading);
 	}
 
+	// The load-data scene's last list, the banned words: when its bundle cannot be loaded the scene
+	// reports the failure instead of waiting for ever, and the loader is free again.
+	[Fact]
+	public void LoadData_BanTextBundleMissing_ReportsFailureAndFreesLoader()
+	{
+		GameWeb.Start();
+		App();
+		BSModalDlgPanel dialog = JobScreens.Dialogs();
+		ResMgr();
+		ComNGCSceneLoadData scene = new GameObject("loadData").AddComponent<ComNGCSceneLoadData>();
+
+		// The lobby pictures have loaded (LoadResultLobbyBGTextures), so the banned words load next.
+		typeof(ComNGCSceneLoadData).GetMethod("LoadResultLobbyBGTextures", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scene, new object[] { null });
+
+		Assert.True(GameWeb.RunUntil(() => dialog.gameObject.activeSelf));
+		Assert.Equal(((int)DefineSystem.CLIENT_FATAL_ERROR.LOAD_COMMON_BAN_TEXT_FAIL).ToString(), dialog.labelContent.text);
+		Assert.False(NGCResMgr.Instance.IsDownloading);
+	}
+
+	[Fact]
+	public void Patch_CacheDownload_MetadataWithBlankLine_FindsBundleListedAfterIt()
+	{
+		// The app object active, for the coroutines it runs (its own Awake, Start and Update left out).
+		GameWeb.Start();
+		ComNGCApp app = App();
+		app.cacheDataLoadType = SolriRel.FL_RESOURCE_LOAD_TYPE.ASSET_BUNDLE;
+		typeof(MonoBehaviour).GetField("m_Awoken", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(app, true);
+		app.enabled = false;
+		app.gameObject.SetActive(true);
+		// The content server as a folder: the cache metadata for this resource version (name, version, crc a line;
+		// a blank line between two entries) and the bundle of the second entry.
+		string cdn = DefineSystem.CDN_URL_ROOT_USA;
+		string root = Path.Combine(Path.GetTempPath(), "cdn-" + System.Guid.NewGuid().ToString("N"));
+		string cache = Path.Combine(root, "Contents_" + PatchMgr.Instance.Version.contents, PatchMgr.Instance.GetPlatform(), "Cache");
+		Directory.CreateDirectory(Path.Combine(cache, "5"));
+		File.WriteAllText(Path.Combine(cache, "BuildCacheFileInfo_" + PatchMgr.Instance.Version.resource + ".txt"), "title,4,76\r\n\r\natlas,5,77\r\n");
+		File.WriteAllText(Path.Combine(cache, "5", "atlas.unity3d"), "bundle");
+		DefineSystem.CDN_URL_ROOT_USA = "file://" + root;
+		CacheDownLoadResult result = null;
+		try
+		{
+			new ComNGCLoadFromCacheOrDownload().DownLoadCacheFile("ui/atlas", arg => result = (CacheDownLoadResult)arg);
+
+			Assert.True(GameWeb.RunUntil(() => result != null, 300));
+			Assert.Null(result.ErrorMsg);
+		}
+		finally
+		{
+			DefineSystem.CDN_URL_ROOT_USA = cdn;
+			Directory.Delete(root, true);
+		}
+	}
+
 	[Fact]
 	public void Login_GuestLogin_SendsLoginThenSignatureOfRandCode_SetsAccountAndLoadsCharacterScene()
 	{

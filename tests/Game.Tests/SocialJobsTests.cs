@@ -166,6 +166,43 @@ public class SocialJobsTests
 		Assert.True(slot.m_RequestObject.activeSelf);
 	}
 
+	// Job 20, the rows' guild symbols: a symbol shown for a guild without a symbol (version 0) shows the no-guild mark
+	// alone, even where its outline, background and core were showing (a row reused from another guild).
+	[Fact]
+	public void Guild_SymbolOfGuildWithoutSymbol_ShowsOnlyNoGuildMark()
+	{
+		Guild_Symbol symbol = new GameObject("GuildSymbol").AddComponent<Guild_Symbol>();
+		symbol.m_spOutline = new GameObject("outline").AddComponent<UISprite>();
+		symbol.m_spBG = new GameObject("bg").AddComponent<UISprite>();
+		symbol.m_spCore = new GameObject("core").AddComponent<UISprite>();
+		symbol.m_spNoGuild = new GameObject("noGuild").AddComponent<UISprite>();
+		symbol.m_spNoGuild.gameObject.SetActive(false);
+
+		symbol.Show(0, 10);
+
+		Assert.True(symbol.m_spNoGuild.gameObject.activeSelf);
+		Assert.False(symbol.m_spOutline.gameObject.activeSelf);
+		Assert.False(symbol.m_spBG.gameObject.activeSelf);
+		Assert.False(symbol.m_spCore.gameObject.activeSelf);
+	}
+
+	// Job 20, the rows' guild symbols: the symbols are asked from DownloadGuildImage, one request at a time, and the
+	// guilds asked for meanwhile wait; a reply without images (guilds with no symbol uploaded) ends that request, so
+	// the waiting guilds' symbols are asked next.
+	[Fact]
+	public void Guild_SymbolReplyWithoutImages_AsksTheWaitingSymbolsNext()
+	{
+		GameWeb.Start();
+		typeof(NGCGuildSymbolMgr).GetField("instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+		GameWeb.Replies["DownloadGuildImage"] = req => "{\"_msgtype\":\"DownloadGuildImage\",\"ErrorCode\":0,\"Images\":[]}";
+		JobScreens.App();
+
+		NGCGuildSymbolMgr.Instance.AddNeedSymbol("g-31", 1);
+		NGCGuildSymbolMgr.Instance.AddNeedSymbol("g-32", 1);
+
+		Assert.True(GameWeb.RunUntil(() => GameWeb.LastRequest("DownloadGuildImage")?.GetProperty("GuildList")[0].GetString() == "g-32"));
+	}
+
 	// Job 20, joining: a row of the guild list asks to join its guild (BN_Join); once JoinGuild
 	// succeeds the game counts it in its statistics and tells the player in its dialog.
 	[Fact]
