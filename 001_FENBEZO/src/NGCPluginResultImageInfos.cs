@@ -5,7 +5,6 @@ using System.Collections.Generic;
 /// </summary>
 public class NGCPluginResultImageInfos
 {
-	private int	m_Cnt;
 	private List<NGCPluginImageInfo>	m_Infos = new List<NGCPluginImageInfo>();
 	
 	/// <summary>
