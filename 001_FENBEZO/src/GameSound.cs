@@ -63,6 +63,12 @@ public class GameSound
 		get { return gameSoundClip.clip; }
 	}
 	
+	// 소스 볼륨: PLAY/BGM 은 데이터 볼륨, 그 외(PlayOneShot 에 볼륨을 넘김)는 1
+	private float SourceVolume
+	{
+		get { return (gameSoundTypeData.m_PlayType == DefineGameSound.PlayType.PLAY || gameSoundTypeData.m_PlayType == DefineGameSound.PlayType.BGM) ? gameSoundData.m_Volume : 1.0f; }
+	}
+	
 	// 플레이 카운터 증가
 	private void IncrementPlayCount()
 	{
@@ -147,7 +153,7 @@ public class GameSound
 		// 페이드 아웃 중이던 사운드는 볼륨값 원복
 		if(gameSoundData.m_FadeOutTime > 0f)
 		{
-			audio.volume = (gameSoundTypeData.m_PlayType == DefineGameSound.PlayType.PLAY || gameSoundTypeData.m_PlayType == DefineGameSound.PlayType.BGM) ? gameSoundData.m_Volume : 1.0f;
+			audio.volume = SourceVolume;
 		}
 	}
 
@@ -243,7 +249,7 @@ public class GameSound
 				
 				if(p_fFadeInTime >= 0f && p_fFadeInTime <= gameSoundData.m_FadeInTime)
 				{
-					audio.volume = (p_fFadeInTime / gameSoundData.m_FadeInTime) * ((gameSoundTypeData.m_PlayType == DefineGameSound.PlayType.PLAY || gameSoundTypeData.m_PlayType == DefineGameSound.PlayType.BGM) ? gameSoundData.m_Volume : 1.0f);
+					audio.volume = (p_fFadeInTime / gameSoundData.m_FadeInTime) * SourceVolume;
 				}
 			}
 		}
@@ -260,7 +266,7 @@ public class GameSound
 				
 				if(p_fFadeOutTime >= 0f && p_fFadeOutTime <= gameSoundData.m_FadeOutTime)
 				{
-					audio.volume = ((gameSoundData.m_FadeOutTime - p_fFadeOutTime) / gameSoundData.m_FadeOutTime) * ((gameSoundTypeData.m_PlayType == DefineGameSound.PlayType.PLAY || gameSoundTypeData.m_PlayType == DefineGameSound.PlayType.BGM) ? gameSoundData.m_Volume : 1.0f);
+					audio.volume = ((gameSoundData.m_FadeOutTime - p_fFadeOutTime) / gameSoundData.m_FadeOutTime) * SourceVolume;
 				}
 			}
 		}

@@ -145,14 +145,13 @@ namespace TGAImageLoader
             using (BinaryReader r = new BinaryReader(TGAStream))
             {
                 // Width and height are little-endian 16-bit values at offset 12. The depth byte
-                // follows, then one descriptor byte that is skipped; the pixels start after the
+                // follows (the descriptor byte after it is not read); the pixels start after the
                 // image ID field (offset 18 plus the ID length in byte 0).
                 r.BaseStream.Seek(12, SeekOrigin.Begin);
                 // 헤더 정보에서 텍스쳐 폭, 높이, 픽셀당 비트값 획득
                 Int16 width = r.ReadInt16();
                 Int16 height = r.ReadInt16();
                 int pixelDepth = r.ReadByte();
-                r.BaseStream.Seek(1, SeekOrigin.Current);
                 r.BaseStream.Seek(0, SeekOrigin.Begin);
                 int idLength = r.ReadByte();
                 r.BaseStream.Seek(18 + idLength, SeekOrigin.Begin);
