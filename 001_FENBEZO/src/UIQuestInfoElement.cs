@@ -55,7 +55,7 @@ public class UIQuestInfoElement : MonoBehaviour
         // 마감이 지난경우 00:00:00으로 출력
         if (localTicks >= 0)
         {
-            hour = localTimeSpan.Hours;
+            hour = (int)localTimeSpan.TotalHours;
             minute = localTimeSpan.Minutes;
             second = localTimeSpan.Seconds;
         }
