@@ -153,7 +153,7 @@ public class UIQuestInfo : MonoBehaviour
     {
         if(m_dicQuestInfoList.ContainsKey(selectIndex) == true)
         {
-            if(m_CurSelectIndex >= 0)
+            if(m_CurSelectIndex >= 0 && m_dicQuestInfoList.ContainsKey(m_CurSelectIndex) == true)
             {
                 m_dicQuestInfoList[m_CurSelectIndex].GetComponent<UIQuestInfoElement>().UnselectElement();
             }
