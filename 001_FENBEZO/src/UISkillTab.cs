@@ -169,7 +169,7 @@ public class UISkillTab : MonoBehaviour {
                 }
                 else if (curSlot.m_SlotType == UISkillSlot.SLOT_TYPE.ACTIVE2 && m_TabType == TAB_TYPE.ACTIVE)
                 {
-                    if (activeLink[0].DBSkillLink.Order != m_SkillList[m_CurSelSkillIndex].skillOrder)
+                    if (activeLink[1].DBSkillLink.Order != m_SkillList[m_CurSelSkillIndex].skillOrder)
                     {
                         NGCCharacterMgr.Instance.ChaSkillTree.EquipActiveSkill((DefineNGCGamePlay.SKILL_ACTIVE_TYPE)m_SkillList[m_CurSelSkillIndex].skillOrder,1);
                         m_LinkedPanel.GetSlot(UISkillSlot.SLOT_TYPE.ACTIVE2).PlayEffectAni();
