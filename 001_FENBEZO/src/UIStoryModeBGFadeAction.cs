@@ -23,6 +23,7 @@ public class UIStoryModeBGFadeAction : MonoBehaviour
 
 			TweenAlpha tweenAlpha = TweenAlpha.Begin(this.gameObject, 1.0f, 0.0f);
 			EventDelegate ed = new EventDelegate(this, "Finish");
+			tweenAlpha.onFinished.Clear();
 			tweenAlpha.onFinished.Add(ed);
 		}	
 	}
