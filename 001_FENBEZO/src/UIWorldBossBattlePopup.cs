@@ -18,6 +18,9 @@ public class UIWorldBossBattlePopup : UI_ActionControl_Popup
 	
 	public Color m_TimeMissColor =  Color.white;
 	
+	Color m_TimeNormalColor = Color.white;
+	bool m_HasTimeNormalColor = false;
+	
 	GameObject m_MsgObject = null;
 	
 	NGCWCFWebAPIWorldBossInfoVo m_WorldBossInfo = null;
@@ -200,9 +203,19 @@ public class UIWorldBossBattlePopup : UI_ActionControl_Popup
 	{
 		m_RemainTime.text = DefineNGCGamePlay.TO_TEXT_TIME(new System.TimeSpan(hour,minute,second));
 		
+		if(!m_HasTimeNormalColor)
+		{
+			m_TimeNormalColor = m_RemainTime.color;
+			m_HasTimeNormalColor = true;
+		}
+		
 		if(isMiss)
 		{
 			m_RemainTime.color = m_TimeMissColor;
+		}
+		else
+		{
+			m_RemainTime.color = m_TimeNormalColor;
 		}
 		
 		LobbyMgr.root.UI_BattleMode.UI_CashBuff.m_BattleReady.m_WorldBossLabels[6].text
