@@ -224,7 +224,7 @@ public class UIWorldBossMain : MonoBehaviour
 	{
 		if(m_dicEnterableRoomList.ContainsKey(selectIndex) == true)
 		{
-			if(string.IsNullOrEmpty(m_CurSelectIndex) == false)		// 이전에 선택된 방이 있는 경우 비활성화한다.
+			if(string.IsNullOrEmpty(m_CurSelectIndex) == false && m_dicEnterableRoomList.ContainsKey(m_CurSelectIndex) == true)		// 이전에 선택된 방이 있는 경우 비활성화한다.
 				m_dicEnterableRoomList[m_CurSelectIndex].GetComponent<UIEnterableBossElement>().UnselectElement();
 
 			m_dicEnterableRoomList[selectIndex].GetComponent<UIEnterableBossElement>().SelectElement();
