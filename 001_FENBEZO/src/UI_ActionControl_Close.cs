@@ -75,7 +75,7 @@ public class UI_ActionControl_Close : MonoBehaviour
             if (aniNormalizedTime < 1.0f)
             {
                 animationRoot.Play(aniClip.name);
-                animationRoot[aniClip.name].time = aniNormalizedTime;
+                animationRoot[aniClip.name].normalizedTime = aniNormalizedTime;
                 aniNormalizedTime += 0.033f;
             }
             else

@@ -13,7 +13,7 @@ public class UI_ActionControl_Popup : MonoBehaviour
 	public Animation[]	animationRoot;
 	public AnimationClip[]	aniClip;
 	/// <summary>
-	/// Clip time, in seconds, that Update sets while the game is paused.
+	/// Normalized clip time (0 to 1) that Update sets while the game is paused.
 	/// </summary>
 	private float	aniNormalizedTime = 0.0f;
 	/// <summary>
@@ -139,7 +139,7 @@ public class UI_ActionControl_Popup : MonoBehaviour
 			{
 				for(int i = 0; i < this.animationRoot.Length; ++i){
 					this.animationRoot[i].Play(this.aniClip[i].name);
-					this.animationRoot[i][this.aniClip[i].name].time = this.aniNormalizedTime;
+					this.animationRoot[i][this.aniClip[i].name].normalizedTime = this.aniNormalizedTime;
 				}
 				this.aniNormalizedTime += 0.033f;
 			}
