@@ -159,6 +159,8 @@ public class UI_Card_BT : UI_ActionControl_Popup
         }
 
         NGCWCFWebMgr.Instance.Process(new NGCWCFWebCardBTRankList(m_nPage), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.CARD_BT_RANK_LIST);
+
+        m_bRankingSending = true;
     }
 
     public void ChangeScrollViewItem(UI_InfiniteScrollItem item)
