@@ -25,6 +25,7 @@ public class UI_Card_BT_ChaSelect : MonoBehaviour
     public void Show(NGCWCFWebResultCardBTRankInfoChaListData[] characters)
     {
         m_Characters = characters;
+        nSelect = 0;
 
         for (int i = 0; i < 3; i++)
         {
@@ -92,6 +93,9 @@ public class UI_Card_BT_ChaSelect : MonoBehaviour
 
     public void BN_Select()
     {
+        if (nSelect < 1 || nSelect > m_Characters.Length)
+            return;
+
 		TutorialMgr.Instance.PopLocation();
 
 		NGCWCFWebMgr.Instance.Process(new NGCWCFWebCardBTSetCha(m_Characters[nSelect - 1].UID), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.CARD_BT_SET_CHA);
