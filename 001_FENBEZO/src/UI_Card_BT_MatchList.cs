@@ -105,6 +105,10 @@ public class UI_Card_BT_MatchList : UI_ActionControl_Popup
         {
             m_list[i].Show(m_Info.MatchList[i]);
         }
+        for (int i = m_Info.MatchList.Length; i < m_list.Count; i++)
+        {
+            m_list[i].gameObject.SetActive(false);
+        }
         m_objView.ResetPosition();
 
 		// 튜토리얼 체크
