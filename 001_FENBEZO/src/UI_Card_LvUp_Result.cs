@@ -61,6 +61,7 @@ public class UI_Card_LvUp_Result : UI_ActionControl_Popup
 	
 	protected override void Close()
 	{
+		CancelInvoke("ShowUI");
 		m_UIEffectGenerator_Card.Destory();
 		m_UIEffectGenerator.Destory();
 		if(m_Jinn.Level == m_Jinn.Max_up_level)
