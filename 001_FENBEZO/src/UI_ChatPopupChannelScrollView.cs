@@ -251,7 +251,7 @@ public class UI_ChatPopupChannelScrollView : UI_BaseEntity {
 	
     public NGCChatChannel getSelectedChannel()
     {
-		return m_ChannelUnitLayout[m_SelectedUnit].getData();
+		return m_ChannelGroupLayout[m_SelectedGroup].getData().ChannelList[m_SelectedUnit];
     }
     
 	//`q--------------------------------------------------------------------------------------
