@@ -38,6 +38,7 @@ public class UI_ChatSimpleMessage : UI_BaseEntity {
 		if(m_LobbyProcess) {
 			if(m_TweenAlpha) {
 				m_TweenAlpha.Reset();
+				m_TweenAlpha.enabled = false;
 			}
 			StopCoroutine("WaitToProcessSimpleChatHide");
 			StartCoroutine("WaitToProcessSimpleChatHide");
