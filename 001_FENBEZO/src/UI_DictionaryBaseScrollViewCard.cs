@@ -210,7 +210,7 @@ public class UI_DictionaryBaseScrollViewCard : UI_BaseEntity {
 
 	public void InitScrollView()
 	{	
-		maxGroupCount = m_CardID.Count / m_CardCntPerGroup;
+		maxGroupCount = (m_CardID.Count + m_CardCntPerGroup - 1) / m_CardCntPerGroup;
 		m_scView.Init( maxGroupCount, ChangeScrollViewItem, null, true );
 	}
 
@@ -225,7 +225,7 @@ public class UI_DictionaryBaseScrollViewCard : UI_BaseEntity {
 		int grade = dbJinn.StarGrade;
 
 		List<int> selectCards = new List<int>();
-		for( int i = startIndex; i < startIndex + m_CardCntPerGroup; ++i)
+		for( int i = startIndex; i < Mathf.Min(startIndex + m_CardCntPerGroup, m_CardID.Count); ++i)
 		{
 			selectCards.Add(m_CardID[i]);
 		}

@@ -41,6 +41,9 @@ public class UI_Dictionary_Group : MonoBehaviour {
 		for (int i = 0; i < cards_.Count; ++i) {
 			m_Thumbnails[i].setCard(cards_[i], LobbyMgr.root.UI_Dictionary.getOpenCard(cards_[i]));
 		}
+		for (int i = cards_.Count; i < m_Thumbnails.Count; ++i) {
+			m_Thumbnails[i].gameObject.SetActive(false);
+		}
 
 		Index = order_;
 	}
