@@ -298,7 +298,7 @@ public class UI_Friend : UI_ActionControl_Popup
         }
 
         item.Show(Data, DefineNGCGamePlay.FRIEND_TYPE.FRIEND);
-        m_laFriendCnt.text = friendData.Count.ToString();
+        m_laFriendCnt.text = SolriRel.FLLocalizeMgr.Instance.Find(212810002, friendData.Count.ToString(), m_MaxFriendCnt.ToString());
     }
 
     public void UpdateImgNew(DefineNGCGamePlay.FRIEND_TYPE eType_, bool isOpened_ = false)
