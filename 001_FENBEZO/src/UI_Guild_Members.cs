@@ -129,7 +129,8 @@ public class UI_Guild_Members : MonoBehaviour
     {
         m_Members = members;
 
-        Array.Sort<NGCWCFWebDataGuild_Member>(m_Members, new NGCGuildMemberComparer());
+        if (m_Members != null)
+            Array.Sort<NGCWCFWebDataGuild_Member>(m_Members, new NGCGuildMemberComparer());
 
         if (m_Members != null && m_Members.Length > 0)
         {
