@@ -59,6 +59,7 @@ public class UI_Guild_Ranking : UI_ActionControl_Popup
             return;
         }
 
+        m_bRequest = true;
         NGCWCFWebMgr.Instance.Process(new NGCWCFWebGuild_List(m_nPage), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.GUILD_LIST);
     }
 
