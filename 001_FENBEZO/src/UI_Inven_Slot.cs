@@ -199,6 +199,8 @@ public class UI_Inven_Slot : MonoBehaviour
 			if(m_laTotalPoint != null)
 				m_laTotalPoint.text = ((NGCItemEquip)m_item).TotalPoint.ToString();
 		}
+		else if(m_objTotalPointMask != null)
+			m_objTotalPointMask.SetActive(false);
 	}
 	
 	public void OffTotalPoint()
