@@ -168,14 +168,26 @@ public class UI_Item_EnchanResult : UI_ActionControl_Popup
         base.gameObject.SetActive(true);
     }
 
+    // Closing before the effect ends: the pending update runs now, so it is not lost and does not reopen the popup later.
+    private void FinishSetDataAndUI()
+    {
+        if (IsInvoking("SetDataAndUI"))
+        {
+            CancelInvoke("SetDataAndUI");
+            SetDataAndUI();
+        }
+    }
+
     public void BN_ReTry()
     {
+        FinishSetDataAndUI();
         base.gameObject.SetActive(false);
         LobbyMgr.root.UI_Enchan.BN_Enchan_Start();
     }
 
     protected override void Close()
     {
+        FinishSetDataAndUI();
         if (m_Item.Enchant == NGCDataMgr.Instance.DataVar.lobbyInfo.EnchantMax)
         {
             LobbyMgr.root.UI_Enchan.BN_Close();

@@ -88,6 +88,7 @@ public class UI_Item_Summon_Result : UI_ActionControl_Popup
 
 	protected override void Close()
 	{
+		CancelInvoke("SetDataAndUI");
 		TutorialMgr.Instance.Location = DefineTutorial.DATA_LOCATION.Lobby_Summon;
 		m_UIEffectGenerator.Destory();
 		m_UIEffectGeneratorResult_Etc.Destory();
