@@ -112,12 +112,18 @@ public class UI_Item_Info_Stuff : UI_ActionControl_Popup
 
         m_scItemMain.init(item);
 		
-		// An UpgradeItem_ID of 0 means there is no target item, so the method returns before any
-		// counts or slider values are set.
+		// An UpgradeItem_ID of 0 means there is no target item, so the popup is locked and the
+		// method returns.
 		if(item.UpgradeItem_ID == 0)
 		{
-            m_objDontChange.SetActive(true);
-            m_bnChange.isEnabled = false;
+            m_scItem[0].init(item);
+            m_laChangeCount[0].text = string.Empty;
+            m_laName[0].text = item.Name;
+            m_laMainName.text = item.Name;
+            m_scItem[1].gameObject.SetActive(false);
+            m_laChangeCount[1].text = string.Empty;
+            m_laName[1].text = string.Empty;
+            SetDontChange();
 			this.gameObject.SetActive(true);
 			return;
 		}
