@@ -152,7 +152,7 @@ public class UI_LobbyMain : MonoBehaviour
 			buffIconPos[idx++].spriteName = iconName;
 			
 			// updateTime starts from the first drawn buff's converted end time. Later entries
-			// overwrite it while it is nonzero; while it is zero, the only replacement is a
+			// overwrite it while it is zero; while it is nonzero, the only replacement is a
 			// smaller converted end time from a buff whose BuffEndTime is nonzero.
 			if( i == 0 )
 			{
@@ -160,7 +160,7 @@ public class UI_LobbyMain : MonoBehaviour
 			}
 			else
 			{
-				if( updateTime == 0 )
+				if( updateTime != 0 )
 				{
 					if( list[i].data.BuffEndTime != 0 )
 					{
