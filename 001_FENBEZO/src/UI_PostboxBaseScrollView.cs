@@ -25,7 +25,7 @@ public class UI_PostboxBaseScrollView : UI_BaseEntity {
 
 	public override void reset()
 	{
-		base.release();
+		base.reset();
 	}
 
 	void Update()
