@@ -52,7 +52,7 @@ public class UI_PvP_ChannelChange : MonoBehaviour
         item.transform.parent = prefabSection.transform.parent;
         item.transform.localScale = prefabSection.transform.localScale;
         item.transform.localPosition = new Vector3(prefabSection.transform.localPosition.x, prefabSection.transform.localPosition.y + (-70 * m_listBN_Section.Count));
-        item.name = m_listBN_Server.Count.ToString();
+        item.name = m_listBN_Section.Count.ToString();
         UILabel label = item.GetComponentInChildren<UILabel>();
 
         m_listBN_Section.Add(item.GetComponent<UIButton>());
@@ -65,7 +65,7 @@ public class UI_PvP_ChannelChange : MonoBehaviour
         item.transform.parent = prefabChannel.transform.parent;
         item.transform.localScale = prefabChannel.transform.localScale;
         item.transform.localPosition = new Vector3(prefabChannel.transform.localPosition.x, prefabChannel.transform.localPosition.y + (-70 * m_listBN_Channel.Count));
-        item.name = m_listBN_Server.Count.ToString();
+        item.name = m_listBN_Channel.Count.ToString();
         UILabel label1 = item.transform.FindChild("Label_01").GetComponent<UILabel>();
         UILabel label2 = item.transform.FindChild("Label_02").GetComponent<UILabel>();
 
