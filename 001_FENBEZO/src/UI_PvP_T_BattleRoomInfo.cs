@@ -26,6 +26,9 @@ public class UI_PvP_T_BattleRoomInfo : MonoBehaviour
         }
         else
         {
+            m_objEmpty.SetActive(false);
+            m_objContent.SetActive(true);
+
             // Always fills exactly two sides, so info.Player and each UI array need at least two
             // entries, with index 0 and 1 pairing the same guild across them.
             for (int i = 0; i < 2; i++)
