@@ -85,7 +85,7 @@ public class UI_PvP_T_Lobby : MonoBehaviour {
     {
         for (int i = 0; i < m_list.Count; i++)
         {
-            if (i + 1 < m_nSelectGroup / 2)
+            if (i + 1 > m_nSelectGroup / 2)
             {
                 m_list[i].gameObject.SetActive(false);
                 continue;
@@ -100,7 +100,7 @@ public class UI_PvP_T_Lobby : MonoBehaviour {
 
         for (int i = 0; i < m_list.Count; i++)
         {
-            if (i + 1 < m_nSelectGroup / 2)
+            if (i + 1 > m_nSelectGroup / 2)
             {
                 m_list[i].gameObject.SetActive(false);
                 continue;
