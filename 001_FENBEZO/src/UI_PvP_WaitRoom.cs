@@ -65,7 +65,7 @@ public class UI_PvP_WaitRoom : MonoBehaviour {
             m_objRoom_Guest.SetActive(false);
             	
             m_bnReady.gameObject.SetActive(false);
-            m_bnStart.isEnabled = false;
+            UpdateFriendShipStartBtn();
         }
         else {
 
