@@ -48,7 +48,11 @@ public class UI_StoryMode : MonoBehaviour
 	void SetMapsPos()
 	{
 		float iDivide = -215;
-		for (int i = 0; i < listBnStage.Count; i++)
+		int iCount = 0;
+		while (iCount < listBnStage.Count && listBnStage[iCount].gameObject.activeSelf)
+			iCount++;
+		int iLast = Mathf.Max(iCount - 1, 0);
+		for (int i = 0; i < iCount; i++)
 		{
 			// 심연의 사원 앞 여백 늘리기								
 			if (listBnStage[i].MapInfo.MapIconID == 3) // 보스전
@@ -79,13 +83,13 @@ public class UI_StoryMode : MonoBehaviour
 		}
 		
 		// 6 : bonus
-		if (listBnStage[listBnStage.Count - 1].MapInfo.MapIconID == 3)
+		if (listBnStage[iLast].MapInfo.MapIconID == 3)
 		{
 			iDivide += 33;
 		}		
 		
 		// 6 : bonus
-		if (listBnStage[listBnStage.Count - 1].MapInfo.MapIconID == 4)
+		if (listBnStage[iLast].MapInfo.MapIconID == 4)
 		{
 			iDivide += 55;
 		}				
