@@ -131,6 +131,8 @@ public class UI_Summon_Board : MonoBehaviour {
             for (int i = 0; i < summons.Length; ++i)
             {
                 m_listItem.Add(summons[i]);
+                if (m_SelectTab == TAB_TYPE.REQUEST_SUMMON)
+                    m_listRequest.Add(summons[i]);
             }
         }
 
