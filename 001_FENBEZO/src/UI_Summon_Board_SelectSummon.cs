@@ -72,7 +72,7 @@ public class UI_Summon_Board_SelectSummon : MonoBehaviour
     /// </summary>
     public void addItem()
     {
-        int nLine = m_listMaterial.Count / 4;
+        int nLine = (m_listMaterial.Count + 3) / 4;
         while (nLine > m_listItemSlotBG.Count)
         {
             GameObject obj = Instantiate(m_listItemSlotBG[0]) as GameObject;
@@ -479,7 +479,7 @@ public class UI_Summon_Board_SelectSummon : MonoBehaviour
             }
         }
 
-        int nLine = m_listMaterial.Count / 4;
+        int nLine = (m_listMaterial.Count + 3) / 4;
 
         for (int i = 0; i < m_listItemSlotBG.Count; ++i)
         {
