@@ -99,7 +99,7 @@ public class UI_Summon_CooperationBoard : MonoBehaviour {
 		{
 			if(m_list[i].gameObject.activeInHierarchy && m_list[i].Item.ItemUID == item.ItemUID)
 			{
-				if(item.JoinCount <= item.InvolvedCnt)
+				if(item.JoinCount >= item.InvolvedCnt)
 					m_list[i].gameObject.SetActive(false);
 				else
 					m_list[i].Show(item);
