@@ -294,7 +294,7 @@ public class UI_Summon_Info : MonoBehaviour
 			}
 
 			string FameString;
-			if (nEquipmentFame >= NGCCharacterMgr.Instance.ChaInfo.Fame)
+			if (nEquipmentFame <= NGCCharacterMgr.Instance.ChaInfo.Fame)
 				FameString = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.RgbCode_Gold) + nEquipmentFame;
 			else
 				FameString = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.RgbCode_Red) + nEquipmentFame;
