@@ -38,9 +38,10 @@ public class UI_Summon_Info_Cooperation : UI_Summon_Info
 			{
 				rewardSet = NGCDataMgr.Instance.DBNRewardSetDic.Get(m_Item.SocialRewardSetID);
 			}
-			m_uiRewardItemInfo[i].gameObject.SetActive(rewardSet == null ? false : true);
+			m_uiRewardItemInfo[i].gameObject.SetActive(false);
 			if (null != rewardSet && m_uiRewardItemInfo.Length > nIdx)
 			{
+				m_uiRewardItemInfo[nIdx].gameObject.SetActive(true);
 				m_uiRewardItemInfo[nIdx].SetItemData(LobbyMgr.root.preUIICon,
 											(DefineNGCGamePlay.E_REWARD_TYPE)rewardSet.Items[0].Type,
 											rewardSet.Items[0].ItemID, rewardSet.Items[0].Min);
