@@ -38,7 +38,7 @@ public class UI_Summon_RewardPopup : MonoBehaviour
 			{
 				rewardSet = NGCDataMgr.Instance.DBNRewardSetDic.Get(m_Item.SocialRewardSetID);
 			}
-			m_uiRewardItemInfo[i].gameObject.SetActive(rewardSet == null ? false : true);
+			m_uiRewardItemInfo[i].gameObject.SetActive(false);
 			if (null != rewardSet)
 			{
 				if (rewardSet.Items[0].Type == 1)
@@ -80,6 +80,7 @@ public class UI_Summon_RewardPopup : MonoBehaviour
 				if (m_uiRewardItemInfo.Length > nIdx)
 				{
 					//상점 아이템 슬롯 보이기
+					m_uiRewardItemInfo[nIdx].gameObject.SetActive(true);
 					m_uiRewardItemInfo[nIdx].SetItemData(LobbyMgr.root.preUIICon,
 														(DefineNGCGamePlay.E_REWARD_TYPE)rewardSet.Items[0].Type,
 														rewardSet.Items[0].ItemID,
