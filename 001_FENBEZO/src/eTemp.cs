@@ -18,6 +18,11 @@ public class eTemp : MonoBehaviour
         Tapjoy.OnConnectSuccess += HandleConnectSuccess;
     }
 
+    void OnDestroy()
+    {
+        Tapjoy.OnConnectSuccess -= HandleConnectSuccess;
+    }
+
     public void BN_Create()
     {
         m_Placement = TJPlacement.CreatePlacement(m_Input.value);
@@ -29,10 +34,12 @@ public class eTemp : MonoBehaviour
     }
     public void BN_Show()
     {
+        if(null == m_Placement) return;
         m_Placement.ShowContent();
     }
     public void BN_ContentReady()
     {
+        if(null == m_Placement) return;
         if(m_Placement.IsContentReady())
             m_laOutput.text += "\n" + (nInCount++) + " - True";
         else
@@ -43,6 +50,7 @@ public class eTemp : MonoBehaviour
     }
     public void BN_ContentAvailable()
     {
+        if(null == m_Placement) return;
         if(m_Placement.IsContentAvailable())
             m_laOutput.text += "\n" + (nInCount++) + " - True";
         else
