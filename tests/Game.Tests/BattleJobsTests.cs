@@ -688,4 +688,35 @@ public class BattleJobsTests
 		Assert.True(enter.Happen(monster, SolriRel.TRIGGER_COLLIDER_TYPE.ENTER));
 		Assert.True(enter.IsComplete);
 	}
+
+	// The world-boss room list made anew while its screen stays open (making a room clears it and gathers it
+	// again): clicking a room of the new list opens its popup, though the room clicked before is gone.
+	[Fact]
+	public void WorldBoss_RoomListGatheredAnew_ClickedRoomOpensItsPopup()
+	{
+		GameWeb.Start();
+		App();
+		UIWorldBossMain main = new GameObject("WorldBossMain").AddComponent<UIWorldBossMain>();
+		main.m_Grid = new GameObject("Grid");
+		main.m_Scroll = new GameObject("Scroll");
+		main.m_ElementPrefab = new GameObject("Room");
+		main.m_ElementPrefab.SetActive(false);
+		main.m_ElementPrefab.AddComponent<UIEnterableBossElement>();
+		GameObject failPopup = new GameObject("FailPopup");
+		failPopup.SetActive(false);
+		main.m_WBFailPopup = failPopup.AddComponent<UIWorldBossResultFailPopup>();
+		// Rooms whose delete time has passed: a click opens the fail popup.
+		main.AddEnterableRoom("cha-1", new NGCWCFWebAPIWorldBossInfoVo());
+		UIEnterableBossElement first = main.m_Grid.GetComponentsInChildren<UIEnterableBossElement>(true)[0];
+		first.SendMessage("OnElementClick");
+		Assert.True(failPopup.activeSelf);
+		failPopup.SetActive(false);
+
+		main.ClearEnterableRoom();
+		main.AddEnterableRoom("cha-2", new NGCWCFWebAPIWorldBossInfoVo());
+		UIEnterableBossElement second = System.Array.Find(main.m_Grid.GetComponentsInChildren<UIEnterableBossElement>(true), e => e != first);
+		second.SendMessage("OnElementClick");
+
+		Assert.True(failPopup.activeSelf);
+	}
 }
