@@ -188,6 +188,47 @@ public class CharacterJobsTests
 		Assert.Equal("j-0", info.wearItems[2].Icon.ItemData.ItemUID);
 		Assert.Empty(info.m_laStatus);
 	}
+
+	// Registering, while the second active slot is chosen, the skill worn in the first slot: it moves
+	// to the second slot, and the second slot's skill goes to the first.
+	[Fact]
+	public void Skills_RegisterIntoSecondSlot_TheFirstSlotsSkillSwapsSlots()
+	{
+		Lobby.Start();
+		Lobby.Load(Lobby.Table<ComDBSkillPoint>(NGCDataMgr.DATA_TYPE._15000_SkillPoint));
+		BSSkillMgr skills = (BSSkillMgr)Activator.CreateInstance(typeof(BSSkillMgr), true);
+		for (int order = 0; order < 3; order++)
+			skills.DBSkillLinkList.Add(new BSDBSkillLink { Character_Class = NGCCharacterMgr.Instance.ChaInfo.Class, Skill_Type = DefineNGCGamePlay.SKILL_TYPE.ACTIVE, Order = order, Skill_ID_1 = -1 });
+		NGCChaSkillTree tree = new NGCChaSkillTree();
+		Assert.True(tree.Initialize(skills));
+		typeof(NGCCharacterMgr).GetField("chaSkillTree", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, tree);
+		tree.EquipActiveSkill((DefineNGCGamePlay.SKILL_ACTIVE_TYPE)0, 0);
+		tree.EquipActiveSkill((DefineNGCGamePlay.SKILL_ACTIVE_TYPE)1, 1);
+		UISkillPanel panel = Lobby.Build<UISkillPanel>("skill");
+		UISkillPanel.root = panel;
+		for (int i = 0; i < 3; i++)
+		{
+			panel.m_SlotList.Add(Lobby.Build<UISkillSlot>("slot" + i));
+			panel.m_SlotList[i].m_SlotType = (UISkillSlot.SLOT_TYPE)i;
+		}
+		typeof(UISkillPanel).GetField("m_CurSelSlotIndex", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(panel, (int)UISkillSlot.SLOT_TYPE.ACTIVE2);
+		UISkillTab tab = Lobby.Build<UISkillTab>("activeTab");
+		tab.m_LinkedPanel = panel;
+		tab.m_TabType = UISkillTab.TAB_TYPE.ACTIVE;
+		for (int order = 0; order < 3; order++)
+		{
+			UISkillElement element = Lobby.Build<UISkillElement>("active" + order);
+			element.m_SkillType = UISkillElement.SKILL_TYPE.ACTIVE;
+			element.m_SkillOrder = order;
+			tab.m_SkillList.Add(element);
+		}
+
+		tab.OnRegisterSkill(0);
+
+		Lobby.AssertNoErrors();
+		Assert.Equal(0, tree.SelectActiveSkillLink[1].DBSkillLink.Order);
+		Assert.Equal(1, tree.SelectActiveSkillLink[0].DBSkillLink.Order);
+	}
 }
 
 // Test support: the lobby as its prefabs hold it, for the jobs' replies to land on. Each screen
