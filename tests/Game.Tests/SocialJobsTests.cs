@@ -392,4 +392,29 @@ public class SocialJobsTests
 		// The friend's model load (no models here) ends.
 		Assert.True(GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading));
 	}
+
+	// Job 20, the guild's member list: a GuildMember reply without members still shows the member
+	// panel (UI_Guild_Members.SetData).
+	[Fact]
+	public void Guild_MemberReplyWithoutMembers_ShowsMemberPanel()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["GuildMember"] = req => "{\"_msgtype\":\"GuildMember\",\"ErrorCode\":0}";
+		JobScreens.App();
+		JobScreens.Dialogs();
+		JobScreens.Character();
+		GameObject lobbyGO = new GameObject("lobby");
+		lobbyGO.SetActive(false);
+		LobbyMgr.root = lobbyGO.AddComponent<LobbyMgr>();
+		LobbyMgr.root.UI_Guild = new GameObject("UI_Guild").AddComponent<UI_Guild>();
+		LobbyMgr.root.UI_Guild.UI_Main = new GameObject("UI_Guild_Main").AddComponent<UI_Guild_Main>();
+		UI_Guild_Members members = new GameObject("members").AddComponent<UI_Guild_Members>();
+		members.gameObject.SetActive(false);
+		members.m_view = new GameObject("view").AddComponent<UIScrollView>();
+		LobbyMgr.root.UI_Guild.UI_Main.UI_Members = members;
+
+		NGCWCFWebMgr.Instance.Process(new NGCWCFWebGuild_Member(), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.GUILD_MEMBER);
+
+		Assert.True(GameWeb.RunUntil(() => members.gameObject.activeSelf));
+	}
 }
