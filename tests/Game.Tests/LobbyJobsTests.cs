@@ -389,4 +389,30 @@ public class LobbyJobsTests
 		Assert.Equal(new[] { "second", "first" }, ran);
 		Assert.False(dialog.gameObject.activeSelf);
 	}
+
+	// The lobby header's buff icons: of two buffs, the one listed first ends sooner; once it has
+	// ended, the next frame takes its icon off and the other buff's stays.
+	[Fact]
+	public void LobbyMain_FirstListedBuffEndsSooner_ItsIconGoesWhenItEnds()
+	{
+		GameWeb.Start();
+		JobScreens.App();
+		ComNGCApp.root.BaseTime.Tick = 1700000000;
+		UI_LobbyMain main = Go("main", false).AddComponent<UI_LobbyMain>();
+		main.buffIconPos = new UISprite[4];
+		for (int i = 0; i < 4; i++)
+			main.buffIconPos[i] = Go("buff").AddComponent<UISprite>();
+		LobbyMgr.root = Go("lobby", false).AddComponent<LobbyMgr>();
+		LobbyMgr.root.UI_Main = main;
+		int pvp = (int)DefineNGCGamePlay.InGameBuffType.LEADER_PVP, guild = (int)DefineNGCGamePlay.InGameBuffType.GUILD;
+		NGCCharacterMgr.Instance.CashBuff.setBuffInfo(new NGCBuffInfo(pvp, 1700000100, pvp));
+		NGCCharacterMgr.Instance.CashBuff.setBuffInfo(new NGCBuffInfo(guild, 1700000500, guild));
+		Assert.True(main.buffIconPos[1].gameObject.activeSelf);
+
+		ComNGCApp.root.BaseTime.Tick = 1700000200;
+		Lobby.Call(main, "Update");
+
+		Assert.Equal(DefineNGCGamePlay.GetGameBuffIconName(DefineNGCGamePlay.InGameBuffType.GUILD), main.buffIconPos[0].spriteName);
+		Assert.False(main.buffIconPos[1].gameObject.activeSelf);
+	}
 }
