@@ -209,4 +209,76 @@ public class PvPJobsTests
 			ComNGCApp.root = null;
 		}
 	}
+
+	// The tournament lobby of the 32-guild group lists its 16 battle rooms: first before any match (each room
+	// empty), then, opened again, with each room's two guilds, every room showing its content.
+	[Fact]
+	public void TournamentLobby_RankReplies_ShowEveryRoomOfTheGroupThenItsGuilds()
+	{
+		GameWeb.Start();
+		JobScreens.App();
+		GameObject scheduleGo = new GameObject("Schedule");
+		scheduleGo.AddComponent<ComDBSchedule>();
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._24000_Schedule, scheduleGo);
+		GameObject lobbyGo = new GameObject("Lobby");
+		lobbyGo.SetActive(false);
+		LobbyMgr.root = lobbyGo.AddComponent<LobbyMgr>();
+		LobbyMgr.root.selPvPMode = lobbyGo.AddComponent<UI_SelPvPMode>();
+		GameObject tLobbyGo = new GameObject("TournamentLobby");
+		tLobbyGo.SetActive(false);
+		UI_PvP_T_Lobby tLobby = LobbyMgr.root.selPvPMode.UI_T_Lobby = tLobbyGo.AddComponent<UI_PvP_T_Lobby>();
+		tLobby.m_View = new GameObject("RoomView").AddComponent<UIScrollView>();
+		// The room prefab, with its widgets as children, so that each copy has its own.
+		UI_PvP_T_BattleRoomInfo room = tLobby.prefabItem = new GameObject("Room").AddComponent<UI_PvP_T_BattleRoomInfo>();
+		Func<string, GameObject> child = name => { GameObject go = new GameObject(name); go.transform.parent = room.transform; return go; };
+		room.m_objEmpty = child("Empty");
+		room.m_objContent = child("Content");
+		room.m_objGaming = child("Gaming");
+		room.m_objWin = new[] { child("Win0"), child("Win1") };
+		room.m_laRanking = new[] { child("Rank0").AddComponent<UILabel>(), child("Rank1").AddComponent<UILabel>() };
+		room.m_laName = new[] { child("Name0").AddComponent<UILabel>(), child("Name1").AddComponent<UILabel>() };
+		room.m_guildSymbol = new UI_Guild_Symbol[2];
+		for (int i = 0; i < 2; i++)
+		{
+			GameObject symbolGo = child("Symbol" + i);
+			symbolGo.AddComponent<UISprite>();
+			room.m_guildSymbol[i] = symbolGo.AddComponent<UI_Guild_Symbol>();
+			Guild_Symbol symbol = room.m_guildSymbol[i].symbol = child("GuildSymbol" + i).AddComponent<Guild_Symbol>();
+			symbol.m_spOutline = child("Outline" + i).AddComponent<UISprite>();
+			symbol.m_spBG = child("BG" + i).AddComponent<UISprite>();
+			symbol.m_spCore = child("Core" + i).AddComponent<UISprite>();
+			symbol.m_spNoGuild = child("NoGuild" + i).AddComponent<UISprite>();
+		}
+		string guilds = "{\"RoomID\":1,\"Player\":[{\"GuildName\":\"A\",\"Rank\":1,\"Result\":1},{\"GuildName\":\"B\",\"Rank\":2,\"Result\":0}]}";
+		bool played = false;
+		GameWeb.Replies["TournamentRanking"] = req => "{\"_msgtype\":\"TournamentRanking\",\"ErrorCode\":0,\"BattleRooms\":[" +
+			string.Join(",", System.Linq.Enumerable.Repeat(played ? guilds : "null", 16)) + "]}";
+		try
+		{
+			tLobby.Show();
+			Assert.True(GameWeb.RunUntil(() => GameWeb.LastRequest("TournamentRanking") != null));
+			Settle();
+			Assert.False(room.m_objContent.activeSelf);
+			played = true;
+			tLobby.Show();
+			Assert.True(GameWeb.RunUntil(() => room.m_objContent.activeSelf));
+
+			List<UI_PvP_T_BattleRoomInfo> rooms = (List<UI_PvP_T_BattleRoomInfo>)typeof(UI_PvP_T_Lobby)
+				.GetField("m_list", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tLobby);
+			Assert.Equal(16, rooms.Count);
+			foreach (UI_PvP_T_BattleRoomInfo r in rooms)
+			{
+				Assert.True(r.gameObject.activeSelf);
+				Assert.True(r.m_objContent.activeSelf);
+				Assert.False(r.m_objEmpty.activeSelf);
+				Assert.Equal("B", r.m_laName[1].text);
+			}
+			Settle();
+		}
+		finally
+		{
+			LobbyMgr.root = null;
+			ComNGCApp.root = null;
+		}
+	}
 }
