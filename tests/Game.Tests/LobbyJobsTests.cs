@@ -415,4 +415,51 @@ public class LobbyJobsTests
 		Assert.Equal(DefineNGCGamePlay.GetGameBuffIconName(DefineNGCGamePlay.InGameBuffType.GUILD), main.buffIconPos[0].spriteName);
 		Assert.False(main.buffIconPos[1].gameObject.activeSelf);
 	}
+
+	// Job 31: the summon board's request tab lists the requests received (ReceivedConsignments); when one
+	// is taken off (rejected, or its reward taken), the board redraws with the others.
+	[Fact]
+	public void SummonBoard_RequestTab_RemovingOneRequest_KeepsTheOthers()
+	{
+		GameWeb.Start();
+		string request = "\"{{\\\"ID\\\":6000000{0},\\\"ItemUID\\\":\\\"r-{0}\\\",\\\"ExpireTime\\\":1900000000,\\\"ConsignerUID\\\":\\\"f-{0}\\\"}}\"";
+		GameWeb.Replies["ReceivedConsignments"] = req => "{\"_msgtype\":\"ReceivedConsignments\",\"ErrorCode\":0,\"TrustList\":[" +
+			string.Format(request, 2) + "," + string.Format(request, 3) + "]}";
+		JobScreens.App();
+		JobScreens.Dialogs();
+		// Two summons of different grades (the board sorts by grade first).
+		ComDBSummon summons = Go("Summon").AddComponent<ComDBSummon>();
+		for (int id = 60000002; id <= 60000003; id++)
+			summons.dataInfoList.Add(new DBSummon { ItemID = id, StarGrade = id % 10, SummonsType = (int)DefineNGCGamePlay.ITEM_SUMMON_TYPE.FRIEND });
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._12140_Summon, summons.gameObject);
+		GameObject materialGO = Go("SummonMaterialSet");
+		materialGO.AddComponent<ComDBSummonMaterialSet>();
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._12141_SummonMaterialSet, materialGO);
+		LobbyMgr.root = Go("lobby", false).AddComponent<LobbyMgr>();
+		UI_Summon_Board board = Go("UI_Summon_Board", false).AddComponent<UI_Summon_Board>();
+		LobbyMgr.root.UI_Summon_Board = board;
+		board.m_bnMyInven = Go("myInven").AddComponent<UI_SelectButton>();
+		board.m_bnRequest = Go("request").AddComponent<UI_SelectButton>();
+		board.m_laRequestCount = Go("requestCount").AddComponent<UILabel>();
+		board.m_laTapRequestCount = Go("tapRequestCount").AddComponent<UILabel>();
+		board.m_objTapRequestNew = Go("tapRequestNew");
+		board.m_objTapMySummonNew = Go("tapMySummonNew");
+		board.m_objNewCooperationBoard = Go("newCooperation");
+		board.m_objDefault = Go("default");
+		board.m_objInven = Go("inven");
+		board.m_objSell = Go("sell");
+		board.m_scrollView = Go("scroll").AddComponent<UI_InfiniteScrollView>();
+		board.m_scrollView.ScrollView = board.m_scrollView.gameObject.AddComponent<UIScrollView>();
+		GameObject line = Go("line");
+		line.transform.parent = board.m_scrollView.transform;
+		line.AddComponent<UI_InfiniteScrollItem>();
+		line.AddComponent<UI_Summon_Board_Line>().m_Slot = new UI_Summon_Board_Slot[0];
+
+		board.BN_RequestSummon();
+		Assert.True(GameWeb.RunUntil(() => board.m_listItem.Count == 2));
+		board.UpdateRequestList(board.m_listItem[0]);
+
+		Assert.Single(board.m_listItem);
+		Assert.Equal("1", board.m_laRequestCount.text);
+	}
 }
