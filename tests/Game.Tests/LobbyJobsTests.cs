@@ -462,4 +462,34 @@ public class LobbyJobsTests
 		Assert.Single(board.m_listItem);
 		Assert.Equal("1", board.m_laRequestCount.text);
 	}
+
+	// Job 31: the reward popup of a summon whose only reward is the social one (no fame reward set) shows
+	// that reward in its first slot and hides the second.
+	[Fact]
+	public void SummonRewardPopup_SocialRewardOnly_ShowsItInTheFirstSlot()
+	{
+		GameWeb.Start();
+		ComDBRewardSet rewards = Go("RewardSet").AddComponent<ComDBRewardSet>();
+		DBRewardSet social = new DBRewardSet { ID = 501 };
+		social.Items.Add(new DBRewardSetItem { Type = 1, Min = 300 });
+		rewards.dataInfoList.Add(social);
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._13000_RewardSet, rewards.gameObject);
+		GameObject materialGO = Go("SummonMaterialSet");
+		materialGO.AddComponent<ComDBSummonMaterialSet>();
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._12141_SummonMaterialSet, materialGO);
+		NGCItemSummon item = new NGCItemSummon(new NGCWCFWebAPIUserSummonsVo { ID = 60000004, ItemUID = "c-1", ExpireTime = 1900000000 },
+			new DBSummon { ItemID = 60000004, SocialRewardSetID = 501 });
+		LobbyMgr.root = Go("lobby", false).AddComponent<LobbyMgr>();
+		UI_Summon_RewardPopup popup = Go("RewardPopup", false).AddComponent<UI_Summon_RewardPopup>();
+		popup.m_laAcceptReward_Name = new[] { Go("name0").AddComponent<UILabel>(), Go("name1").AddComponent<UILabel>() };
+		popup.m_laAcceptReward_Cnt = new[] { Go("cnt0").AddComponent<UILabel>(), Go("cnt1").AddComponent<UILabel>() };
+		popup.m_spAcceptReward_Icon = new[] { Go("icon0").AddComponent<UISprite>(), Go("icon1").AddComponent<UISprite>() };
+		popup.m_uiRewardItemInfo = new[] { Go("slot0").AddComponent<UI_ItemInfo>(), Go("slot1").AddComponent<UI_ItemInfo>() };
+
+		popup.Show(item);
+
+		Assert.True(popup.m_uiRewardItemInfo[0].gameObject.activeSelf);
+		Assert.False(popup.m_uiRewardItemInfo[1].gameObject.activeSelf);
+		Assert.Equal("300", popup.m_laAcceptReward_Cnt[0].text);
+	}
 }
