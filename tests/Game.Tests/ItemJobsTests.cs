@@ -263,4 +263,33 @@ public class ItemJobsTests
 		Assert.Equal(3, GameWeb.LastRequest("UnEquip").Value.GetProperty("TargetSlotIdx").GetInt32());
 		Assert.Null(NGCCharacterMgr.Instance.ChaEquip.GetJinn(DefineNGCGamePlay.EQUIP_JINN_TYPE.SUB_1));
 	}
+
+	// The enchant result closed before its effect ends: it stays closed, and the enchant screen shows the new
+	// level with its start button back on.
+	[Fact]
+	public void Enchant_ResultClosedBeforeItsEffectEnds_StaysClosedAndEnchantScreenIsReady()
+	{
+		Lobby.Start();
+		NGCDataMgr.Instance.DataVar.lobbyInfo.EnchantMax = 10;
+		NGCItemWeapon sword = Weapon("sword-5");
+		NGCItemStuff stone = Stuff("stone-3", 7101, 2, 10);
+		NGCCharacterMgr.Instance.InsertItem(sword);
+		NGCCharacterMgr.Instance.InsertItem(stone);
+		NGCCharacterMgr.Instance.SetGold(1000);
+		GameWeb.Replies["EnchantItem"] = req => "{\"ErrorCode\":0,\"IsSuccess\":true}";
+		UI_Item_Enchan enchan = LobbyMgr.root.UI_Enchan;
+		Lobby.Fill(enchan, 2, "m_objWeapon", "m_objArmor", "m_laAttack", "m_laDefance", "m_laHp");
+		UI_Item_EnchanResult result = LobbyMgr.root.UI_EnchanResult;
+		Lobby.Fill(result, 2, "m_objWeapon", "m_objArmor", "m_laAttack", "m_laDefance", "m_laHp");
+		enchan.Show(sword);
+		enchan.BN_Enchan_Start();
+		Lobby.RunUntil(() => result.gameObject.activeSelf);
+
+		Lobby.Call(result, "Close");
+
+		Assert.False(GameWeb.RunUntil(() => result.gameObject.activeSelf, 5));
+		Lobby.AssertNoErrors();
+		Assert.Equal("1", enchan.m_laEnchan.text);
+		Assert.True(enchan.m_bnStart.isEnabled);
+	}
 }
