@@ -719,4 +719,23 @@ public class BattleJobsTests
 
 		Assert.True(failPopup.activeSelf);
 	}
+
+	// The card battle's first character choice, offered a list without the playing character: select with nothing
+	// chosen does nothing; choosing the first then sends that character.
+	[Fact]
+	public void CardBattle_ChaSelectWithoutCurrentCharacter_SelectWaitsForAChoice()
+	{
+		global::Lobby.Start();
+		UI_Card_BT_ChaSelect select = global::Lobby.Build<UI_Card_BT_ChaSelect>("chaSelect");
+		global::Lobby.Fill(select, 3, "m_objInfo", "m_laLv", "m_laName", "m_spClass");
+		select.Show(new[] { new NGCWCFWebResultCardBTRankInfoChaListData { UID = "alt-2", NickName = "alt", Level = 3, JobCode = 1 } });
+
+		select.BN_Select();
+		select.Select_1();
+		select.BN_Select();
+
+		Assert.True(GameWeb.RunUntil(() => GameWeb.LastRequest("TowerBattleCharacterChange") != null));
+		Assert.Equal("alt-2", GameWeb.LastRequest("TowerBattleCharacterChange").Value.GetProperty("CharacterUID").GetString());
+		Settle();
+	}
 }
