@@ -738,4 +738,23 @@ public class BattleJobsTests
 		Assert.Equal("alt-2", GameWeb.LastRequest("TowerBattleCharacterChange").Value.GetProperty("CharacterUID").GetString());
 		Settle();
 	}
+
+	// The card battle's opponent list refreshed to fewer opponents: the rows past the new list are hidden.
+	[Fact]
+	public void CardBattle_MatchListRefreshedToFewerOpponents_HidesTheOldRows()
+	{
+		global::Lobby.Start();
+		UI_Card_BT_MatchList list = global::Lobby.Build<UI_Card_BT_MatchList>("matchList");
+		global::Lobby.Fill(list.preItem, 3, "m_objEmpty");
+		list.SetData(new NGCWCFWebResultCardBTMatchList { MatchList = new[] {
+			new NGCWCFWebDataCardBTMatchList { Name = "a" }, new NGCWCFWebDataCardBTMatchList { Name = "b" }, new NGCWCFWebDataCardBTMatchList { Name = "c" } } });
+
+		list.SetData(new NGCWCFWebResultCardBTMatchList { MatchList = new[] { new NGCWCFWebDataCardBTMatchList { Name = "d" } } });
+
+		System.Collections.Generic.List<UI_Card_BT_MatchInfo> rows = global::Lobby.Field<System.Collections.Generic.List<UI_Card_BT_MatchInfo>>(list, "m_list");
+		Assert.Equal(3, rows.Count);
+		Assert.True(rows[0].gameObject.activeSelf);
+		Assert.False(rows[1].gameObject.activeSelf);
+		Assert.False(rows[2].gameObject.activeSelf);
+	}
 }
