@@ -38,6 +38,23 @@ public class ItemJobsTests
 		return new NGCItemWeapon(new NGCWCFWebAPIUserWeaponVo { ID = 3001, ItemUID = uid, ExpendTryCount = 5, options = new NGCWCFWebAddOption[0] }, row);
 	}
 
+	// The enchant screen showing a sword, with stones and 1000 gold; the server answers an enchant with a success.
+	static UI_Item_Enchan EnchantScreen(int stones, out NGCItemWeapon sword, out NGCItemStuff stone)
+	{
+		Lobby.Start();
+		NGCDataMgr.Instance.DataVar.lobbyInfo.EnchantMax = 10;
+		sword = Weapon("sword-3");
+		stone = Stuff("stone-1", 7101, stones, 10);
+		NGCCharacterMgr.Instance.InsertItem(sword);
+		NGCCharacterMgr.Instance.InsertItem(stone);
+		NGCCharacterMgr.Instance.SetGold(1000);
+		GameWeb.Replies["EnchantItem"] = req => "{\"ErrorCode\":0,\"IsSuccess\":true}";
+		UI_Item_Enchan enchan = LobbyMgr.root.UI_Enchan;
+		Lobby.Fill(enchan, 2, "m_objWeapon", "m_objArmor", "m_laAttack", "m_laDefance", "m_laHp");
+		enchan.Show(sword);
+		return enchan;
+	}
+
 	[Fact]
 	public void Inventory_LockItem_SendsLockAndReplyLocksItemAndSwapsButtons()
 	{
@@ -98,17 +115,7 @@ public class ItemJobsTests
 	[Fact]
 	public void Enchant_EnchantItem_SpendsStoneAndGold_AndSuccessRaisesEnchant()
 	{
-		Lobby.Start();
-		NGCDataMgr.Instance.DataVar.lobbyInfo.EnchantMax = 10;
-		NGCItemWeapon sword = Weapon("sword-3");
-		NGCItemStuff stone = Stuff("stone-1", 7101, 1, 10);
-		NGCCharacterMgr.Instance.InsertItem(sword);
-		NGCCharacterMgr.Instance.InsertItem(stone);
-		NGCCharacterMgr.Instance.SetGold(1000);
-		GameWeb.Replies["EnchantItem"] = req => "{\"ErrorCode\":0,\"IsSuccess\":true}";
-		UI_Item_Enchan enchan = LobbyMgr.root.UI_Enchan;
-		Lobby.Fill(enchan, 2, "m_objWeapon", "m_objArmor", "m_laAttack", "m_laDefance", "m_laHp");
-		enchan.Show(sword);
+		UI_Item_Enchan enchan = EnchantScreen(1, out NGCItemWeapon sword, out NGCItemStuff stone);
 
 		enchan.BN_Enchan_Start();
 
@@ -223,17 +230,8 @@ public class ItemJobsTests
 	[Fact]
 	public void Enchant_FailedReply_CountsTryAndKeepsEnchant()
 	{
-		Lobby.Start();
-		NGCDataMgr.Instance.DataVar.lobbyInfo.EnchantMax = 10;
-		NGCItemWeapon sword = Weapon("sword-4");
-		NGCItemStuff stone = Stuff("stone-2", 7101, 2, 10);
-		NGCCharacterMgr.Instance.InsertItem(sword);
-		NGCCharacterMgr.Instance.InsertItem(stone);
-		NGCCharacterMgr.Instance.SetGold(1000);
+		UI_Item_Enchan enchan = EnchantScreen(2, out NGCItemWeapon sword, out NGCItemStuff stone);
 		GameWeb.Replies["EnchantItem"] = req => "{\"ErrorCode\":0,\"IsSuccess\":false}";
-		UI_Item_Enchan enchan = LobbyMgr.root.UI_Enchan;
-		Lobby.Fill(enchan, 2, "m_objWeapon", "m_objArmor", "m_laAttack", "m_laDefance", "m_laHp");
-		enchan.Show(sword);
 
 		enchan.BN_Enchan_Start();
 
@@ -269,19 +267,9 @@ public class ItemJobsTests
 	[Fact]
 	public void Enchant_ResultClosedBeforeItsEffectEnds_StaysClosedAndEnchantScreenIsReady()
 	{
-		Lobby.Start();
-		NGCDataMgr.Instance.DataVar.lobbyInfo.EnchantMax = 10;
-		NGCItemWeapon sword = Weapon("sword-5");
-		NGCItemStuff stone = Stuff("stone-3", 7101, 2, 10);
-		NGCCharacterMgr.Instance.InsertItem(sword);
-		NGCCharacterMgr.Instance.InsertItem(stone);
-		NGCCharacterMgr.Instance.SetGold(1000);
-		GameWeb.Replies["EnchantItem"] = req => "{\"ErrorCode\":0,\"IsSuccess\":true}";
-		UI_Item_Enchan enchan = LobbyMgr.root.UI_Enchan;
-		Lobby.Fill(enchan, 2, "m_objWeapon", "m_objArmor", "m_laAttack", "m_laDefance", "m_laHp");
+		UI_Item_Enchan enchan = EnchantScreen(2, out _, out _);
 		UI_Item_EnchanResult result = LobbyMgr.root.UI_EnchanResult;
 		Lobby.Fill(result, 2, "m_objWeapon", "m_objArmor", "m_laAttack", "m_laDefance", "m_laHp");
-		enchan.Show(sword);
 		enchan.BN_Enchan_Start();
 		Lobby.RunUntil(() => result.gameObject.activeSelf);
 

@@ -96,6 +96,29 @@ public class LobbyJobsTests
 		return go;
 	}
 
+	// The lobby's summon board with the widgets both its tabs draw; its scroll view holds one line.
+	static UI_Summon_Board SummonBoard()
+	{
+		UI_Summon_Board board = Go("UI_Summon_Board", false).AddComponent<UI_Summon_Board>();
+		LobbyMgr.root.UI_Summon_Board = board;
+		board.m_bnMyInven = Go("myInven").AddComponent<UI_SelectButton>();
+		board.m_bnRequest = Go("request").AddComponent<UI_SelectButton>();
+		board.m_laRequestCount = Go("requestCount").AddComponent<UILabel>();
+		board.m_laTapRequestCount = Go("tapRequestCount").AddComponent<UILabel>();
+		board.m_objTapRequestNew = Go("tapRequestNew");
+		board.m_objTapMySummonNew = Go("tapMySummonNew");
+		board.m_objNewCooperationBoard = Go("newCooperation");
+		board.m_objDefault = Go("default");
+		board.m_objSell = Go("sell");
+		board.m_scrollView = Go("scroll").AddComponent<UI_InfiniteScrollView>();
+		board.m_scrollView.ScrollView = board.m_scrollView.gameObject.AddComponent<UIScrollView>();
+		GameObject line = Go("line");
+		line.transform.parent = board.m_scrollView.transform;
+		line.AddComponent<UI_InfiniteScrollItem>();
+		line.AddComponent<UI_Summon_Board_Line>().m_Slot = new UI_Summon_Board_Slot[0];
+		return board;
+	}
+
 	// Job 31: the summon board asks SummonList (the whole list the first time); the reply's scrolls
 	// make the summon inventory and the board shows them on its "my summons" tab with the slot count.
 	[Fact]
@@ -125,29 +148,14 @@ public class LobbyJobsTests
 		LobbyMgr.root.UI_Main = Go("main", false).AddComponent<UI_LobbyMain>();
 		LobbyMgr.root.UI_Main.m_objNewInvenSummon = Go("newSummon");
 		LobbyMgr.root.UI_Main.m_objNewInvenSummon_StoryMode = Go("newSummonStory");
-		UI_Summon_Board board = Go("UI_Summon_Board", false).AddComponent<UI_Summon_Board>();
-		LobbyMgr.root.UI_Summon_Board = board;
+		UI_Summon_Board board = SummonBoard();
 		board.UI_SelectSummon = Go("select", false).AddComponent<UI_Summon_Board_SelectSummon>();
-		board.m_bnMyInven = Go("myInven").AddComponent<UI_SelectButton>();
-		board.m_bnRequest = Go("request").AddComponent<UI_SelectButton>();
 		board.m_laSlotCount = Go("slotCount").AddComponent<UILabel>();
-		board.m_laRequestCount = Go("requestCount").AddComponent<UILabel>();
-		board.m_laTapRequestCount = Go("tapRequestCount").AddComponent<UILabel>();
-		board.m_objTapRequestNew = Go("tapRequestNew");
-		board.m_objTapMySummonNew = Go("tapMySummonNew");
-		board.m_objNewCooperationBoard = Go("newCooperation");
-		board.m_objDefault = Go("default");
 		board.m_objInven = Go("inven", false);
-		board.m_objSell = Go("sell");
 		board.m_bnSelectSell = Go("selectSell").AddComponent<UIButton>();
-		board.m_scrollView = Go("scroll").AddComponent<UI_InfiniteScrollView>();
-		board.m_scrollView.ScrollView = board.m_scrollView.gameObject.AddComponent<UIScrollView>();
 		board.m_scrollView.fTop = 1000f;
 		board.m_scrollView.fBottom = -1000f;
-		GameObject line = Go("line");
-		line.transform.parent = board.m_scrollView.transform;
-		line.AddComponent<UI_InfiniteScrollItem>();
-		line.AddComponent<UI_Summon_Board_Line>().m_Slot = new UI_Summon_Board_Slot[0];
+		GameObject line = board.m_scrollView.transform.GetChild(0).gameObject;
 
 		UI_Summon_Board.UpdateSummonInvenList();
 
@@ -436,24 +444,8 @@ public class LobbyJobsTests
 		materialGO.AddComponent<ComDBSummonMaterialSet>();
 		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._12141_SummonMaterialSet, materialGO);
 		LobbyMgr.root = Go("lobby", false).AddComponent<LobbyMgr>();
-		UI_Summon_Board board = Go("UI_Summon_Board", false).AddComponent<UI_Summon_Board>();
-		LobbyMgr.root.UI_Summon_Board = board;
-		board.m_bnMyInven = Go("myInven").AddComponent<UI_SelectButton>();
-		board.m_bnRequest = Go("request").AddComponent<UI_SelectButton>();
-		board.m_laRequestCount = Go("requestCount").AddComponent<UILabel>();
-		board.m_laTapRequestCount = Go("tapRequestCount").AddComponent<UILabel>();
-		board.m_objTapRequestNew = Go("tapRequestNew");
-		board.m_objTapMySummonNew = Go("tapMySummonNew");
-		board.m_objNewCooperationBoard = Go("newCooperation");
-		board.m_objDefault = Go("default");
+		UI_Summon_Board board = SummonBoard();
 		board.m_objInven = Go("inven");
-		board.m_objSell = Go("sell");
-		board.m_scrollView = Go("scroll").AddComponent<UI_InfiniteScrollView>();
-		board.m_scrollView.ScrollView = board.m_scrollView.gameObject.AddComponent<UIScrollView>();
-		GameObject line = Go("line");
-		line.transform.parent = board.m_scrollView.transform;
-		line.AddComponent<UI_InfiniteScrollItem>();
-		line.AddComponent<UI_Summon_Board_Line>().m_Slot = new UI_Summon_Board_Slot[0];
 
 		board.BN_RequestSummon();
 		Assert.True(GameWeb.RunUntil(() => board.m_listItem.Count == 2));

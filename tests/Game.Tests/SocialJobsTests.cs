@@ -119,13 +119,8 @@ public class SocialJobsTests
 		GameWeb.Replies["GuildList"] = req => "{\"_msgtype\":\"GuildList\",\"ErrorCode\":0,\"GuildList\":[" +
 			"{\"GuildInfo\":{\"UID\":\"g-31\",\"Name\":\"Knights\",\"Level\":2,\"Ranking\":5,\"MasterName\":\"Ara\",\"GuildImageVersion\":0}," +
 			"\"DetailGuildInfo\":{}}]}";
-		JobScreens.App();
-		JobScreens.Dialogs();
-		JobScreens.Character();
+		GuildLobby();
 		// The lobby with its guild screen and the guild symbol prefab.
-		GameObject lobbyGO = new GameObject("lobby");
-		lobbyGO.SetActive(false);
-		LobbyMgr.root = lobbyGO.AddComponent<LobbyMgr>();
 		Guild_Symbol symbolPrefab = new GameObject("GuildSymbol").AddComponent<Guild_Symbol>();
 		symbolPrefab.m_spOutline = new GameObject("outline").AddComponent<UISprite>();
 		symbolPrefab.m_spBG = new GameObject("bg").AddComponent<UISprite>();
@@ -260,6 +255,17 @@ public class SocialJobsTests
 
 	// The lobby's friend button: LobbyMgr.LoadCompleteFriend makes the screen from the UI_Friend prefab
 	// and shows its friend tab once FriendList (and PendingInviteList) answer.
+	// The app with its dialogs and character, and an empty lobby for the guild screens.
+	static void GuildLobby()
+	{
+		JobScreens.App();
+		JobScreens.Dialogs();
+		JobScreens.Character();
+		GameObject lobbyGO = new GameObject("lobby");
+		lobbyGO.SetActive(false);
+		LobbyMgr.root = lobbyGO.AddComponent<LobbyMgr>();
+	}
+
 	static UI_Friend OpenFriendScreen()
 	{
 		if (LobbyMgr.root == null)
@@ -400,12 +406,7 @@ public class SocialJobsTests
 	{
 		GameWeb.Start();
 		GameWeb.Replies["GuildMember"] = req => "{\"_msgtype\":\"GuildMember\",\"ErrorCode\":0}";
-		JobScreens.App();
-		JobScreens.Dialogs();
-		JobScreens.Character();
-		GameObject lobbyGO = new GameObject("lobby");
-		lobbyGO.SetActive(false);
-		LobbyMgr.root = lobbyGO.AddComponent<LobbyMgr>();
+		GuildLobby();
 		LobbyMgr.root.UI_Guild = new GameObject("UI_Guild").AddComponent<UI_Guild>();
 		LobbyMgr.root.UI_Guild.UI_Main = new GameObject("UI_Guild_Main").AddComponent<UI_Guild_Main>();
 		UI_Guild_Members members = new GameObject("members").AddComponent<UI_Guild_Members>();
