@@ -688,4 +688,73 @@ public class BattleJobsTests
 		Assert.True(enter.Happen(monster, SolriRel.TRIGGER_COLLIDER_TYPE.ENTER));
 		Assert.True(enter.IsComplete);
 	}
+
+	// The world-boss room list made anew while its screen stays open (making a room clears it and gathers it
+	// again): clicking a room of the new list opens its popup, though the room clicked before is gone.
+	[Fact]
+	public void WorldBoss_RoomListGatheredAnew_ClickedRoomOpensItsPopup()
+	{
+		GameWeb.Start();
+		App();
+		UIWorldBossMain main = new GameObject("WorldBossMain").AddComponent<UIWorldBossMain>();
+		main.m_Grid = new GameObject("Grid");
+		main.m_Scroll = new GameObject("Scroll");
+		main.m_ElementPrefab = new GameObject("Room");
+		main.m_ElementPrefab.SetActive(false);
+		main.m_ElementPrefab.AddComponent<UIEnterableBossElement>();
+		GameObject failPopup = new GameObject("FailPopup");
+		failPopup.SetActive(false);
+		main.m_WBFailPopup = failPopup.AddComponent<UIWorldBossResultFailPopup>();
+		// Rooms whose delete time has passed: a click opens the fail popup.
+		main.AddEnterableRoom("cha-1", new NGCWCFWebAPIWorldBossInfoVo());
+		UIEnterableBossElement first = main.m_Grid.GetComponentsInChildren<UIEnterableBossElement>(true)[0];
+		first.SendMessage("OnElementClick");
+		Assert.True(failPopup.activeSelf);
+		failPopup.SetActive(false);
+
+		main.ClearEnterableRoom();
+		main.AddEnterableRoom("cha-2", new NGCWCFWebAPIWorldBossInfoVo());
+		UIEnterableBossElement second = System.Array.Find(main.m_Grid.GetComponentsInChildren<UIEnterableBossElement>(true), e => e != first);
+		second.SendMessage("OnElementClick");
+
+		Assert.True(failPopup.activeSelf);
+	}
+
+	// The card battle's first character choice, offered a list without the playing character: select with nothing
+	// chosen does nothing; choosing the first then sends that character.
+	[Fact]
+	public void CardBattle_ChaSelectWithoutCurrentCharacter_SelectWaitsForAChoice()
+	{
+		global::Lobby.Start();
+		UI_Card_BT_ChaSelect select = global::Lobby.Build<UI_Card_BT_ChaSelect>("chaSelect");
+		global::Lobby.Fill(select, 3, "m_objInfo", "m_laLv", "m_laName", "m_spClass");
+		select.Show(new[] { new NGCWCFWebResultCardBTRankInfoChaListData { UID = "alt-2", NickName = "alt", Level = 3, JobCode = 1 } });
+
+		select.BN_Select();
+		select.Select_1();
+		select.BN_Select();
+
+		Assert.True(GameWeb.RunUntil(() => GameWeb.LastRequest("TowerBattleCharacterChange") != null));
+		Assert.Equal("alt-2", GameWeb.LastRequest("TowerBattleCharacterChange").Value.GetProperty("CharacterUID").GetString());
+		Settle();
+	}
+
+	// The card battle's opponent list refreshed to fewer opponents: the rows past the new list are hidden.
+	[Fact]
+	public void CardBattle_MatchListRefreshedToFewerOpponents_HidesTheOldRows()
+	{
+		global::Lobby.Start();
+		UI_Card_BT_MatchList list = global::Lobby.Build<UI_Card_BT_MatchList>("matchList");
+		global::Lobby.Fill(list.preItem, 3, "m_objEmpty");
+		list.SetData(new NGCWCFWebResultCardBTMatchList { MatchList = new[] {
+			new NGCWCFWebDataCardBTMatchList { Name = "a" }, new NGCWCFWebDataCardBTMatchList { Name = "b" }, new NGCWCFWebDataCardBTMatchList { Name = "c" } } });
+
+		list.SetData(new NGCWCFWebResultCardBTMatchList { MatchList = new[] { new NGCWCFWebDataCardBTMatchList { Name = "d" } } });
+
+		System.Collections.Generic.List<UI_Card_BT_MatchInfo> rows = global::Lobby.Field<System.Collections.Generic.List<UI_Card_BT_MatchInfo>>(list, "m_list");
+		Assert.Equal(3, rows.Count);
+		Assert.True(rows[0].gameObject.activeSelf);
+		Assert.False(rows[1].gameObject.activeSelf);
+		Assert.False(rows[2].gameObject.activeSelf);
+	}
 }

@@ -38,6 +38,23 @@ public class ItemJobsTests
 		return new NGCItemWeapon(new NGCWCFWebAPIUserWeaponVo { ID = 3001, ItemUID = uid, ExpendTryCount = 5, options = new NGCWCFWebAddOption[0] }, row);
 	}
 
+	// The enchant screen showing a sword, with stones and 1000 gold; the server answers an enchant with a success.
+	static UI_Item_Enchan EnchantScreen(int stones, out NGCItemWeapon sword, out NGCItemStuff stone)
+	{
+		Lobby.Start();
+		NGCDataMgr.Instance.DataVar.lobbyInfo.EnchantMax = 10;
+		sword = Weapon("sword-3");
+		stone = Stuff("stone-1", 7101, stones, 10);
+		NGCCharacterMgr.Instance.InsertItem(sword);
+		NGCCharacterMgr.Instance.InsertItem(stone);
+		NGCCharacterMgr.Instance.SetGold(1000);
+		GameWeb.Replies["EnchantItem"] = req => "{\"ErrorCode\":0,\"IsSuccess\":true}";
+		UI_Item_Enchan enchan = LobbyMgr.root.UI_Enchan;
+		Lobby.Fill(enchan, 2, "m_objWeapon", "m_objArmor", "m_laAttack", "m_laDefance", "m_laHp");
+		enchan.Show(sword);
+		return enchan;
+	}
+
 	[Fact]
 	public void Inventory_LockItem_SendsLockAndReplyLocksItemAndSwapsButtons()
 	{
@@ -98,17 +115,7 @@ public class ItemJobsTests
 	[Fact]
 	public void Enchant_EnchantItem_SpendsStoneAndGold_AndSuccessRaisesEnchant()
 	{
-		Lobby.Start();
-		NGCDataMgr.Instance.DataVar.lobbyInfo.EnchantMax = 10;
-		NGCItemWeapon sword = Weapon("sword-3");
-		NGCItemStuff stone = Stuff("stone-1", 7101, 1, 10);
-		NGCCharacterMgr.Instance.InsertItem(sword);
-		NGCCharacterMgr.Instance.InsertItem(stone);
-		NGCCharacterMgr.Instance.SetGold(1000);
-		GameWeb.Replies["EnchantItem"] = req => "{\"ErrorCode\":0,\"IsSuccess\":true}";
-		UI_Item_Enchan enchan = LobbyMgr.root.UI_Enchan;
-		Lobby.Fill(enchan, 2, "m_objWeapon", "m_objArmor", "m_laAttack", "m_laDefance", "m_laHp");
-		enchan.Show(sword);
+		UI_Item_Enchan enchan = EnchantScreen(1, out NGCItemWeapon sword, out NGCItemStuff stone);
 
 		enchan.BN_Enchan_Start();
 
@@ -223,17 +230,8 @@ public class ItemJobsTests
 	[Fact]
 	public void Enchant_FailedReply_CountsTryAndKeepsEnchant()
 	{
-		Lobby.Start();
-		NGCDataMgr.Instance.DataVar.lobbyInfo.EnchantMax = 10;
-		NGCItemWeapon sword = Weapon("sword-4");
-		NGCItemStuff stone = Stuff("stone-2", 7101, 2, 10);
-		NGCCharacterMgr.Instance.InsertItem(sword);
-		NGCCharacterMgr.Instance.InsertItem(stone);
-		NGCCharacterMgr.Instance.SetGold(1000);
+		UI_Item_Enchan enchan = EnchantScreen(2, out NGCItemWeapon sword, out NGCItemStuff stone);
 		GameWeb.Replies["EnchantItem"] = req => "{\"ErrorCode\":0,\"IsSuccess\":false}";
-		UI_Item_Enchan enchan = LobbyMgr.root.UI_Enchan;
-		Lobby.Fill(enchan, 2, "m_objWeapon", "m_objArmor", "m_laAttack", "m_laDefance", "m_laHp");
-		enchan.Show(sword);
 
 		enchan.BN_Enchan_Start();
 
@@ -262,5 +260,24 @@ public class ItemJobsTests
 		Lobby.AssertNoErrors();
 		Assert.Equal(3, GameWeb.LastRequest("UnEquip").Value.GetProperty("TargetSlotIdx").GetInt32());
 		Assert.Null(NGCCharacterMgr.Instance.ChaEquip.GetJinn(DefineNGCGamePlay.EQUIP_JINN_TYPE.SUB_1));
+	}
+
+	// The enchant result closed before its effect ends: it stays closed, and the enchant screen shows the new
+	// level with its start button back on.
+	[Fact]
+	public void Enchant_ResultClosedBeforeItsEffectEnds_StaysClosedAndEnchantScreenIsReady()
+	{
+		UI_Item_Enchan enchan = EnchantScreen(2, out _, out _);
+		UI_Item_EnchanResult result = LobbyMgr.root.UI_EnchanResult;
+		Lobby.Fill(result, 2, "m_objWeapon", "m_objArmor", "m_laAttack", "m_laDefance", "m_laHp");
+		enchan.BN_Enchan_Start();
+		Lobby.RunUntil(() => result.gameObject.activeSelf);
+
+		Lobby.Call(result, "Close");
+
+		Assert.False(GameWeb.RunUntil(() => result.gameObject.activeSelf, 5));
+		Lobby.AssertNoErrors();
+		Assert.Equal("1", enchan.m_laEnchan.text);
+		Assert.True(enchan.m_bnStart.isEnabled);
 	}
 }

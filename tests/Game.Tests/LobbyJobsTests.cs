@@ -96,6 +96,29 @@ public class LobbyJobsTests
 		return go;
 	}
 
+	// The lobby's summon board with the widgets both its tabs draw; its scroll view holds one line.
+	static UI_Summon_Board SummonBoard()
+	{
+		UI_Summon_Board board = Go("UI_Summon_Board", false).AddComponent<UI_Summon_Board>();
+		LobbyMgr.root.UI_Summon_Board = board;
+		board.m_bnMyInven = Go("myInven").AddComponent<UI_SelectButton>();
+		board.m_bnRequest = Go("request").AddComponent<UI_SelectButton>();
+		board.m_laRequestCount = Go("requestCount").AddComponent<UILabel>();
+		board.m_laTapRequestCount = Go("tapRequestCount").AddComponent<UILabel>();
+		board.m_objTapRequestNew = Go("tapRequestNew");
+		board.m_objTapMySummonNew = Go("tapMySummonNew");
+		board.m_objNewCooperationBoard = Go("newCooperation");
+		board.m_objDefault = Go("default");
+		board.m_objSell = Go("sell");
+		board.m_scrollView = Go("scroll").AddComponent<UI_InfiniteScrollView>();
+		board.m_scrollView.ScrollView = board.m_scrollView.gameObject.AddComponent<UIScrollView>();
+		GameObject line = Go("line");
+		line.transform.parent = board.m_scrollView.transform;
+		line.AddComponent<UI_InfiniteScrollItem>();
+		line.AddComponent<UI_Summon_Board_Line>().m_Slot = new UI_Summon_Board_Slot[0];
+		return board;
+	}
+
 	// Job 31: the summon board asks SummonList (the whole list the first time); the reply's scrolls
 	// make the summon inventory and the board shows them on its "my summons" tab with the slot count.
 	[Fact]
@@ -125,29 +148,14 @@ public class LobbyJobsTests
 		LobbyMgr.root.UI_Main = Go("main", false).AddComponent<UI_LobbyMain>();
 		LobbyMgr.root.UI_Main.m_objNewInvenSummon = Go("newSummon");
 		LobbyMgr.root.UI_Main.m_objNewInvenSummon_StoryMode = Go("newSummonStory");
-		UI_Summon_Board board = Go("UI_Summon_Board", false).AddComponent<UI_Summon_Board>();
-		LobbyMgr.root.UI_Summon_Board = board;
+		UI_Summon_Board board = SummonBoard();
 		board.UI_SelectSummon = Go("select", false).AddComponent<UI_Summon_Board_SelectSummon>();
-		board.m_bnMyInven = Go("myInven").AddComponent<UI_SelectButton>();
-		board.m_bnRequest = Go("request").AddComponent<UI_SelectButton>();
 		board.m_laSlotCount = Go("slotCount").AddComponent<UILabel>();
-		board.m_laRequestCount = Go("requestCount").AddComponent<UILabel>();
-		board.m_laTapRequestCount = Go("tapRequestCount").AddComponent<UILabel>();
-		board.m_objTapRequestNew = Go("tapRequestNew");
-		board.m_objTapMySummonNew = Go("tapMySummonNew");
-		board.m_objNewCooperationBoard = Go("newCooperation");
-		board.m_objDefault = Go("default");
 		board.m_objInven = Go("inven", false);
-		board.m_objSell = Go("sell");
 		board.m_bnSelectSell = Go("selectSell").AddComponent<UIButton>();
-		board.m_scrollView = Go("scroll").AddComponent<UI_InfiniteScrollView>();
-		board.m_scrollView.ScrollView = board.m_scrollView.gameObject.AddComponent<UIScrollView>();
 		board.m_scrollView.fTop = 1000f;
 		board.m_scrollView.fBottom = -1000f;
-		GameObject line = Go("line");
-		line.transform.parent = board.m_scrollView.transform;
-		line.AddComponent<UI_InfiniteScrollItem>();
-		line.AddComponent<UI_Summon_Board_Line>().m_Slot = new UI_Summon_Board_Slot[0];
+		GameObject line = board.m_scrollView.transform.GetChild(0).gameObject;
 
 		UI_Summon_Board.UpdateSummonInvenList();
 
@@ -388,5 +396,92 @@ public class LobbyJobsTests
 
 		Assert.Equal(new[] { "second", "first" }, ran);
 		Assert.False(dialog.gameObject.activeSelf);
+	}
+
+	// The lobby header's buff icons: of two buffs, the one listed first ends sooner; once it has
+	// ended, the next frame takes its icon off and the other buff's stays.
+	[Fact]
+	public void LobbyMain_FirstListedBuffEndsSooner_ItsIconGoesWhenItEnds()
+	{
+		GameWeb.Start();
+		JobScreens.App();
+		ComNGCApp.root.BaseTime.Tick = 1700000000;
+		UI_LobbyMain main = Go("main", false).AddComponent<UI_LobbyMain>();
+		main.buffIconPos = new UISprite[4];
+		for (int i = 0; i < 4; i++)
+			main.buffIconPos[i] = Go("buff").AddComponent<UISprite>();
+		LobbyMgr.root = Go("lobby", false).AddComponent<LobbyMgr>();
+		LobbyMgr.root.UI_Main = main;
+		int pvp = (int)DefineNGCGamePlay.InGameBuffType.LEADER_PVP, guild = (int)DefineNGCGamePlay.InGameBuffType.GUILD;
+		NGCCharacterMgr.Instance.CashBuff.setBuffInfo(new NGCBuffInfo(pvp, 1700000100, pvp));
+		NGCCharacterMgr.Instance.CashBuff.setBuffInfo(new NGCBuffInfo(guild, 1700000500, guild));
+		Assert.True(main.buffIconPos[1].gameObject.activeSelf);
+
+		ComNGCApp.root.BaseTime.Tick = 1700000200;
+		Lobby.Call(main, "Update");
+
+		Assert.Equal(DefineNGCGamePlay.GetGameBuffIconName(DefineNGCGamePlay.InGameBuffType.GUILD), main.buffIconPos[0].spriteName);
+		Assert.False(main.buffIconPos[1].gameObject.activeSelf);
+	}
+
+	// Job 31: the summon board's request tab lists the requests received (ReceivedConsignments); when one
+	// is taken off (rejected, or its reward taken), the board redraws with the others.
+	[Fact]
+	public void SummonBoard_RequestTab_RemovingOneRequest_KeepsTheOthers()
+	{
+		GameWeb.Start();
+		string request = "\"{{\\\"ID\\\":6000000{0},\\\"ItemUID\\\":\\\"r-{0}\\\",\\\"ExpireTime\\\":1900000000,\\\"ConsignerUID\\\":\\\"f-{0}\\\"}}\"";
+		GameWeb.Replies["ReceivedConsignments"] = req => "{\"_msgtype\":\"ReceivedConsignments\",\"ErrorCode\":0,\"TrustList\":[" +
+			string.Format(request, 2) + "," + string.Format(request, 3) + "]}";
+		JobScreens.App();
+		JobScreens.Dialogs();
+		// Two summons of different grades (the board sorts by grade first).
+		ComDBSummon summons = Go("Summon").AddComponent<ComDBSummon>();
+		for (int id = 60000002; id <= 60000003; id++)
+			summons.dataInfoList.Add(new DBSummon { ItemID = id, StarGrade = id % 10, SummonsType = (int)DefineNGCGamePlay.ITEM_SUMMON_TYPE.FRIEND });
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._12140_Summon, summons.gameObject);
+		GameObject materialGO = Go("SummonMaterialSet");
+		materialGO.AddComponent<ComDBSummonMaterialSet>();
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._12141_SummonMaterialSet, materialGO);
+		LobbyMgr.root = Go("lobby", false).AddComponent<LobbyMgr>();
+		UI_Summon_Board board = SummonBoard();
+		board.m_objInven = Go("inven");
+
+		board.BN_RequestSummon();
+		Assert.True(GameWeb.RunUntil(() => board.m_listItem.Count == 2));
+		board.UpdateRequestList(board.m_listItem[0]);
+
+		Assert.Single(board.m_listItem);
+		Assert.Equal("1", board.m_laRequestCount.text);
+	}
+
+	// Job 31: the reward popup of a summon whose only reward is the social one (no fame reward set) shows
+	// that reward in its first slot and hides the second.
+	[Fact]
+	public void SummonRewardPopup_SocialRewardOnly_ShowsItInTheFirstSlot()
+	{
+		GameWeb.Start();
+		ComDBRewardSet rewards = Go("RewardSet").AddComponent<ComDBRewardSet>();
+		DBRewardSet social = new DBRewardSet { ID = 501 };
+		social.Items.Add(new DBRewardSetItem { Type = 1, Min = 300 });
+		rewards.dataInfoList.Add(social);
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._13000_RewardSet, rewards.gameObject);
+		GameObject materialGO = Go("SummonMaterialSet");
+		materialGO.AddComponent<ComDBSummonMaterialSet>();
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._12141_SummonMaterialSet, materialGO);
+		NGCItemSummon item = new NGCItemSummon(new NGCWCFWebAPIUserSummonsVo { ID = 60000004, ItemUID = "c-1", ExpireTime = 1900000000 },
+			new DBSummon { ItemID = 60000004, SocialRewardSetID = 501 });
+		LobbyMgr.root = Go("lobby", false).AddComponent<LobbyMgr>();
+		UI_Summon_RewardPopup popup = Go("RewardPopup", false).AddComponent<UI_Summon_RewardPopup>();
+		popup.m_laAcceptReward_Name = new[] { Go("name0").AddComponent<UILabel>(), Go("name1").AddComponent<UILabel>() };
+		popup.m_laAcceptReward_Cnt = new[] { Go("cnt0").AddComponent<UILabel>(), Go("cnt1").AddComponent<UILabel>() };
+		popup.m_spAcceptReward_Icon = new[] { Go("icon0").AddComponent<UISprite>(), Go("icon1").AddComponent<UISprite>() };
+		popup.m_uiRewardItemInfo = new[] { Go("slot0").AddComponent<UI_ItemInfo>(), Go("slot1").AddComponent<UI_ItemInfo>() };
+
+		popup.Show(item);
+
+		Assert.True(popup.m_uiRewardItemInfo[0].gameObject.activeSelf);
+		Assert.False(popup.m_uiRewardItemInfo[1].gameObject.activeSelf);
+		Assert.Equal("300", popup.m_laAcceptReward_Cnt[0].text);
 	}
 }

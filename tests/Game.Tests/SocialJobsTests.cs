@@ -119,13 +119,8 @@ public class SocialJobsTests
 		GameWeb.Replies["GuildList"] = req => "{\"_msgtype\":\"GuildList\",\"ErrorCode\":0,\"GuildList\":[" +
 			"{\"GuildInfo\":{\"UID\":\"g-31\",\"Name\":\"Knights\",\"Level\":2,\"Ranking\":5,\"MasterName\":\"Ara\",\"GuildImageVersion\":0}," +
 			"\"DetailGuildInfo\":{}}]}";
-		JobScreens.App();
-		JobScreens.Dialogs();
-		JobScreens.Character();
+		GuildLobby();
 		// The lobby with its guild screen and the guild symbol prefab.
-		GameObject lobbyGO = new GameObject("lobby");
-		lobbyGO.SetActive(false);
-		LobbyMgr.root = lobbyGO.AddComponent<LobbyMgr>();
 		Guild_Symbol symbolPrefab = new GameObject("GuildSymbol").AddComponent<Guild_Symbol>();
 		symbolPrefab.m_spOutline = new GameObject("outline").AddComponent<UISprite>();
 		symbolPrefab.m_spBG = new GameObject("bg").AddComponent<UISprite>();
@@ -260,6 +255,17 @@ public class SocialJobsTests
 
 	// The lobby's friend button: LobbyMgr.LoadCompleteFriend makes the screen from the UI_Friend prefab
 	// and shows its friend tab once FriendList (and PendingInviteList) answer.
+	// The app with its dialogs and character, and an empty lobby for the guild screens.
+	static void GuildLobby()
+	{
+		JobScreens.App();
+		JobScreens.Dialogs();
+		JobScreens.Character();
+		GameObject lobbyGO = new GameObject("lobby");
+		lobbyGO.SetActive(false);
+		LobbyMgr.root = lobbyGO.AddComponent<LobbyMgr>();
+	}
+
 	static UI_Friend OpenFriendScreen()
 	{
 		if (LobbyMgr.root == null)
@@ -391,5 +397,25 @@ public class SocialJobsTests
 		Assert.Empty(info.m_laStatus);
 		// The friend's model load (no models here) ends.
 		Assert.True(GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading));
+	}
+
+	// Job 20, the guild's member list: a GuildMember reply without members still shows the member
+	// panel (UI_Guild_Members.SetData).
+	[Fact]
+	public void Guild_MemberReplyWithoutMembers_ShowsMemberPanel()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["GuildMember"] = req => "{\"_msgtype\":\"GuildMember\",\"ErrorCode\":0}";
+		GuildLobby();
+		LobbyMgr.root.UI_Guild = new GameObject("UI_Guild").AddComponent<UI_Guild>();
+		LobbyMgr.root.UI_Guild.UI_Main = new GameObject("UI_Guild_Main").AddComponent<UI_Guild_Main>();
+		UI_Guild_Members members = new GameObject("members").AddComponent<UI_Guild_Members>();
+		members.gameObject.SetActive(false);
+		members.m_view = new GameObject("view").AddComponent<UIScrollView>();
+		LobbyMgr.root.UI_Guild.UI_Main.UI_Members = members;
+
+		NGCWCFWebMgr.Instance.Process(new NGCWCFWebGuild_Member(), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.GUILD_MEMBER);
+
+		Assert.True(GameWeb.RunUntil(() => members.gameObject.activeSelf));
 	}
 }
