@@ -18,8 +18,7 @@ public class UIWorldBossBattlePopup : UI_ActionControl_Popup
 	
 	public Color m_TimeMissColor =  Color.white;
 	
-	Color m_TimeNormalColor = Color.white;
-	bool m_HasTimeNormalColor = false;
+	Color? m_TimeNormalColor = null;
 	
 	GameObject m_MsgObject = null;
 	
@@ -203,11 +202,8 @@ public class UIWorldBossBattlePopup : UI_ActionControl_Popup
 	{
 		m_RemainTime.text = DefineNGCGamePlay.TO_TEXT_TIME(new System.TimeSpan(hour,minute,second));
 		
-		if(!m_HasTimeNormalColor)
-		{
+		if(m_TimeNormalColor == null)
 			m_TimeNormalColor = m_RemainTime.color;
-			m_HasTimeNormalColor = true;
-		}
 		
 		if(isMiss)
 		{
@@ -215,7 +211,7 @@ public class UIWorldBossBattlePopup : UI_ActionControl_Popup
 		}
 		else
 		{
-			m_RemainTime.color = m_TimeNormalColor;
+			m_RemainTime.color = m_TimeNormalColor.Value;
 		}
 		
 		LobbyMgr.root.UI_BattleMode.UI_CashBuff.m_BattleReady.m_WorldBossLabels[6].text
