@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Battle-mode jobs (jobs.md §3: 22-27, 29, 30, 35, 38): each screen's web request goes through NGCWCFWebMgr to
+// Battle-mode jobs: each screen's web request goes through NGCWCFWebMgr to
 // the loopback web API, and the reply's handler changes the game state the screens read.
 public class BattleJobsTests
 {

@@ -85,8 +85,8 @@ static class JobScreens
 	}
 }
 
-// Lobby jobs: quests (job 17), the summon board (job 31), the card dictionary (job 32), the
-// options (job 34) and the events and offers (job 36).
+// Lobby jobs: quests, the summon board, the card dictionary, the
+// options and the events and offers.
 public class LobbyJobsTests
 {
 	static GameObject Go(string name, bool active = true)
@@ -119,7 +119,7 @@ public class LobbyJobsTests
 		return board;
 	}
 
-	// Job 31: the summon board asks SummonList (the whole list the first time); the reply's scrolls
+	// The summon board asks SummonList (the whole list the first time); the reply's scrolls
 	// make the summon inventory and the board shows them on its "my summons" tab with the slot count.
 	[Fact]
 	public void SummonBoard_List_FillsSummonInventoryAndShowsSlotCount()
@@ -170,7 +170,7 @@ public class LobbyJobsTests
 		Assert.True(line.activeSelf);
 	}
 
-	// Job 36: the lobby's event button asks Tapjoy for the notice placement and shows the wait
+	// The lobby's event button asks Tapjoy for the notice placement and shows the wait
 	// indicator; the placement has no content here, so the game's own no-content path takes the
 	// indicator down again and leaves the placement queue free for the next request.
 	[Fact]
@@ -196,7 +196,7 @@ public class LobbyJobsTests
 		Assert.True(GameWeb.RunUntil(() => closed && !progress.activeSelf, 30));
 	}
 
-	// Job 17: the quest tab asks QuestList for its category; the reply fills QuestMgr (progress and
+	// The quest tab asks QuestList for its category; the reply fills QuestMgr (progress and
 	// rewardable counts). The element's reward button then sends QuestRewardRecv, which takes the
 	// reward off the counts and shows the reward dialog.
 	[Fact]
@@ -238,7 +238,7 @@ public class LobbyJobsTests
 		Assert.True(dialog.gameObject.activeSelf);
 	}
 
-	// Job 17 on a chain quest: the chain runs in its quests' sort order, whatever order the quest
+	// On a chain quest: the chain runs in its quests' sort order, whatever order the quest
 	// table lists them in; the order number, the next quest and the last quest follow it.
 	[Fact]
 	public void Quests_ChainListedOutOfSortOrder_FollowsTheSortOrder()
@@ -277,7 +277,7 @@ public class LobbyJobsTests
 		Assert.True(QuestMgr.Instance.IsLastQuest(801));
 	}
 
-	// Job 34, the options' save and load: the options are written through the save-data manager
+	// The options' save and load: the options are written through the save-data manager
 	// under the "Option" key (SaveOption) and read back at the next start (LoadOption).
 	[Fact]
 	public void Options_SaveThenLoad_RestoresSavedSettings()
@@ -297,7 +297,7 @@ public class LobbyJobsTests
 		Assert.False(option.IsOnTextPlay);
 	}
 
-	// Job 34, the quality option: low quality chosen in the option screen is applied and kept for
+	// The quality option: low quality chosen in the option screen is applied and kept for
 	// saving.
 	[Fact]
 	public void Options_ChooseLowQuality_AppliesAndKeepsLow()
@@ -313,7 +313,7 @@ public class LobbyJobsTests
 		Assert.Equal(DefineSystem.NGC_UNITY_QUALITY.LOW, option.SaveUnityQuality);
 	}
 
-	// Job 17's error path: a reward the server refuses (an error code in the QuestRewardRecv reply)
+	// The quests' error path: a reward the server refuses (an error code in the QuestRewardRecv reply)
 	// goes to the game's error manager, which shows the code in its dialog; the quest keeps its
 	// reward waiting.
 	[Fact]
@@ -342,7 +342,7 @@ public class LobbyJobsTests
 		Assert.Equal(1, QuestMgr.Instance.rewardableCount);
 	}
 
-	// Job 32: the card dictionary is filled from CollectionBook the first time it is opened
+	// The card dictionary is filled from CollectionBook the first time it is opened
 	// (CardDic.Initialization, at character select); the dictionary screen then reads the open
 	// cards and the completion rate from it.
 	[Fact]
@@ -364,7 +364,7 @@ public class LobbyJobsTests
 		Assert.Equal(75, dic.CompleteRate);
 	}
 
-	// Job 34: the friend-alarm switch of the options sends SetEnvironmentOption; the option
+	// The friend-alarm switch of the options sends SetEnvironmentOption; the option
 	// takes the new value once the server accepts it.
 	[Fact]
 	public void Options_FriendNotifyOff_SendsSetEnvironmentOptionAndAppliesIt()
@@ -424,7 +424,7 @@ public class LobbyJobsTests
 		Assert.False(main.buffIconPos[1].gameObject.activeSelf);
 	}
 
-	// Job 31: the summon board's request tab lists the requests received (ReceivedConsignments); when one
+	// The summon board's request tab lists the requests received (ReceivedConsignments); when one
 	// is taken off (rejected, or its reward taken), the board redraws with the others.
 	[Fact]
 	public void SummonBoard_RequestTab_RemovingOneRequest_KeepsTheOthers()
@@ -455,7 +455,7 @@ public class LobbyJobsTests
 		Assert.Equal("1", board.m_laRequestCount.text);
 	}
 
-	// Job 31: the reward popup of a summon whose only reward is the social one (no fame reward set) shows
+	// The reward popup of a summon whose only reward is the social one (no fame reward set) shows
 	// that reward in its first slot and hides the second.
 	[Fact]
 	public void SummonRewardPopup_SocialRewardOnly_ShowsItInTheFirstSlot()

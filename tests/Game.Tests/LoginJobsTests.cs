@@ -3,8 +3,8 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Jobs of start-up and account (notes/jobs.md §3: 1 patch, 2 login, 3 character, 4 lobby, 16 attendance,
-// 37 exit): each goes in at the screen's own entry, through NGCWCFWebMgr to the loopback web API.
+// Jobs of start-up and account (patch, login, character, lobby, attendance, exit): each goes in at the
+// screen's own entry, through NGCWCFWebMgr to the loopback web API.
 public class LoginJobsTests
 {
 	// The inspector-set signature encryptor of ComNGCApp (signatureEncrypt).

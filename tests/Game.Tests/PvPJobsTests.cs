@@ -9,7 +9,7 @@ using ProtoBuf;
 using UnityEngine;
 using Xunit;
 
-// PvP (jobs.md §3, job 28): the lobby server link of ComNGCNetIFLobbyChatRoot, with a TCP listener on 127.0.0.1
+// PvP: the lobby server link of ComNGCNetIFLobbyChatRoot, with a TCP listener on 127.0.0.1
 // as the lobby/matchmaking server speaking the iFun framing (a 4-byte big-endian length, then the FunMessage
 // envelope whose extension numbered by the message type holds the body).
 public class PvPJobsTests

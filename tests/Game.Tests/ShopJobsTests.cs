@@ -3,7 +3,7 @@ using System.Text;
 using UnityEngine;
 using Xunit;
 
-// Job 15, the cash shop: UICashShopPopup.OnOK (the popup's OK button) buys the item applied to it.
+// The cash shop: UICashShopPopup.OnOK (the popup's OK button) buys the item applied to it.
 // A gold/jewel item goes straight to BuyProduct; the reply's remaining currency is set and shown on
 // the lobby's money labels. A cash item with useIAB on asks AbleBuying, then Google billing (the
 // stand-in, which answers unpaid): the purchase fails there and BuyProduct is never sent.

@@ -9,10 +9,10 @@ using ProtoBuf;
 using UnityEngine;
 using Xunit;
 
-// Social jobs: postbox (job 18), friends (job 19), guild (job 20), chat (job 21).
+// Social jobs: postbox, friends, guild, chat.
 public class SocialJobsTests
 {
-	// Job 18: the postbox asks PostList and lists the mails; receiving one (checkAndConfirmMail, the
+	// The postbox asks PostList and lists the mails; receiving one (checkAndConfirmMail, the
 	// mail's receive button) sends ReceivePostAttach, adds the attached gold, removes the mail and
 	// tells the player in the dialog.
 	[Fact]
@@ -46,7 +46,7 @@ public class SocialJobsTests
 		Assert.True(dialog.gameObject.activeSelf);
 	}
 
-	// Job 21: the chat root links to the lobby server; once the server accepts the AccessReq
+	// The chat root links to the lobby server; once the server accepts the AccessReq
 	// (AccessRes), a message sent from the chat screen (NGCChatMgr.SendMsgGen, UI_Chat.OnSubmit_All)
 	// goes out as a ChatReq to the whole channel.
 	[Fact]
@@ -109,7 +109,7 @@ public class SocialJobsTests
 		}
 	}
 
-	// Job 20: the guild screen's join button opens the guild list (UI_Guild.BN_Join -> the ranking
+	// The guild screen's join button opens the guild list (UI_Guild.BN_Join -> the ranking
 	// list's Show), which asks GuildList for page 1; the reply fills the list's rows, each showing
 	// its guild and a request button for a player with no guild.
 	[Fact]
@@ -161,7 +161,7 @@ public class SocialJobsTests
 		Assert.True(slot.m_RequestObject.activeSelf);
 	}
 
-	// Job 20, the rows' guild symbols: a symbol shown for a guild without a symbol (version 0) shows the no-guild mark
+	// The guild list, the rows' guild symbols: a symbol shown for a guild without a symbol (version 0) shows the no-guild mark
 	// alone, even where its outline, background and core were showing (a row reused from another guild).
 	[Fact]
 	public void Guild_SymbolOfGuildWithoutSymbol_ShowsOnlyNoGuildMark()
@@ -181,7 +181,7 @@ public class SocialJobsTests
 		Assert.False(symbol.m_spCore.gameObject.activeSelf);
 	}
 
-	// Job 20, the rows' guild symbols: the symbols are asked from DownloadGuildImage, one request at a time, and the
+	// The guild list, the rows' guild symbols: the symbols are asked from DownloadGuildImage, one request at a time, and the
 	// guilds asked for meanwhile wait; a reply without images (guilds with no symbol uploaded) ends that request, so
 	// the waiting guilds' symbols are asked next.
 	[Fact]
@@ -198,7 +198,7 @@ public class SocialJobsTests
 		Assert.True(GameWeb.RunUntil(() => GameWeb.LastRequest("DownloadGuildImage")?.GetProperty("GuildList")[0].GetString() == "g-32"));
 	}
 
-	// Job 20, joining: a row of the guild list asks to join its guild (BN_Join); once JoinGuild
+	// Joining a guild: a row of the guild list asks to join its guild (BN_Join); once JoinGuild
 	// succeeds the game counts it in its statistics and tells the player in its dialog.
 	[Fact]
 	public void Guild_JoinFromList_SendsJoinGuildAndShowsDialog()
@@ -302,7 +302,7 @@ public class SocialJobsTests
 		return LobbyMgr.root.UI_Friend;
 	}
 
-	// Job 19, inviting, on the friend screen's recommend tab: a search shows the found player; his
+	// Inviting, on the friend screen's recommend tab: a search shows the found player; his
 	// request button gets the game's refusal, as he is a friend already. A recommended player's request
 	// button asks first and, once the player says OK, invites him (InviteFriend), which takes him off
 	// the recommend list.
@@ -348,7 +348,7 @@ public class SocialJobsTests
 		Assert.False(screen.FindItem.gameObject.activeSelf);
 	}
 
-	// Job 19: the friend screen's list tab asks FriendList, which chains PendingInviteList; both
+	// The friend screen's list tab asks FriendList, which chains PendingInviteList; both
 	// lists land in the character's friend data, then the screen shows the friends. A friend row's
 	// detail asks FriendInfo and opens the character info screen with the friend.
 	[Fact]
@@ -399,7 +399,7 @@ public class SocialJobsTests
 		Assert.True(GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading));
 	}
 
-	// Job 20, the guild's member list: a GuildMember reply without members still shows the member
+	// The guild's member list: a GuildMember reply without members still shows the member
 	// panel (UI_Guild_Members.SetData).
 	[Fact]
 	public void Guild_MemberReplyWithoutMembers_ShowsMemberPanel()
