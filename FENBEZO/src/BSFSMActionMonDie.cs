@@ -37,9 +37,9 @@ public class BSFSMActionMonDie :
 		// 모르모트(광열총) 사망시 이펙트 종료
 		if (oneself.monTypeID == DefineGamePlay.MONSTER_TYPE.Mon_Moi_G_01)
 		{
-			oneself.ComPivot.EnablePromiseFixEffect(219101, false);
-			oneself.ComPivot.EnablePromiseFixEffect(219102, false);
-			oneself.ComPivot.EnablePromiseFixEffect(219103, false);
+			oneself.ComPivot.EnablePromiseFixEffect((int)DefineGamePlay.EFFECT_PROMISE_ID.FIX_MOI_BOSS_EFFECT_ARM_FIRE_1, false);
+			oneself.ComPivot.EnablePromiseFixEffect((int)DefineGamePlay.EFFECT_PROMISE_ID.FIX_MOI_BOSS_EFFECT_ARM_FIRE_2, false);
+			oneself.ComPivot.EnablePromiseFixEffect((int)DefineGamePlay.EFFECT_PROMISE_ID.FIX_MOI_BOSS_EFFECT_BODY_FIRE_3, false);
 		}
 
 		oneself.AttackPartList.AttackClear();

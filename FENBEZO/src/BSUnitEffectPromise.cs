@@ -66,17 +66,17 @@ public class BSUnitEffectPromise
                 isStartTimeShowDarkSword = false;
                 curElapsedTimeShowDarkSword = 0.0f;
 
-                comPivot.EnablePromiseFixEffect(100101, true);
-                comPivot.EnablePromiseFixEffect(100102, true);
+                comPivot.EnablePromiseFixEffect((int)DefineGamePlay.EFFECT_PROMISE_ID.FIX_SWORD_EFFECT_LEFT, true);
+                comPivot.EnablePromiseFixEffect((int)DefineGamePlay.EFFECT_PROMISE_ID.FIX_SWORD_EFFECT_RIGHT, true);
 
                 // 한번 재생되면 자동 비활성 됨으로 다시 재생
-                GameObject go = comPivot.FindPromiseFixEffect(100101);
+                GameObject go = comPivot.FindPromiseFixEffect((int)DefineGamePlay.EFFECT_PROMISE_ID.FIX_SWORD_EFFECT_LEFT);
                 if (go != null)
                 {
                     go.animation.Stop();
                     go.animation.Play();
                 }
-                GameObject go1 = comPivot.FindPromiseFixEffect(100102);
+                GameObject go1 = comPivot.FindPromiseFixEffect((int)DefineGamePlay.EFFECT_PROMISE_ID.FIX_SWORD_EFFECT_RIGHT);
                 if (go1 != null)
                 {
                     go1.animation.Stop();

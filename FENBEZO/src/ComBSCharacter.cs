@@ -853,7 +853,7 @@ public class ComBSCharacter : ComBSUnit
 			NGCDataCharaterRevival data = NGCDataMgr.Instance.DataVar.cha.revival;
 			this.changeRevertMgr.AddWithTime(typeof(NGCChangeRevertRevival), new SolriRel.FLChangeRevertTimeFade(data.changeTime, data.revertTime, data.stayTime, SolriRel.FLChangeRevertTimeFade.FADE_TYPE.FADE_IN_OUT_IN, data.loopCount));
 		}else{
-			unitSkill.UseSkill(10010102);
+			unitSkill.UseSkill(DefineNGCGamePlay.REVIVAL_SKILL_ID);
 		}
 	}
 
@@ -1107,7 +1107,7 @@ public class ComBSCharacter : ComBSUnit
 				criProbToRate = Mathf.Min(criProbToRate, NGCCharacterMgr.Instance.ChaInfo.DBCharacter.LimitCriProb / 10000f);
 				
 				// 크리란지 확인한다.
-				int randInt = UnityEngine.Random.Range(0, 10001);
+				int randInt = UnityEngine.Random.Range(0, DefineGamePlay.PROBABILITY_STANDARD_VALUE);
 				bool isCri = ((float)randInt <= criProbToRate * 10000f);
 				if(isCri){
 					outIsCritical = true;

@@ -293,7 +293,7 @@ public class NGCChaAwake
 				curBlood = maxBlood;
 
 				awakeTime = (float)maxBlood / consumeGagePerSec;
-				bsCharacter.UnitSkill.UseSkill(10010101); // awake
+				bsCharacter.UnitSkill.UseSkill(DefineNGCGamePlay.AWAKE_SKILL_ID); // awake
 			}
 
 			NGCUIInGamePanelPlay.root.StartAwake();

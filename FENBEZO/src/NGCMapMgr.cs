@@ -15,7 +15,7 @@ public class NGCMapMgr
 
     private Dictionary<int, NGCMap> m_dicMap = new Dictionary<int, NGCMap>();
     private int m_nSelStoryMapID;
-    private int m_nSelMapID = 100010101;
+    private int m_nSelMapID = DefineNGCGamePlay.STORY_MAP_FIRST_ID;
     private bool m_IsReceiveWebClearMapList = false;
     private MAP_HAPPEN_TYPE m_MapHappenType;
     private bool isInit;
@@ -101,7 +101,7 @@ public class NGCMapMgr
     {
         if (!isInit)
         {
-            this.m_nLastStoryModeClearMapID = 100010101;
+            this.m_nLastStoryModeClearMapID = DefineNGCGamePlay.STORY_MAP_FIRST_ID;
 
             m_dicMap.Clear();
             DBMap[] dbMap = NGCDataMgr.Instance.DBNMapListB.List.ToArray();
@@ -134,7 +134,7 @@ public class NGCMapMgr
 
             if (m_nSelMapID == 0)
             {
-                this.SelMapID = m_dicMap[100010101].DBMap.ID;
+                this.SelMapID = m_dicMap[DefineNGCGamePlay.STORY_MAP_FIRST_ID].DBMap.ID;
             }
 
             m_SpecialMapList.Initialize();
@@ -210,7 +210,7 @@ public class NGCMapMgr
     {
         if (m_nSelMapID == 0)
         {
-            SelMapID = 100010101;
+            SelMapID = DefineNGCGamePlay.STORY_MAP_FIRST_ID;
         }
 
         return GetMap(m_nSelMapID);

@@ -84,7 +84,7 @@ public class NGCResPEDefenseData : NGCResProcElem
 		}
 
         // spawn
-        int floor = NGCInGameDefenseModeMgr.Instance.curFloor + 400000;
+        int floor = NGCInGameDefenseModeMgr.Instance.curFloor + NGCInGameDefenseModeMgr.FLOOR_NO_INTERVAL;
         string pathSpawn = NGCResMgr.GetPathForDefenseData();
         string fileNameSpawn = NGCResMgr.GetFileNameForDefenseSpawnData(floor);
         yield return NGCResMgr.Instance.Mono.StartCoroutine(SolriRel.FLResourceMgr.Instance.Load(FL_ASSET_TYPE.PREFAB, pathSpawn, fileNameSpawn));

@@ -62,7 +62,7 @@ public class NGCResPEWorldBossData : NGCResProcElem
 		}
 		
 		// WorldBossSpawn
-		int worldBossNo = map.SubType + 300000;
+		int worldBossNo = map.SubType + NGCInGameWorldBossModeMgr.WORLD_BOSS_NO_INTERVAL;
 		
 		string pathSpawn = NGCResMgr.GetPathForWorldBossData();
 		string fileNameSpawn = NGCResMgr.GetFileNameForWorldBossSpawnData(worldBossNo);

@@ -118,7 +118,7 @@ public class UI_StoryMode : MonoBehaviour
 			TutorialMgr.Instance.ActiveTutorialNo == 33 ||
 			TutorialMgr.Instance.ActiveTutorialNo == 42)
 		{
-			RightOn(new NGCMap(100010101), DefineNGCGamePlay.SCENE_ID.SCENE_1);
+			RightOn(new NGCMap(DefineNGCGamePlay.STORY_MAP_FIRST_ID), DefineNGCGamePlay.SCENE_ID.SCENE_1);
 			return;
 		}
 
