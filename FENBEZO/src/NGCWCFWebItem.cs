@@ -310,7 +310,7 @@ public class NGCWCFWebItemLock : FLWCFWeb
 					}
 					else
 					{
-						LobbyMgr.root.UI_Info_Wearing.Show((NGCItemEquip)m_TargetItem, true);
+						LobbyMgr.root.UI_Info_Wearing.Show(m_TargetItem, true);
 						LobbyMgr.root.UI_Info_Wearing.UpdateLockBtn();
 					}
 					LobbyMgr.root.Inventory.UpdateSlot(m_TargetItem);
@@ -324,7 +324,7 @@ public class NGCWCFWebItemLock : FLWCFWeb
 					}
 					else
 					{
-						LobbyMgr.root.UI_Info_Wearing.Show((NGCItemEquip)m_TargetItem, true);
+						LobbyMgr.root.UI_Info_Wearing.Show(m_TargetItem, true);
 						LobbyMgr.root.UI_Info_Wearing.UpdateLockBtn();
 					}
 					LobbyMgr.root.Inventory.UI_SetUp.UpdateWearing(global::DefineNGCGamePlay.EQUIP_TYPE.ARMOR);
@@ -575,7 +575,7 @@ public class NGCWCFWebItemReOptionFix : FLWCFWeb
 					LobbyMgr.root.Inventory.UI_SetUp.UpdateWearing(global::DefineNGCGamePlay.EQUIP_TYPE.WEAPON);
 				}
 			}
-			LobbyMgr.root.UI_Info_Wearing.Show((NGCItemEquip)reItem, true);
+			LobbyMgr.root.UI_Info_Wearing.Show(reItem, true);
 
 			LobbyMgr.root.Inventory.Show();
 		}

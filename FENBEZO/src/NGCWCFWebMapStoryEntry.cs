@@ -72,16 +72,16 @@ public class NGCWCFWebMapStoryEntry : FLWCFWeb
                 NGCCharacterMgr.Instance.StoryMapRepeatEndTimeTick = 0;
                 NGCCharacterMgr.Instance.StoryMapRepeat = false;
                 NGCGameDocument.Instance.Option.IsOnAutoStartStoryMap = false;
-                NGCErrorCodeMgr.Instance.Process(webData.ErrorCode, (FLWCFWeb)this);
+                NGCErrorCodeMgr.Instance.Process(webData.ErrorCode, this);
             }
             else
             {
-                NGCErrorCodeMgr.Instance.Process(webData.ErrorCode, (FLWCFWeb)this);
+                NGCErrorCodeMgr.Instance.Process(webData.ErrorCode, this);
             }
         }
         else
         {
-            NGCErrorCodeMgr.Instance.Process((int)DefineNGCGamePlay.WEB_API_RESULT_ERROR_CODE.UNKNOWN, (FLWCFWeb)this);
+            NGCErrorCodeMgr.Instance.Process((int)DefineNGCGamePlay.WEB_API_RESULT_ERROR_CODE.UNKNOWN, this);
         }
     }
     protected override void OnFail( string err )
@@ -210,12 +210,12 @@ public class NGCWCFWebMapStoryReEntry : FLWCFWeb
             }
             else
             {
-                NGCErrorCodeMgr.Instance.Process(webData.ErrorCode, (FLWCFWeb)this);
+                NGCErrorCodeMgr.Instance.Process(webData.ErrorCode, this);
             }
         }
         else
         {
-            NGCErrorCodeMgr.Instance.Process((int)DefineNGCGamePlay.WEB_API_RESULT_ERROR_CODE.UNKNOWN, (FLWCFWeb)this);
+            NGCErrorCodeMgr.Instance.Process((int)DefineNGCGamePlay.WEB_API_RESULT_ERROR_CODE.UNKNOWN, this);
         }
     }
 
@@ -276,12 +276,12 @@ public class NGCWCFWebMapWorldBossClear : FLWCFWeb
             }
             else
             {
-                NGCErrorCodeMgr.Instance.Process( this.webData.ErrorCode, (FLWCFWeb)this );
+                NGCErrorCodeMgr.Instance.Process( this.webData.ErrorCode, this );
             }
         }
         else
         {           
-            NGCErrorCodeMgr.Instance.Process( (int)DefineNGCGamePlay.WEB_API_RESULT_ERROR_CODE.UNKNOWN, (FLWCFWeb)this );
+            NGCErrorCodeMgr.Instance.Process( (int)DefineNGCGamePlay.WEB_API_RESULT_ERROR_CODE.UNKNOWN, this );
         }
     }
 
@@ -388,12 +388,12 @@ public class NGCWCFWebMapWorldBossEntry : FLWCFWeb
             }
             else
             {
-                NGCErrorCodeMgr.Instance.Process(this.webData.ErrorCode, (FLWCFWeb)this);
+                NGCErrorCodeMgr.Instance.Process(this.webData.ErrorCode, this);
             }
         }
         else
         {
-            NGCErrorCodeMgr.Instance.Process( (int)DefineNGCGamePlay.WEB_API_RESULT_ERROR_CODE.UNKNOWN, (FLWCFWeb)this );
+            NGCErrorCodeMgr.Instance.Process( (int)DefineNGCGamePlay.WEB_API_RESULT_ERROR_CODE.UNKNOWN, this );
         }
     }
     protected override void OnFail( string err )

@@ -95,12 +95,12 @@ public class NGCWCFWebPost : FLWCFWeb
             }
             else
             {
-                NGCErrorCodeMgr.Instance.Process((int)webData.ErrorCode, (FLWCFWeb)this);
+                NGCErrorCodeMgr.Instance.Process(webData.ErrorCode, this);
             }
         }
         else
         {
-            NGCErrorCodeMgr.Instance.Process((int)DefineNGCGamePlay.WEB_API_RESULT_ERROR_CODE.UNKNOWN, (FLWCFWeb)this);
+            NGCErrorCodeMgr.Instance.Process((int)DefineNGCGamePlay.WEB_API_RESULT_ERROR_CODE.UNKNOWN, this);
         }
     }
 
@@ -134,12 +134,12 @@ public class NGCWCFWebPost : FLWCFWeb
             }
             else
             {
-                NGCErrorCodeMgr.Instance.Process((int)post_req_data_.ErrorCode, (FLWCFWeb)this);
+                NGCErrorCodeMgr.Instance.Process(post_req_data_.ErrorCode, this);
             }
         }
         else
         {
-            NGCErrorCodeMgr.Instance.Process((int)DefineNGCGamePlay.WEB_API_RESULT_ERROR_CODE.UNKNOWN, (FLWCFWeb)this);
+            NGCErrorCodeMgr.Instance.Process((int)DefineNGCGamePlay.WEB_API_RESULT_ERROR_CODE.UNKNOWN, this);
         }
     }
 
@@ -203,16 +203,16 @@ public class NGCWCFWebPostReceiveAll : FLWCFWeb//메일 일괄 수령 처리 요
                 UI_Postbox.Instance.resultAllConfirmMail(post_all_data_.Rewards);
 
                 UI_Postbox.Instance.updateNormalMailView();
-                NGCErrorCodeMgr.Instance.Process((int)post_all_data_.ErrorCode, (FLWCFWeb)this);
+                NGCErrorCodeMgr.Instance.Process(post_all_data_.ErrorCode, this);
             }
             else
             {
-                NGCErrorCodeMgr.Instance.Process((int)post_all_data_.ErrorCode, (FLWCFWeb)this);
+                NGCErrorCodeMgr.Instance.Process(post_all_data_.ErrorCode, this);
             }
         }
         else
         {
-            NGCErrorCodeMgr.Instance.Process((int)DefineNGCGamePlay.WEB_API_RESULT_ERROR_CODE.UNKNOWN, (FLWCFWeb)this);
+            NGCErrorCodeMgr.Instance.Process((int)DefineNGCGamePlay.WEB_API_RESULT_ERROR_CODE.UNKNOWN, this);
         }
     }
 

@@ -53,12 +53,12 @@ public class NGCWCFWebPvPRank : FLWCFWeb
 			}
 			else
 			{
-				NGCErrorCodeMgr.Instance.Process((int)webdata_.ErrorCode, (FLWCFWeb)this);
+				NGCErrorCodeMgr.Instance.Process(webdata_.ErrorCode, this);
 			}
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process((int)DefineNGCGamePlay.WEB_API_RESULT_ERROR_CODE.UNKNOWN, (FLWCFWeb)this);
+			NGCErrorCodeMgr.Instance.Process((int)DefineNGCGamePlay.WEB_API_RESULT_ERROR_CODE.UNKNOWN, this);
 		}
 	}
 

@@ -49,12 +49,12 @@ public class NGCWCFWebPvPRankList : FLWCFWeb
 			}
 			else
 			{
-				NGCErrorCodeMgr.Instance.Process((int)webdata.ErrorCode, (FLWCFWeb)this);
+				NGCErrorCodeMgr.Instance.Process(webdata.ErrorCode, this);
 			}
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process((int)DefineNGCGamePlay.WEB_API_RESULT_ERROR_CODE.UNKNOWN, (FLWCFWeb)this);
+			NGCErrorCodeMgr.Instance.Process((int)DefineNGCGamePlay.WEB_API_RESULT_ERROR_CODE.UNKNOWN, this);
 		}
 	}
 

@@ -41,12 +41,12 @@ public class NGCWCFWebPvPTournamentHistory : FLWCFWeb
 			}
 			else
 			{
-				NGCErrorCodeMgr.Instance.Process((int)webData.ErrorCode, (FLWCFWeb)this);
+				NGCErrorCodeMgr.Instance.Process(webData.ErrorCode, this);
 			}
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process((int)DefineNGCGamePlay.WEB_API_RESULT_ERROR_CODE.UNKNOWN, (FLWCFWeb)this);
+			NGCErrorCodeMgr.Instance.Process((int)DefineNGCGamePlay.WEB_API_RESULT_ERROR_CODE.UNKNOWN, this);
 		}
 	}
 
