@@ -206,7 +206,7 @@ public class UIAttendPanel : UI_ActionControl_Popup
         {
 			if( NGCCharacterMgr.Instance.buyerGrade != attendBuyerGrade )
 			{
-				StartChangeGrade( (int)attendBuyerGrade, StartCombackPopup );
+				StartChangeGrade( attendBuyerGrade, StartCombackPopup );
 			}
 			else
 			{

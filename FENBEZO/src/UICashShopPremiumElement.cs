@@ -99,7 +99,7 @@ public class UICashShopPremiumElement : MonoBehaviour
         {
             if (costText.m_CountryCode == dbCashShop.CountryCode)
             {
-                return SolriRel.FLLocalizeMgr.Instance.Find((int)costText.m_TextID);
+                return SolriRel.FLLocalizeMgr.Instance.Find(costText.m_TextID);
             }
         }
 

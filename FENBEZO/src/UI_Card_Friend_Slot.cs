@@ -34,7 +34,7 @@ public class UI_Card_Friend_Slot : MonoBehaviour
 			icon.transform.localScale = Vector3.one;
 		}
 		
-		icon.init((NGCItem)info.jinnDelegate, BN_ItemInfo, false);
+		icon.init(info.jinnDelegate, BN_ItemInfo, false);
 		icon.IsLock(false); 
 		icon.SetDepth(20);
 		

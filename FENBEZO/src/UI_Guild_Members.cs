@@ -174,7 +174,7 @@ public class UI_Guild_Members : MonoBehaviour
                     m_listTime[i].text = "[C69C6D]" + FLLocalizeMgr.Instance.Find(112910001, DefineNGCGamePlay.TO_TEXT_TIME(diff));
 
                 if (m_listClassIcon.Count > i)
-                    m_listClassIcon[i].spriteName = DefineNGCGamePlay.GET_CLASS_ICON_NAME((int)m_Members[i].Job);
+                    m_listClassIcon[i].spriteName = DefineNGCGamePlay.GET_CLASS_ICON_NAME(m_Members[i].Job);
 
 
                 //kick

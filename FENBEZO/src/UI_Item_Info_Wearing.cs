@@ -146,7 +146,7 @@ public class UI_Item_Info_Wearing : UI_ActionControl_Popup {
 		}
 			
 		
-		m_scIcon.init((NGCItem)m_item);
+		m_scIcon.init(m_item);
 		m_scIcon.SetDepth(80);
 		
 		

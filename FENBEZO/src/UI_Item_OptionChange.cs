@@ -61,7 +61,7 @@ public class UI_Item_OptionChange : UI_ActionControl_Popup {
 			m_scCard.gameObject.SetActive(false);
 			m_scIcon.gameObject.SetActive(true);
 			
-		  m_scIcon.init((NGCItem)item);
+		  m_scIcon.init(item);
 	  }
 		
 		//  원하는 함수 대입.

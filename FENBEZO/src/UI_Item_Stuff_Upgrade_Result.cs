@@ -30,7 +30,7 @@ public class UI_Item_Stuff_Upgrade_Result :UI_ActionControl_Popup
 		itemVo.ID		= itemResult.ID;
 		itemVo.Amount	= nGetCount;
 
-		NGCItemStuff itemStuff	= (NGCItemStuff)(NGCItem.CreateStuff(itemVo));
+		NGCItemStuff itemStuff	= NGCItem.CreateStuff(itemVo);
 		m_Icon.init(itemStuff, null, false);
 
 		// The name is read from the rebuilt item, not from itemResult.

@@ -384,7 +384,7 @@ public class UI_Summon_Board_SelectSummon : MonoBehaviour
             NGCWCFWebItemEtcVo etc = new NGCWCFWebItemEtcVo();
             etc.ID = nID;
             etc.Amount = nCount;
-            NGCItemStuff item = (NGCItemStuff)NGCItem.CreateStuff(etc);
+            NGCItemStuff item = NGCItem.CreateStuff(etc);
             m_listMaterial.Add(item);
         }
     }
@@ -414,7 +414,7 @@ public class UI_Summon_Board_SelectSummon : MonoBehaviour
             NGCWCFWebItemEtcVo etc = new NGCWCFWebItemEtcVo();
             etc.ID = nID;
             etc.Amount = nCount;
-            NGCItemStuff item = (NGCItemStuff)NGCItem.CreateStuff(etc);
+            NGCItemStuff item = NGCItem.CreateStuff(etc);
             m_listInvenMaterialItem.Add(item);
         }
     }

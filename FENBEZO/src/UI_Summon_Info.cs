@@ -279,7 +279,7 @@ public class UI_Summon_Info : MonoBehaviour
 				NGCWCFWebAPIUserWeaponVo WeaponVo = new NGCWCFWebAPIUserWeaponVo();
 				WeaponVo.ID = rewardSet.Items[0].ItemID;
 
-				NGCItemWeapon Weapon = (NGCItemWeapon)NGCItem.CreateWeapon(WeaponVo);
+				NGCItemWeapon Weapon = NGCItem.CreateWeapon(WeaponVo);
 
 				nEquipmentFame = Weapon.Equip_Fam;
 			}
@@ -288,7 +288,7 @@ public class UI_Summon_Info : MonoBehaviour
 				NGCWCFWebAPIUserArmorVo ArmorVo = new NGCWCFWebAPIUserArmorVo();
 				ArmorVo.ID = rewardSet.Items[0].ItemID;
 
-				NGCItemArmor ArmorItem = (NGCItemArmor)NGCItem.CreateArmor(ArmorVo);
+				NGCItemArmor ArmorItem = NGCItem.CreateArmor(ArmorVo);
 
 				nEquipmentFame = ArmorItem.Equip_Fam;
 			}
