@@ -21,7 +21,7 @@ public class NGCResPELobbyData : NGCResProcElem
 		SetProgress(0.0f);
 
 		string pathMon = NGCResMgr.GetPathForMonsterData();
-		string fileNameMon = NGCResMgr.GetFileNameForMonsterData(3, (int)0, 0);
+		string fileNameMon = NGCResMgr.GetFileNameForMonsterData(3, 0, 0);
 		
 		
 		yield return NGCResMgr.Instance.Mono.StartCoroutine( FLResourceMgr.Instance.Load( FL_ASSET_TYPE.PREFAB, pathMon, fileNameMon ) );

@@ -76,7 +76,7 @@ public class NGCResPSInGame : NGCResProcSet
 
         foreach (var register_info in procInfo)
         {
-            NGCResProcElem procElem = NGCResMgr.Instance.ProcElemList.Get((int)register_info.m_ElemID);
+            NGCResProcElem procElem = NGCResMgr.Instance.ProcElemList.Get(register_info.m_ElemID);
             if (procElem == null)
             {
                 return false;

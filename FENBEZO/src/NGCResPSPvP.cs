@@ -180,12 +180,12 @@ public class NGCResPSPvP : NGCResProcSet
         // only be found by tag once the UI prefab is instantiated, so both must come before the
         // camera and control setup below.
         NGCResPSInGame.SetDefault(this);
-        SetUI((NGCResProcSet)this);
+        SetUI(this);
         SetMap();
 
         // On failure SetCharacters has already written the error, so this just stops; the UI and
         // map created above remain in the scene.
-        if (!SetCharacters((NGCResProcSet)this))
+        if (!SetCharacters(this))
         {
             return;
         }
