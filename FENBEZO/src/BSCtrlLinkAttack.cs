@@ -299,7 +299,7 @@ public class BSCtrlLinkAttack
 			{
 				for( int inc = 0; inc < 6; inc++ )
 				{
-					if( (int)inc == 0 )
+					if( inc == 0 )
 						continue;
 
 					NGCUIInGamePanelPlay.root.autoComboDisabledBtn.setActive( (DefineTutorial.SKILL_BTN_LIST)inc, true ); // 버튼 클릭 불가 상태로
@@ -319,7 +319,7 @@ public class BSCtrlLinkAttack
 			// 자동 연계 아이콘 OFF
 			for( int inc = 0; inc < 6; inc++ )
 			{
-				if( (int)inc == 0 )
+				if( inc == 0 )
 					continue;
 				
 				NGCUIInGamePanelPlay.root.autoComboDisabledBtn.setActive( (DefineTutorial.SKILL_BTN_LIST)inc, false ); // 버튼 클릭 가능 상태로

@@ -629,7 +629,7 @@ public class ComBSPvPCharater : MonoBehaviour
         m_IsRespawning = true;
 
         // リスポン時間生成
-        float revivalTime = (UInt32)NGCPvPMgr.Instance.InGame.SDBMapData.characterResponseTime + ( NGCPvPMgr.Instance.InGame.DataMap.PvPAddReSpawnTime * m_DeadCnt);
+        float revivalTime = NGCPvPMgr.Instance.InGame.SDBMapData.characterResponseTime + ( NGCPvPMgr.Instance.InGame.DataMap.PvPAddReSpawnTime * m_DeadCnt);
         m_RespawnDateTime = DateTime.Now.AddSeconds( revivalTime );
         int respawnSec = GetRespawnTime();
 

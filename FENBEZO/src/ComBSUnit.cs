@@ -660,7 +660,7 @@ public abstract class ComBSUnit : ComBSObject
     /** 보여지거나 안보여지게 함. */
     public override void Disappear(bool isShow)
     {
-        if ((NGCGameDocument.PLAY_MODE)NGCGameDocument.Instance.PlayMode == NGCGameDocument.PLAY_MODE.STORY)
+        if (NGCGameDocument.Instance.PlayMode == NGCGameDocument.PLAY_MODE.STORY)
         {
             if (!isShow)
             {

@@ -117,7 +117,7 @@ public class IFunWebProcQuestList : IWebProcess {
 		                    QuestMgr.Instance.SetWebQuestInfo(info);
                         }
 
-                        addQuestIDs.Add((int)info.QuestID);
+                        addQuestIDs.Add(info.QuestID);
 	                }
                 }
 

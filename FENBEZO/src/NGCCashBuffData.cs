@@ -133,14 +133,14 @@ public class NGCCashBuffData
 	private int convertTypeToUIOrder(int type_)
 	{//ui 출력 순서로 번호매김..
 		int[] converTable ={
-			(int)-1, //   flag 패딩
-			(int)3, //1 EFFECT_ADD_HP_MAX_PER = 1,    //< 최대 hp 증가
-			(int)4, //2 ADD_LIFES_PER_SECOND_PER = 2, //< 초당 체력회복  
-			(int)5, //3 ADD_ABSORB_PER = 3,           //< 흡수율 증가
-			(int)0, //4 ADD_POWER_PER = 4,            //< 힘 증가
-			(int)1, //5 ADD_ARMORED_PER = 5,           //< 방어력 증가 
-			(int)2, //6 ADD_AVOID_MEZ_PER = 6//(         //< 그로기 억제율 증가
-			(int)6,//7	//CASH_BUFF_AVOID_MEZ_PER
+			-1, //   flag 패딩
+			3, //1 EFFECT_ADD_HP_MAX_PER = 1,    //< 최대 hp 증가
+			4, //2 ADD_LIFES_PER_SECOND_PER = 2, //< 초당 체력회복  
+			5, //3 ADD_ABSORB_PER = 3,           //< 흡수율 증가
+			0, //4 ADD_POWER_PER = 4,            //< 힘 증가
+			1, //5 ADD_ARMORED_PER = 5,           //< 방어력 증가 
+			2, //6 ADD_AVOID_MEZ_PER = 6//(         //< 그로기 억제율 증가
+			6,//7	//CASH_BUFF_AVOID_MEZ_PER
 		};
 		return converTable[type_];
 	}

@@ -114,7 +114,7 @@ public class NGCUIInGamePanelStageResult : NGCUIInGamePanel
 			
 			laSpecialModeTotalGold.gameObject.SetActive(false);
 			laSpecialModeKillMonster.text = string.Format("{0}/{1}", MonsterCounterMgr.Instance.DieCnt, MonsterCounterMgr.Instance.TotalCnt);
-	      	laSpecialModeMapName.text = SolriRel.FLLocalizeMgr.Instance.Find((int) NGCMapMgr.Instance.GetSelMap().DBMap.MapNameTextID);
+	      	laSpecialModeMapName.text = SolriRel.FLLocalizeMgr.Instance.Find(NGCMapMgr.Instance.GetSelMap().DBMap.MapNameTextID);
 	      	// 스페셜 모드 런! -
 			
 			if (resultValue_.m_MonDropItems.Count == 0 && resultValue_.m_MonDropGold == 0)
@@ -293,7 +293,7 @@ public class NGCUIInGamePanelStageResult : NGCUIInGamePanel
     public void TaskUILevelUP(object arg)
     {
     	m_LevelupAndQuest.setLevelBlock(NGCCharacterMgr.Instance.ChaInfo.Level,
-    									NGCDataMgr.Instance.DBNLevelListB.Get(new DBLevel (NGCCharacterMgr.Instance.ChaInfo.Class, (int)NGCCharacterMgr.Instance.ChaInfo.Level), new DBLevelComparer ()).AddSkillPoint,
+    									NGCDataMgr.Instance.DBNLevelListB.Get(new DBLevel (NGCCharacterMgr.Instance.ChaInfo.Class, NGCCharacterMgr.Instance.ChaInfo.Level), new DBLevelComparer ()).AddSkillPoint,
     									FinishProcess);
     }
     

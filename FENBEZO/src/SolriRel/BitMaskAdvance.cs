@@ -119,7 +119,7 @@ namespace SolriRel
         /// </summary>
         public bool TestBit(int bit)
         {
-            return ((this.bitValue & ((int)(1 << (bit)))) != 0);
+            return ((this.bitValue & (1 << (bit))) != 0);
         }
 
         /// <summary>
