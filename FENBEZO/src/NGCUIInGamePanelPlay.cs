@@ -113,8 +113,7 @@ public class NGCUIInGamePanelPlay : NGCUIInGamePanel
 			int num;
 			int num2;
 			int num3;
-			bool flag = NGCCharacterMgr.Instance.checkAutoStartRemainingTime(out num, out num2, out num3);
-			if (!flag)
+			if (!NGCCharacterMgr.Instance.checkAutoStartRemainingTime(out num, out num2, out num3))
 			{
 				num = 0;
 				num2 = 0;
