@@ -108,46 +108,46 @@ private Dictionary<int, DBSkillStiff> dbSkillStiffHash = new Dictionary<int, DBS
 			if (prefabAll.skillStiffPrefab == null) {
 				return false;
 			}
-			foreach (BSDBSkill current in prefabAll.skillPrefab.datas) {
-			if (!this.dbSkillHash.ContainsKey (current.ID)) {
-								this.dbSkillHash.Add (current.ID, current);
+			foreach (BSDBSkill dbSkill in prefabAll.skillPrefab.datas) {
+			if (!this.dbSkillHash.ContainsKey (dbSkill.ID)) {
+								this.dbSkillHash.Add (dbSkill.ID, dbSkill);
 						} else {
 								return false;
 						}
 				}
-			foreach (BSDBSkillInfo current2 in prefabAll.skillInfoPrefab.datas) {
-			if (!this.dbSkillInfoHash.ContainsKey (current2.ID)) {
-								this.dbSkillInfoHash.Add (current2.ID, current2);
+			foreach (BSDBSkillInfo skillInfo in prefabAll.skillInfoPrefab.datas) {
+			if (!this.dbSkillInfoHash.ContainsKey (skillInfo.ID)) {
+								this.dbSkillInfoHash.Add (skillInfo.ID, skillInfo);
 						} else {
 								return false;
 						}
 				}
-			foreach (BSDBSkillFunctionInfo current3 in prefabAll.skillActionFunctionInfoPrefab.datas) {
-			if (!this.dbSkillActionFunctionInfoHash.ContainsKey (current3.ID)) {
-								this.dbSkillActionFunctionInfoHash.Add (current3.ID, current3);
+			foreach (BSDBSkillFunctionInfo actionFunctionInfo in prefabAll.skillActionFunctionInfoPrefab.datas) {
+			if (!this.dbSkillActionFunctionInfoHash.ContainsKey (actionFunctionInfo.ID)) {
+								this.dbSkillActionFunctionInfoHash.Add (actionFunctionInfo.ID, actionFunctionInfo);
 						} else {
 								return false;
 						}
 				}
-			foreach (BSDBSkillFunctionInfo current4 in prefabAll.skillFunctionInfoPrefab.datas) {
-			if (!this.dbSkillFunctionInfoHash.ContainsKey (current4.ID)) {
-								this.dbSkillFunctionInfoHash.Add (current4.ID, current4);
+			foreach (BSDBSkillFunctionInfo functionInfo in prefabAll.skillFunctionInfoPrefab.datas) {
+			if (!this.dbSkillFunctionInfoHash.ContainsKey (functionInfo.ID)) {
+								this.dbSkillFunctionInfoHash.Add (functionInfo.ID, functionInfo);
 						} else {
 								return false;
 						}
 				}
-			foreach (BSDBBuffInfo current5 in prefabAll.buffInfoPrefab.datas) {
-			if (!this.dbBuffInfoHash.ContainsKey (current5.ID)) {
-								this.dbBuffInfoHash.Add (current5.ID, current5);
+			foreach (BSDBBuffInfo buffInfo in prefabAll.buffInfoPrefab.datas) {
+			if (!this.dbBuffInfoHash.ContainsKey (buffInfo.ID)) {
+								this.dbBuffInfoHash.Add (buffInfo.ID, buffInfo);
 						} else {
 								return false;
 						}
 				}
-		foreach (DBSkillStiff current6 in prefabAll.skillStiffPrefab.dataInfoList)
+		foreach (DBSkillStiff stiff in prefabAll.skillStiffPrefab.dataInfoList)
 		{
-			if (!this.dbSkillStiffHash.ContainsKey (current6.ID))
+			if (!this.dbSkillStiffHash.ContainsKey (stiff.ID))
 			{
-								this.dbSkillStiffHash.Add (current6.ID, current6);
+								this.dbSkillStiffHash.Add (stiff.ID, stiff);
 						}
 						else
 						{

@@ -25,11 +25,11 @@ public class BSUnitBuff
 
 	public void ResetData ()
 	{
-		foreach (BSBuff current in this.buffList) {
-			current.Reset ();
+		foreach (BSBuff buff in this.buffList) {
+			buff.Reset ();
 		}
-		foreach (BSBuff current2 in this.deBuffList) {
-			current2.Reset ();
+		foreach (BSBuff debuff in this.deBuffList) {
+			debuff.Reset ();
 		}
 		this.buffList.Clear ();
 		this.deBuffList.Clear ();
