@@ -84,19 +84,19 @@ public class BSSkillLink
 			if (skill == null) {
 								return false;
 						}
-			bool flag = false;
+			bool isLearn = false;
 			if (dbsl.Need_Level_1 <= level) {
 								this.linkCount++;
-								flag = true;
+								isLearn = true;
 						}
-						BSSkillLinkItem linkItem = new BSSkillLinkItem (this, dbsl.Skill_ID_1, skill, 1, flag, dbsl.Need_Level_1, dbsl.Skill_Text_Title_ID_1, dbsl.Skill_Text_Content_ID_1, dbsl.Skill_Icon_File_Name_1);
+						BSSkillLinkItem linkItem = new BSSkillLinkItem (this, dbsl.Skill_ID_1, skill, 1, isLearn, dbsl.Need_Level_1, dbsl.Skill_Text_Title_ID_1, dbsl.Skill_Text_Content_ID_1, dbsl.Skill_Icon_File_Name_1);
 						linkItem.Initialize (dbsl.Skill_CoolTime_1);
 						this.linkList.Add (linkItem);
-			if (!flag) {
+			if (!isLearn) {
 								this.closedSkillList.Add (linkItem);
 						} else {
 								this.lastSkillLinkItem = linkItem;
-								BSSkillLinkItem nextLinkItem = new BSSkillLinkItem (this, dbsl.Skill_ID_2, skill, 1, flag, dbsl.Need_Level_2, dbsl.Skill_Text_Title_ID_2, dbsl.Skill_Text_Content_ID_2, dbsl.Skill_Icon_File_Name_2);
+								BSSkillLinkItem nextLinkItem = new BSSkillLinkItem (this, dbsl.Skill_ID_2, skill, 1, isLearn, dbsl.Need_Level_2, dbsl.Skill_Text_Title_ID_2, dbsl.Skill_Text_Content_ID_2, dbsl.Skill_Icon_File_Name_2);
 								nextLinkItem.Initialize (dbsl.Skill_CoolTime_2);
 								this.nextSkillLinkItem = nextLinkItem;
 						}
@@ -109,19 +109,19 @@ public class BSSkillLink
 			if(skill2 == null) {
 								return false;
 						}
-						bool flag2 = false;
+						bool isLearn2 = false;
 			if (this.linkList [0].IsLearn && dbsl.Need_Level_2 <= level) {
 								this.linkCount++;
-								flag2 = true;
+								isLearn2 = true;
 						}
-						BSSkillLinkItem linkItem2 = new BSSkillLinkItem(this, dbsl.Skill_ID_2, skill2, 2, flag2, dbsl.Need_Level_2, dbsl.Skill_Text_Title_ID_2, dbsl.Skill_Text_Content_ID_2, dbsl.Skill_Icon_File_Name_2);
+						BSSkillLinkItem linkItem2 = new BSSkillLinkItem(this, dbsl.Skill_ID_2, skill2, 2, isLearn2, dbsl.Need_Level_2, dbsl.Skill_Text_Title_ID_2, dbsl.Skill_Text_Content_ID_2, dbsl.Skill_Icon_File_Name_2);
 						linkItem2.Initialize(dbsl.Skill_CoolTime_2);
 						this.linkList.Add (linkItem2);
-			if (!flag2) {
+			if (!isLearn2) {
 								this.closedSkillList.Add (linkItem2);
 						} else {
 								this.lastSkillLinkItem = linkItem2;
-								BSSkillLinkItem nextLinkItem2 = new BSSkillLinkItem (this, dbsl.Skill_ID_3, skill2, 1, flag2, dbsl.Need_Level_3, dbsl.Skill_Text_Title_ID_3, dbsl.Skill_Text_Content_ID_3, dbsl.Skill_Icon_File_Name_3);
+								BSSkillLinkItem nextLinkItem2 = new BSSkillLinkItem (this, dbsl.Skill_ID_3, skill2, 1, isLearn2, dbsl.Need_Level_3, dbsl.Skill_Text_Title_ID_3, dbsl.Skill_Text_Content_ID_3, dbsl.Skill_Icon_File_Name_3);
 								nextLinkItem2.Initialize (dbsl.Skill_CoolTime_3);
 								this.nextSkillLinkItem = nextLinkItem2;
 						}
@@ -134,19 +134,19 @@ public class BSSkillLink
 						if (skill3 == null) {
 								return false;
 						}
-						bool flag3 = false;
+						bool isLearn3 = false;
 			if (this.linkList [1].IsLearn && dbsl.Need_Level_3 <= level) {
 								this.linkCount++;
-								flag3 = true;
+								isLearn3 = true;
 						}
-						BSSkillLinkItem linkItem3 = new BSSkillLinkItem (this, dbsl.Skill_ID_3, skill3, 3, flag3, dbsl.Need_Level_3, dbsl.Skill_Text_Title_ID_3, dbsl.Skill_Text_Content_ID_3, dbsl.Skill_Icon_File_Name_3);
+						BSSkillLinkItem linkItem3 = new BSSkillLinkItem (this, dbsl.Skill_ID_3, skill3, 3, isLearn3, dbsl.Need_Level_3, dbsl.Skill_Text_Title_ID_3, dbsl.Skill_Text_Content_ID_3, dbsl.Skill_Icon_File_Name_3);
 						linkItem3.Initialize (dbsl.Skill_CoolTime_3);
 						this.linkList.Add (linkItem3);
-			if (!flag3) {
+			if (!isLearn3) {
 								this.closedSkillList.Add (linkItem3);
 						} else {
 								this.lastSkillLinkItem = linkItem3;
-								BSSkillLinkItem nextLinkItem3 = new BSSkillLinkItem (this, dbsl.Skill_ID_4, skill3, 1, flag3, dbsl.Need_Level_4, dbsl.Skill_Text_Title_ID_4, dbsl.Skill_Text_Content_ID_4, dbsl.Skill_Icon_File_Name_4);
+								BSSkillLinkItem nextLinkItem3 = new BSSkillLinkItem (this, dbsl.Skill_ID_4, skill3, 1, isLearn3, dbsl.Need_Level_4, dbsl.Skill_Text_Title_ID_4, dbsl.Skill_Text_Content_ID_4, dbsl.Skill_Icon_File_Name_4);
 								nextLinkItem3.Initialize (dbsl.Skill_CoolTime_4);
 								this.nextSkillLinkItem = nextLinkItem3;
 						}
@@ -159,15 +159,15 @@ public class BSSkillLink
 						if (skill4 == null) {
 								return false;
 						}
-						bool flag4 = false;
+						bool isLearn4 = false;
 			if (this.linkList [2].IsLearn && dbsl.Need_Level_4 <= level) {
 								this.linkCount++;
-								flag4 = true;
+								isLearn4 = true;
 						}
-						BSSkillLinkItem linkItem2 = new BSSkillLinkItem (this, dbsl.Skill_ID_4, skill4, 4, flag4, dbsl.Need_Level_4, dbsl.Skill_Text_Title_ID_4, dbsl.Skill_Text_Content_ID_4, dbsl.Skill_Icon_File_Name_4);
+						BSSkillLinkItem linkItem2 = new BSSkillLinkItem (this, dbsl.Skill_ID_4, skill4, 4, isLearn4, dbsl.Need_Level_4, dbsl.Skill_Text_Title_ID_4, dbsl.Skill_Text_Content_ID_4, dbsl.Skill_Icon_File_Name_4);
 						linkItem2.Initialize (dbsl.Skill_CoolTime_4);
 						this.linkList.Add (linkItem2);
-			if (!flag4) {
+			if (!isLearn4) {
 								this.closedSkillList.Add (linkItem2);
 						} else {
 								this.lastSkillLinkItem = linkItem2;
@@ -193,11 +193,11 @@ public class BSSkillLink
 
 		private void SetSkillCount ()
 		{
-				int num = 0;
-		while (num < this.linkList.Count && this.linkList[num].IsLearn) {
-						num++;
+				int learnedCount = 0;
+		while (learnedCount < this.linkList.Count && this.linkList[learnedCount].IsLearn) {
+						learnedCount++;
 				}
-				this.linkCount = num;
+				this.linkCount = learnedCount;
 		}
 
 		public void LevelUp (int level, List<BSSkillLinkItem> newLearnSkill)
