@@ -164,13 +164,13 @@ public class BSSkillLink
 								this.linkCount++;
 								isLearn4 = true;
 						}
-						BSSkillLinkItem linkItem2 = new BSSkillLinkItem (this, dbsl.Skill_ID_4, skill4, 4, isLearn4, dbsl.Need_Level_4, dbsl.Skill_Text_Title_ID_4, dbsl.Skill_Text_Content_ID_4, dbsl.Skill_Icon_File_Name_4);
-						linkItem2.Initialize (dbsl.Skill_CoolTime_4);
-						this.linkList.Add (linkItem2);
+						BSSkillLinkItem linkItem4 = new BSSkillLinkItem (this, dbsl.Skill_ID_4, skill4, 4, isLearn4, dbsl.Need_Level_4, dbsl.Skill_Text_Title_ID_4, dbsl.Skill_Text_Content_ID_4, dbsl.Skill_Icon_File_Name_4);
+						linkItem4.Initialize (dbsl.Skill_CoolTime_4);
+						this.linkList.Add (linkItem4);
 			if (!isLearn4) {
-								this.closedSkillList.Add (linkItem2);
+								this.closedSkillList.Add (linkItem4);
 						} else {
-								this.lastSkillLinkItem = linkItem2;
+								this.lastSkillLinkItem = linkItem4;
 								this.nextSkillLinkItem = null;
 						}
 						skill4.SkillLink = this;
