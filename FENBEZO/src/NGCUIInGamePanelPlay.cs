@@ -110,14 +110,14 @@ public class NGCUIInGamePanelPlay : NGCUIInGamePanel
 			{
 				return;
 			}
-			int num;
-			int num2;
-			int num3;
-			if (!NGCCharacterMgr.Instance.checkAutoStartRemainingTime(out num, out num2, out num3))
+			int hour;
+			int minute;
+			int second;
+			if (!NGCCharacterMgr.Instance.checkAutoStartRemainingTime(out hour, out minute, out second))
 			{
-				num = 0;
-				num2 = 0;
-				num3 = 0;
+				hour = 0;
+				minute = 0;
+				second = 0;
 				NGCUIInGamePanelPlay.root.SetAutoRepeat();
 			}
 			TimeSpan autoStartRemainingTime = NGCCharacterMgr.Instance.GetAutoStartRemainingTime();
@@ -356,19 +356,19 @@ public class NGCUIInGamePanelPlay : NGCUIInGamePanel
 			GameObject[] pvpUIOn = this.pvpElems.pvpUIOn;
 			for (int i = 0; i < pvpUIOn.Length; i++)
 			{
-				GameObject gameObject = pvpUIOn[i];
-				if (gameObject != null)
+				GameObject uiOn = pvpUIOn[i];
+				if (uiOn != null)
 				{
-					gameObject.SetActive(true);
+					uiOn.SetActive(true);
 				}
 			}
 			GameObject[] pvpUIOff = this.pvpElems.pvpUIOff;
 			for (int j = 0; j < pvpUIOff.Length; j++)
 			{
-				GameObject gameObject2 = pvpUIOff[j];
-				if (gameObject2 != null)
+				GameObject uiOff = pvpUIOff[j];
+				if (uiOff != null)
 				{
-					gameObject2.SetActive(false);
+					uiOff.SetActive(false);
 				}
 			}
 			NGCUIInGamePanelPlay.PVPResPos[] pvpUIResPos = this.pvpElems.pvpUIResPos;
@@ -671,111 +671,111 @@ public class NGCUIInGamePanelPlay : NGCUIInGamePanel
 	{
 		if (this.bossRoot.gameObject.activeSelf)
 		{
-			int num = this.bossMaxHP / this.bossSeparatedHP;
+			int barCount = this.bossMaxHP / this.bossSeparatedHP;
 			if (this.bossMaxHP % this.bossSeparatedHP > 0)
 			{
-				num++;
+				barCount++;
 			}
-			if (num >= 99)
+			if (barCount >= 99)
 			{
-				num = 99;
+				barCount = 99;
 			}
-			float num2 = (float)this.bossMaxHP * NGCDataMgr.Instance.DataVar.inGame.hpFollowVelocityRate;
-			this.bossFollowHP -= (int)(Time.deltaTime * num2);
+			float followSpeed = (float)this.bossMaxHP * NGCDataMgr.Instance.DataVar.inGame.hpFollowVelocityRate;
+			this.bossFollowHP -= (int)(Time.deltaTime * followSpeed);
 			if (this.bossFollowHP < this.bossCurHP)
 			{
 				this.bossFollowHP = this.bossCurHP;
 			}
-			int num3 = this.bossMaxHP - this.bossCurHP;
-			int count = this.bossHPBarImgNameList.Count;
-			int num4 = Mathf.Max(0, num3 - 1) / this.bossSeparatedHP + 1;
-			int num5 = num4 % count;
-			int num6 = num5;
-			if (num5 == 0)
+			int lostHP = this.bossMaxHP - this.bossCurHP;
+			int imgCount = this.bossHPBarImgNameList.Count;
+			int curBarNo = Mathf.Max(0, lostHP - 1) / this.bossSeparatedHP + 1;
+			int curCyclePos = curBarNo % imgCount;
+			int curImgNo = curCyclePos;
+			if (curCyclePos == 0)
 			{
-				num6 = count;
+				curImgNo = imgCount;
 			}
-			int num7 = num6 + 1;
-			if (num7 > count)
+			int nextImgNo = curImgNo + 1;
+			if (nextImgNo > imgCount)
 			{
-				num7 = 1;
+				nextImgNo = 1;
 			}
-			int num8 = this.bossSeparatedHP;
-			if (this.bossMaxHP < num4 * this.bossSeparatedHP)
+			int curBarSize = this.bossSeparatedHP;
+			if (this.bossMaxHP < curBarNo * this.bossSeparatedHP)
 			{
-				num8 = this.bossMaxHP - (num4 - 1) * this.bossSeparatedHP;
+				curBarSize = this.bossMaxHP - (curBarNo - 1) * this.bossSeparatedHP;
 			}
-			float num9 = 1f - (float)(Mathf.Max(0, num3 - 1) % this.bossSeparatedHP + 1) / (float)num8;
-			int num10 = this.bossMaxHP - this.bossFollowHP;
-			int count2 = this.bossFollowHPBarImgNameList.Count;
-			int num11 = Mathf.Max(0, num10 - 1) / this.bossSeparatedHP + 1;
-			int num12 = num11 % count2;
-			int num13 = num12;
-			if (num12 == 0)
+			float curFill = 1f - (float)(Mathf.Max(0, lostHP - 1) % this.bossSeparatedHP + 1) / (float)curBarSize;
+			int followLostHP = this.bossMaxHP - this.bossFollowHP;
+			int followImgCount = this.bossFollowHPBarImgNameList.Count;
+			int followBarNo = Mathf.Max(0, followLostHP - 1) / this.bossSeparatedHP + 1;
+			int followCyclePos = followBarNo % followImgCount;
+			int followImgNo = followCyclePos;
+			if (followCyclePos == 0)
 			{
-				num13 = count2;
+				followImgNo = followImgCount;
 			}
-			int num14 = num13 + 1;
-			if (num14 > count2)
+			int followNextImgNo = followImgNo + 1;
+			if (followNextImgNo > followImgCount)
 			{
-				num14 = 1;
+				followNextImgNo = 1;
 			}
-			int num15 = this.bossSeparatedHP;
-			if (this.bossMaxHP < num11 * this.bossSeparatedHP)
+			int followBarSize = this.bossSeparatedHP;
+			if (this.bossMaxHP < followBarNo * this.bossSeparatedHP)
 			{
-				num15 = this.bossMaxHP - (num11 - 1) * this.bossSeparatedHP;
+				followBarSize = this.bossMaxHP - (followBarNo - 1) * this.bossSeparatedHP;
 			}
-			float num16 = 1f - (float)(Mathf.Max(0, num10 - 1) % this.bossSeparatedHP + 1) / (float)num15;
-			string text = string.Empty;
-			string text2 = string.Empty;
-			string text3 = string.Empty;
-			float fillAmount = 0f;
-			float fillAmount2 = 0f;
-			float fillAmount3 = 0f;
-			for (int i = 0; i < count; i++)
+			float followFill = 1f - (float)(Mathf.Max(0, followLostHP - 1) % this.bossSeparatedHP + 1) / (float)followBarSize;
+			string topSprite = string.Empty;
+			string middleSprite = string.Empty;
+			string bottomSprite = string.Empty;
+			float topFill = 0f;
+			float middleFill = 0f;
+			float bottomFill = 0f;
+			for (int i = 0; i < imgCount; i++)
 			{
-				if (i + 1 == num6)
+				if (i + 1 == curImgNo)
 				{
-					if (num4 > num11)
+					if (curBarNo > followBarNo)
 					{
-						text2 = this.bossHPBarImgNameList[i];
-						fillAmount2 = num9;
+						middleSprite = this.bossHPBarImgNameList[i];
+						middleFill = curFill;
 					}
 					else
 					{
-						text = this.bossHPBarImgNameList[i];
-						fillAmount = num9;
+						topSprite = this.bossHPBarImgNameList[i];
+						topFill = curFill;
 					}
 				}
-				else if (i + 1 == num7 && num4 < num)
+				else if (i + 1 == nextImgNo && curBarNo < barCount)
 				{
-					text3 = this.bossHPBarImgNameList[i];
-					fillAmount3 = 1f;
+					bottomSprite = this.bossHPBarImgNameList[i];
+					bottomFill = 1f;
 				}
 			}
-			for (int j = 0; j < count2; j++)
+			for (int j = 0; j < followImgCount; j++)
 			{
-				if (j + 1 == num13)
+				if (j + 1 == followImgNo)
 				{
-					if (num4 > num11)
+					if (curBarNo > followBarNo)
 					{
-						text = this.bossFollowHPBarImgNameList[j];
-						fillAmount = num16;
+						topSprite = this.bossFollowHPBarImgNameList[j];
+						topFill = followFill;
 					}
 					else
 					{
-						text2 = this.bossFollowHPBarImgNameList[j];
-						fillAmount2 = num16;
+						middleSprite = this.bossFollowHPBarImgNameList[j];
+						middleFill = followFill;
 					}
 				}
 			}
-			this.bossHPBarTop.spriteName = text;
-			this.bossHPBarTop.fillAmount = fillAmount;
-			this.bossHPBarMiddle.spriteName = text2;
-			this.bossHPBarMiddle.fillAmount = fillAmount2;
-			this.bossHPBarBottom.spriteName = text3;
-			this.bossHPBarBottom.fillAmount = fillAmount3;
-			if (num4 >= num && this.bossFollowHP <= 0)
+			this.bossHPBarTop.spriteName = topSprite;
+			this.bossHPBarTop.fillAmount = topFill;
+			this.bossHPBarMiddle.spriteName = middleSprite;
+			this.bossHPBarMiddle.fillAmount = middleFill;
+			this.bossHPBarBottom.spriteName = bottomSprite;
+			this.bossHPBarBottom.fillAmount = bottomFill;
+			if (curBarNo >= barCount && this.bossFollowHP <= 0)
 			{
 				this.ShowBoss(false);
 			}
@@ -886,16 +886,16 @@ public class NGCUIInGamePanelPlay : NGCUIInGamePanel
 		else
 		{
 			this.playerAwakeGauge.SetAmount(amount);
-			int num = (int)(amount * 100f);
-			if (num >= 100)
+			int awakePercent = (int)(amount * 100f);
+			if (awakePercent >= 100)
 			{
-				num = 100;
+				awakePercent = 100;
 			}
-			if (num <= 0)
+			if (awakePercent <= 0)
 			{
-				num = 0;
+				awakePercent = 0;
 			}
-			this.playerAwakeLab.text = string.Format("{0}%", num);
+			this.playerAwakeLab.text = string.Format("{0}%", awakePercent);
 		}
 	}
 
@@ -1133,24 +1133,24 @@ public class NGCUIInGamePanelPlay : NGCUIInGamePanel
 
 	private void SetBaseOtherPlayerInfoOnPvP()
 	{
-		foreach (NGCPvPTeam current in NGCPvPMgr.Instance.TeamMgr.Teames)
+		foreach (NGCPvPTeam team in NGCPvPMgr.Instance.TeamMgr.Teames)
 		{
-			foreach (NGCPvPTeamElem current2 in current.ElemList)
+			foreach (NGCPvPTeamElem elem in team.ElemList)
 			{
-				if (current2.PlayerInfo == null)
+				if (elem.PlayerInfo == null)
 				{
-					int posFromSlotIdxOnPvP = this.GetPosFromSlotIdxOnPvP(current2);
+					int posFromSlotIdxOnPvP = this.GetPosFromSlotIdxOnPvP(elem);
 					this.pvpElems.pvpUIComChaInfos[posFromSlotIdxOnPvP].SetEmptyInfo();
 				}
-				else if (current2.PlayerInfo.IsMine)
+				else if (elem.PlayerInfo.IsMine)
 				{
-					this.pvpElems.pvpUIComChaInfosMine.SetBaseInfo(current2.PlayerInfo.DBCharacter.ICON_NAME, current2.PlayerInfo.ComBSPvPCha.HPAmount, current2.PlayerInfo.Name, current2.PlayerInfo.Level, current2.Team == NGCPvPMgr.Instance.InGame.MyPlayerInfo.TeamElem.Team, current2.PlayerInfo.ConnectState == NGCPvPPlayerInfo.CONNECT_STATE.CONNECT);
+					this.pvpElems.pvpUIComChaInfosMine.SetBaseInfo(elem.PlayerInfo.DBCharacter.ICON_NAME, elem.PlayerInfo.ComBSPvPCha.HPAmount, elem.PlayerInfo.Name, elem.PlayerInfo.Level, elem.Team == NGCPvPMgr.Instance.InGame.MyPlayerInfo.TeamElem.Team, elem.PlayerInfo.ConnectState == NGCPvPPlayerInfo.CONNECT_STATE.CONNECT);
 				}
 				else
 				{
-					int posFromSlotIdxOnPvP2 = this.GetPosFromSlotIdxOnPvP(current2);
-					this.pvpElems.pvpSaveUIPosFromSlotIdx[current2.PlayerInfo.UID] = posFromSlotIdxOnPvP2;
-					this.pvpElems.pvpUIComChaInfos[posFromSlotIdxOnPvP2].SetBaseInfo(current2.PlayerInfo.DBCharacter.ICON_NAME, current2.PlayerInfo.ComBSPvPCha.HPAmount, current2.PlayerInfo.Name, current2.PlayerInfo.Level, current2.Team == NGCPvPMgr.Instance.InGame.MyPlayerInfo.TeamElem.Team, current2.PlayerInfo.ConnectState == NGCPvPPlayerInfo.CONNECT_STATE.CONNECT);
+					int posFromSlotIdxOnPvP2 = this.GetPosFromSlotIdxOnPvP(elem);
+					this.pvpElems.pvpSaveUIPosFromSlotIdx[elem.PlayerInfo.UID] = posFromSlotIdxOnPvP2;
+					this.pvpElems.pvpUIComChaInfos[posFromSlotIdxOnPvP2].SetBaseInfo(elem.PlayerInfo.DBCharacter.ICON_NAME, elem.PlayerInfo.ComBSPvPCha.HPAmount, elem.PlayerInfo.Name, elem.PlayerInfo.Level, elem.Team == NGCPvPMgr.Instance.InGame.MyPlayerInfo.TeamElem.Team, elem.PlayerInfo.ConnectState == NGCPvPPlayerInfo.CONNECT_STATE.CONNECT);
 				}
 			}
 		}
