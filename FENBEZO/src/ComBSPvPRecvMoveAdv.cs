@@ -369,22 +369,22 @@ public class ComBSPvPRecvMoveAdv : UnityEngine.MonoBehaviour
 
     private void UpdateAnicurveSpeed()
     {
-        float num = 0f;
-        float num2 = 0f;
+        float curveZ = 0f;
+        float curveY = 0f;
         if (null != this.m_AniCurveProcess)
         {
-            this.m_AniCurveProcess.Update(UnityEngine.Time.deltaTime, ref num, ref num2);
+            this.m_AniCurveProcess.Update(UnityEngine.Time.deltaTime, ref curveZ, ref curveY);
         }
 
-        float num3 = 0f;
-        float num4 = 0f;
+        float progressY = 0f;
+        float progressXZ = 0f;
         this.m_ElaspedTime += UnityEngine.Time.deltaTime;
-        num3 = this.m_ElaspedTime * this.m_CurMoveDamping * (float)this.m_SpeedDampingForSync;
-        num3 = UnityEngine.Mathf.Clamp01(num3);
-        num4 = this.m_ElaspedTime * this.m_CurMoveDamping * (float)this.m_SpeedDampingForSync;
-        num4 = UnityEngine.Mathf.Clamp01(num4);
-        UnityEngine.Vector2 vector = UnityEngine.Vector2.Lerp(new UnityEngine.Vector2(this.m_From.x, this.m_From.z), new UnityEngine.Vector2(this.m_To.x, this.m_To.z), num4);
-        float y = UnityEngine.Mathf.Lerp(this.m_From.y, this.m_To.y, num3);
+        progressY = this.m_ElaspedTime * this.m_CurMoveDamping * (float)this.m_SpeedDampingForSync;
+        progressY = UnityEngine.Mathf.Clamp01(progressY);
+        progressXZ = this.m_ElaspedTime * this.m_CurMoveDamping * (float)this.m_SpeedDampingForSync;
+        progressXZ = UnityEngine.Mathf.Clamp01(progressXZ);
+        UnityEngine.Vector2 vector = UnityEngine.Vector2.Lerp(new UnityEngine.Vector2(this.m_From.x, this.m_From.z), new UnityEngine.Vector2(this.m_To.x, this.m_To.z), progressXZ);
+        float y = UnityEngine.Mathf.Lerp(this.m_From.y, this.m_To.y, progressY);
         this.transform.position = new UnityEngine.Vector3(vector.x, y, vector.y);
     }
 
