@@ -27,33 +27,33 @@ public class UI_CashBuffButton : MonoBehaviour
 
     /// <summary>
     /// The checkmark decides the direction: unchecked with selection() turned on requests the gold,
-    /// and checked releases it. Unchecked with selection() false leaves flag2 false, so nothing is
+    /// and checked releases it. Unchecked with selection() false leaves isAccepted false, so nothing is
     /// charged and m_IsSelected ends false.
     /// </summary>
     private void buttonSelection()
     {
-        bool flag = false;
-        bool flag2 = false;
-        flag = this.selection();
+        bool isSelected = false;
+        bool isAccepted = false;
+        isSelected = this.selection();
         if (!this.m_CheckMark.activeSelf)
         {
-            if (flag)
+            if (isSelected)
             {
-                flag2 = NGCCharacterMgr.Instance.CashBuff.selectBuff(this.m_Data.gold, true);
+                isAccepted = NGCCharacterMgr.Instance.CashBuff.selectBuff(this.m_Data.gold, true);
             }
         }
         else
         {
-            flag2 = NGCCharacterMgr.Instance.CashBuff.selectBuff(this.m_Data.gold, false);
+            isAccepted = NGCCharacterMgr.Instance.CashBuff.selectBuff(this.m_Data.gold, false);
         }
-        if (!flag2)
+        if (!isAccepted)
         {
             this.m_IsSelected = false;
         }
         else
         {
-            this.m_CheckMark.SetActive(flag);
-            NGCCharacterMgr.Instance.CashBuff.setCashBuffData(this.m_ID, flag);
+            this.m_CheckMark.SetActive(isSelected);
+            NGCCharacterMgr.Instance.CashBuff.setCashBuffData(this.m_ID, isSelected);
         }
     }
 
