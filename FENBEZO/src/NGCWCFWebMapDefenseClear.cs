@@ -37,8 +37,8 @@ public class NGCWCFWebMapDefenseClear : FLWCFWeb
             {
                 if (webData.Gold > NGCCharacterMgr.Instance.Gold)
                 {
-                    long ggg = webData.Gold - NGCCharacterMgr.Instance.Gold;
-                    NGCStatisticsMgr.Instance.Send_Currency_Get_Gold(DefineStatistics.Currency_Get_Gold_Parameter.DefenseMode, ggg);
+                    long getGold = webData.Gold - NGCCharacterMgr.Instance.Gold;
+                    NGCStatisticsMgr.Instance.Send_Currency_Get_Gold(DefineStatistics.Currency_Get_Gold_Parameter.DefenseMode, getGold);
                 }
 
                 NGCMap mm = NGCMapMgr.Instance.GetSelMap();

@@ -41,8 +41,8 @@ public class NGCWCFWebMapSpecialClear : FLWCFWeb
                 // Statistics
                 if (webData.Gold > NGCCharacterMgr.Instance.Gold)
                 {
-                    long ggg = webData.Gold - NGCCharacterMgr.Instance.Gold;
-                    NGCStatisticsMgr.Instance.Send_Currency_Get_Gold(DefineStatistics.Currency_Get_Gold_Parameter.SpecialDungeon, ggg);
+                    long getGold = webData.Gold - NGCCharacterMgr.Instance.Gold;
+                    NGCStatisticsMgr.Instance.Send_Currency_Get_Gold(DefineStatistics.Currency_Get_Gold_Parameter.SpecialDungeon, getGold);
                 }
                 
                 // 튜토리얼 처리

@@ -31,7 +31,7 @@ public class UI_TipHelp : MonoBehaviour
             m_listBtn.Add(item);
         }
 
-        int aa = -1;
+        int lastShownIndex = -1;
         for (int c = 0; c < m_listBtn.Count; c++)
         {
             if (c >= m_db.TitleTextID.Count)
@@ -40,7 +40,7 @@ public class UI_TipHelp : MonoBehaviour
             }
             else
             {
-                aa = c;
+                lastShownIndex = c;
                 m_listBtn[c].gameObject.SetActive(true);
                 m_listBtn[c].gameObject.name = (m_db.TitleTextID.Count - c - 1).ToString();
                 
@@ -70,26 +70,26 @@ public class UI_TipHelp : MonoBehaviour
     void SetPage(int nIndex)
     {
         m_laTitle.text = SolriRel.FLLocalizeMgr.Instance.Find(m_db.TitleTextID[nIndex]);
-        string[] saa = m_db.DescTextID[nIndex].Split('/');
+        string[] descTextIDs = m_db.DescTextID[nIndex].Split('/');
 
         string str = string.Empty;
 
-        if (!string.IsNullOrEmpty(saa[0]))
+        if (!string.IsNullOrEmpty(descTextIDs[0]))
         {
-            str = SolriRel.FLLocalizeMgr.Instance.Find(Convert.ToInt32(saa[0]));
+            str = SolriRel.FLLocalizeMgr.Instance.Find(Convert.ToInt32(descTextIDs[0]));
         }
 
-        for (int c = 1; c < saa.Length; c++)
+        for (int c = 1; c < descTextIDs.Length; c++)
         {
-            if (!string.IsNullOrEmpty(saa[c]))
+            if (!string.IsNullOrEmpty(descTextIDs[c]))
             {
                 if (string.IsNullOrEmpty(str))
                 {
-                    str = SolriRel.FLLocalizeMgr.Instance.Find(Convert.ToInt32(saa[c]));
+                    str = SolriRel.FLLocalizeMgr.Instance.Find(Convert.ToInt32(descTextIDs[c]));
                 }
                 else
                 {
-                    str = string.Format("{0}\n{1}", str, SolriRel.FLLocalizeMgr.Instance.Find(Convert.ToInt32(saa[c])));
+                    str = string.Format("{0}\n{1}", str, SolriRel.FLLocalizeMgr.Instance.Find(Convert.ToInt32(descTextIDs[c])));
                 }
             }
         }
