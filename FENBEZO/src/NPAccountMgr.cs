@@ -86,7 +86,7 @@ public class NPAccountMgr : INPListenerType, INPListener, INPRecvNotificationLis
 	/// A double quote; SimpleJSON's ToString wraps string values in quotes, so every parsed field
 	/// is stripped of it.
 	/// </summary>
-	private string c = "\"";
+	private string quote = "\"";
 	
 	private NPAccountMgr()
 	{
@@ -494,10 +494,10 @@ public class NPAccountMgr : INPListenerType, INPListener, INPRecvNotificationLis
 			_welvivikCode = npResult.resultJson["result"]["welvivikCode"].ToString();
 			_npsn = npResult.resultJson["result"]["npsnUserInfo"]["npsn"].ToString();
 			_memType = npResult.resultJson["result"]["npsnUserInfo"]["memType"].ToString();
-			_npToken = _npToken.Replace(c, string.Empty);
-			_welvivikCode = _welvivikCode.Replace(c, string.Empty);
-			_npsn = _npsn.Replace(c, string.Empty);
-			_memType = _memType.Replace(c, string.Empty);
+			_npToken = _npToken.Replace(quote, string.Empty);
+			_welvivikCode = _welvivikCode.Replace(quote, string.Empty);
+			_npsn = _npsn.Replace(quote, string.Empty);
+			_memType = _memType.Replace(quote, string.Empty);
 			// If memType is not a number, TryParse sets _loginType to 0.
 			int.TryParse(_memType, out _loginType);
 			if (_isCheckMaintenance == true)
@@ -541,7 +541,7 @@ public class NPAccountMgr : INPListenerType, INPListener, INPRecvNotificationLis
 			{
 				msg = "SUCCESS" + result;
 				_country = npResult.resultJson["result"]["country"].ToString();
-				_country = _country.Replace(c, string.Empty);
+				_country = _country.Replace(quote, string.Empty);
 				if (IsInterlockLogin() == true)
 				{
 					LoadLoginScene();
@@ -647,7 +647,7 @@ public class NPAccountMgr : INPListenerType, INPListener, INPRecvNotificationLis
 	{
 		// Quotes are stripped from meta; an empty meta sends nothing to the server.
 		string meta = recvNotification["meta"].ToString();
-		meta = meta.Replace(c, string.Empty);
+		meta = meta.Replace(quote, string.Empty);
 		if (string.IsNullOrEmpty(meta) == false)
 		{
 			NGCWCFWebMgr.Instance.Process(new NGCWCFWebGetPushMessageWhilePlaying(meta), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.CHECK_EVENT);
