@@ -40,9 +40,9 @@ public class BSUnitBuff
 		if (info.Type == DefineGamePlay.SKILL_BUFF_TYPE.BUFF) {
 				BSBuff buff = this.GetBuff (info);
 				if (buff == null) {
-						BSBuff bSBuff = new BSBuff ();
-						bSBuff.Initialize (this.unit, bsSkill, attkerArgs, info);
-						this.buffList.Add (bSBuff);
+						BSBuff newBuff = new BSBuff ();
+						newBuff.Initialize (this.unit, bsSkill, attkerArgs, info);
+						this.buffList.Add (newBuff);
 						this.CreateEffect (info);
 						return true;
 				} else {
@@ -54,9 +54,9 @@ public class BSUnitBuff
 		} else {
 				BSBuff deBuff = this.GetDeBuff (info);
 				if (deBuff == null) {
-						BSBuff bSBuff2 = new BSBuff ();
-						bSBuff2.Initialize (this.unit, bsSkill, attkerArgs, info);
-						this.deBuffList.Add (bSBuff2);
+						BSBuff newDeBuff = new BSBuff ();
+						newDeBuff.Initialize (this.unit, bsSkill, attkerArgs, info);
+						this.deBuffList.Add (newDeBuff);
 						this.CreateEffect (info);
 						return true;
 				} else {
