@@ -160,7 +160,7 @@ public class UI_BattleReady : MonoBehaviour
 		if( m_AutoStartRemainingTimeLabel != null ){
 			m_AutoStartRemainingTimeLabel.gameObject.SetActive( isEnabled_ );
 			TimeSpan ts = NGCCharacterMgr.Instance.GetAutoStartRemainingTime();
-			m_AutoStartRemainingTimeLabel.text = FLLocalizeMgr.Instance.Find( 210810003, DefineNGCGamePlay.TO_TEXT_TIME( ts ) );
+			m_AutoStartRemainingTimeLabel.text = FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.LeftTime_CountDown_AutoStart, DefineNGCGamePlay.TO_TEXT_TIME( ts ) );
 		}
 	}
 

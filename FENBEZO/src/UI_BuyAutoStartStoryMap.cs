@@ -46,7 +46,7 @@ public class UI_AutoStartItem : MonoBehaviour{
 
 		m_Jewel.text = m_Data.jewel.ToString();
 		if( m_Time != null ){
-			m_Time.text = FLLocalizeMgr.Instance.Find( 210810002, m_Data.Hour );
+			m_Time.text = FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.AutoStart_Buy_Time_Hour, m_Data.Hour );
 		}
 		setCheckSign( false );
 	}
@@ -120,15 +120,15 @@ public class UI_BuyAutoStartStoryMap : UI_ActionControl_Popup
 				TimeSpan ts = NGCCharacterMgr.Instance.convertMinuteToTimeSpan( m_SelectedData.minute );
 				if( NGCCharacterMgr.Instance.convertMinuteToTimeSpan( NGCDataMgr.Instance.DataVar.lobbyInfo.StroyMap_AutoStart_Max_Minute ).Ticks <=
 				   ( NGCCharacterMgr.Instance.StoryMapRepeatEndTimeTick - ComNGCApp.root.BaseTime.Tick + ts.Ticks ) ){
-					BSModalDlgMgr.root.modalPanel.ShowDlg_CheckAutoTime( FLLocalizeMgr.Instance.Find( 210810012 ), 210810010, BSModalDlgMgr.TYPE.OK, null, null );
+					BSModalDlgMgr.root.modalPanel.ShowDlg_CheckAutoTime( FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.AutoStart_NoMore ), 210810010, BSModalDlgMgr.TYPE.OK, null, null );
 				}else{
-					BSModalDlgMgr.root.modalPanel.ShowDlg_CheckAutoTime( FLLocalizeMgr.Instance.Find( 210810009, m_SelectedData.minute / 60 ), 210810010, BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc( buyItem ), null );
+					BSModalDlgMgr.root.modalPanel.ShowDlg_CheckAutoTime( FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.AutoStart_Buy_Description, m_SelectedData.minute / 60 ), 210810010, BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc( buyItem ), null );
 				}
 			}else{
-				BSModalDlgMgr.root.ShowDlg( FLLocalizeMgr.Instance.Find( 210810009, m_SelectedData.minute / 60 ), BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc( buyItem ) );
+				BSModalDlgMgr.root.ShowDlg( FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.AutoStart_Buy_Description, m_SelectedData.minute / 60 ), BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc( buyItem ) );
 			}
 		}else{
-			BSModalDlgMgr.root.ShowDlg( FLLocalizeMgr.Instance.Find( 210100068 ), BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc( openShop ) );
+			BSModalDlgMgr.root.ShowDlg( FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.Shortage_Jewel ), BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc( openShop ) );
 		}
 	}
 

@@ -48,7 +48,7 @@ public class UI_Card_BT : UI_ActionControl_Popup
         {
             System.TimeSpan timeSpan = m_dbSchedule.DateEnd - ComNGCApp.root.BaseTime.DateTime;
             string strText = DefineNGCGamePlay.TO_TEXT_TIME(timeSpan);
-            m_laResetTime.text = FLLocalizeMgr.Instance.Find(211310008, strText);      // "초기화 : {0}"        
+            m_laResetTime.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Three_Mode_Ranking_RefreshTime, strText);      // "초기화 : {0}"        
         }
     }
 
@@ -139,7 +139,7 @@ public class UI_Card_BT : UI_ActionControl_Popup
     public void SetDataRank(NGCWCFWebResultCardBTRankInfo data)
     {
         NGCCardBTMgr.Instance.PvpPoint = data.Score;
-        m_laMyPoint.text = FLLocalizeMgr.Instance.Find(210910006, data.Score.ToString());
+        m_laMyPoint.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CardBattle_Mine_RankPoint, data.Score.ToString());
 
         m_objSelDeck.SetActive(true);
 
@@ -151,11 +151,11 @@ public class UI_Card_BT : UI_ActionControl_Popup
         }
         else if (1 == data.Rank) // 1등 이면 
         {
-            m_laMyRank.text = FLLocalizeMgr.Instance.Find(210910002, data.Rank.ToString()) + " [FFB700]" + "(" + string.Format("0.00%)");
+            m_laMyRank.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CardBattle_Ranker_RankCount, data.Rank.ToString()) + " [FFB700]" + "(" + string.Format("0.00%)");
         }
         else
         {
-            m_laMyRank.text = FLLocalizeMgr.Instance.Find(210910002, data.Rank.ToString()) + " [FFB700]" + "(" + string.Format("{0:F2}%)", (float)data.Rank / data.TotalCount * 100.0f);    // 상위 1%
+            m_laMyRank.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CardBattle_Ranker_RankCount, data.Rank.ToString()) + " [FFB700]" + "(" + string.Format("{0:F2}%)", (float)data.Rank / data.TotalCount * 100.0f);    // 상위 1%
         }
 
         NGCWCFWebMgr.Instance.Process(new NGCWCFWebCardBTRankList(m_nPage), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.CARD_BT_RANK_LIST);

@@ -22,10 +22,10 @@ public class UI_Card_BT_ChaInfo : MonoBehaviour
     {
         m_Info = info;
 
-        m_laRank.text = FLLocalizeMgr.Instance.Find(210910013, m_Info.Rank.ToString());
+        m_laRank.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CardBattle_RankReward_Count_Only, m_Info.Rank.ToString());
         m_laName.text = m_Info.Name;
         m_laComment.text = m_Info.Comment;
-        m_laPoint.text = FLLocalizeMgr.Instance.Find(210910006, m_Info.Point.ToString());
+        m_laPoint.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CardBattle_Mine_RankPoint, m_Info.Point.ToString());
 
         string szRankImg = DefineUIImgName.RANK_IMG_NAME(m_Info.Rank);
         if (string.IsNullOrEmpty(szRankImg))

@@ -32,7 +32,7 @@ public class UI_Card_BT_ChaSelect : MonoBehaviour
             if (characters.Length > i)
             {
                 m_laName[i].text = characters[i].NickName;
-                m_laLv[i].text = FLLocalizeMgr.Instance.Find(210110002, characters[i].Level.ToString());
+                m_laLv[i].text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Character_Level_Now, characters[i].Level.ToString());
                 m_spClass[i].spriteName = DefineNGCGamePlay.GET_CLASS_ICON_NAME(characters[i].JobCode);
                 m_objInfo[i].SetActive(true);
 

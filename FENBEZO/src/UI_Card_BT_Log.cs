@@ -78,7 +78,7 @@ public class UI_Card_BT_Log : UI_ActionControl_Popup
         for (int i = 0; i < logs.Length; i++)
         {
             m_list[i].SetActive(true);
-            m_listLog[i].text = FLLocalizeMgr.Instance.Find(210910017, logs[i].OpponentCharacterName, logs[i].WinPoint);
+            m_listLog[i].text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CardBattle_Battle_Record, logs[i].OpponentCharacterName, logs[i].WinPoint);
             m_listImg[i].spriteName = (0 < logs[i].WinPoint)?("win_stamp") : ("lose_stamp") ;
         }
     }

@@ -37,7 +37,7 @@ public class UI_Card_BT_MatchList : UI_ActionControl_Popup
         {
             m_laRefreshTime.gameObject.SetActive(true);
             string strText = DefineNGCGamePlay.TO_TEXT_TIME(timeSpan);
-            m_laRefreshTime.text = FLLocalizeMgr.Instance.Find(210110001, strText);
+            m_laRefreshTime.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.LeftTime_CountDown_FriendJinn, strText);
         }
         m_bnRefresh.isEnabled = (timeSpan.TotalSeconds <= 0);
     }

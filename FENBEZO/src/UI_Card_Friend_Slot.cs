@@ -112,12 +112,12 @@ public class UI_Card_Friend_Slot : MonoBehaviour
 			break;
 		case RELEASE_WINDOW:
 			btnInfo = new UI_Item_Info_Card.OtherBtn();
-			btnInfo.text = SolriRel.FLLocalizeMgr.Instance.Find(210100063);
+			btnInfo.text = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Friend_Clear);
 			btnInfo.func = BN_Release;
 			break;
 		case SELECT_WINDOW:
 			btnInfo = new UI_Item_Info_Card.OtherBtn();
-			btnInfo.text = SolriRel.FLLocalizeMgr.Instance.Find(210100027);
+			btnInfo.text = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Friend_Choice);
 			btnInfo.func = BN_Select;
 			break;
 		}
@@ -148,7 +148,7 @@ public class UI_Card_Friend_Slot : MonoBehaviour
 		TimeSpan time = m_Info.UsePossibleTime - ComNGCApp.root.BaseTime.DateTime;
 		if (time.TotalSeconds > 0)
 		{
-			m_laCoolTime.text = FLLocalizeMgr.Instance.Find(210110001, DefineNGCGamePlay.TO_TEXT_TIME(time));
+			m_laCoolTime.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.LeftTime_CountDown_FriendJinn, DefineNGCGamePlay.TO_TEXT_TIME(time));
 			m_objMask.SetActive(true);
 			if (m_laButton != null)
 				m_laButton.gameObject.SetActive(false);

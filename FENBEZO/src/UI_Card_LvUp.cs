@@ -95,7 +95,7 @@ public class UI_Card_LvUp : UI_ActionControl_Popup
 		{
 			BSModalDlgMgr.root.ShowDlg
 			(
-				212100087, 
+				(int)DefineBuiltInTextID.MaxhpEnchant_Jinn, 
 				BSModalDlgMgr.TYPE.OK, 
 				BN_Close
 			);
@@ -333,7 +333,7 @@ public class UI_Card_LvUp : UI_ActionControl_Popup
 		{
 			BSModalDlgMgr.root.ShowDlg
 			(
-				212100087, 
+				(int)DefineBuiltInTextID.MaxhpEnchant_Jinn, 
 				BSModalDlgMgr.TYPE.OK
 			);
 			return;
@@ -346,7 +346,7 @@ public class UI_Card_LvUp : UI_ActionControl_Popup
 		{
 			if(m_itemList[i].IsCheck == true && m_itemList[i].StarGrade > m_Item.StarGrade )
 			{					
-					string strMessage = FLLocalizeMgr.Instance.Find(212110033);
+					string strMessage = FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Enchant_Jinn_Exist_UpperStarGrade);
 					BSModalDlgMgr.root.ShowDlg(strMessage, BSModalDlgMgr.TYPE.OKCANCEL, Start_LvUp);
 					return;
 			}	

@@ -197,7 +197,7 @@ public class UI_ChaInfo : MonoBehaviour
 		}
 		else	// 길드에 가입하지 않은 상태
 		{
-			BSModalDlgMgr.root.ShowDlg(212910012,
+			BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Guild_NoMember,
 			BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
 		}
 	}
@@ -209,7 +209,7 @@ public class UI_ChaInfo : MonoBehaviour
 	
 	public void BN_ReqFriend()
 	{
-		BSModalDlgMgr.root.ShowDlg(112800011,
+		BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Friend_Request,
 			BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc(this.Request), null,
 			1005002, 1005001);
 	}

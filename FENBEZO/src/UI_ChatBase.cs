@@ -122,7 +122,7 @@ public class UI_ChatBase : UI_BaseEntity {
 	public int ChannelNo
 	{
 		set {
-			m_ChannelNo.text = SolriRel.FLLocalizeMgr.Instance.Find(213110001, value);
+			m_ChannelNo.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.PVE_Chatting_ChannelNumber_Now, value);
 		}
 	}
 	

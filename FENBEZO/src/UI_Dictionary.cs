@@ -137,11 +137,11 @@ public class UI_Dictionary : MonoBehaviour {
 
 		if ( (int)sortProc == (int)SORT_PROC.ASC )
 		{
-			CurSortRule.text = SolriRel.FLLocalizeMgr.Instance.Find( 112600002 );
+			CurSortRule.text = SolriRel.FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.StarCost_Low );
 		}
 		else
 		{
-			CurSortRule.text = SolriRel.FLLocalizeMgr.Instance.Find( 112600001 );
+			CurSortRule.text = SolriRel.FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.StarCost_High );
 		}
 	}
 

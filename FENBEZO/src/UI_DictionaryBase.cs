@@ -23,7 +23,7 @@ public class UI_DictionaryBase : UI_BaseEntity {
 
 	public void show() {
 		m_texture_Loader_lockImage.SetTexture("unknown_card_large", m_texLock, UnKnownCardMaskLoadResult);
-		m_DicCompleteRate.text = SolriRel.FLLocalizeMgr.Instance.Find(212610002,NGCGameDocument.Instance.CardDic.CompleteRate);
+		m_DicCompleteRate.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Album_Collect_Rate,NGCGameDocument.Instance.CardDic.CompleteRate);
 	}
 	private void UnKnownCardMaskLoadResult()
 	{

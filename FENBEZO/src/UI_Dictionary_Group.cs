@@ -36,7 +36,7 @@ public class UI_Dictionary_Group : MonoBehaviour {
 	}
 
 	public void setData(int order_, int grade_, System.Collections.Generic.List<int> cards_) {
-		labelCardGrade.text = SolriRel.FLLocalizeMgr.Instance.Find(212610001, grade_);
+		labelCardGrade.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Album_Stargrade, grade_);
 
 		for (int i = 0; i < cards_.Count; ++i) {
 			m_Thumbnails[i].setCard(cards_[i], LobbyMgr.root.UI_Dictionary.getOpenCard(cards_[i]));

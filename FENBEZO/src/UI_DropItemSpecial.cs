@@ -25,9 +25,9 @@ public class UI_DropItemSpecial : MonoBehaviour
 
 		// When Max is 0 a different format is used. Both formats receive Min and Max.
 		if (item.Max == 0)
-			labelAmount.text	= FLLocalizeMgr.Instance.Find(211010003, item.Min, item.Max);
+			labelAmount.text	= FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.SpecialDungeon_ItemDrop_Count_OwnPrint, item.Min, item.Max);
 		else
-			labelAmount.text	= FLLocalizeMgr.Instance.Find(211010001, item.Min, item.Max);
+			labelAmount.text	= FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.SpecialDungeon_ItemDrop_Count, item.Min, item.Max);
 
 		Show();
 	}

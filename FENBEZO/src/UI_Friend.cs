@@ -200,12 +200,12 @@ public class UI_Friend : UI_ActionControl_Popup
         {
             if (m_eType == DefineNGCGamePlay.FRIEND_TYPE.REQUEST)
             {
-                m_laEmpty.text = SolriRel.FLLocalizeMgr.Instance.Find(112800006);
+                m_laEmpty.text = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Friend_request_None);
                 m_laEmpty.gameObject.SetActive(true);
             }
             else if (m_eType == DefineNGCGamePlay.FRIEND_TYPE.FRIEND)
             {
-                m_laEmpty.text = SolriRel.FLLocalizeMgr.Instance.Find(112800005);
+                m_laEmpty.text = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Friend_None);
                 m_laEmpty.gameObject.SetActive(true);
             }
             else
@@ -222,7 +222,7 @@ public class UI_Friend : UI_ActionControl_Popup
             for (int i = 0; i < m_listItem.Count; i++)
                 m_listItem[i].gameObject.SetActive(false);
 
-            m_laFriendCnt.text = SolriRel.FLLocalizeMgr.Instance.Find(212810002, "0", m_MaxFriendCnt.ToString());
+            m_laFriendCnt.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Friend_HaveCount, "0", m_MaxFriendCnt.ToString());
 
             this.gameObject.SetActive(true);
             m_laEmpty.gameObject.SetActive(true);
@@ -231,7 +231,7 @@ public class UI_Friend : UI_ActionControl_Popup
 
         Array.Sort(list, new Friend_Fame());
 
-        m_laFriendCnt.text = SolriRel.FLLocalizeMgr.Instance.Find(212810002, list.Length.ToString(), m_MaxFriendCnt.ToString());
+        m_laFriendCnt.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Friend_HaveCount, list.Length.ToString(), m_MaxFriendCnt.ToString());
 
         if (m_listItem.Count == 0)
             m_listItem.Add(Item);
@@ -298,7 +298,7 @@ public class UI_Friend : UI_ActionControl_Popup
         }
 
         item.Show(Data, DefineNGCGamePlay.FRIEND_TYPE.FRIEND);
-        m_laFriendCnt.text = SolriRel.FLLocalizeMgr.Instance.Find(212810002, friendData.Count.ToString(), m_MaxFriendCnt.ToString());
+        m_laFriendCnt.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Friend_HaveCount, friendData.Count.ToString(), m_MaxFriendCnt.ToString());
     }
 
     public void UpdateImgNew(DefineNGCGamePlay.FRIEND_TYPE eType_, bool isOpened_ = false)
@@ -323,7 +323,7 @@ public class UI_Friend : UI_ActionControl_Popup
         if (NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Min > m_Input.value.Length
             || NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Max < m_Input.value.Length)
         {
-            BSModalDlgMgr.root.ShowDlg(SolriRel.FLLocalizeMgr.Instance.Find(110100002), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg(SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.NickName_Error), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
         }
         else
         {

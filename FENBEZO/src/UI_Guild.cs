@@ -34,7 +34,7 @@ public class UI_Guild : UI_ActionControl_Popup
 		}
 		if( m_laGuildMakeLevel != null )
 		{
-			m_laGuildMakeLevel.text = SolriRel.FLLocalizeMgr.Instance.Find( 212910001, NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_Make_Level.ToString() );
+			m_laGuildMakeLevel.text = SolriRel.FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.Guild_Make_Request_CharacterLevel, NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_Make_Level.ToString() );
 		}
 		if( m_bnShow_MakePopup != null )
 		{
@@ -70,7 +70,7 @@ public class UI_Guild : UI_ActionControl_Popup
 		if( m_inputGuildName.value.Length < NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NameLength_Min || 
 			m_inputGuildName.value.Length > NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NameLength_Max )
 		{
-			BSModalDlgMgr.root.ShowDlg( 212900049, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
+			BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.GuildName_Error, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
 			return;
 		}
 
@@ -89,7 +89,7 @@ public class UI_Guild : UI_ActionControl_Popup
 		// 유니코드 판정
 		if( !string.IsNullOrEmpty( ZENREROLanMgr.Instance.IsInRangeBanUnicode( m_inputGuildName.value ) ) )
 		{
-			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( 110100003 ), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
+			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.NickName_Error_Other ), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
 			return;
 		}
 		

@@ -32,7 +32,7 @@ public class UI_Guild_ChaInfo : MonoBehaviour
 	public void SetUI()
 	{
 		m_spIcon.spriteName = DefineNGCGamePlay.GET_CLASS_ICON_NAME( m_Info.Job );
-		m_laLevel.text = SolriRel.FLLocalizeMgr.Instance.Find( 112910006, m_Info.Level.ToString() );
+		m_laLevel.text = SolriRel.FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.GuildMember_Lv, m_Info.Level.ToString() );
 		m_laName.text = m_Info.Name;
 		m_laComment.text = m_Info.GuildComment;
 		m_laPoint.text = m_Info.Point.ToString();
@@ -63,7 +63,7 @@ public class UI_Guild_ChaInfo : MonoBehaviour
 	}
 	public void BN_KickOut()
 	{
-		string msg = SolriRel.FLLocalizeMgr.Instance.Find( 212910027, m_Info.Name );
+		string msg = SolriRel.FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.Guild_Ban_Request, m_Info.Name );
 		BSModalDlgMgr.root.ShowDlg( msg, BSModalDlgMgr.TYPE.OKCANCEL, KickOut, null, 1005002, 1005001 );
 	}
 	public void KickOut()

@@ -43,7 +43,7 @@ public class UI_Guild_Info : UI_ActionControl_Popup
                 leftTime = m_dateBuffEnd - ComNGCApp.root.BaseTime.DateTime ;
             }
 
-			m_laBuffTime.text = SolriRel.FLLocalizeMgr.Instance.Find( 212010004, DefineNGCGamePlay.TO_TEXT_TIME( leftTime ) );
+			m_laBuffTime.text = SolriRel.FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.LeftTime_CountDown_ResistanceBuff, DefineNGCGamePlay.TO_TEXT_TIME( leftTime ) );
         }
     }
     
@@ -59,7 +59,7 @@ public class UI_Guild_Info : UI_ActionControl_Popup
         
         DBGuildLevel dbGuildLevel = NGCDataMgr.Instance.DBNGuildLevelDic.Get( GuildLevel );
         int percentValue = dbGuildLevel.GuildBuffValue / 100;
-        m_laBuffPercent.text = SolriRel.FLLocalizeMgr.Instance.Find( 212910007, percentValue.ToString() ); 
+        m_laBuffPercent.text = SolriRel.FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.GuildBuff_Stat, percentValue.ToString() ); 
         
         m_dateBuffEnd = ComBSTimeConverter.DateTimeFromUnixTimeStamp( m_Detail.BuffTime );
     }
@@ -80,10 +80,10 @@ public class UI_Guild_Info : UI_ActionControl_Popup
 
 		if( m_laName != null ) { m_laName.text = m_Info.Name; }
 		if( m_laMasterName != null ) { m_laMasterName.text = m_Info.MasterName; }
-		if( m_laMemberCount != null ) { m_laMemberCount.text = SolriRel.FLLocalizeMgr.Instance.Find( 212910005, m_Info.Member ); }
-		if( m_laRanking != null ) { m_laRanking.text = SolriRel.FLLocalizeMgr.Instance.Find( 212910002, m_Info.Ranking ); }
-		if( m_laPoint != null ) { m_laPoint.text = SolriRel.FLLocalizeMgr.Instance.Find( 212910003, m_Info.Point ); }
-		if( m_laLevel != null ) { m_laLevel.text = SolriRel.FLLocalizeMgr.Instance.Find( 112910005, GuildLevel.ToString() ); }
+		if( m_laMemberCount != null ) { m_laMemberCount.text = SolriRel.FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.Guild_Composed_NowCount, m_Info.Member ); }
+		if( m_laRanking != null ) { m_laRanking.text = SolriRel.FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.Guild_Ranker_RankCount, m_Info.Ranking ); }
+		if( m_laPoint != null ) { m_laPoint.text = SolriRel.FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.Guild_Ranker_RankPoint, m_Info.Point ); }
+		if( m_laLevel != null ) { m_laLevel.text = SolriRel.FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.Guild_Lv, GuildLevel.ToString() ); }
 		if( m_laComment != null ) { m_laComment.text = m_Info.Comment; }
 		if ( m_objBN_Join != null ) { m_objBN_Join.SetActive( string.IsNullOrEmpty ( NGCCharacterMgr.Instance.ChaInfo.GuildUID ) ); }
 		if ( m_objBN_Close != null ) { m_objBN_Close.SetActive( !string.IsNullOrEmpty ( NGCCharacterMgr.Instance.ChaInfo.GuildUID ) ); }
@@ -105,7 +105,7 @@ public class UI_Guild_Info : UI_ActionControl_Popup
         {
             DBGuildLevel dbGuildLevel = NGCDataMgr.Instance.DBNGuildLevelDic.Get( GuildLevel );
             int percentValue = dbGuildLevel.GuildBuffValue / 100;
-            m_laBuffPercent.text = SolriRel.FLLocalizeMgr.Instance.Find( 212910007, percentValue.ToString() ); 
+            m_laBuffPercent.text = SolriRel.FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.GuildBuff_Stat, percentValue.ToString() ); 
             
             m_dateBuffEnd = ComBSTimeConverter.DateTimeFromUnixTimeStamp( m_Detail.BuffTime );
         }

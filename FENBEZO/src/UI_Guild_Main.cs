@@ -108,7 +108,7 @@ public class UI_Guild_Main : MonoBehaviour
 			for( int i=0 ; i<m_listJoin.Length ; i++ )
 			{
 				m_listItem[i].SetActive( true );
-				m_listLevel[i].text = SolriRel.FLLocalizeMgr.Instance.Find( 210110002, m_listJoin[i].Level );
+				m_listLevel[i].text = SolriRel.FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.Character_Level_Now, m_listJoin[i].Level );
 				m_listName[i].text = m_listJoin[i].Name;
 			}
 		}
@@ -183,7 +183,7 @@ public class UI_Guild_Main : MonoBehaviour
 
 		// 경고 판정
         // {0} 님을 가입시키겠습니까?
-		string msg = SolriRel.FLLocalizeMgr.Instance.Find( 212910022, m_listJoin[m_nSelectJoinIndex].Name );
+		string msg = SolriRel.FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.Guild_Accept_JoinMember, m_listJoin[m_nSelectJoinIndex].Name );
         BSModalDlgMgr.root.ShowDlg( msg, BSModalDlgMgr.TYPE.OKCANCEL, Send_RequestJoin_Accpet, null, 1005002, 1005001 );
 	}
 

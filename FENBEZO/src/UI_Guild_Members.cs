@@ -141,7 +141,7 @@ public class UI_Guild_Members : MonoBehaviour
 
             if (m_laMemberCount != null)
             {
-                m_laMemberCount.text = FLLocalizeMgr.Instance.Find(212910004, members.Length, DefineNGCGamePlay.GUILD_MEMBER_MAX(LobbyMgr.root.UI_Guild.UI_Main.WebData.GuildInfo.Level));
+                m_laMemberCount.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Composed_NowMaxCount, members.Length, DefineNGCGamePlay.GUILD_MEMBER_MAX(LobbyMgr.root.UI_Guild.UI_Main.WebData.GuildInfo.Level));
             }
 
             LobbyMgr.root.UI_Main.UpdateNewGuild(false);
@@ -162,16 +162,16 @@ public class UI_Guild_Members : MonoBehaviour
                     m_listName[i].text = m_Members[i].Name;
 
                 if (m_listGP.Count > i)
-                    m_listGP[i].text = FLLocalizeMgr.Instance.Find(212910003, m_Members[i].Point.ToString());
+                    m_listGP[i].text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Ranker_RankPoint, m_Members[i].Point.ToString());
 
                 if (m_listLevel.Count > i)
-                    m_listLevel[i].text = FLLocalizeMgr.Instance.Find(112910006, m_Members[i].Level.ToString());
+                    m_listLevel[i].text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.GuildMember_Lv, m_Members[i].Level.ToString());
 
 
                 System.DateTime CrrTime = new System.DateTime(ComBSTimeConverter.DateTimeTickFromUnixTimeStamp(m_Members[i].LastLogOutTime));
                 System.TimeSpan diff = ComNGCApp.root.BaseTime.DateTime - CrrTime;
                 if (m_listTime.Count > i)
-                    m_listTime[i].text = "[C69C6D]" + FLLocalizeMgr.Instance.Find(112910001, DefineNGCGamePlay.TO_TEXT_TIME(diff));
+                    m_listTime[i].text = "[C69C6D]" + FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Last_Connect_Time_Day, DefineNGCGamePlay.TO_TEXT_TIME(diff));
 
                 if (m_listClassIcon.Count > i)
                     m_listClassIcon[i].spriteName = DefineNGCGamePlay.GET_CLASS_ICON_NAME(m_Members[i].Job);
@@ -221,7 +221,7 @@ public class UI_Guild_Members : MonoBehaviour
     {
         m_nSelectKickIndex = Convert.ToInt32(obj.transform.parent.name);
 
-        string Menu = FLLocalizeMgr.Instance.Find(212910027, m_Members[m_nSelectKickIndex].Name);
+        string Menu = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Ban_Request, m_Members[m_nSelectKickIndex].Name);
         BSModalDlgMgr.root.ShowDlg(Menu, BSModalDlgMgr.TYPE.OKCANCEL, KickOut, null, 1005002, 1005001);
     }
 

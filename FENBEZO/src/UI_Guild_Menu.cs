@@ -57,12 +57,12 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
 
         DBGuildLevel dbGuildLevel = NGCDataMgr.Instance.DBNGuildLevelDic.Get(m_webData.GuildInfo.Level);
         if (dbGuildLevel == null)
-            m_laBuffTime.text = FLLocalizeMgr.Instance.Find(212910008);
+            m_laBuffTime.text = FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.GuildBuff_Time);
         else
-            m_laBuffTime.text = FLLocalizeMgr.Instance.Find(212910008, NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_Buff_AddTime.ToString());
+            m_laBuffTime.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.GuildBuff_Time, NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_Buff_AddTime.ToString());
         DefineNGCGamePlay.ShowWealth(m_laBuffCost, NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_Buff_Cost.NeedCost);
         int percent = dbGuildLevel != null ? dbGuildLevel.GuildBuffValue / 100 : 0;
-        m_laBuffPercent.text = FLLocalizeMgr.Instance.Find(212910007, percent.ToString());
+        m_laBuffPercent.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.GuildBuff_Stat, percent.ToString());
 
         m_inputNoty.characterLimit = NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NoticeLength_Max;
         m_inputName.characterLimit = NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NameLength_Max;
@@ -93,14 +93,14 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
     {
         if (m_inputName.value == m_webData.GuildInfo.Name)
         {
-            BSModalDlgMgr.root.ShowDlg(212900054, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildName_ErrorSame, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
             return;
         }
 
         if ((NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NameLength_Min > m_inputName.value.Length) ||
             (NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NameLength_Max < m_inputName.value.Length))
         {
-            string msg = FLLocalizeMgr.Instance.Find(212900049, NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NameLength_Min.ToString(), NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NameLength_Max.ToString());
+            string msg = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.GuildName_Error, NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NameLength_Min.ToString(), NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NameLength_Max.ToString());
             BSModalDlgMgr.root.ShowDlg(msg, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
 
             return;
@@ -118,7 +118,7 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
 
         if (!string.IsNullOrEmpty(ZENREROLanMgr.Instance.IsInRangeBanUnicode(m_inputName.value)))
         {
-            BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(110100003), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.NickName_Error_Other), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
             return;
         }
 
@@ -143,7 +143,7 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
     {
         if (NGCCharacterMgr.Instance.ChaInfo.Name != m_webData.GuildInfo.MasterName)
         {
-            BSModalDlgMgr.root.ShowDlg(212900055, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildMaster_Only, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
             return;
         }
 
@@ -171,11 +171,11 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
         if ((NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Min > m_inputInvite.value.Length) ||
             (NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Max < m_inputInvite.value.Length))
         {
-            BSModalDlgMgr.root.ShowDlg(110100002, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.NickName_Error, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
             return;
         }
 
-        string inivteMsg = FLLocalizeMgr.Instance.Find(212910026, m_inputInvite.value);
+        string inivteMsg = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Invite_Request, m_inputInvite.value);
         BSModalDlgMgr.root.ShowDlg(inivteMsg, BSModalDlgMgr.TYPE.OKCANCEL, Send_Invite, null, 1005002, 1005001);
     }
 
@@ -236,7 +236,7 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
     {
         if (NGCCharacterMgr.Instance.ChaInfo.Name != m_webData.GuildInfo.MasterName)
         {
-            BSModalDlgMgr.root.ShowDlg(212900055, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildMaster_Only, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
             return;
         }
 
@@ -254,7 +254,7 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
     {
         if (NGCCharacterMgr.Instance.ChaInfo.Name != m_webData.GuildInfo.MasterName)
         {
-            BSModalDlgMgr.root.ShowDlg(212900055, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildMaster_Only, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
             return;
         }
 
@@ -271,7 +271,7 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
     {
         if (NGCCharacterMgr.Instance.ChaInfo.Name != m_webData.GuildInfo.MasterName)
         {
-            BSModalDlgMgr.root.ShowDlg(212900055, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildMaster_Only, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
             return;
         }
 
@@ -292,24 +292,24 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
     {
         if (NGCCharacterMgr.Instance.ChaInfo.Name != m_webData.GuildInfo.MasterName)
         {
-            BSModalDlgMgr.root.ShowDlg(212900055, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildMaster_Only, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
             return;
         }
 
         if (m_webData.GuildInfo.Member > 1)
         {
-            BSModalDlgMgr.root.ShowDlg(212900058, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildDissolutionError_People, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
             return;
         }
 
-        BSModalDlgMgr.root.ShowDlg(212900057, BSModalDlgMgr.TYPE.OKCANCEL, BN_Disband, null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildDissolution_Request, BSModalDlgMgr.TYPE.OKCANCEL, BN_Disband, null, 1005002, 1005001);
     }
 
     public void BN_ShowChangeComment()
     {
         if (NGCCharacterMgr.Instance.ChaInfo.Name != m_webData.GuildInfo.MasterName)
         {
-            BSModalDlgMgr.root.ShowDlg(212900055, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildMaster_Only, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
             return;
         }
 
@@ -326,11 +326,11 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
     {
         if (NGCCharacterMgr.Instance.ChaInfo.Name == m_webData.GuildInfo.MasterName)
         {
-            BSModalDlgMgr.root.ShowDlg(212900059, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildQuit_ErrorGuildMaster, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
             return;
         }
 
-        BSModalDlgMgr.root.ShowDlg(212900056, BSModalDlgMgr.TYPE.OKCANCEL, BN_Leave, null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildQuit_Request, BSModalDlgMgr.TYPE.OKCANCEL, BN_Leave, null, 1005002, 1005001);
     }
 
     public void BN_ShowChangeSingleComment()

@@ -32,7 +32,7 @@ public class UI_Guild_PopupNoty : UI_BaseEntity
         m_bnMessageCancel.gameObject.SetActive(false);
         m_laOk.text = FLLocalizeMgr.Instance.Find(1005002);
         m_bnMessageOk.transform.localPosition = new UnityEngine.Vector3(5.0f, -108.5f);
-        m_laExplain.text = FLLocalizeMgr.Instance.Find(212910010, NGCGameDocument.Instance.GuildAcceptGuildName);    
+        m_laExplain.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Join_Success, NGCGameDocument.Instance.GuildAcceptGuildName);    
     }
 
     void ShowInvite()
@@ -61,7 +61,7 @@ public class UI_Guild_PopupNoty : UI_BaseEntity
                 m_listInvite.Add(List[i]);
             }
 
-            m_laExplain.text = FLLocalizeMgr.Instance.Find(212910009, m_listInvite[0].Name);
+            m_laExplain.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Join_ReQuest, m_listInvite[0].Name);
             gameObject.SetActive(true);
         }
     }
@@ -71,7 +71,7 @@ public class UI_Guild_PopupNoty : UI_BaseEntity
         m_bnMessageOk.functionName = string.Format("BN_Close");
         m_bnMessageCancel.gameObject.SetActive(false);
         m_laOk.text = FLLocalizeMgr.Instance.Find(1005002);
-        m_laExplain.text = FLLocalizeMgr.Instance.Find(212910010, m_listInvite[0].Name);
+        m_laExplain.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Join_Success, m_listInvite[0].Name);
     }
 
     public void ShowNextInviteList()
@@ -84,7 +84,7 @@ public class UI_Guild_PopupNoty : UI_BaseEntity
         else
         {
             m_listInvite.RemoveAt(0);
-            m_laExplain.text = FLLocalizeMgr.Instance.Find(212910009, m_listInvite[0].Name);
+            m_laExplain.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Join_ReQuest, m_listInvite[0].Name);
         }
     }
 

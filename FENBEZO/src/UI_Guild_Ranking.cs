@@ -68,7 +68,7 @@ public class UI_Guild_Ranking : UI_ActionControl_Popup
         if (m_input.value.Length < NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NameLength_Min ||
             m_input.value.Length > NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NameLength_Max)
         {
-            string msg = FLLocalizeMgr.Instance.Find(212900049, NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NameLength_Min, NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NameLength_Max);
+            string msg = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.GuildName_Error, NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NameLength_Min, NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NameLength_Max);
             BSModalDlgMgr.root.ShowDlg(msg, BSModalDlgMgr.TYPE.OK);
             return;
         }

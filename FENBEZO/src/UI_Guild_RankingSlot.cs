@@ -41,7 +41,7 @@ public class UI_Guild_RankingSlot : MonoBehaviour
         }
         if (m_laLevel != null)
         {
-            m_laLevel.text = FLLocalizeMgr.Instance.Find(112910006, m_Info.Level.ToString());
+            m_laLevel.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.GuildMember_Lv, m_Info.Level.ToString());
         }
         if (m_laComment != null)
         {
@@ -53,11 +53,11 @@ public class UI_Guild_RankingSlot : MonoBehaviour
         }
         if (m_laMemberCount != null)
         {
-            m_laMemberCount.text = FLLocalizeMgr.Instance.Find(212910004, m_Info.Member.ToString(), DefineNGCGamePlay.GUILD_MEMBER_MAX(m_Info.Level).ToString());
+            m_laMemberCount.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Composed_NowMaxCount, m_Info.Member.ToString(), DefineNGCGamePlay.GUILD_MEMBER_MAX(m_Info.Level).ToString());
         }
         if (m_laPoint != null)
         {
-            m_laPoint.text = FLLocalizeMgr.Instance.Find(212910003, m_Info.Point.ToString());
+            m_laPoint.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Ranker_RankPoint, m_Info.Point.ToString());
         }
 
         if (m_FirstIcon)
@@ -89,7 +89,7 @@ public class UI_Guild_RankingSlot : MonoBehaviour
             default:
                 if (m_laRank != null)
                 {
-                    m_laRank.text = FLLocalizeMgr.Instance.Find(212910002, m_Info.Ranking.ToString());
+                    m_laRank.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Ranker_RankCount, m_Info.Ranking.ToString());
                     m_laRank.enabled = true;
                 }
                 break;

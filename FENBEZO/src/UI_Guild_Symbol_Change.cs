@@ -200,7 +200,7 @@ public class UI_Guild_Symbol_Change : UI_ActionControl_Popup
 
     public void BN_Change()
     {
-        BSModalDlgMgr.root.ShowDlg(212910031, BSModalDlgMgr.TYPE.OKCANCEL, Send_Change);
+        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Guild_Symbol_Change_Request, BSModalDlgMgr.TYPE.OKCANCEL, Send_Change);
     }
 
     public void Send_Change()

@@ -499,7 +499,7 @@ public class UI_Inven : MonoBehaviour
             }
 
             DefineNGCGamePlay.ShowWealth(m_laSellCost, (float)nTotalGold);
-			m_laSellCount.text = FLLocalizeMgr.Instance.Find(212110032, nCount);
+			m_laSellCount.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Inventory_SellChoice_Count, nCount);
 
             m_bnSelectAll.isEnabled = (nCount > 0);
         }
@@ -546,7 +546,7 @@ public class UI_Inven : MonoBehaviour
         UI_SetUp.ShowTotalPoint(m_isShowTopPoint);
 
 		DefineNGCGamePlay.ShowWealth(m_laSellCost, 0f);
-		m_laSellCount.text = FLLocalizeMgr.Instance.Find(212110032, 0);
+		m_laSellCount.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Inventory_SellChoice_Count, 0);
 
         for (int i = 0; i < m_listInvenItem.Count; i++)
         {
@@ -573,7 +573,7 @@ public class UI_Inven : MonoBehaviour
     // 판매하기 Dlg열기
     public void BN_SelectSellAll_Dlg()
     {
-		BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(212110020, m_laSellCost.text), 
+		BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.TotalSell_Description, m_laSellCost.text), 
 		                           BSModalDlgMgr.TYPE.OKCANCEL, BN_SelectSellAll, null, 1005002, 1005001);
     }
 

@@ -57,7 +57,7 @@ public class UI_Item_Enchan : UI_ActionControl_Popup
     {
         if (itemEquip.Enchant >= NGCDataMgr.Instance.DataVar.lobbyInfo.EnchantMax)
         {
-            BSModalDlgMgr.root.ShowDlg(212100088, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.MaxhpEnchant_Item, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
         }
         else
         {
@@ -174,8 +174,8 @@ public class UI_Item_Enchan : UI_ActionControl_Popup
             this.m_laCost.text = ((NGCCharacterMgr.Instance.Gold >= this.m_dbEnchant.Cost) ? "[FFB700]" : "[FF0000]");
             this.m_laCost.text += DefineNGCGamePlay.ChangeWon(this.m_dbEnchant.Cost);
             this.m_laEnchanStone.text = ((haveCount >= ehchantItemCnt) ? "[FFFFFF]" : "[FF0000]");
-            this.m_laEnchanStone.text += FLLocalizeMgr.Instance.Find(212110007, new object[]{ehchantItemCnt});
-            this.m_laEnchanStoneHaveCnt.text = FLLocalizeMgr.Instance.Find(212110008, new object[]{haveCount});
+            this.m_laEnchanStone.text += FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Equipment_EnchantStone_NeedCount, new object[]{ehchantItemCnt});
+            this.m_laEnchanStoneHaveCnt.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Inventory_Normal_EnchantStone_HaveCount, new object[]{haveCount});
         }
     }
 
@@ -209,13 +209,13 @@ public class UI_Item_Enchan : UI_ActionControl_Popup
 
         if (tryAddMax <= tryCnt)
         {
-            BSModalDlgMgr.root.ShowDlg(212110034, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Enchant_Equip_Limited_Try, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
         }
         else
         {
             if (tryCnt >= tryMax)
             {
-                BSModalDlgMgr.root.ShowDlg(212110035, BSModalDlgMgr.TYPE.OK, new BSModalDlgMgr.DelegateFunc(this.BN_Show_Limit_Add), null, 1005002, 1005001);
+                BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Enchant_Equip_Try_Count_Empty, BSModalDlgMgr.TYPE.OK, new BSModalDlgMgr.DelegateFunc(this.BN_Show_Limit_Add), null, 1005002, 1005001);
             }
             else
             {
@@ -232,7 +232,7 @@ public class UI_Item_Enchan : UI_ActionControl_Popup
                 int ehchantItemCnt = this.m_dbEnchant.EhchantItemCnt;
                 if (ehchantItemCnt > takeCount)
                 {
-                    BSModalDlgMgr.root.ShowDlg(212100089, BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc(this.BuyStone), null, 1005002, 1005001);
+                    BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Equipment_EnchantStone_Insufficient, BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc(this.BuyStone), null, 1005002, 1005001);
                 }
                 else
                 {
@@ -272,7 +272,7 @@ public class UI_Item_Enchan : UI_ActionControl_Popup
 
         if (tryMax >= tryAddMax)
         {
-            BSModalDlgMgr.root.ShowDlg(212110029, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Equipment_EnchantAble_Full, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
         }
         else
         {

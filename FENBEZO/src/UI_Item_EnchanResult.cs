@@ -154,11 +154,11 @@ public class UI_Item_EnchanResult : UI_ActionControl_Popup
             }
             int ehchantItemCnt = dbEnchant.EhchantItemCnt;
             m_laEnchanStone.text = ((takeCount >= ehchantItemCnt) ? "[FFFFFF]" : "[FF0000]");
-            m_laEnchanStone.text += SolriRel.FLLocalizeMgr.Instance.Find(212110007, new object[]
+            m_laEnchanStone.text += SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Equipment_EnchantStone_NeedCount, new object[]
             {
                 ehchantItemCnt
             });
-            m_laEnchanStoneHaveCnt.text = SolriRel.FLLocalizeMgr.Instance.Find(212110008, new object[]
+            m_laEnchanStoneHaveCnt.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Inventory_Normal_EnchantStone_HaveCount, new object[]
             {
                 takeCount
             });

@@ -363,12 +363,12 @@ public class UI_Item_Info_Card : UI_ActionControl_Popup
 		NGCItemJinn nowEquipJinn = NGCCharacterMgr.Instance.ChaEquip.GetJinn(DefineNGCGamePlay.EQUIP_JINN_TYPE.MAIN);
 		if(nowEquipJinn.ItemUID == m_Item.ItemUID)
 		{
-			BSModalDlgMgr.root.ShowDlg(212110022,
+			BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Inventory_NoTakeOff_OwnJinn_Title,
 				BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
 		}
 		else if(NGCCharacterMgr.Instance.ChaInven.TakeSlotCount == NGCCharacterMgr.Instance.ChaInven.OpenSlotCount)
 		{
-			BSModalDlgMgr.root.ShowDlg(212110025,
+			BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Inventory_NoTakeOff_Jinn_FullSlot,
 				BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
 		}
 		else

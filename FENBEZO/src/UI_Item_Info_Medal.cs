@@ -187,7 +187,7 @@ public class UI_Item_Info_Medal : UI_ActionControl_Popup {
 		// 텍스트 변경.
 		
 		// 설명.
-		m_laResult_Explain.text = FLLocalizeMgr.Instance.Find(212110017,new object[] {nUpFame.ToString() } );
+		m_laResult_Explain.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Character_Fame_Up,new object[] {nUpFame.ToString() } );
 		
 		// 명성.
 		m_laResult_Fame.text = NGCCharacterMgr.Instance.ChaInfo.Fame.ToString();

@@ -19,16 +19,16 @@ public class UI_Item_Info_Summon : MonoBehaviour {
       
       	if (m_Item.SUMMON_TYPE == D.ITEM_SUMMON_TYPE.PRIVATE) {
          	if (m_Item.IsOneTime && rewardSet.Items.Count < 2) {
-            	m_laExplain.text = FLLocalizeMgr.Instance.Find(212200054);
+            	m_laExplain.text = FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.AppointedSummon_Description);
          	} else if (m_Item.IsOneTime) {
-            	m_laExplain.text = FLLocalizeMgr.Instance.Find(212200053);
+            	m_laExplain.text = FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.RandomSummon_Description);
          	} else {
-				m_laExplain.text = FLLocalizeMgr.Instance.Find(212200055);
+				m_laExplain.text = FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.InfiniteSummon_Description);
          	}
       	} else if (m_Item.SUMMON_TYPE == D.ITEM_SUMMON_TYPE.FRIEND) {
-         	m_laExplain.text = FLLocalizeMgr.Instance.Find(212200056); 
+         	m_laExplain.text = FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.ConsignmentSummon_Description); 
       	} else if (m_Item.SUMMON_TYPE == D.ITEM_SUMMON_TYPE.COOPERTAION) {
-        	m_laExplain.text = FLLocalizeMgr.Instance.Find(212200060); 
+        	m_laExplain.text = FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.CooperationSummon_Description); 
       	} else {
 			m_laExplain.text = string.Empty;
 		}

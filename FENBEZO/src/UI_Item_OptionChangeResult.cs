@@ -50,11 +50,11 @@ public class UI_Item_OptionChangeResult : UI_ActionControl_Popup
 
         if (m_changeOptions == null || m_changeOptions.Length <= 0)
         {
-            m_laExplain.text = SolriRel.FLLocalizeMgr.Instance.Find(212110019, "0");	
+            m_laExplain.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.NewOption_Number, "0");	
         }
         else
         {
-            m_laExplain.text = SolriRel.FLLocalizeMgr.Instance.Find(212110019, m_changeOptions.Length.ToString());	
+            m_laExplain.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.NewOption_Number, m_changeOptions.Length.ToString());	
         }
 			
 

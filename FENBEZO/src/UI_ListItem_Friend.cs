@@ -55,7 +55,7 @@ public class UI_ListItem_Friend : MonoBehaviour
     {
         TimeSpan interval = ComNGCApp.root.BaseTime.DateTime - new DateTime(ComBSTimeConverter.DateTimeTickFromUnixTimeStamp(accessDate));
 
-        m_laLastPlayTime.text = SolriRel.FLLocalizeMgr.Instance.Find(112810001, DefineNGCGamePlay.TO_TEXT_TIME(interval));
+        m_laLastPlayTime.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Friend_Last_Connect_Time_Day, DefineNGCGamePlay.TO_TEXT_TIME(interval));
 
         if (interval.TotalMinutes > 0)
         {
@@ -65,7 +65,7 @@ public class UI_ListItem_Friend : MonoBehaviour
         { 
             m_spLastPlay.spriteName = String.Format(ONLINE_IMG_NAME);
 
-            m_laLastPlayTime.text = SolriRel.FLLocalizeMgr.Instance.Find(112800015);
+            m_laLastPlayTime.text = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Friend_Online);
         }
         m_spLastPlay.MakePixelPerfect();
     }
@@ -82,8 +82,8 @@ public class UI_ListItem_Friend : MonoBehaviour
 
         m_eFriendType = eType;
         m_laUserName.text = m_Friend.f_nic;
-        m_laCharacterLv.text = SolriRel.FLLocalizeMgr.Instance.Find(210110002, m_Friend.f_level);
-        m_laFame.text = SolriRel.FLLocalizeMgr.Instance.Find(210110003, m_Friend.f_fam);
+        m_laCharacterLv.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Character_Level_Now, m_Friend.f_level);
+        m_laFame.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Character_Fame_Now, m_Friend.f_fam);
 
         SetLastPlay(m_Friend.f_acc_dt);
         
@@ -141,7 +141,7 @@ public class UI_ListItem_Friend : MonoBehaviour
 
     public void BN_Delete()
     {
-        string text = SolriRel.FLLocalizeMgr.Instance.Find(112800007, m_Friend.f_nic);
+        string text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Friend_DeleteAsk, m_Friend.f_nic);
         BSModalDlgMgr.root.ShowDlg(text, BSModalDlgMgr.TYPE.OKCANCEL, Delete, null, 1005002, 1005001);
     }
 
@@ -152,11 +152,11 @@ public class UI_ListItem_Friend : MonoBehaviour
 
         if (Data != null)
         {
-            BSModalDlgMgr.root.ShowDlg(112800016, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Friend_YourFriend, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
             return;
         }
         
-        BSModalDlgMgr.root.ShowDlg(112800011, BSModalDlgMgr.TYPE.OKCANCEL, Request, null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Friend_Request, BSModalDlgMgr.TYPE.OKCANCEL, Request, null, 1005002, 1005001);
     }
 
     public void Request()
@@ -166,7 +166,7 @@ public class UI_ListItem_Friend : MonoBehaviour
 
     public void RequestEnd()
     {
-        string text = SolriRel.FLLocalizeMgr.Instance.Find(112800014, m_Friend.f_nic);
+        string text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Friend_RequestEnd, m_Friend.f_nic);
         BSModalDlgMgr.root.ShowDlg(text, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
 
         if (LobbyMgr.root.UI_Friend.FindItem.Info != null && m_Friend.UID == LobbyMgr.root.UI_Friend.FindItem.Info.UID)
@@ -183,7 +183,7 @@ public class UI_ListItem_Friend : MonoBehaviour
 
     public void BN_Accept()
     {
-        BSModalDlgMgr.root.ShowDlg(112800012, BSModalDlgMgr.TYPE.OKCANCEL, Accept, null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Friend_Confirm, BSModalDlgMgr.TYPE.OKCANCEL, Accept, null, 1005002, 1005001);
     }
 
     public void Accept()
@@ -193,7 +193,7 @@ public class UI_ListItem_Friend : MonoBehaviour
 
     public void AcceptEnd()
     {
-        string text = SolriRel.FLLocalizeMgr.Instance.Find(112800009, m_Friend.f_nic);
+        string text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Friend_RegisterEnd, m_Friend.f_nic);
         BSModalDlgMgr.root.ShowDlg(text, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
 
         NGCCharacterMgr.Instance.ChaFriend.Accept(m_Friend.UID);
@@ -202,7 +202,7 @@ public class UI_ListItem_Friend : MonoBehaviour
 
     public void BN_Reject()
     {
-        BSModalDlgMgr.root.ShowDlg(112800013, BSModalDlgMgr.TYPE.OKCANCEL, Reject, null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Friend_Refusal, BSModalDlgMgr.TYPE.OKCANCEL, Reject, null, 1005002, 1005001);
     }
 
     public void Reject()
@@ -212,7 +212,7 @@ public class UI_ListItem_Friend : MonoBehaviour
 
     public void RejectEnd()
     {
-        BSModalDlgMgr.root.ShowDlg(112800008, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Friend_DeleteEnd, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
         NGCCharacterMgr.Instance.ChaFriend.Reject(m_Friend.UID);
         LobbyMgr.root.UI_Friend.UpdateFriend(m_Friend.UID);
     }

@@ -193,7 +193,7 @@ public class UI_Option : UI_BaseEntity
     
     void RMUIEOptionToLobby()
     {
-        BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find(210100067), BSModalDlgMgr.TYPE.OKCANCEL,
+        BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Battle_Stop), BSModalDlgMgr.TYPE.OKCANCEL,
                 new BSModalDlgMgr.DelegateFunc(InGameExitProcess), null, 
                 1005002, 1005001
             );
@@ -407,7 +407,7 @@ public class UI_Option : UI_BaseEntity
     void ChangeLanguage(GameObject arg_){ 
         m_eSelectLanguage =  (DefineSystem.NGC_LANGUAGE_NATION_TYPE)System.Convert.ToInt32(arg_.name);
         
-        BSModalDlgMgr.root.ShowDlg( 213310007, BSModalDlgMgr.TYPE.OKCANCEL,
+        BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Setting_ChangeLanguage_Ask_Popup, BSModalDlgMgr.TYPE.OKCANCEL,
             new BSModalDlgMgr.DelegateFunc(ChangeLanguageStart), null,
             1005002, 1005001
             );

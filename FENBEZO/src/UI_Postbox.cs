@@ -46,63 +46,63 @@ public class PostVO
 		switch(whence)
 		{
 		case 1:// 낙관적 잠금 에러메시지로 10회 이상 패배한 경우 (+잼)
-			textID = 322300001;
+			textID = (int)DefineBuiltInTextID.Reward_CooperationSummon;
 			break;
 		case 2:// 낙관적 잠금 에러메시지로 10회 이상 패배한 경우 (+아이템)
-			textID = 322300002;
+			textID = (int)DefineBuiltInTextID.Reward_ConsignmentSummon;
 			break;
 
 		case 3://주간 랭커 랭킹타워 보상
-			textID = 322300003;
+			textID = (int)DefineBuiltInTextID.Reward_TowerRank;
 			break;
 
 		case 4://주간 랭커 방어전 보상
-			textID = 322300004;
+			textID = (int)DefineBuiltInTextID.Reward_DefenceRank;
 			break;
 
 		case 5://인게임 연속 10회 피격으로 이어달리기 실패 시 토큰으로 드랍
-			textID = 322300005;
+			textID = (int)DefineBuiltInTextID.Reward_Raid;
 			break;
 
 		case 6://주간 랭커 PVP 보상 개인
-			textID = 322300006;
+			textID = (int)DefineBuiltInTextID.Reward_PvpPersonal;
 			break;
 
 		case 7://주간 랭커 PVP 보상 - 개인,길드 랭커 동일하게 사용
-			textID = 322300007;
+			textID = (int)DefineBuiltInTextID.Reward_EnterCode;
 			break;
 
 		case 8://GM 선물
-			textID = 322300008;
+			textID = (int)DefineBuiltInTextID.Reward_GameMaster;
 			break;		
 
 		case 9://주간 랭커 PVP 보상 길드
-			textID = 322300009;
+			textID = (int)DefineBuiltInTextID.Reward_PvpGuild;
 			break;
 
 		case 10://일정금액 과금 개인 특별 프로모션
-			textID = 322300010;
+			textID = (int)DefineBuiltInTextID.Reward_PvpTournament;
 			break;		
 		case 11://7일차(이벤트) 출석 보상
-			textID = 322300011;
+			textID = (int)DefineBuiltInTextID.Reward_Request;
 			break;
 		case 12://퀘스트 보상
-			textID = 322300012;
+			textID = (int)DefineBuiltInTextID.Reward_Quest;
 			break;
 		case 13://100연있다 - 100연차 실패했을 때 보상
-			textID = 322300013;
+			textID = (int)DefineBuiltInTextID.Reward_Return;
 			break;
 		case 14://Failed guild merger 흡수된 길드장
-			textID = 322300014;
+			textID = (int)DefineBuiltInTextID.Reward_FirstBuyBonus;
 			break;
 		case 15://For meeting 15,000 points for new social guild ranking
-			textID = 322300015;
+			textID = (int)DefineBuiltInTextID.Reward_TutorialGift;
 			break;
 		case 16://For meeting the requirement of more than 20 attendance records in a social guild
-			textID = 322300016;
+			textID = (int)DefineBuiltInTextID.Reward_Maintenance;
 			break;
 		case 17://Providing compensation when the protection demand failed or was infringed
-			textID = 322300017;
+			textID = (int)DefineBuiltInTextID.Reward_PushAlert;
 			break;
 		}
 
@@ -115,34 +115,34 @@ public class PostVO
 		switch(attachType)
 		{
 		case 1:	// 골드
-			textID = 332310001;
+			textID = (int)DefineBuiltInTextID.PostBox_PostMessage_Gold;
 			break;
 	
 		case 2:// 아이템
 			if(itemType == 1)
-				textID = 332310002;
+				textID = (int)DefineBuiltInTextID.PostBox_PostMessage_Powder;
 			else if(itemType == 2)
-				textID = 332310003;
+				textID = (int)DefineBuiltInTextID.PostBox_PostMessage_Token;
 			else if(itemType == 6)
-				textID = 332310004;
+				textID = (int)DefineBuiltInTextID.PostBox_PostMessage_Summons;
 			else if(itemType == 7)
-				textID = 332310005;
+				textID = (int)DefineBuiltInTextID.PostBox_PostMessage_EnchantStone;
 			else if(itemType == 8)
-				textID = 332310006;
+				textID = (int)DefineBuiltInTextID.PostBox_PostMessage_RandomBox;
 			else if(itemType == 9)
-				textID = 332310007;
+				textID = (int)DefineBuiltInTextID.PostBox_PostMessage_FameMedal;
 			break;
 
 		case 4:// 잼
-			textID = 332310008;
+			textID = (int)DefineBuiltInTextID.PostBox_PostMessage_Jewel;
 			break;
 
 		case 5:// 보스키
-			textID = 332310009;
+			textID = (int)DefineBuiltInTextID.PostBox_PostMessage_SpecialKey;
 			break;
 
 		case 6:// 스페셜키
-			textID = 320210010;
+			textID = (int)DefineBuiltInTextID.PostBox_PostMessage_BossKey;
 			break;
 
 		case 7:
@@ -381,7 +381,7 @@ public class UI_Postbox : UI_BaseSceneEntity {
 		DateTime expiredTime = ComBSTimeConverter.DateTimeFromUnixTimeStamp(expiredTick_);
 
 		TimeSpan Difference = expiredTime - ComNGCApp.root.BaseTime.DateTime;
-		time = SolriRel.FLLocalizeMgr.Instance.Find(320210013,DefineNGCGamePlay.TO_TEXT_TIME(Difference) );
+		time = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.PostBox_LeftTime_Day,DefineNGCGamePlay.TO_TEXT_TIME(Difference) );
 
 		return time;
 	}
@@ -495,7 +495,7 @@ public class UI_Postbox : UI_BaseSceneEntity {
 
 			if(getCount > maxTakeCount)
 			{
-                BSModalDlgMgr.root.ShowDlg( 212110031, BSModalDlgMgr.TYPE.OK,
+                BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Inventory_Slot_MaxCount_Single, BSModalDlgMgr.TYPE.OK,
                         null, null, 1005002, 1005001 );
 			}
 			else
@@ -699,7 +699,7 @@ public class UI_Postbox : UI_BaseSceneEntity {
 
 	void recvAllMails()
 	{    
-		BSModalDlgMgr.root.ShowDlg(212310003, BSModalDlgMgr.TYPE.OKCANCEL, sendRecvAllMails, null, 1005002, 1005001);
+		BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.PostBox_Receive_Ask_AllItem, BSModalDlgMgr.TYPE.OKCANCEL, sendRecvAllMails, null, 1005002, 1005001);
 	}
 
 	void makePopup(PostVO post_vo_, NGCWCFWebResultPostReq data_, NGCItem item_ = null)

@@ -14,7 +14,7 @@ public class UI_PostboxBase : UI_BaseEntity {
 
 	public override void update()
 	{
-		labelCount.text = SolriRel.FLLocalizeMgr.Instance.Find(212310001, UI_Postbox.Instance.MyMailCntFromServer, UI_Postbox.MAX_MAIL_COUNT);
+		labelCount.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.PostBox_KeepCount, UI_Postbox.Instance.MyMailCntFromServer, UI_Postbox.MAX_MAIL_COUNT);
 		
 		if(UI_Postbox.Instance.RecvMailCnt > 0)
 		{
@@ -25,7 +25,7 @@ public class UI_PostboxBase : UI_BaseEntity {
 			labelEmpty.gameObject.SetActive(true);
 		}
 
-		labelWarningKeepPost.text = SolriRel.FLLocalizeMgr.Instance.Find(212310002);
+		labelWarningKeepPost.text = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.PostBox_KeepDay);
 
 		base.update();
 	}

@@ -29,7 +29,7 @@ public class UI_PvP_ChannelLobby : MonoBehaviour
     }
     private void SetUI_FriendShip()
     {
-        m_laFriendChannel.text = SolriRel.FLLocalizeMgr.Instance.Find(211410001, NGCPvPLobbyMgr.Instance.ChannelIndex);
+        m_laFriendChannel.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.PVP_Amity_ChannelNumber_Now, NGCPvPLobbyMgr.Instance.ChannelIndex);
     }
     private void SetUI_Guild()
     {

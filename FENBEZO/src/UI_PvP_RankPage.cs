@@ -138,17 +138,17 @@ public class UI_PvP_RankPage : MonoBehaviour {
 
         }
 
-        m_laRanking.text = SolriRel.FLLocalizeMgr.Instance.Find(211310003,
+        m_laRanking.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.PVP_Personal_Mine_RankCount,
             data.Rank.ToString());
-        m_laRanking.text += SolriRel.FLLocalizeMgr.Instance.Find(211310004,
+        m_laRanking.text += SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.PVP_Personal_Mine_RankPercent,
             string.Format("{0:f2}",((float)data.Rank/ m_nTotalRankCount)*100));
 
 
 
-        m_laPoint.text  = SolriRel.FLLocalizeMgr.Instance.Find(211310005,
+        m_laPoint.text  = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.PVP_Personal_Mine_RankPoint,
             data.Score.ToString());
 
-        m_laRecord.text = SolriRel.FLLocalizeMgr.Instance.Find(211310006,
+        m_laRecord.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.PVP_Personal_Mine_WinLoseCount,
             data.WinCount.ToString(),
             data.LoseCount.ToString());
 

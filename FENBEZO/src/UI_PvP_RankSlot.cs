@@ -27,10 +27,10 @@ public class UI_PvP_RankSlot : MonoBehaviour {
 
         m_laName.text = info.Name;
         m_laComment.text = info.Comment;
-        m_laPoint.text = SolriRel.FLLocalizeMgr.Instance.Find(211510005, info.Point.ToString());
+        m_laPoint.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.PVP_Guild_Memebers_RankPoint, info.Point.ToString());
 
         if (info.Rank > 3)
-            m_laRanking.text = SolriRel.FLLocalizeMgr.Instance.Find(211510004, info.Rank.ToString());
+            m_laRanking.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.PVP_Guild_Memebers_RankCount, info.Rank.ToString());
         else
             m_laRanking.text = string.Empty;
         m_texSymbol.Show(info.GuildImageVersion);

@@ -37,7 +37,7 @@ public class UI_PvP_T_BattleRoomInfo : MonoBehaviour
 
                 // A side is marked as the winner only when its Result is positive.
                 m_objWin[i].SetActive(teamInfo.Result > 0);
-                m_laRanking[i].text = FLLocalizeMgr.Instance.Find(211510001, new object[] { teamInfo.Rank.ToString() });
+                m_laRanking[i].text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.PVP_Guild_Ranker_RankCount, new object[] { teamInfo.Rank.ToString() });
                 m_laName[i].text = teamInfo.GuildName;
                 m_guildSymbol[i].Show(teamInfo.GuildSymbol);
             }

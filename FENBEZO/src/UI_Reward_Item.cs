@@ -38,7 +38,7 @@ public class UI_Reward_Item : MonoBehaviour
 
 			if(string.IsNullOrEmpty( strImgName ))
 			{
-				laRank.text = SolriRel.FLLocalizeMgr.Instance.Find(210910002, db.SectionMax.ToString());
+				laRank.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CardBattle_Ranker_RankCount, db.SectionMax.ToString());
 				spRank.gameObject.SetActive( false );
 			}
 			else

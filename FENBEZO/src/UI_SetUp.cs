@@ -53,7 +53,7 @@ public class UI_SetUp : MonoBehaviour
 	
 	public void UpdateState()
 	{
-		m_laFame.text = SolriRel.FLLocalizeMgr.Instance.Find(210110003, NGCCharacterMgr.Instance.ChaInfo.Fame.ToString() );
+		m_laFame.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Character_Fame_Now, NGCCharacterMgr.Instance.ChaInfo.Fame.ToString() );
 
 		m_laLv.text = NGCCharacterMgr.Instance.ChaInfo.Level.ToString();
 		m_spLvPer.fillAmount = NGCCharacterMgr.Instance.ChaInfo.GetExpAmountNextLevelUp();

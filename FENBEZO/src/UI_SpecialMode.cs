@@ -75,7 +75,7 @@ public class UI_SpecialMode : UI_ActionControl_Popup
 
     public void EnterItem(UI_BNStageSpecial selectedItem, BSModalDlgMgr.DelegateFunc funcOK)
     {
-        string str = SolriRel.FLLocalizeMgr.Instance.Find(211010002, selectedItem.MapData.UseKeyNumber);
+        string str = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.SpecialDungeon_In, selectedItem.MapData.UseKeyNumber);
 
         BSModalDlgMgr.root.ShowDlg(str, BSModalDlgMgr.TYPE.OKCANCEL, funcOK, EnterCancel, 1005002, 1005001);
 
@@ -88,7 +88,7 @@ public class UI_SpecialMode : UI_ActionControl_Popup
 
     public void ShortageSpecialKey()
     {
-        string str = SolriRel.FLLocalizeMgr.Instance.Find(211000008);
+        string str = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Shortage_SpecialKey);
 
         BSModalDlgMgr.root.ShowDlg(str, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
     }

@@ -223,7 +223,7 @@ public class UI_StoryMode : MonoBehaviour
 
 		int realSceneNum = (int)eSelectScene;
 
-		laChapterInfo.text = SolriRel.FLLocalizeMgr.Instance.Find(210810001, realSceneNum);
+		laChapterInfo.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Storymode_Chapter_Number, realSceneNum);
 		
 		// 튜토리얼을 제외하고 함정은 제외하고 지도 리스트를 보여줌
 		if (sceneID == DefineNGCGamePlay.SCENE_ID.SCENE_1)

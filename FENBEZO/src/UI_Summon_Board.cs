@@ -281,7 +281,7 @@ public class UI_Summon_Board : MonoBehaviour {
         NGCCharacterMgr.Instance.ChaInvenSummon.OffCheckAllItems();
 
         DefineNGCGamePlay.ShowWealth(m_laSellCost, 0);
-        m_laSellCount.text = FLLocalizeMgr.Instance.Find(212210011, new object[] { "0" });
+        m_laSellCount.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Summons_SellChoice_Count, new object[] { "0" });
 
         for (int i = 0; i < m_listSlot.Count; i++)
         {
@@ -291,7 +291,7 @@ public class UI_Summon_Board : MonoBehaviour {
 
     public void BN_SelectSellAll_Dlg()
     {
-        BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(212110020, new object[] { m_laSellCost.text }), 
+        BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.TotalSell_Description, new object[] { m_laSellCost.text }), 
             BSModalDlgMgr.TYPE.OKCANCEL, BN_SelectSellAll, null, 1005002, 1005001);
     }
 
@@ -313,7 +313,7 @@ public class UI_Summon_Board : MonoBehaviour {
 
         if (isExpired)
         {
-            BSModalDlgMgr.root.ShowDlg(212200064, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Summons_Popup_Sell_AlreadyTimeOver, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
             return;
         }
 
@@ -326,7 +326,7 @@ public class UI_Summon_Board : MonoBehaviour {
 
         if (sellItems.Count < 1)
         {
-            BSModalDlgMgr.root.ShowDlg(212200063, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Summons_SellChoice_OneMore, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
             return;
         }
 
@@ -362,7 +362,7 @@ public class UI_Summon_Board : MonoBehaviour {
         m_bnSelectSellAll.isEnabled = sellCount > 0;
 
         DefineNGCGamePlay.ShowWealth(m_laSellCost, value);
-        m_laSellCount.text = FLLocalizeMgr.Instance.Find(212210011, new object[] { sellCount.ToString() });
+        m_laSellCount.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Summons_SellChoice_Count, new object[] { sellCount.ToString() });
     }
 
     public void BN_AddSlot()
@@ -391,7 +391,7 @@ public class UI_Summon_Board : MonoBehaviour {
         if (m_SelectTab == TAB_TYPE.REQUEST_SUMMON)
         {
             if (UI_Trust.gameObject.activeInHierarchy)
-                BSModalDlgMgr.root.ShowDlg_Summon(212200071, BSModalDlgMgr.TYPE.OK, UI_Trust.BN_Close, null, 1005002, 1005001);
+                BSModalDlgMgr.root.ShowDlg_Summon((int)DefineBuiltInTextID.Summons_Popup_Friend_AlreadyTimeOver, BSModalDlgMgr.TYPE.OK, UI_Trust.BN_Close, null, 1005002, 1005001);
 
             BN_RequestSummon();
         }

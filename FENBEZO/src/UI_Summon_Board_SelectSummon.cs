@@ -133,7 +133,7 @@ public class UI_Summon_Board_SelectSummon : MonoBehaviour
         }
         if (bExpier)
         {
-            BSModalDlgMgr.root.ShowDlg(212200064
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Summons_Popup_Sell_AlreadyTimeOver
                    , BSModalDlgMgr.TYPE.OK,
                    null
                    , null, 1005002, 1005001);
@@ -279,7 +279,7 @@ public class UI_Summon_Board_SelectSummon : MonoBehaviour
                 m_laNotEnoughMaterial_Name[nNeedIndex].gameObject.SetActive(true);
                 m_laNotEnoughMaterial_Name[nNeedIndex].text = stuff.Name;
                 m_laNotEnoughMaterial_Count[nNeedIndex].text
-                    = SolriRel.FLLocalizeMgr.Instance.Find(212210018
+                    = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Summons_Material_Storage
                     , stuff.TakeCount.ToString());
 
                 m_uiNotEnoughMaterial[nNeedIndex].SetItemData(LobbyMgr.root.preUIICon,
@@ -442,7 +442,7 @@ public class UI_Summon_Board_SelectSummon : MonoBehaviour
         }
         DefineNGCGamePlay.ShowWealth(m_laNeedGold, m_nSelectSummonGold);
 
-        m_laSelectCount.text = SolriRel.FLLocalizeMgr.Instance.Find(212210014, 
+        m_laSelectCount.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Summons_SelectChoice_Count, 
             m_listSelectItem.Count.ToString(),
             NGCDataMgr.Instance.DataVar.lobbyInfo.Select_Summon_Max.ToString());
     }

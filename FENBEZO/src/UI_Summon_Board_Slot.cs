@@ -48,7 +48,7 @@ public class UI_Summon_Board_Slot : MonoBehaviour {
 		if(m_Item != null && m_laTime.gameObject.activeInHierarchy)
 		{
 			System.TimeSpan ts = m_Item.ExpireTime - ComNGCApp.root.BaseTime.DateTime;
-			m_laTime.text = SolriRel.FLLocalizeMgr.Instance.Find(212210002, DefineNGCGamePlay.TO_TIME(ts));
+			m_laTime.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.LeftTime_CountDown_Summons_DetailInfo, DefineNGCGamePlay.TO_TIME(ts));
 			if(ts.TotalSeconds <= 0 && !m_bCheckMode && !m_bCheckSummonMode)
 				LobbyMgr.root.UI_Summon_Board.ExpireSummon(m_Item);
 		}

@@ -200,14 +200,14 @@ public class UI_Summon_Info : MonoBehaviour
 			{
 				if (m_laExpireTime != null)
 				{
-					m_laExpireTime.text = SolriRel.FLLocalizeMgr.Instance.Find(212200018);				//일회성 소환임
+					m_laExpireTime.text = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Summon_Name);				//일회성 소환임
 				}
 			}
 			else
 			{
 				if (m_laExpireTime != null)
 				{
-					m_laExpireTime.text = SolriRel.FLLocalizeMgr.Instance.Find(212200061);				//재료 갯수가 부족합니다.'
+					m_laExpireTime.text = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.InfiniteSummon_Name);				//재료 갯수가 부족합니다.'
 				}
 			}
 		}
@@ -240,7 +240,7 @@ public class UI_Summon_Info : MonoBehaviour
 		{
 			if (m_laResultItemName != null)
 			{
-				m_laResultItemName.text = SolriRel.FLLocalizeMgr.Instance.Find(212200065);				//????
+				m_laResultItemName.text = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Summons_AssignType);				//????
 			}
 		}
 
@@ -258,17 +258,17 @@ public class UI_Summon_Info : MonoBehaviour
 			switch (m_Item.ClassType)
 			{
 				case 1:
-					m_laJob.text += SolriRel.FLLocalizeMgr.Instance.Find(321700001);
+					m_laJob.text += SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.SowrdMaster_Name);
                     m_objJob.SetActive(true);
 					break;
 
 				case 2:
-					m_laJob.text += SolriRel.FLLocalizeMgr.Instance.Find(321700002);
+					m_laJob.text += SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.ChainMaster_Name);
                     m_objJob.SetActive(true);
 					break;
 
 				case 3:
-					m_laJob.text += SolriRel.FLLocalizeMgr.Instance.Find(321700003);
+					m_laJob.text += SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.WandMaster_Name);
                     m_objJob.SetActive(true);
 					break;
 			}
@@ -298,7 +298,7 @@ public class UI_Summon_Info : MonoBehaviour
 				FameString = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.RgbCode_Gold) + nEquipmentFame;
 			else
 				FameString = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.RgbCode_Red) + nEquipmentFame;
-			m_laFame.text = SolriRel.FLLocalizeMgr.Instance.Find(212110014, FameString);                //무훈 : 코드 : 값
+			m_laFame.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Inventory_Normal_Wear_LimitedFame, FameString);                //무훈 : 코드 : 값
 		}
 	}
 

@@ -135,13 +135,13 @@ public class UI_Summon_Info_Cooperation : UI_Summon_Info
 	{
 		if (NGCCharacterMgr.Instance.ChaInvenSummon.IsExist_UID(m_Item.ItemUID))
 		{
-			BSModalDlgMgr.root.ShowDlg(212200059, BSModalDlgMgr.TYPE.OK);											//'등록자 본인입니다. 참여할 수 없습니다.'
+			BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Summon_MySummon, BSModalDlgMgr.TYPE.OK);											//'등록자 본인입니다. 참여할 수 없습니다.'
 			return;
 		}
 
 		if (!isHaveMaterial())
 		{
-			BSModalDlgMgr.root.ShowDlg(212200072, BSModalDlgMgr.TYPE.OK);
+			BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Summon_Impossible_Material_World, BSModalDlgMgr.TYPE.OK);
 			return;
 		}
 

@@ -26,7 +26,7 @@ public class UI_Summon_Info_Single : UI_Summon_Info
 
 			if (m_laExplain != null)
 			{
-				m_laExplain.text = SolriRel.FLLocalizeMgr.Instance.Find(212200054);		//물음표가 무엇인지도 모르는 힐링 펭귄!!
+				m_laExplain.text = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.AppointedSummon_Description);		//물음표가 무엇인지도 모르는 힐링 펭귄!!
 			}
 		}
 		else
@@ -41,14 +41,14 @@ public class UI_Summon_Info_Single : UI_Summon_Info
 			{
 				if (m_laExplain != null)
 				{
-					m_laExplain.text = SolriRel.FLLocalizeMgr.Instance.Find(212200053);			//정보 보존의 비법, 어디엔가는 꼭 필요하겠죠?!
+					m_laExplain.text = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.RandomSummon_Description);			//정보 보존의 비법, 어디엔가는 꼭 필요하겠죠?!
 				}
 			}
 			else
 			{
 				if (m_laExplain != null)
 				{
-					m_laExplain.text = SolriRel.FLLocalizeMgr.Instance.Find(212200055);			//이정도는 가지고 있어야 조금 든든하다고 할 수 있어요.
+					m_laExplain.text = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.InfiniteSummon_Description);			//이정도는 가지고 있어야 조금 든든하다고 할 수 있어요.
 				}
 			}
 		}
@@ -59,13 +59,13 @@ public class UI_Summon_Info_Single : UI_Summon_Info
 	{
 		if (NGCCharacterMgr.Instance.ChaInven.EmptySlotCount < 1)
 		{
-			BSModalDlgMgr.root.ShowDlg(212200057, BSModalDlgMgr.TYPE.OK);
+			BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Summon_Impossible_Storage, BSModalDlgMgr.TYPE.OK);
 			return;
 		}
 
 		if (!isHaveMaterial())
 		{
-			BSModalDlgMgr.root.ShowDlg(212200058, BSModalDlgMgr.TYPE.OK);
+			BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Summon_Impossible_Material, BSModalDlgMgr.TYPE.OK);
 			return;
 		}
 

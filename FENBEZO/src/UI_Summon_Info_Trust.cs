@@ -190,7 +190,7 @@ public class UI_Summon_Info_Trust : UI_Summon_Info
 			NGCFriendData Friend = friends.Get(m_Item.ConsignerUID);
 			if (Friend != null)
 			{
-				m_laReceiveFriend.text = SolriRel.FLLocalizeMgr.Instance.Find(212210007, Friend.f_nic);
+				m_laReceiveFriend.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Inventory_Summons_Requested_CharacterName, Friend.f_nic);
 			}
 			else
 			{
@@ -217,7 +217,7 @@ public class UI_Summon_Info_Trust : UI_Summon_Info
 		}
 		else
 		{
-			BSModalDlgMgr.root.ShowDlg(212200076, BSModalDlgMgr.TYPE.OK);
+			BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Summon_Impossible_Material_Friend, BSModalDlgMgr.TYPE.OK);
 		}
 	}
 

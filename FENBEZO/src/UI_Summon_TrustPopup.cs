@@ -13,7 +13,7 @@ public class UI_Summon_TrustPopup : MonoBehaviour
 		m_Item = item;
 		m_Friend = friend;
 
-		m_laExplain.text = SolriRel.FLLocalizeMgr.Instance.Find( 212210009, friend.f_nic );
+		m_laExplain.text = SolriRel.FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.Inventory_Summons_Request_CharacterName, friend.f_nic );
 
 		if( string.IsNullOrEmpty( item.ConsignerUID ) )
 		{
