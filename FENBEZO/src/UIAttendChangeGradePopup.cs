@@ -21,34 +21,34 @@ public class UIAttendChangeGradePopup : UI_ActionControl_Popup
         if( prev == 1 )
         {
             m_spPrev.spriteName = "buy_grade_normal";
-            prevName = SolriRel.FLLocalizeMgr.Instance.Find( 212510013/*일반*/ );
+            prevName = SolriRel.FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.CashShop_payment_Nomal/*일반*/ );
         }
         else if( prev == 2 )
         {
             m_spPrev.spriteName = "buy_grade_vip";
-            prevName = SolriRel.FLLocalizeMgr.Instance.Find( 212510014/*VIP*/ );
+            prevName = SolriRel.FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.CashShop_payment_Vip/*VIP*/ );
         }
         else
         {
             m_spPrev.spriteName = "buy_grade_vvip";
-            prevName = SolriRel.FLLocalizeMgr.Instance.Find( 212510015/*VVIP*/ );
+            prevName = SolriRel.FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.CashShop_payment_Vvip/*VVIP*/ );
         }
 
         string nextName;
         if( NGCCharacterMgr.Instance.buyerGrade == 1 )
         {
             m_spNow.spriteName = "buy_grade_normal";
-            nextName = SolriRel.FLLocalizeMgr.Instance.Find( 212510013/*일반*/ );
+            nextName = SolriRel.FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.CashShop_payment_Nomal/*일반*/ );
         }
         else if( NGCCharacterMgr.Instance.buyerGrade == 2 )
         {
             m_spNow.spriteName = "buy_grade_vip";
-            nextName = SolriRel.FLLocalizeMgr.Instance.Find( 212510014/*VIP*/ );
+            nextName = SolriRel.FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.CashShop_payment_Vip/*VIP*/ );
         }
         else
         {
             m_spNow.spriteName = "buy_grade_vvip";
-            nextName = SolriRel.FLLocalizeMgr.Instance.Find( 212510015/*VVIP*/ );
+            nextName = SolriRel.FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.CashShop_payment_Vvip/*VVIP*/ );
         }
 
         if( prev < NGCCharacterMgr.Instance.buyerGrade )
@@ -59,7 +59,7 @@ public class UIAttendChangeGradePopup : UI_ActionControl_Popup
         {
             m_laTitle.text = SolriRel.FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.AttendBoard_AccountGrade_Down );
         }
-        m_laExplain.text = SolriRel.FLLocalizeMgr.Instance.Find( 212710003/*[789c00]{0} >> {1}[-] */, prevName, nextName );
+        m_laExplain.text = SolriRel.FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.AttendBoard_AccountGrade_Change/*[789c00]{0} >> {1}[-] */, prevName, nextName );
 
         m_spPrev.MakePixelPerfect();
         m_spNow.MakePixelPerfect();

@@ -110,15 +110,15 @@ public class UIAttendPanel : UI_ActionControl_Popup
             switch( gradeType )
             {
             case 1 :
-                m_laTitle.text = FLLocalizeMgr.Instance.Find(112700001);
+                m_laTitle.text = FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.AttendBoard_NormalGrade);
                 m_uiGrade[0].enabled = true;
                 break;
             case 2 :
-                m_laTitle.text = FLLocalizeMgr.Instance.Find(112700002);
+                m_laTitle.text = FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.AttendBoard_VIPGrade);
                 m_uiGrade[1].enabled = true;
                 break;
             case 3 :
-                m_laTitle.text = FLLocalizeMgr.Instance.Find(112700003);
+                m_laTitle.text = FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.AttendBoard_VVIPGrade);
                 m_uiGrade[2].enabled = true;
                 break;
             }

@@ -58,16 +58,16 @@ public class UICashShopGradeInfo : MonoBehaviour
         switch( NGCCharacterMgr.Instance.buyerGrade )
         {
             case 1:
-                m_BuyerGrade.text   = SolriRel.FLLocalizeMgr.Instance.Find(212510013);
-                m_GradeComment.text = SolriRel.FLLocalizeMgr.Instance.Find(212510022);
+                m_BuyerGrade.text   = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.CashShop_payment_Nomal);
+                m_GradeComment.text = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.CashShop_AccountGrade_Percent_Vip);
                 break;
             case 2:
-                m_BuyerGrade.text   = SolriRel.FLLocalizeMgr.Instance.Find(212510014);
-                m_GradeComment.text = SolriRel.FLLocalizeMgr.Instance.Find(212510023);
+                m_BuyerGrade.text   = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.CashShop_payment_Vip);
+                m_GradeComment.text = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.CashShop_AccountGrade_Percent_VVip);
                 break;
             case 3:
-                m_BuyerGrade.text   = SolriRel.FLLocalizeMgr.Instance.Find(212510015);
-                m_GradeComment.text = SolriRel.FLLocalizeMgr.Instance.Find(212510023);
+                m_BuyerGrade.text   = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.CashShop_payment_Vvip);
+                m_GradeComment.text = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.CashShop_AccountGrade_Percent_VVip);
                 break;
         }
     }
@@ -86,7 +86,7 @@ public class UICashShopGradeInfo : MonoBehaviour
 
         if (digit != null)
         {
-            m_TotalBuyingAmount.text = SolriRel.FLLocalizeMgr.Instance.Find(212510010, DefineNGCGamePlay.ShowWealth(totalBuyingAmount, digit.maxDigit, digit.isComma));
+            m_TotalBuyingAmount.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CashShop_payment_Total, DefineNGCGamePlay.ShowWealth(totalBuyingAmount, digit.maxDigit, digit.isComma));
         }
     }
 
@@ -96,7 +96,7 @@ public class UICashShopGradeInfo : MonoBehaviour
 
         if (digit != null)
         {
-            m_SectionBuyingAmount.text = SolriRel.FLLocalizeMgr.Instance.Find(212510012, DefineNGCGamePlay.ShowWealth(sectionBuyingAmount, digit.maxDigit, digit.isComma));
+            m_SectionBuyingAmount.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CashShop_payment_ThreeMonth, DefineNGCGamePlay.ShowWealth(sectionBuyingAmount, digit.maxDigit, digit.isComma));
         }
     }
 
@@ -106,7 +106,7 @@ public class UICashShopGradeInfo : MonoBehaviour
 
         if (digit != null)
         {
-            m_MonthlyBuyingAmount.text = SolriRel.FLLocalizeMgr.Instance.Find(212510011, DefineNGCGamePlay.ShowWealth(monthlyBuyingAmount, digit.maxDigit, digit.isComma));
+            m_MonthlyBuyingAmount.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CashShop_payment_month, DefineNGCGamePlay.ShowWealth(monthlyBuyingAmount, digit.maxDigit, digit.isComma));
         }
     }
 
@@ -117,7 +117,7 @@ public class UICashShopGradeInfo : MonoBehaviour
         if (digit != null)
         {
             int VIPStandardAmount = NGCDataMgr.Instance.DataVar.cashShopInfo.VIPStandardAmount;
-            m_VIPStandardAmount.text = SolriRel.FLLocalizeMgr.Instance.Find(212510001, DefineNGCGamePlay.ShowWealth(VIPStandardAmount, digit.maxDigit, digit.isComma));
+            m_VIPStandardAmount.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CashShop_VipHold_MinCost_Won, DefineNGCGamePlay.ShowWealth(VIPStandardAmount, digit.maxDigit, digit.isComma));
         }
     }
 
@@ -128,7 +128,7 @@ public class UICashShopGradeInfo : MonoBehaviour
         if (digit != null)
         {
             int VVIPStandardAmount = NGCDataMgr.Instance.DataVar.cashShopInfo.VVIPStandardAmount;
-            m_VVIPStandardAmount.text = SolriRel.FLLocalizeMgr.Instance.Find(212510002, DefineNGCGamePlay.ShowWealth(VVIPStandardAmount, digit.maxDigit, digit.isComma));
+            m_VVIPStandardAmount.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CashShop_VVipHold_MinCost_Won, DefineNGCGamePlay.ShowWealth(VVIPStandardAmount, digit.maxDigit, digit.isComma));
         }
     }
 }

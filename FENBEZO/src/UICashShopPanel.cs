@@ -136,17 +136,17 @@ public class UICashShopPanel : MonoBehaviour
         {
             case 1:
                 {
-                    m_BuyerGrade.text = SolriRel.FLLocalizeMgr.Instance.Find(212510013);
+                    m_BuyerGrade.text = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.CashShop_payment_Nomal);
                     m_GradeIconObject[0].SetActive(true);
                 } break;
             case 2:
                 {
-                    m_BuyerGrade.text = SolriRel.FLLocalizeMgr.Instance.Find(212510014);
+                    m_BuyerGrade.text = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.CashShop_payment_Vip);
                     m_GradeIconObject[1].SetActive(true);
                 } break;
             case 3:
                 {
-                    m_BuyerGrade.text = SolriRel.FLLocalizeMgr.Instance.Find(212510015);
+                    m_BuyerGrade.text = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.CashShop_payment_Vvip);
                     m_GradeIconObject[2].SetActive(true);
                 } break;
         }

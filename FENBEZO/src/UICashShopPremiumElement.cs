@@ -62,24 +62,24 @@ public class UICashShopPremiumElement : MonoBehaviour
 
             if (m_DayCount != null)
             {
-                m_DayCount.text = SolriRel.FLLocalizeMgr.Instance.Find(212510017, NGCDataMgr.Instance.DataVar.cashShopInfo.DayCount);
+                m_DayCount.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CashShop_Day, NGCDataMgr.Instance.DataVar.cashShopInfo.DayCount);
             }
             if (m_DayItemCount != null)
             {
-                m_DayItemCount.text = SolriRel.FLLocalizeMgr.Instance.Find(212510016, dayItemCount);
+                m_DayItemCount.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CashShop_Count, dayItemCount);
             }
             if (m_MonthItemCount != null)
             {
-                m_MonthItemCount.text = SolriRel.FLLocalizeMgr.Instance.Find(212510016, dayItemCount*NGCDataMgr.Instance.DataVar.cashShopInfo.DayCount);
+                m_MonthItemCount.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CashShop_Count, dayItemCount*NGCDataMgr.Instance.DataVar.cashShopInfo.DayCount);
             }
             if (m_Notice != null)
             {
-                m_Notice.text = SolriRel.FLLocalizeMgr.Instance.Find(212510018, dayItemCount);
+                m_Notice.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CashShop_MontlyJewel_Description, dayItemCount);
             }
 
             if (m_ItemPrice != null)
             {
-                m_ItemPrice.text = SolriRel.FLLocalizeMgr.Instance.Find(212510019, string.Format("{0:#,###0.##}",dbCashShop.RealCost),GetCostText(dbCashShop));
+                m_ItemPrice.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CashShop_MontlyJewel_Price, string.Format("{0:#,###0.##}",dbCashShop.RealCost),GetCostText(dbCashShop));
             }
         }
     }

@@ -329,7 +329,7 @@ public class UICashShopResult : MonoBehaviour
 	
 	public void ApplyNotice()
 	{
-		m_Notice.text = SolriRel.FLLocalizeMgr.Instance.Find(212510020, m_BuyItemList.Count);
+		m_Notice.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CashShop_GetItem, m_BuyItemList.Count);
 	}
 	
 	public void GeneratorEffect(float destroyTime, bool isPackage)

@@ -174,7 +174,7 @@ public class UIMonthlyProductPanel : MonoBehaviour
 					// amount.
 					if( m_MonthlyItems.Order == rewardItem.Order )
 					{
-						m_laTitle.text = SolriRel.FLLocalizeMgr.Instance.Find(212510004, rewardItem.Order + 1, rewardItem.ItemAmount);
+						m_laTitle.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CashShop_MontlyJewel_Count, rewardItem.Order + 1, rewardItem.ItemAmount);
 					}
                 }
             }

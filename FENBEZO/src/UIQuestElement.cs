@@ -216,7 +216,7 @@ public class UIQuestElement : MonoBehaviour
     {
         if (m_ButtonTxt != null)
         {
-            m_ButtonTxt.text = FLLocalizeMgr.Instance.Find(210100071);
+            m_ButtonTxt.text = FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Quest_OnProgress);
             m_ButtonTxt.alpha = 0.5f;
         }
 
@@ -233,7 +233,7 @@ public class UIQuestElement : MonoBehaviour
     {
         if (m_ButtonTxt != null)
         {
-            m_ButtonTxt.text = FLLocalizeMgr.Instance.Find(210100072);
+            m_ButtonTxt.text = FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Quest_RewardWait);
             m_ButtonTxt.alpha = 1.0f;
         }
 
@@ -250,7 +250,7 @@ public class UIQuestElement : MonoBehaviour
     {
         if (m_ButtonTxt != null)
         {
-            m_ButtonTxt.text = FLLocalizeMgr.Instance.Find(210100073);
+            m_ButtonTxt.text = FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Quest_End);
             m_ButtonTxt.alpha = 0.5f;
         }
 

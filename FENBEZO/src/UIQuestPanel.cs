@@ -28,7 +28,7 @@ public class UIQuestPanel : UI_ActionControl_Popup
         TimeSpan curTime = new TimeSpan(ComNGCApp.root.BaseTime.DateTime.Hour, ComNGCApp.root.BaseTime.DateTime.Minute, ComNGCApp.root.BaseTime.DateTime.Second);
         TimeSpan maxTime = new TimeSpan(NGCDataMgr.Instance.DataVar.questInfo.questRefreshTime, 0, 0);
 
-        m_QuestNotice.text = SolriRel.FLLocalizeMgr.Instance.Find(212410001, DefineNGCGamePlay.TO_TEXT_TIME(maxTime - curTime));
+        m_QuestNotice.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Quest_RefreshTime_Hour, DefineNGCGamePlay.TO_TEXT_TIME(maxTime - curTime));
     }
 
     private void Awake()
@@ -274,7 +274,7 @@ public class UIQuestPanel : UI_ActionControl_Popup
 
     private void OnAllReceiveReward()
     {
-        BSModalDlgMgr.root.ShowDlg(352400084, BSModalDlgMgr.TYPE.OKCANCEL, AllReceiveRewardProcess, null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.QuestReward_Ask_AllItem, BSModalDlgMgr.TYPE.OKCANCEL, AllReceiveRewardProcess, null, 1005002, 1005001);
     }
 
     private void AllReceiveRewardProcess()
@@ -289,7 +289,7 @@ public class UIQuestPanel : UI_ActionControl_Popup
         {
             if (NPAccountMgr.Instance.IsGuest() == true)
             {
-                BSModalDlgMgr.root.ShowDlg(313700001, BSModalDlgMgr.TYPE.OKCANCEL, InterlockLogin, null, 1005002, 1005001);
+                BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GooglePlayGame_GuestLogin, BSModalDlgMgr.TYPE.OKCANCEL, InterlockLogin, null, 1005002, 1005001);
             }
             else
             {

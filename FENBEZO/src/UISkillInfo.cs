@@ -68,7 +68,7 @@ public class UISkillInfo : MonoBehaviour
 			{
 				curRate = curSkillPoint.SkillUpRate;
 			
-				m_CurLevel.text = SolriRel.FLLocalizeMgr.Instance.Find ( 212110001, curLevel );
+				m_CurLevel.text = SolriRel.FLLocalizeMgr.Instance.Find ( (int)DefineBuiltInTextID.Skill_Enchant_Level_Now, curLevel );
 				
 				if ( efffect_para2 > 0.0f && efffect_para3 > 0.0f )
 				{
@@ -102,7 +102,7 @@ public class UISkillInfo : MonoBehaviour
 			{
 				nextRate = nextSkillPoint.SkillUpRate;
 				
-				m_NextLevel.text = SolriRel.FLLocalizeMgr.Instance.Find ( 212110002, nextLevel );
+				m_NextLevel.text = SolriRel.FLLocalizeMgr.Instance.Find ( (int)DefineBuiltInTextID.Skill_Enchant_Level_Next, nextLevel );
 				
 				if ( efffect_para2 > 0.0f && efffect_para3 > 0.0f )
 				{
@@ -117,7 +117,7 @@ public class UISkillInfo : MonoBehaviour
 					m_NextEffect.text = SolriRel.FLLocalizeMgr.Instance.Find ( nextSkillPoint.EFFECT_TOOLTIP_TEXT_ID, string.Format("{0:f2}",(efffect_para2+(nextRate/100.0f))));
 				}
 				
-				m_SkillPoint.text = SolriRel.FLLocalizeMgr.Instance.Find ( 212110003, nextSkillPoint.ReqSkillPoint );
+				m_SkillPoint.text = SolriRel.FLLocalizeMgr.Instance.Find ( (int)DefineBuiltInTextID.Skill_Enchant_Require_SkillPoint, nextSkillPoint.ReqSkillPoint );
 				
 				m_NextLevel.enabled  = true;
 				m_NextEffect.enabled = true;

@@ -386,7 +386,7 @@ public class UISkillPanel : MonoBehaviour
 		
 		UI_DigitSetting digit = m_EnchantCost.GetComponent<UI_DigitSetting>();		
 		if(null != digit)
-		    m_EnchantCost.text = SolriRel.FLLocalizeMgr.Instance.Find ( 311910016, DefineNGCGamePlay.ShowWealth ( p_enchantCost, digit.maxDigit, digit.isComma ));
+		    m_EnchantCost.text = SolriRel.FLLocalizeMgr.Instance.Find ( (int)DefineBuiltInTextID.Skill_Enchant_Price_Count, DefineNGCGamePlay.ShowWealth ( p_enchantCost, digit.maxDigit, digit.isComma ));
 	}
 //-------------------------------------------------------------------------------------------------
 //tab manage interface
@@ -530,7 +530,7 @@ public class UISkillPanel : MonoBehaviour
 					{
 						SetupEnchantCost ( nextSkillPoint.ReqSkillPoint );
 						
-						m_PopupEnchantMsg.text = SolriRel.FLLocalizeMgr.Instance.Find ( 311910014, skillName );
+						m_PopupEnchantMsg.text = SolriRel.FLLocalizeMgr.Instance.Find ( (int)DefineBuiltInTextID.Skill_Enchant_SkillName, skillName );
 						
 						enchantSkillLinkID = System.Convert.ToInt32 ( string.Format( "{0:D1}{1:D1}{2:D2}", (int)NGCCharacterMgr.Instance.ChaInfo.Class, (int)skillInfo.skillType, skillInfo.skillOrder ) );
 						

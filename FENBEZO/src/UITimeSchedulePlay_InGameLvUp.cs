@@ -8,7 +8,7 @@ public class UITimeSchedulePlay_InGameLvUp : UITimeSchedulePlay
     
     public void SetUI(int level, int getSkillPoints)
     {
-        laDesc.text = SolriRel.FLLocalizeMgr.Instance.Find(210810007, level, getSkillPoints);
+        laDesc.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Result_LevelUp_Info, level, getSkillPoints);
     }
 
     public override void Init(DelegateObjectFunc completeFunc_ = null)

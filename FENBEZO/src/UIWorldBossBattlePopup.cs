@@ -163,10 +163,10 @@ public class UIWorldBossBattlePopup : UI_ActionControl_Popup
 	
 	void ApplyClearTerms(int successCount)	
 	{
-		m_ClearTerms.text = SolriRel.FLLocalizeMgr.Instance.Find(211210002,successCount);
+		m_ClearTerms.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.WorldBoss_Mission_Success_Count,successCount);
 		
 		LobbyMgr.root.UI_BattleMode.UI_CashBuff.m_BattleReady.m_WorldBossLabels[2].text
-				= SolriRel.FLLocalizeMgr.Instance.Find(211210002,successCount);
+				= SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.WorldBoss_Mission_Success_Count,successCount);
 	}
 		
 	void ApplyTargetDamage(int targetDamage)

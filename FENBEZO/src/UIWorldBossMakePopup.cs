@@ -37,7 +37,7 @@ public class UIWorldBossMakePopup : UI_ActionControl_Popup
 		int mapCount = UIWorldBossMode.root.WMMain.MyMapCount(NGCCharacterMgr.Instance.ChaInfo.UID);
 		if(mapCount < NGCDataMgr.Instance.DataVar.inGame.worldBossModeInfo.maxCreateRoom)
 		{
-			BSModalDlgMgr.root.ShowDlg(SolriRel.FLLocalizeMgr.Instance.Find(211210007, new object[] {needKeyCnt}),
+			BSModalDlgMgr.root.ShowDlg(SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.WorldBossOpen, new object[] {needKeyCnt}),
 				BSModalDlgMgr.TYPE.OKCANCEL, SendMakeRoom, null, 1005002, 1005001);
 
 			if(TutorialMgr.Instance.IsMatchPlayingTutorialID(52000500) == true)		// 소환하기 버튼
@@ -46,7 +46,7 @@ public class UIWorldBossMakePopup : UI_ActionControl_Popup
 		else
 		{
 			// 더 이상 맵을 생성할 수 없다는 팝업 출력.
-			BSModalDlgMgr.root.ShowDlg(SolriRel.FLLocalizeMgr.Instance.Find(211200023),
+			BSModalDlgMgr.root.ShowDlg(SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.WorldBoss_Overlap),
 				BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
 		}
 	}
@@ -116,7 +116,7 @@ public class UIWorldBossMakePopup : UI_ActionControl_Popup
 
 	private void ApplyClearTerms(int successCount)
 	{
-		m_ClearTerms.text = SolriRel.FLLocalizeMgr.Instance.Find(211210002, new object[] {successCount});
+		m_ClearTerms.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.WorldBoss_Mission_Success_Count, new object[] {successCount});
 	}
 
 	private void ApplyTargetDamage(int targetDamage)

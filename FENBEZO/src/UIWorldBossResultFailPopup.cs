@@ -39,7 +39,7 @@ public class UIWorldBossResultFailPopup : UI_ActionControl_Popup
 	// 클리어 조건
 	private void ApplyClearTerms(int successCount)
 	{
-		m_ClearTerms.text = SolriRel.FLLocalizeMgr.Instance.Find(211210002, new object[] {successCount});
+		m_ClearTerms.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.WorldBoss_Mission_Success_Count, new object[] {successCount});
 	}
 	
 	// 보스 처치에 기여한 총 횟수
