@@ -256,7 +256,7 @@ public class NGCWCFWebBuyProduct : SolriRel.FLWCFWeb
 							else
 							{
 								BSModalDlgMgr.root.ShowDlg(
-										212500016,
+										(int)DefineBuiltInTextID.CashShop_BuySuccess,
 										BSModalDlgMgr.TYPE.OK, null, null, 
 										1005002,
 										1005001);

@@ -31,7 +31,7 @@ public class NGCWCFWebCharacterChangeComment : SolriRel.FLWCFWeb
 				LobbyMgr.root.UI_Main.UpdateMoney();
 				
 				BSModalDlgMgr.root.ShowDlg(
-										211710022,
+										(int)DefineBuiltInTextID.Character_Comment_Change_Complete,
 										BSModalDlgMgr.TYPE.OK, null, null, 
 										1005002,
 										1005001);

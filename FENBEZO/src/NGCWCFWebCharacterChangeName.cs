@@ -36,7 +36,7 @@ public class NGCWCFWebCharacterChangeName : SolriRel.FLWCFWeb
 				LobbyMgr.root.UIChangeChaInfo.ClosePopup();
 				
 				BSModalDlgMgr.root.ShowDlg(
-										211710021,
+										(int)DefineBuiltInTextID.Character_NickName_Change_Complete,
 										BSModalDlgMgr.TYPE.OK, null, null, 
 										1005002,
 										1005001);

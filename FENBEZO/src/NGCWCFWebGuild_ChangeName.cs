@@ -40,7 +40,7 @@ public class NGCWCFWebGuild_ChangeName : FLWCFWeb
 					NGCCharacterMgr.Instance.SetJewel(result.Value);
 				}
 
-				BSModalDlgMgr.root.ShowDlg(212900062, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+				BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildName_ChangeSuccess, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
 				LobbyMgr.root.UI_Main.UpdateMoney();
 			}
 			else

@@ -41,7 +41,7 @@ public	class NGCWCFWebGuild_Make : FLWCFWeb
 				LobbyMgr.root.UI_Guild.BN_Close_MakePopup();
 				LobbyMgr.root.UI_Guild.Show();
 
-				string	strMsg = FLLocalizeMgr.Instance.Find(212910017, new object[] { m_strGuild });
+				string	strMsg = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Make_Success, new object[] { m_strGuild });
 				BSModalDlgMgr.root.ShowDlg(strMsg, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
 
 				// 길드 생성

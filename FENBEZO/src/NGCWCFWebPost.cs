@@ -195,7 +195,7 @@ public class NGCWCFWebPostReceiveAll : FLWCFWeb//메일 일괄 수령 처리 요
                 
                 UI_Postbox.Instance.updateNormalMailView();
 
-                BSModalDlgMgr.root.ShowDlg(212310004, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+                BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.PostBox_Receive_Complete_AllItem, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
             }
             else if (post_all_data_.ErrorCode == errorCode_1205)//실패 했어도 일부는 받는 조건.
             {

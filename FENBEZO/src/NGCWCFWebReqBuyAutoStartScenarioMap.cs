@@ -68,7 +68,7 @@ public class NGCWCFWebReqBuyAutoStartScenarioMap : FLWCFWeb {
                 }
                 else
                 {
-                    BSModalDlgMgr.root.modalPanel.ShowDlg_CheckAutoTime(FLLocalizeMgr.Instance.Find(210810011), 210810010, BSModalDlgMgr.TYPE.OK, callFunc, null, 1005002, 1005001);
+                    BSModalDlgMgr.root.modalPanel.ShowDlg_CheckAutoTime(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.BuySucces), 210810010, BSModalDlgMgr.TYPE.OK, callFunc, null, 1005002, 1005001);
 
                     NGCCharacterMgr.Instance.SetGradeInfo(resultData.GradeInfo);
                     NGCCharacterMgr.Instance.SetJewel((int)resultData.Jewel);

@@ -62,7 +62,7 @@ public class NGCWCFWebReqBuyPVPLeaderBuff : FLWCFWeb
                 LobbyMgr.root.selPvPMode.UI_RankPage.UI_Ruler.show();
                 LobbyMgr.root.UI_Main.UpdateMoney();
 
-                BSModalDlgMgr.root.ShowDlg(210100076, BSModalDlgMgr.TYPE.OK);
+                BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Ruler_bless_Success, BSModalDlgMgr.TYPE.OK);
 
             }
             else

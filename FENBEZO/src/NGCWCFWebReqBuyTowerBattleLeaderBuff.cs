@@ -62,7 +62,7 @@ public class NGCWCFWebReqBuyTowerBattleLeaderBuff : FLWCFWeb
                 LobbyMgr.root.UI_BattleMode.m_RulerInfo.show();
                 LobbyMgr.root.UI_Main.UpdateMoney();
 
-                BSModalDlgMgr.root.ShowDlg(210100076, BSModalDlgMgr.TYPE.OK);
+                BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Ruler_bless_Success, BSModalDlgMgr.TYPE.OK);
 
             }
             else

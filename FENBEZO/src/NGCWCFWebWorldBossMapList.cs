@@ -92,7 +92,7 @@ public class NGCWCFWebWorldBossMapList : FLWCFWeb
 
                 if (resultData.NewMissing)
                 {
-                    BSModalDlgMgr.root.ShowDlg(210100087, BSModalDlgMgr.TYPE.OK);
+                    BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.NewPush_EndRaid, BSModalDlgMgr.TYPE.OK);
                 }
 		    }
 		    else
