@@ -215,12 +215,12 @@ public class BSModalDlgPanel : UI_BaseEntity
 
     public void ShowDlg_BuyCash()
     {
-        ShowDlg(210100068, BSModalDlgMgr.TYPE.OKCANCEL, this.BuyCash, null, 1005002, 1005001);
+        ShowDlg((int)DefineBuiltInTextID.Shortage_Jewel, BSModalDlgMgr.TYPE.OKCANCEL, this.BuyCash, null, 1005002, 1005001);
     }
 
     public void ShowDlg_BuyGold()
     {
-        ShowDlg(210100069, BSModalDlgMgr.TYPE.OKCANCEL, this.BuyGold, null, 1005002, 1005001);
+        ShowDlg((int)DefineBuiltInTextID.Shortage_Gold, BSModalDlgMgr.TYPE.OKCANCEL, this.BuyGold, null, 1005002, 1005001);
     }
 
     public void BuyCash()

@@ -244,12 +244,12 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
             if (NGCPvPMgr.Instance.InGame.MatchResultState == NGCPvPInGame.MATCH_RESULT_STATE.KEEP)
                 {
                 if (BSModalDlgMgr.root != null)
-                    BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(210100088), BSModalDlgMgr.TYPE.OKCANCEL, Retry, NGCPvPMgr.Instance.ExitInGmae, 1005002, 1005001);
+                    BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.PvPGuildMach_ReQuest_Error), BSModalDlgMgr.TYPE.OKCANCEL, Retry, NGCPvPMgr.Instance.ExitInGmae, 1005002, 1005001);
                 }
             else if (NGCPvPMgr.Instance.InGame.MatchResultState == NGCPvPInGame.MATCH_RESULT_STATE.END)
                 {
                 if (BSModalDlgMgr.root != null)
-                    BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(210100089), BSModalDlgMgr.TYPE.OK, NGCPvPMgr.Instance.ExitInGmae, null, 1005002, 1005001);
+                    BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Already_EndGame), BSModalDlgMgr.TYPE.OK, NGCPvPMgr.Instance.ExitInGmae, null, 1005002, 1005001);
                 }
             }
 
@@ -427,7 +427,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 	private void ErrorMsg( CHAT_RESULT_TYPE eType )
 	{
 		if( eType == CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_CHANNEL_HAS_FULL )
-			BSModalDlgMgr.root.ShowDlg( 213900074 , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
+			BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Chatting_Channel_Full , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
 		else
 			BSModalDlgMgr.root.ShowDlg( "INDIVIDUALY_MATCH_ACCESS_RESULT_TYPE - " + eType , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
 	}

@@ -431,7 +431,7 @@ public class ComNGCSceneCharacter : ComNGCScene {
 
     private void GoToLoginNotice()
     {
-        BSModalDlgMgr.root.ShowDlg(SolriRel.FLLocalizeMgr.Instance.Find(110100001),    // Content.
+        BSModalDlgMgr.root.ShowDlg(SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.LoginScene_Popup_Move),    // Content.
 		                           BSModalDlgMgr.TYPE.OKCANCEL,
 		                           GoToLoginScene,
 		                           null,    // No need cancel function.

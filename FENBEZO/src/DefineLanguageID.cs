@@ -82,22 +82,22 @@ public class DefineLanguageID
 		switch (effectID)
 		{
 		case DefineNGCGamePlay.BUFF_EFFECT_ID.ATTACK_UP:
-			result = 213310020;
+			result = (int)DefineBuiltInTextID.Ingame_Buff_AttackUp;
 			break;
 		case DefineNGCGamePlay.BUFF_EFFECT_ID.GUARD_UP:
-			result = 213310021;
+			result = (int)DefineBuiltInTextID.Ingame_Buff_DeffenseUp;
 			break;
 		case DefineNGCGamePlay.BUFF_EFFECT_ID.CRITICAL:
-			result = 213310022;
+			result = (int)DefineBuiltInTextID.Ingame_Buff_CriticalUp;
 			break;
 		case DefineNGCGamePlay.BUFF_EFFECT_ID.RESTORE_HP:
-			result = 213310023;
+			result = (int)DefineBuiltInTextID.Ingame_Buff_RecoveryUp;
 			break;
 		case DefineNGCGamePlay.BUFF_EFFECT_ID.AWAKE:
-			result = 213310024;
+			result = (int)DefineBuiltInTextID.Ingame_Buff_AwaketimeUp;
 			break;
 		case DefineNGCGamePlay.BUFF_EFFECT_ID.MAX_HP:
-			result = 213310025;
+			result = (int)DefineBuiltInTextID.Ingame_Buff_MaxHpUp;
 			break;
 		}
 		return result;

@@ -1643,7 +1643,7 @@ public class DefineNGCGamePlay
 	public static string ITEM_LIMIT(int nLv, int nFame)
 	{
 		string strLimit = (NGCCharacterMgr.Instance.ChaInfo.Fame < nFame) ? "[FF0000]" : "[FFFFFF]";
-		strLimit += FLLocalizeMgr.Instance.Find(210100052);
+		strLimit += FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Character_Fame);
 		strLimit += nFame.ToString();
 		return strLimit;
 	}

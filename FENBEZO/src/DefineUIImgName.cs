@@ -153,11 +153,11 @@ public class DefineUIImgName
 
         if (time_ >= 60)
         {
-            textID = 320210012;
+            textID = (int)DefineBuiltInTextID.PostBox_PostMessage_AutoStart_Hour;
         }
         else
         {
-            textID = 320210011;
+            textID = (int)DefineBuiltInTextID.PostBox_PostMessage_AutoStart_Minute;
         }
         return textID;
     }

@@ -71,7 +71,7 @@ public class NGCWebEnterLobby : FLWCFWeb
 
                         if (resultObject.Guild[i].IsBan == true)
                         {
-                            BSModalDlgMgr.root.ShowDlg(212910030, BSModalDlgMgr.TYPE.OK);
+                            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Guild_Ban_Member_Popup, BSModalDlgMgr.TYPE.OK);
                         }
 
                         if (resultObject.Guild[i].IsNew == true)
@@ -804,12 +804,12 @@ public class NGCWCFWebGuild_AcceptJoin : FLWCFWeb
 
                 if (m_bIsAccept == true)
                 {
-                    string str = FLLocalizeMgr.Instance.Find(212910024, m_JoinInfo.Name);
+                    string str = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Join_Success_GuildMaster, m_JoinInfo.Name);
                     BSModalDlgMgr.root.ShowDlg(str, BSModalDlgMgr.TYPE.OK);
                 }
                 else
                 {
-                    string str = FLLocalizeMgr.Instance.Find(212910025, m_JoinInfo.Name);
+                    string str = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Join_Rejection_GuildMaster, m_JoinInfo.Name);
                     BSModalDlgMgr.root.ShowDlg(str, BSModalDlgMgr.TYPE.OK);
                 }
 
@@ -866,7 +866,7 @@ public class NGCWCFWebGuild_Ban : FLWCFWeb
                 LobbyMgr.root.UI_Guild.UI_Main.UI_Members.Show();
                 LobbyMgr.root.UI_Guild.UI_Main.ChangeMemberCount(LobbyMgr.root.UI_Guild.UI_Main.WebData.GuildInfo.Member - 1);
 
-                string str = FLLocalizeMgr.Instance.Find(212910029, m_loTargetName);
+                string str = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Ban_Member, m_loTargetName);
 
                 BSModalDlgMgr.root.ShowDlg(str, BSModalDlgMgr.TYPE.OK);
             }

@@ -141,8 +141,8 @@ public class NGCCardBTGameMgr : MonoBehaviour {
 	void Start ()
     {
         ComNGCApp.root.CameraList.Enable(true);
-        m_laWin.text = SolriRel.FLLocalizeMgr.Instance.Find(210910016, new object[] { (int)(BT_RESULT.WIN) });
-        m_laLose.text = SolriRel.FLLocalizeMgr.Instance.Find(210910016, new object[] { (int)(BT_RESULT.LOSE) });
+        m_laWin.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CardBattle_Battle_PointGet, new object[] { (int)(BT_RESULT.WIN) });
+        m_laLose.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.CardBattle_Battle_PointGet, new object[] { (int)(BT_RESULT.LOSE) });
 
         if (m_bInitData)
         {
@@ -545,7 +545,7 @@ public class NGCCardBTGameMgr : MonoBehaviour {
 	{
         if (m_GameStart)
         {
-            BSModalDlgMgr.root.ShowDlg(210910020, BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc(GameEnd), null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.CardBattle_Exit_Sure, BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc(GameEnd), null, 1005002, 1005001);
         }
     }
 

@@ -92,12 +92,12 @@ public class NGCItemJinn : NGCItemEquip
 
 	public string SkillName
 	{
-		get { return FLLocalizeMgr.Instance.Find( 330500113 + ( SkillOption - 1)); }
+		get { return FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.FireSkill_Up + ( SkillOption - 1)); }
 	}
 	
 	public string SkillExplain
 	{
-		get { return FLLocalizeMgr.Instance.Find( 330500125, ( (float) SkillOptionValue * 0.01f).ToString()  ); }
+		get { return FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.efficiency_Up, ( (float) SkillOptionValue * 0.01f).ToString()  ); }
 	}
 	
 	public string SkillIconName

@@ -301,7 +301,7 @@ public class NGCUIInGameEvent : MonoBehaviour
 		{
 			if(completeCutScene == false )
 			{
-				SystemDialog.showToast( FLLocalizeMgr.Instance.Find(213310032) );		// 컷씬이 넘어가지 않았을 때 출력하는 토스트창
+				SystemDialog.showToast( FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Ingame_BackButton_Press_CutScene) );		// 컷씬이 넘어가지 않았을 때 출력하는 토스트창
 			}
 			return;
 		}
@@ -311,12 +311,12 @@ public class NGCUIInGameEvent : MonoBehaviour
 			{
 				if( NGCMapMgr.Instance.GetSelMap().MapType == DefineNGCGamePlay.MAP_TYPE.DEFENSE )
 				{
-					SystemDialog.showToast( FLLocalizeMgr.Instance.Find(213310033) );		// 방어전 전투 준비중 일 때 출력하는 토스트창
+					SystemDialog.showToast( FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Ingame_BackButton_Press_Ready) );		// 방어전 전투 준비중 일 때 출력하는 토스트창
 				}
 				else if( NGCMapMgr.Instance.GetSelMap().MapType == DefineNGCGamePlay.MAP_TYPE.STORY
 				        || NGCMapMgr.Instance.GetSelMap().MapType == DefineNGCGamePlay.MAP_TYPE.SPECAIL )
 				{
-					SystemDialog.showToast( FLLocalizeMgr.Instance.Find(213310032) );		// 스토리 전투 준비중 일 때 출력하는 토스트창	
+					SystemDialog.showToast( FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Ingame_BackButton_Press_CutScene) );		// 스토리 전투 준비중 일 때 출력하는 토스트창	
 				}
 				return;
 			}
@@ -325,7 +325,7 @@ public class NGCUIInGameEvent : MonoBehaviour
 			{
 				if(completeCutScene == false )
 				{
-					SystemDialog.showToast( FLLocalizeMgr.Instance.Find(213310032) );		// 컷씬이 넘어가지 않았을 때 출력하는 토스트창
+					SystemDialog.showToast( FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Ingame_BackButton_Press_CutScene) );		// 컷씬이 넘어가지 않았을 때 출력하는 토스트창
 					return;
 				}
 			}
@@ -458,7 +458,7 @@ public class NGCUIInGameEvent : MonoBehaviour
 
 	public void RMUIEPvPResReqFriend()
 	{
-		BSModalDlgMgr.root.ShowDlg( 112800011,	BSModalDlgMgr.TYPE.OKCANCEL, Request, null, 1005002, 1005001 );
+		BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Friend_Request,	BSModalDlgMgr.TYPE.OKCANCEL, Request, null, 1005002, 1005001 );
 	}
 	
 	public void RMUIEPvPResChaClose()

@@ -120,18 +120,18 @@ public class NGCUIInGamePanelDefenseResult : NGCUIInGamePanel {
 	public void ApplyClearSecond( int second, bool isReward, bool isClearMaxFloor, bool isMissEquipPoint ) {
 		if ( isReward == true ) {
 			if ( isClearMaxFloor == true || isMissEquipPoint == true ) {
-				m_ClearRewardSecond.text	= SolriRel.FLLocalizeMgr.Instance.Find( 213310030, second );
+				m_ClearRewardSecond.text	= SolriRel.FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.LeftCountDown_Defence_GoResult, second );
 			}
 			else {
-				m_ClearRewardSecond.text	= SolriRel.FLLocalizeMgr.Instance.Find( 213310011, second );
+				m_ClearRewardSecond.text	= SolriRel.FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.LeftCountDown_Defence_, second );
 			}
 		}
 		else {
 			if ( isClearMaxFloor == true || isMissEquipPoint == true ) {
-				m_ClearSecond.text		= SolriRel.FLLocalizeMgr.Instance.Find( 213310030, second );
+				m_ClearSecond.text		= SolriRel.FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.LeftCountDown_Defence_GoResult, second );
 			}
 			else {
-				m_ClearSecond.text		= SolriRel.FLLocalizeMgr.Instance.Find( 213310011, second );
+				m_ClearSecond.text		= SolriRel.FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.LeftCountDown_Defence_, second );
 			}
 		}
 	}
@@ -358,7 +358,7 @@ public class NGCUIInGamePanelDefenseResult : NGCUIInGamePanel {
 	public void ExitGame() {
 		// OnExit is handed to the dialog as its callback, so nothing exits until the player
 		// confirms.
-		BSModalDlgMgr.root.ShowDlg( 213310034, BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc( OnExit ), null, 1005002, 1005001 );
+		BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Ingame_BackButton_Press_Resultpage, BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc( OnExit ), null, 1005002, 1005001 );
 	}
 
 	public void OnRestart() {

@@ -478,7 +478,7 @@ public class NGCUIInGamePanelPlay : NGCUIInGamePanel
 	{
 		if (NGCMapMgr.Instance.IsInit)
 		{
-			this.storyMapIDLabel.text = SolriRel.FLLocalizeMgr.Instance.Find(210810008, new object[]
+			this.storyMapIDLabel.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Storymode_Stage_Number, new object[]
 			{
 				string.Format("{0}-{1}", NGCMapMgr.Instance.GetSelStoryMap().SubType, NGCMapMgr.Instance.GetSelStoryMap().StageNo)
 			});
@@ -489,7 +489,7 @@ public class NGCUIInGamePanelPlay : NGCUIInGamePanel
 	{
 		if (NGCMapMgr.Instance.IsInit)
 		{
-			this.storyMapIDLabel.text = SolriRel.FLLocalizeMgr.Instance.Find(211000009, new object[0]);
+			this.storyMapIDLabel.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.SpecialDungeon_Time, new object[0]);
 		}
 	}
 
@@ -1026,7 +1026,7 @@ public class NGCUIInGamePanelPlay : NGCUIInGamePanel
 
 	public void showDropItemInfo(string text_, int count_)
 	{
-		this.getItemInfoLab.text = SolriRel.FLLocalizeMgr.Instance.Find(213310017, new object[]
+		this.getItemInfoLab.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Ingame_DropItem_NameCount, new object[]
 		{
 			text_,
 			count_

@@ -220,7 +220,7 @@ public class NGCUIInGamePanelPvPResult : NGCUIInGamePanel
 			if (NGCPvPMgr.Instance.PvPMode == DefineNGCNetPvP.PVP_MODE.GUILD && endInfo.retainScore > 0)
 			{
 				m_ResultMatchTournamentOrGuild.m_GetPointGO.SetActive(true);
-				m_ResultMatchTournamentOrGuild.m_uiLabGetPoint.text = FLLocalizeMgr.Instance.Find(211610003, endInfo.retainScore.ToString());
+				m_ResultMatchTournamentOrGuild.m_uiLabGetPoint.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.PvPGuildMach_GetPoint, endInfo.retainScore.ToString());
 			}
 		}
 

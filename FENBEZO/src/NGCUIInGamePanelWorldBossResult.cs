@@ -102,7 +102,7 @@ public class NGCUIInGamePanelWorldBossResult : NGCUIInGamePanel
 		{
 			// The text comes from the localisation table by numeric id, with clearCount passed in
 			// as the format argument.
-			m_RltClearTerms.text = SolriRel.FLLocalizeMgr.Instance.Find(213310009, clearCount);
+			m_RltClearTerms.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Ingame_WorldBoss_NeedSuccess_Count, clearCount);
 		}
 	}
 
@@ -294,7 +294,7 @@ public class NGCUIInGamePanelWorldBossResult : NGCUIInGamePanel
 		// The dialog is OK/Cancel with OnExit as the OK callback and no cancel callback. The
 		// numeric arguments are passed through unchanged.
 		BSModalDlgMgr.root.ShowDlg(
-				213310034,
+				(int)DefineBuiltInTextID.Ingame_BackButton_Press_Resultpage,
 				BSModalDlgMgr.TYPE.OKCANCEL,
 				new BSModalDlgMgr.DelegateFunc(OnExit),
 				null,
