@@ -215,12 +215,12 @@ public class BSModalDlgPanel : UI_BaseEntity
 
     public void ShowDlg_BuyCash()
     {
-        ShowDlg((int)DefineBuiltInTextID.Shortage_Jewel, BSModalDlgMgr.TYPE.OKCANCEL, this.BuyCash, null, 1005002, 1005001);
+        ShowDlg((int)DefineBuiltInTextID.Shortage_Jewel, BSModalDlgMgr.TYPE.OKCANCEL, this.BuyCash, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
     }
 
     public void ShowDlg_BuyGold()
     {
-        ShowDlg((int)DefineBuiltInTextID.Shortage_Gold, BSModalDlgMgr.TYPE.OKCANCEL, this.BuyGold, null, 1005002, 1005001);
+        ShowDlg((int)DefineBuiltInTextID.Shortage_Gold, BSModalDlgMgr.TYPE.OKCANCEL, this.BuyGold, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
     }
 
     public void BuyCash()
@@ -242,6 +242,6 @@ public class BSModalDlgPanel : UI_BaseEntity
     // 2001008 개발중
     public void ShowDlg_Developing()
     {
-        ShowDlg(2001008, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+        ShowDlg(2001008, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
     }
 }

@@ -244,12 +244,12 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
             if (NGCPvPMgr.Instance.InGame.MatchResultState == NGCPvPInGame.MATCH_RESULT_STATE.KEEP)
                 {
                 if (BSModalDlgMgr.root != null)
-                    BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.PvPGuildMach_ReQuest_Error), BSModalDlgMgr.TYPE.OKCANCEL, Retry, NGCPvPMgr.Instance.ExitInGmae, 1005002, 1005001);
+                    BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.PvPGuildMach_ReQuest_Error), BSModalDlgMgr.TYPE.OKCANCEL, Retry, NGCPvPMgr.Instance.ExitInGmae, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
                 }
             else if (NGCPvPMgr.Instance.InGame.MatchResultState == NGCPvPInGame.MATCH_RESULT_STATE.END)
                 {
                 if (BSModalDlgMgr.root != null)
-                    BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Already_EndGame), BSModalDlgMgr.TYPE.OK, NGCPvPMgr.Instance.ExitInGmae, null, 1005002, 1005001);
+                    BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Already_EndGame), BSModalDlgMgr.TYPE.OK, NGCPvPMgr.Instance.ExitInGmae, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
                 }
             }
 
@@ -401,35 +401,35 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 
 	private void ErrorMsg( ACCESS_RESULT_TYPE eType )
 	{
-		BSModalDlgMgr.root.ShowDlg( "ACCESS_RESULT_TYPE - " + eType , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
+		BSModalDlgMgr.root.ShowDlg( "ACCESS_RESULT_TYPE - " + eType , BSModalDlgMgr.TYPE.OK , null , null , DefineNGCGamePlay.TEXT_ID_OK , DefineNGCGamePlay.TEXT_ID_Cancel ) ;
 	}
 
 	private void ErrorMsg( FM_RESULT_TYPE eType )
 	{
-		BSModalDlgMgr.root.ShowDlg( "FM_RESULT_TYPE - " + eType , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
+		BSModalDlgMgr.root.ShowDlg( "FM_RESULT_TYPE - " + eType , BSModalDlgMgr.TYPE.OK , null , null , DefineNGCGamePlay.TEXT_ID_OK , DefineNGCGamePlay.TEXT_ID_Cancel ) ;
 	}
 
 	private void ErrorMsg( FM_INVITE_DENIED_RESULT_TYPE eType )
 	{
-		BSModalDlgMgr.root.ShowDlg( "FM_INVITE_DENIED_RESULT_TYPE - " + eType , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
+		BSModalDlgMgr.root.ShowDlg( "FM_INVITE_DENIED_RESULT_TYPE - " + eType , BSModalDlgMgr.TYPE.OK , null , null , DefineNGCGamePlay.TEXT_ID_OK , DefineNGCGamePlay.TEXT_ID_Cancel ) ;
 	}
 
 	private void ErrorMsg( IM_SUBSCRIT_RESULT_TYPE eType )
 	{
-		BSModalDlgMgr.root.ShowDlg( "IM_SUBSCRIT_RESULT_TYPE - " + eType , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
+		BSModalDlgMgr.root.ShowDlg( "IM_SUBSCRIT_RESULT_TYPE - " + eType , BSModalDlgMgr.TYPE.OK , null , null , DefineNGCGamePlay.TEXT_ID_OK , DefineNGCGamePlay.TEXT_ID_Cancel ) ;
 	}
 
 	private void ErrorMsg( IM_SEARCHING_CANCEL_RESULT_TYPE eType )
 	{
-		BSModalDlgMgr.root.ShowDlg( "IM_SEARCHING_CANCEL_RESULT_TYPE - " + eType , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
+		BSModalDlgMgr.root.ShowDlg( "IM_SEARCHING_CANCEL_RESULT_TYPE - " + eType , BSModalDlgMgr.TYPE.OK , null , null , DefineNGCGamePlay.TEXT_ID_OK , DefineNGCGamePlay.TEXT_ID_Cancel ) ;
 	}
 
 	private void ErrorMsg( CHAT_RESULT_TYPE eType )
 	{
 		if( eType == CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_CHANNEL_HAS_FULL )
-			BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Chatting_Channel_Full , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
+			BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Chatting_Channel_Full , BSModalDlgMgr.TYPE.OK , null , null , DefineNGCGamePlay.TEXT_ID_OK , DefineNGCGamePlay.TEXT_ID_Cancel ) ;
 		else
-			BSModalDlgMgr.root.ShowDlg( "INDIVIDUALY_MATCH_ACCESS_RESULT_TYPE - " + eType , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
+			BSModalDlgMgr.root.ShowDlg( "INDIVIDUALY_MATCH_ACCESS_RESULT_TYPE - " + eType , BSModalDlgMgr.TYPE.OK , null , null , DefineNGCGamePlay.TEXT_ID_OK , DefineNGCGamePlay.TEXT_ID_Cancel ) ;
 	}
 
 	#region COMMAND
@@ -888,7 +888,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		NGCPvPLobbyMgr.Instance.Change_ChannelUsersList_Status( pb.pid , CHANNEL_USER_INVITE_STATUS.CHANNEL_USER_INVITE_STATUS_NONE );
 		if( pb.pid == pid )
 		{
-			BSModalDlgMgr.root.ShowDlg( "you van" , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
+			BSModalDlgMgr.root.ShowDlg( "you van" , BSModalDlgMgr.TYPE.OK , null , null , DefineNGCGamePlay.TEXT_ID_OK , DefineNGCGamePlay.TEXT_ID_Cancel ) ;
 			LobbyMgr.root.selPvPMode.UI_ChannelLobby.Off_WaitRoom();
 		}
 		else
@@ -1003,7 +1003,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 			return ;
 		
 		FMRoomInviteRejectRes pb = reply as FMRoomInviteRejectRes;
-		BSModalDlgMgr.root.ShowDlg( "invite reject - " + pb.name , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
+		BSModalDlgMgr.root.ShowDlg( "invite reject - " + pb.name , BSModalDlgMgr.TYPE.OK , null , null , DefineNGCGamePlay.TEXT_ID_OK , DefineNGCGamePlay.TEXT_ID_Cancel ) ;
 		
 	}
 	public void FMRoomInfo_( string msg_type , object body )
@@ -1235,7 +1235,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 		{
 		if( (int)transport_.state == (int)ComponentState.kDisabled )
 			{
-				BSModalDlgMgr.root.ShowDlg( "You should connect first." , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
+				BSModalDlgMgr.root.ShowDlg( "You should connect first." , BSModalDlgMgr.TYPE.OK , null , null , DefineNGCGamePlay.TEXT_ID_OK , DefineNGCGamePlay.TEXT_ID_Cancel ) ;
 			return;
 		    }
 		
@@ -1364,7 +1364,7 @@ public class ComNGCNetIFLobbyChatRoot : MonoBehaviour
 	{
 		if( (int)transport_.state == (int)ComponentState.kDisabled )
 			{
-			BSModalDlgMgr.root.ShowDlg( "You should connect first." , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
+			BSModalDlgMgr.root.ShowDlg( "You should connect first." , BSModalDlgMgr.TYPE.OK , null , null , DefineNGCGamePlay.TEXT_ID_OK , DefineNGCGamePlay.TEXT_ID_Cancel ) ;
 			return;
 		    }
 
@@ -1386,7 +1386,7 @@ public void Send_FMMakeRoomReq()
 {
 	if( (int)transport_.state == (int)ComponentState.kDisabled )
 		{
-		BSModalDlgMgr.root.ShowDlg( "You should connect first." , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
+		BSModalDlgMgr.root.ShowDlg( "You should connect first." , BSModalDlgMgr.TYPE.OK , null , null , DefineNGCGamePlay.TEXT_ID_OK , DefineNGCGamePlay.TEXT_ID_Cancel ) ;
 		return;
 	    }
 
@@ -1405,7 +1405,7 @@ public void Send_FMInviteDeniedReq( bool bDenied)
 	{
 		if( (int)transport_.state == (int)ComponentState.kDisabled )
 			{
-			BSModalDlgMgr.root.ShowDlg( "You should connect first." , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
+			BSModalDlgMgr.root.ShowDlg( "You should connect first." , BSModalDlgMgr.TYPE.OK , null , null , DefineNGCGamePlay.TEXT_ID_OK , DefineNGCGamePlay.TEXT_ID_Cancel ) ;
 			return;
 		    }
 
@@ -1429,7 +1429,7 @@ public void Send_FMReadyReq( bool bReady)
 {
 	if( (int)transport_.state == (int)ComponentState.kDisabled )
 	{
-		BSModalDlgMgr.root.ShowDlg( "You should connect first." , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
+		BSModalDlgMgr.root.ShowDlg( "You should connect first." , BSModalDlgMgr.TYPE.OK , null , null , DefineNGCGamePlay.TEXT_ID_OK , DefineNGCGamePlay.TEXT_ID_Cancel ) ;
 		return;
 	}
 	
@@ -1449,7 +1449,7 @@ public void Send_FMRoomKickReq( uint pid )
 {
 	if( (int)transport_.state == (int)ComponentState.kDisabled )
 	{
-		BSModalDlgMgr.root.ShowDlg( "You should connect first." , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
+		BSModalDlgMgr.root.ShowDlg( "You should connect first." , BSModalDlgMgr.TYPE.OK , null , null , DefineNGCGamePlay.TEXT_ID_OK , DefineNGCGamePlay.TEXT_ID_Cancel ) ;
 		return;
 	}
 	
@@ -1470,7 +1470,7 @@ public void Send_FMRoomInviteReq( uint pid )
 {
 	if( (int)transport_.state == (int)ComponentState.kDisabled )
 	{
-		BSModalDlgMgr.root.ShowDlg( "You should connect first." , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
+		BSModalDlgMgr.root.ShowDlg( "You should connect first." , BSModalDlgMgr.TYPE.OK , null , null , DefineNGCGamePlay.TEXT_ID_OK , DefineNGCGamePlay.TEXT_ID_Cancel ) ;
 		return;
 	}
 	
@@ -1490,7 +1490,7 @@ public void Send_FMSetRoomSlotReq( List<elletra.RoomSlot> list )
 {
 	if( (int)transport_.state == (int)ComponentState.kDisabled )
 	{
-		BSModalDlgMgr.root.ShowDlg( "You should connect first." , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
+		BSModalDlgMgr.root.ShowDlg( "You should connect first." , BSModalDlgMgr.TYPE.OK , null , null , DefineNGCGamePlay.TEXT_ID_OK , DefineNGCGamePlay.TEXT_ID_Cancel ) ;
 		return;
 	}
 	
@@ -1512,7 +1512,7 @@ public void Send_FMBeginReq()
 {
 	if( (int)transport_.state == (int)ComponentState.kDisabled )
 		{
-		BSModalDlgMgr.root.ShowDlg( "You should connect first." , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
+		BSModalDlgMgr.root.ShowDlg( "You should connect first." , BSModalDlgMgr.TYPE.OK , null , null , DefineNGCGamePlay.TEXT_ID_OK , DefineNGCGamePlay.TEXT_ID_Cancel ) ;
 		return;
 	    }
 
@@ -1531,7 +1531,7 @@ public void Send_GMEndReq()
 {
 	if( (int)transport_.state == (int)ComponentState.kDisabled )
 	{
-		BSModalDlgMgr.root.ShowDlg( "You should connect first." , BSModalDlgMgr.TYPE.OK , null , null , 1005002 , 1005001 ) ;
+		BSModalDlgMgr.root.ShowDlg( "You should connect first." , BSModalDlgMgr.TYPE.OK , null , null , DefineNGCGamePlay.TEXT_ID_OK , DefineNGCGamePlay.TEXT_ID_Cancel ) ;
 		return;
 	}
 	

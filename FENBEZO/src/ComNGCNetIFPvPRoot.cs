@@ -250,7 +250,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
                                        BSModalDlgMgr.TYPE.OKCANCEL,
                                        new BSModalDlgMgr.DelegateFunc(network.Start),
                                        new BSModalDlgMgr.DelegateFunc(Cancel),
-                                       1005002, 1005001);
+                                       DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
         }
         else
         {
@@ -258,7 +258,7 @@ public class ComNGCNetIFPvPRoot : MonoBehaviour
                                        BSModalDlgMgr.TYPE.OKCANCEL,
                                        null,
                                        new BSModalDlgMgr.DelegateFunc(Cancel),
-                                       1005002, 1005001);
+                                       DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
         }
         
         

@@ -435,8 +435,8 @@ public class ComNGCSceneCharacter : ComNGCScene {
 		                           BSModalDlgMgr.TYPE.OKCANCEL,
 		                           GoToLoginScene,
 		                           null,    // No need cancel function.
-		                           1005002, // Confirm Btn Txt.
-		                           1005001);// Cancel Btn Txt.
+		                           DefineNGCGamePlay.TEXT_ID_OK, // Confirm Btn Txt.
+		                           DefineNGCGamePlay.TEXT_ID_Cancel);// Cancel Btn Txt.
     }
 
     private void GoToLoginScene()

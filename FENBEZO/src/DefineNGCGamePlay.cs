@@ -1527,7 +1527,7 @@ public class DefineNGCGamePlay
 		if (string.IsNullOrEmpty(banWord))
 			return false;
 
-		BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(4100003, new object[] { banWord }), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+		BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(4100003, new object[] { banWord }), BSModalDlgMgr.TYPE.OK, null, null, TEXT_ID_OK, TEXT_ID_Cancel);
 		return true;
 	}
 

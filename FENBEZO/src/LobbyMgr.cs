@@ -1269,7 +1269,7 @@ public class LobbyMgr : MonoBehaviour
 		{
 			if (NPAccountMgr.Instance.IsGuest())
 			{
-				BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GooglePlayGame_GuestLogin, BSModalDlgMgr.TYPE.OKCANCEL, InterlockLogin, null, 1005002, 1005001);
+				BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GooglePlayGame_GuestLogin, BSModalDlgMgr.TYPE.OKCANCEL, InterlockLogin, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 			}
 			else
 			{

@@ -545,7 +545,7 @@ public class NGCCardBTGameMgr : MonoBehaviour {
 	{
         if (m_GameStart)
         {
-            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.CardBattle_Exit_Sure, BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc(GameEnd), null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.CardBattle_Exit_Sure, BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc(GameEnd), null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
         }
     }
 

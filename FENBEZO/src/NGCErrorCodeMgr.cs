@@ -60,13 +60,13 @@ public class NGCErrorCodeMgr : SolriRel.FLErrorCodeMgr
 		if( web != null )
 		{
 			ComNGCApp.root.CameraList.EnableOnModalCamera( true );
-			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( dbErr.TextID ), BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc( web.Retry ), null, 1005002, 1005001 );
+			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( dbErr.TextID ), BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc( web.Retry ), null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 		}
 	}
 	
 	protected override void OnSync( SolriRel.FLDBErrorCode dbErr, BSModalDlgMgr.DelegateFunc syncFunc, object args )
 	{
-		BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( dbErr.TextID ), BSModalDlgMgr.TYPE.OK, syncFunc, null, 1005002, 1005001 );
+		BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( dbErr.TextID ), BSModalDlgMgr.TYPE.OK, syncFunc, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 	}
 	
 	protected override void OnNotice( SolriRel.FLDBErrorCode dbErr, object args )
@@ -109,7 +109,7 @@ public class NGCErrorCodeMgr : SolriRel.FLErrorCodeMgr
 		
 		if( dbErr.ShowPopup )
 		{
-			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( dbErr.TextID, args ) + errorCodeText, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
+			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( dbErr.TextID, args ) + errorCodeText, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 		}
 	}
 	
@@ -118,7 +118,7 @@ public class NGCErrorCodeMgr : SolriRel.FLErrorCodeMgr
 		ComNGCApp.root.CameraList.EnableOnModalCamera( true );
 		if( dbErr.ShowPopup )
 		{
-			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( dbErr.TextID ), BSModalDlgMgr.TYPE.OK, new BSModalDlgMgr.DelegateFunc( ComNGCApp.root.Terminate ), null, 1005002, 1005001 );
+			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( dbErr.TextID ), BSModalDlgMgr.TYPE.OK, new BSModalDlgMgr.DelegateFunc( ComNGCApp.root.Terminate ), null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 		}
 		else
 		{
@@ -131,7 +131,7 @@ public class NGCErrorCodeMgr : SolriRel.FLErrorCodeMgr
 		ComNGCApp.root.CameraList.EnableOnModalCamera( true );
 		if( dbErr.ShowPopup )
 		{
-			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( dbErr.TextID ), BSModalDlgMgr.TYPE.OK, new BSModalDlgMgr.DelegateFunc( GoToLoginScene ), null, 1005002, 1005001 );
+			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( dbErr.TextID ), BSModalDlgMgr.TYPE.OK, new BSModalDlgMgr.DelegateFunc( GoToLoginScene ), null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 		}
 		else
 		{
@@ -172,7 +172,7 @@ public class NGCErrorCodeMgr : SolriRel.FLErrorCodeMgr
 	protected override void OnNotFoundErrorNo( int errorNo, string stackTrace, object args )
 	{
 		ComNGCApp.root.CameraList.EnableOnModalCamera( true );
-		BSModalDlgMgr.root.ShowDlg( errorNo.ToString(), BSModalDlgMgr.TYPE.OK, new BSModalDlgMgr.DelegateFunc( ComNGCApp.root.Terminate ), null, 1005002, 1005001 );
+		BSModalDlgMgr.root.ShowDlg( errorNo.ToString(), BSModalDlgMgr.TYPE.OK, new BSModalDlgMgr.DelegateFunc( ComNGCApp.root.Terminate ), null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 	}
 
 	protected override void OnRegisterSyncFunc()

@@ -596,7 +596,7 @@ public class NGCInGameStoryModeMgr
 		NGCCharacterMgr.Instance.checkAutoStartRemainingTime(out out_min, out out_sec, out out_remain_cnt);
 		if (!NGCCharacterMgr.Instance.StoryMapRepeat)
 		{
-			BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.AutoStart_End), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+			BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.AutoStart_End), BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 		}
 		else
 		{

@@ -249,7 +249,7 @@ public class NGCPvPInGame
 										BSModalDlgMgr.TYPE.OKCANCEL,
 										Retry,
 										NGCPvPMgr.Instance.ExitInGmae,
-										1005002, 1005001); 
+										DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel); 
 				}
 			}
 		}

@@ -41,7 +41,7 @@ public class NGCUIInGameEvent : MonoBehaviour
 			{
 				BSModalDlgMgr.root.ShowDlg( 3111467,
 				                           BSModalDlgMgr.TYPE.OK, null, null,
-				                           1005002, 1005001 );
+				                           DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 				return;
 			}
 		}
@@ -458,7 +458,7 @@ public class NGCUIInGameEvent : MonoBehaviour
 
 	public void RMUIEPvPResReqFriend()
 	{
-		BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Friend_Request,	BSModalDlgMgr.TYPE.OKCANCEL, Request, null, 1005002, 1005001 );
+		BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Friend_Request,	BSModalDlgMgr.TYPE.OKCANCEL, Request, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 	}
 	
 	public void RMUIEPvPResChaClose()

@@ -358,7 +358,7 @@ public class NGCUIInGamePanelDefenseResult : NGCUIInGamePanel {
 	public void ExitGame() {
 		// OnExit is handed to the dialog as its callback, so nothing exits until the player
 		// confirms.
-		BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Ingame_BackButton_Press_Resultpage, BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc( OnExit ), null, 1005002, 1005001 );
+		BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Ingame_BackButton_Press_Resultpage, BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc( OnExit ), null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 	}
 
 	public void OnRestart() {

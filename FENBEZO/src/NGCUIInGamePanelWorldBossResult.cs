@@ -298,8 +298,8 @@ public class NGCUIInGamePanelWorldBossResult : NGCUIInGamePanel
 				BSModalDlgMgr.TYPE.OKCANCEL,
 				new BSModalDlgMgr.DelegateFunc(OnExit),
 				null,
-				1005002,
-				1005001);
+				DefineNGCGamePlay.TEXT_ID_OK,
+				DefineNGCGamePlay.TEXT_ID_Cancel);
 	}
 
 	public void OnRestart()

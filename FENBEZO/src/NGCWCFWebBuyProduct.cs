@@ -258,8 +258,8 @@ public class NGCWCFWebBuyProduct : SolriRel.FLWCFWeb
 								BSModalDlgMgr.root.ShowDlg(
 										(int)DefineBuiltInTextID.CashShop_BuySuccess,
 										BSModalDlgMgr.TYPE.OK, null, null, 
-										1005002,
-										1005001);
+										DefineNGCGamePlay.TEXT_ID_OK,
+										DefineNGCGamePlay.TEXT_ID_Cancel);
 							}
 						}
 
@@ -298,8 +298,8 @@ public class NGCWCFWebBuyProduct : SolriRel.FLWCFWeb
 
 				BSModalDlgMgr.root.ShowDlg( NGCErrorCodeMgr.Instance.GetDBErrorCode(webResult.ErrorCode).TextID,
 					BSModalDlgMgr.TYPE.OK, InvenExp, null,
-					1005002,
-					1005001);
+					DefineNGCGamePlay.TEXT_ID_OK,
+					DefineNGCGamePlay.TEXT_ID_Cancel);
 			}
 			else if(webResult.ErrorCode == (int)NGCErrorCodeMgr.DB_ERROR_CODE.DB_NEED_JEWEL)
 			{

@@ -33,8 +33,8 @@ public class NGCWCFWebCharacterChangeComment : SolriRel.FLWCFWeb
 				BSModalDlgMgr.root.ShowDlg(
 										(int)DefineBuiltInTextID.Character_Comment_Change_Complete,
 										BSModalDlgMgr.TYPE.OK, null, null, 
-										1005002,
-										1005001);
+										DefineNGCGamePlay.TEXT_ID_OK,
+										DefineNGCGamePlay.TEXT_ID_Cancel);
     		}
     		else
     		{

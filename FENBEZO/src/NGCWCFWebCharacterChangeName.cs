@@ -38,8 +38,8 @@ public class NGCWCFWebCharacterChangeName : SolriRel.FLWCFWeb
 				BSModalDlgMgr.root.ShowDlg(
 										(int)DefineBuiltInTextID.Character_NickName_Change_Complete,
 										BSModalDlgMgr.TYPE.OK, null, null, 
-										1005002,
-										1005001);
+										DefineNGCGamePlay.TEXT_ID_OK,
+										DefineNGCGamePlay.TEXT_ID_Cancel);
 
                 if (ComNGCNetIFLobbyChatRoot.root != null)
                 {

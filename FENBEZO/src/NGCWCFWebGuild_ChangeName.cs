@@ -40,7 +40,7 @@ public class NGCWCFWebGuild_ChangeName : FLWCFWeb
 					NGCCharacterMgr.Instance.SetJewel(result.Value);
 				}
 
-				BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildName_ChangeSuccess, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+				BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildName_ChangeSuccess, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 				LobbyMgr.root.UI_Main.UpdateMoney();
 			}
 			else

@@ -26,7 +26,7 @@ public class NGCWCFWebGuild_Invite : FLWCFWeb
 			if (result.ErrorCode == 0)
 			{
 				LobbyMgr.root.UI_Guild.UI_Main.UI_Menu.BN_Close_Invite();
-				BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Join_ReQuestSuccess, new object[] { m_strName }), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+				BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Join_ReQuestSuccess, new object[] { m_strName }), BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 			}
 			else
 			{

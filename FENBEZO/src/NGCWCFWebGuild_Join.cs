@@ -30,7 +30,7 @@ public class NGCWCFWebGuild_Join : FLWCFWeb
 					LobbyMgr.root.UI_Guild.UI_Info.BN_Close();
 				if (UI_ChaInfo.root != null && UI_ChaInfo.root.guildInfoWindow != null)
 					UI_ChaInfo.root.guildInfoWindow.BN_Close();
-				BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_JoinRequest, new object[] { m_info.Name }), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+				BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_JoinRequest, new object[] { m_info.Name }), BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 			}
 			else
 			{

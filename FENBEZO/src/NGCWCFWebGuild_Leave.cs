@@ -33,7 +33,7 @@ public class NGCWCFWebGuild_Leave : FLWCFWeb
 				LobbyMgr.root.UI_Guild.UI_Main.BN_Close();
 				LobbyMgr.root.UI_Guild.BN_Close();
 				NGCCharacterMgr.Instance.Guild_Delete();
-				BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Guild_Quit_Success, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+				BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Guild_Quit_Success, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 			}
 			else
 			{

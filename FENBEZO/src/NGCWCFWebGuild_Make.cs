@@ -42,7 +42,7 @@ public	class NGCWCFWebGuild_Make : FLWCFWeb
 				LobbyMgr.root.UI_Guild.Show();
 
 				string	strMsg = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Make_Success, new object[] { m_strGuild });
-				BSModalDlgMgr.root.ShowDlg(strMsg, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+				BSModalDlgMgr.root.ShowDlg(strMsg, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 
 				// 길드 생성
 		        NGCStatisticsMgr.Instance.Send_Social_Guild(DefineStatistics.Social_Guild_Parameter.Generate_Number_Sum);

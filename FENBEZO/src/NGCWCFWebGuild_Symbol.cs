@@ -36,7 +36,7 @@ public class NGCWCFWebGuild_SymbolChange : FLWCFWeb
 				LobbyMgr.root.UI_Guild.UI_Main.UI_Info.Update_Symbol(m_nVersion);
 				NGCCharacterMgr.Instance.SetGold(result.Gold);
 				LobbyMgr.root.UI_Main.UpdateMoney();
-				BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Guild_Symbol_Change_Success, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+				BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Guild_Symbol_Change_Success, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 			}
 			else
 			{

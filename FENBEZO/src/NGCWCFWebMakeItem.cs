@@ -32,7 +32,7 @@ public class	NGCWCFWebMakeItem : FLWCFWeb
 						if (refresh == null)
 						{
 							NGCCharacterMgr.Instance.InsertItem(item);
-							BSModalDlgMgr.root.ShowDlg("Make Item - " + item.Name, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+							BSModalDlgMgr.root.ShowDlg("Make Item - " + item.Name, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 							nCount++;
 						}
 					}

@@ -145,7 +145,7 @@ public class NGCWCFWebPost : FLWCFWeb
 
     protected override void OnFail(string err)
     {
-        BSModalDlgMgr.root.ShowDlg(err, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);//웹 커넥션 연결 실패
+        BSModalDlgMgr.root.ShowDlg(err, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);//웹 커넥션 연결 실패
     }
 
     private PostVO post_vo;
@@ -195,7 +195,7 @@ public class NGCWCFWebPostReceiveAll : FLWCFWeb//메일 일괄 수령 처리 요
                 
                 UI_Postbox.Instance.updateNormalMailView();
 
-                BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.PostBox_Receive_Complete_AllItem, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+                BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.PostBox_Receive_Complete_AllItem, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             }
             else if (post_all_data_.ErrorCode == errorCode_1205)//실패 했어도 일부는 받는 조건.
             {
@@ -218,6 +218,6 @@ public class NGCWCFWebPostReceiveAll : FLWCFWeb//메일 일괄 수령 처리 요
 
     protected override void OnFail(string err)
     {
-        BSModalDlgMgr.root.ShowDlg(err, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);//웹 커넥션 연결 실패
+        BSModalDlgMgr.root.ShowDlg(err, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);//웹 커넥션 연결 실패
     }
 }

@@ -56,7 +56,7 @@ public class NGCWCFWebQuestReward : FLWCFWeb {
                     UIQuestPanel.root.ApplyAllReceiveButton(QuestMgr.Instance.rewardableCount);
                 }
 
-                BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.QuestReward_Description, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+                BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.QuestReward_Description, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             }
             else {
                 NGCErrorCodeMgr.Instance.Process(wcfResult.ErrorCode, this);

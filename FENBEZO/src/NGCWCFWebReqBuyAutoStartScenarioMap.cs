@@ -64,11 +64,11 @@ public class NGCWCFWebReqBuyAutoStartScenarioMap : FLWCFWeb {
 
                 if (isFree)
                 {
-                    BSModalDlgMgr.root.modalPanel.ShowDlg_CheckAutoTime(string.Empty, 210810010, BSModalDlgMgr.TYPE.OK, callFunc, null, 1005002, 1005001);
+                    BSModalDlgMgr.root.modalPanel.ShowDlg_CheckAutoTime(string.Empty, 210810010, BSModalDlgMgr.TYPE.OK, callFunc, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
                 }
                 else
                 {
-                    BSModalDlgMgr.root.modalPanel.ShowDlg_CheckAutoTime(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.BuySucces), 210810010, BSModalDlgMgr.TYPE.OK, callFunc, null, 1005002, 1005001);
+                    BSModalDlgMgr.root.modalPanel.ShowDlg_CheckAutoTime(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.BuySucces), 210810010, BSModalDlgMgr.TYPE.OK, callFunc, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 
                     NGCCharacterMgr.Instance.SetGradeInfo(resultData.GradeInfo);
                     NGCCharacterMgr.Instance.SetJewel((int)resultData.Jewel);

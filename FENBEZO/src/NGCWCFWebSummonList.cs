@@ -66,7 +66,7 @@ public class NGCWCFWebSummonList : FLWCFWeb {
                         NGCItemSummon item = chaInventorySummon.FindItem_UID(LobbyMgr.root.UI_Summon_Board.UI_Trust.Item.ItemUID);
 
                         if (item == null) {
-                            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Summons_Popup_Done_AlreadyTimeOver, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+                            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Summons_Popup_Done_AlreadyTimeOver, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
                             LobbyMgr.root.UI_Summon_Board.UI_Trust.BN_Close();
                         }
                         else {
@@ -78,7 +78,7 @@ public class NGCWCFWebSummonList : FLWCFWeb {
                         NGCItemSummon item = chaInventorySummon.FindItem_UID(LobbyMgr.root.UI_Summon_Board.UI_Cooperation.Item.ItemUID);
 
                         if (item == null) {
-                            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Summons_Popup_Done_AlreadyTimeOver, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+                            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Summons_Popup_Done_AlreadyTimeOver, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
                             LobbyMgr.root.UI_Summon_Board.UI_Cooperation.BN_Close();
                         }
                         else {

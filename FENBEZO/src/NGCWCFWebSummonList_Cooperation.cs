@@ -32,7 +32,7 @@ public class NGCWCFWebSummonList_Cooperation : FLWCFWeb
 				// 새로운 소환물 알림 팝업
 				if( result.NewMissing == true )
 				{
-					BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.NewPush_EndSummon, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
+					BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.NewPush_EndSummon, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 				}
 				// 새로운 협력 소환 갱신
 				NGCCharacterMgr.Instance.ChaInvenSummon.IsNewCooperation = false;

@@ -315,7 +315,7 @@ public class NGCWCFWebSummon_ReceiveFail : FLWCFWeb
 				{
 					LobbyMgr.root.UI_Summon_Board.BN_CooperationBoard();
 				}
-				BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Summons_Popup_Done_Return_Gold, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
+				BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Summons_Popup_Done_Return_Gold, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 			}
 			else
 			{
@@ -440,12 +440,12 @@ public class NGCWCFWebSummons_Reward : FLWCFWeb
 				string msg = FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.Summons_SelectChoice_Part_ErrorCode, m_Info.Length.ToString(), (result.LastClearIndex+1).ToString() );
 				if ( result.LastClearIndex < 0 )
 				{
-					BSModalDlgMgr.root.ShowDlg( msg, BSModalDlgMgr.TYPE.OK, UI_Summon_Board.UpdateSummonInvenList, null, 1005002, 1005001 );
+					BSModalDlgMgr.root.ShowDlg( msg, BSModalDlgMgr.TYPE.OK, UI_Summon_Board.UpdateSummonInvenList, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 					return;
 				}
 				else
 				{
-					BSModalDlgMgr.root.ShowDlg( msg, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
+					BSModalDlgMgr.root.ShowDlg( msg, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 				}
 			}
 

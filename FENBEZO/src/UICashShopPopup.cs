@@ -150,7 +150,7 @@ public class UICashShopPopup : MonoBehaviour
             case (int)DefineNGCGamePlay.CASHSHOP_COST_TYPE.CASH:
                 if (ComNGCApp.root.useWELVIVIK == true && NPAccountMgr.Instance.IsGuest() == true)
                 {
-                    BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.CashShop_GuestAccount_Buy_Notice, BSModalDlgMgr.TYPE.OKCANCEL, SendBuyCash, null, 1005002, 1005001);
+                    BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.CashShop_GuestAccount_Buy_Notice, BSModalDlgMgr.TYPE.OKCANCEL, SendBuyCash, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
                 }
                 else
                 {

@@ -235,7 +235,7 @@ public class UICharSelPanel : MonoBehaviour
 		}
 		else
 		{
-			BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Shortage_Jewel_SelectCharacterPage, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
+			BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Shortage_Jewel_SelectCharacterPage, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 		}
 	}
 	#endregion
@@ -352,7 +352,7 @@ public class UICharSelPanel : MonoBehaviour
 			{
 				if( !string.IsNullOrEmpty( ZENREROLanMgr.Instance.IsInRangeBanUnicode( m_InputNickname.text ) ) )
 				{
-					BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.NickName_Error_Other ), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
+					BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.NickName_Error_Other ), BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 					return;
 				}
 
@@ -371,7 +371,7 @@ public class UICharSelPanel : MonoBehaviour
             else if (NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Min > m_InputNickname.text.Length ||
                     NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Max < m_InputNickname.text.Length)
 			{
-				BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.NickName_Error ), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
+				BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.NickName_Error ), BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 			}
 		}
 	}
@@ -397,7 +397,7 @@ public class UICharSelPanel : MonoBehaviour
 
 	public void OnFailMsg()
 	{
-		BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Shortage_Jewel_SelectCharacterPage, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
+		BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Shortage_Jewel_SelectCharacterPage, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 	}
 
 	private void SelectClass( int p_iSelectIndex )

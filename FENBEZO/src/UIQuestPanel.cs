@@ -274,7 +274,7 @@ public class UIQuestPanel : UI_ActionControl_Popup
 
     private void OnAllReceiveReward()
     {
-        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.QuestReward_Ask_AllItem, BSModalDlgMgr.TYPE.OKCANCEL, AllReceiveRewardProcess, null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.QuestReward_Ask_AllItem, BSModalDlgMgr.TYPE.OKCANCEL, AllReceiveRewardProcess, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
     }
 
     private void AllReceiveRewardProcess()
@@ -289,7 +289,7 @@ public class UIQuestPanel : UI_ActionControl_Popup
         {
             if (NPAccountMgr.Instance.IsGuest() == true)
             {
-                BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GooglePlayGame_GuestLogin, BSModalDlgMgr.TYPE.OKCANCEL, InterlockLogin, null, 1005002, 1005001);
+                BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GooglePlayGame_GuestLogin, BSModalDlgMgr.TYPE.OKCANCEL, InterlockLogin, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             }
             else
             {

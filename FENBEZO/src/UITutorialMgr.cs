@@ -488,12 +488,12 @@ public class UITutorialMgr : MonoBehaviour
 
     void SkipButton()
     {
-        SystemDialog.showDialog(TutorialMgr.Instance.GetSkipMessage(), FLLocalizeMgr.Instance.Find(1005002), FLLocalizeMgr.Instance.Find(1005001), new BSModalDlgMgr.DelegateFunc(SkipProcess), null);
+        SystemDialog.showDialog(TutorialMgr.Instance.GetSkipMessage(), FLLocalizeMgr.Instance.Find(DefineNGCGamePlay.TEXT_ID_OK), FLLocalizeMgr.Instance.Find(DefineNGCGamePlay.TEXT_ID_Cancel), new BSModalDlgMgr.DelegateFunc(SkipProcess), null);
     }
 
     public void SkipButton_Lobby()
     {
-        SystemDialog.showDialog(TutorialMgr.Instance.GetSkipMessage(), FLLocalizeMgr.Instance.Find(1005002), FLLocalizeMgr.Instance.Find(1005001), new BSModalDlgMgr.DelegateFunc(SkipProcess_Lobby), null);
+        SystemDialog.showDialog(TutorialMgr.Instance.GetSkipMessage(), FLLocalizeMgr.Instance.Find(DefineNGCGamePlay.TEXT_ID_OK), FLLocalizeMgr.Instance.Find(DefineNGCGamePlay.TEXT_ID_Cancel), new BSModalDlgMgr.DelegateFunc(SkipProcess_Lobby), null);
     }
     public void SkipButton_TutorialInGame()
     {
@@ -501,7 +501,7 @@ public class UITutorialMgr : MonoBehaviour
         {
             return;
         }
-        SystemDialog.showDialog(TutorialMgr.Instance.GetSkipMessage(), FLLocalizeMgr.Instance.Find(1005002), FLLocalizeMgr.Instance.Find(1005001), new BSModalDlgMgr.DelegateFunc(SkipProcess_InGame_Tutorial), null);
+        SystemDialog.showDialog(TutorialMgr.Instance.GetSkipMessage(), FLLocalizeMgr.Instance.Find(DefineNGCGamePlay.TEXT_ID_OK), FLLocalizeMgr.Instance.Find(DefineNGCGamePlay.TEXT_ID_Cancel), new BSModalDlgMgr.DelegateFunc(SkipProcess_InGame_Tutorial), null);
     }
     public void SkipButton_InGame()
     {
@@ -509,7 +509,7 @@ public class UITutorialMgr : MonoBehaviour
         {
             return;
         }
-        SystemDialog.showDialog(TutorialMgr.Instance.GetSkipMessage(), FLLocalizeMgr.Instance.Find(1005002), FLLocalizeMgr.Instance.Find(1005001), new BSModalDlgMgr.DelegateFunc(SkipProcess_InGame_Process), null);
+        SystemDialog.showDialog(TutorialMgr.Instance.GetSkipMessage(), FLLocalizeMgr.Instance.Find(DefineNGCGamePlay.TEXT_ID_OK), FLLocalizeMgr.Instance.Find(DefineNGCGamePlay.TEXT_ID_Cancel), new BSModalDlgMgr.DelegateFunc(SkipProcess_InGame_Process), null);
     }
 
     private void SkipProcess_InGame_Tutorial()

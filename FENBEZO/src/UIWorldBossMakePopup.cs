@@ -38,7 +38,7 @@ public class UIWorldBossMakePopup : UI_ActionControl_Popup
 		if(mapCount < NGCDataMgr.Instance.DataVar.inGame.worldBossModeInfo.maxCreateRoom)
 		{
 			BSModalDlgMgr.root.ShowDlg(SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.WorldBossOpen, new object[] {needKeyCnt}),
-				BSModalDlgMgr.TYPE.OKCANCEL, SendMakeRoom, null, 1005002, 1005001);
+				BSModalDlgMgr.TYPE.OKCANCEL, SendMakeRoom, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 
 			if(TutorialMgr.Instance.IsMatchPlayingTutorialID(52000500) == true)		// 소환하기 버튼
 				TutorialMgr.Instance.recvEvent(52000500, 0);
@@ -47,7 +47,7 @@ public class UIWorldBossMakePopup : UI_ActionControl_Popup
 		{
 			// 더 이상 맵을 생성할 수 없다는 팝업 출력.
 			BSModalDlgMgr.root.ShowDlg(SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.WorldBoss_Overlap),
-				BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+				BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 		}
 	}
 

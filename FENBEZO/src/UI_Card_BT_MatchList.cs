@@ -86,7 +86,7 @@ public class UI_Card_BT_MatchList : UI_ActionControl_Popup
 
         if (null == m_Info || null == m_Info.MatchList || m_Info.MatchList.Length < 1)
         {
-            BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.CardBattle_Battle_NoMatch), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.CardBattle_Battle_NoMatch), BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             // 상대할 적이 없다면
             m_objView.gameObject.SetActive(false);
             return;

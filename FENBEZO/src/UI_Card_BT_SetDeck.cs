@@ -248,7 +248,7 @@ public class UI_Card_BT_SetDeck : MonoBehaviour
 		if (_nJinnCount < 1)
 		{
 			BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.CardBattle_NoOne_InDeck),
-				BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+				BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 		}
 		else
 		{

@@ -198,7 +198,7 @@ public class UI_ChaInfo : MonoBehaviour
 		else	// 길드에 가입하지 않은 상태
 		{
 			BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Guild_NoMember,
-			BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+			BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 		}
 	}
 	
@@ -211,7 +211,7 @@ public class UI_ChaInfo : MonoBehaviour
 	{
 		BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Friend_Request,
 			BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc(this.Request), null,
-			1005002, 1005001);
+			DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 	}
 	
 	public void BN_Join()	// 길드 가입하기 버튼을 눌렀을 경우

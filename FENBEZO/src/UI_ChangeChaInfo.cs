@@ -63,7 +63,7 @@ public class UI_ChangeChaInfo : UI_ActionControl_Popup
 		}
 		else
 		{
-			BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Character_NickName_Change_Same, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
+			BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Character_NickName_Change_Same, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 		}
 	}
 	private void BN_ChangeComment()
@@ -72,11 +72,11 @@ public class UI_ChangeChaInfo : UI_ActionControl_Popup
 		// case still goes on to the dialog.
 		if( NGCCharacterMgr.Instance.ChaInfo.Comment != inputComment.value )
 		{
-			BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Character_Comment_Change_Popup),BSModalDlgMgr.TYPE.OKCANCEL, ChangeComment, null, 1005002, 1005001 );
+			BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Character_Comment_Change_Popup),BSModalDlgMgr.TYPE.OKCANCEL, ChangeComment, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 		}
 		else
 		{
-			BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Character_Comment_Change_Same, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
+			BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Character_Comment_Change_Same, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 		}
 	}
 	
@@ -104,7 +104,7 @@ public class UI_ChangeChaInfo : UI_ActionControl_Popup
 		if(NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Min > inputName.value.Length
 			|| NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Max < inputName.value.Length)
 		{
-			BSModalDlgMgr.root.ShowDlg( FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.NickName_Error), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
+			BSModalDlgMgr.root.ShowDlg( FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.NickName_Error), BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 			return;
 		}
 		
@@ -120,7 +120,7 @@ public class UI_ChangeChaInfo : UI_ActionControl_Popup
 		// A non-empty string means the name holds a character from a banned range.
 		if( string.IsNullOrEmpty( ZENREROLanMgr.Instance.IsInRangeBanUnicode(inputName.value) ) == false )
 		{
-			BSModalDlgMgr.root.ShowDlg( FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.NickName_Error_Other), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
+			BSModalDlgMgr.root.ShowDlg( FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.NickName_Error_Other), BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 			return;			
 		}
 		
@@ -138,7 +138,7 @@ public class UI_ChangeChaInfo : UI_ActionControl_Popup
 		{
 			BSModalDlgMgr.root.ShowDlg( FLLocalizeMgr.Instance.Find(DefineNGCGamePlay.OVERFLOW_INPUT_COMMENT,
 				NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterComment_Min.ToString(),
-				NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterComment_Max.ToString()), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
+				NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterComment_Max.ToString()), BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 			return;
 		}
 

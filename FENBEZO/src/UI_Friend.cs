@@ -323,7 +323,7 @@ public class UI_Friend : UI_ActionControl_Popup
         if (NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Min > m_Input.value.Length
             || NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Max < m_Input.value.Length)
         {
-            BSModalDlgMgr.root.ShowDlg(SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.NickName_Error), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg(SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.NickName_Error), BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
         }
         else
         {

@@ -70,7 +70,7 @@ public class UI_Guild : UI_ActionControl_Popup
 		if( m_inputGuildName.value.Length < NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NameLength_Min || 
 			m_inputGuildName.value.Length > NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NameLength_Max )
 		{
-			BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.GuildName_Error, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
+			BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.GuildName_Error, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 			return;
 		}
 
@@ -89,7 +89,7 @@ public class UI_Guild : UI_ActionControl_Popup
 		// 유니코드 판정
 		if( !string.IsNullOrEmpty( ZENREROLanMgr.Instance.IsInRangeBanUnicode( m_inputGuildName.value ) ) )
 		{
-			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.NickName_Error_Other ), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
+			BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.NickName_Error_Other ), BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 			return;
 		}
 		

@@ -64,7 +64,7 @@ public class UI_Guild_ChaInfo : MonoBehaviour
 	public void BN_KickOut()
 	{
 		string msg = SolriRel.FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.Guild_Ban_Request, m_Info.Name );
-		BSModalDlgMgr.root.ShowDlg( msg, BSModalDlgMgr.TYPE.OKCANCEL, KickOut, null, 1005002, 1005001 );
+		BSModalDlgMgr.root.ShowDlg( msg, BSModalDlgMgr.TYPE.OKCANCEL, KickOut, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 	}
 	public void KickOut()
 	{

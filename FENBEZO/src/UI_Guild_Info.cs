@@ -74,7 +74,7 @@ public class UI_Guild_Info : UI_ActionControl_Popup
 		m_Info = info;
 		if( m_Info.Delete )
 		{
-			BSModalDlgMgr.root.ShowDlg( 3111372, BSModalDlgMgr.TYPE.OK, BN_Close, null, 1005002, 1005001 );
+			BSModalDlgMgr.root.ShowDlg( 3111372, BSModalDlgMgr.TYPE.OK, BN_Close, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 		}
 		m_Detail = detail;
 

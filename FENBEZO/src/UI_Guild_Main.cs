@@ -166,7 +166,7 @@ public class UI_Guild_Main : MonoBehaviour
 		if( m_webData.GuildInfo.Member >= DefineNGCGamePlay.GUILD_MEMBER_MAX( m_webData.GuildInfo.Level ) )
 		{
 			// 3111303(212910012) 최대 가입자 수에 도달했습니다.
-			BSModalDlgMgr.root.ShowDlg( 3111303, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001 );
+			BSModalDlgMgr.root.ShowDlg( 3111303, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 			return;
 		}
         
@@ -184,7 +184,7 @@ public class UI_Guild_Main : MonoBehaviour
 		// 경고 판정
         // {0} 님을 가입시키겠습니까?
 		string msg = SolriRel.FLLocalizeMgr.Instance.Find( (int)DefineBuiltInTextID.Guild_Accept_JoinMember, m_listJoin[m_nSelectJoinIndex].Name );
-        BSModalDlgMgr.root.ShowDlg( msg, BSModalDlgMgr.TYPE.OKCANCEL, Send_RequestJoin_Accpet, null, 1005002, 1005001 );
+        BSModalDlgMgr.root.ShowDlg( msg, BSModalDlgMgr.TYPE.OKCANCEL, Send_RequestJoin_Accpet, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 	}
 
 	public void Send_RequestJoin_Accpet()

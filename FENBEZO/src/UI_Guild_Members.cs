@@ -222,7 +222,7 @@ public class UI_Guild_Members : MonoBehaviour
         m_nSelectKickIndex = Convert.ToInt32(obj.transform.parent.name);
 
         string Menu = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Ban_Request, m_Members[m_nSelectKickIndex].Name);
-        BSModalDlgMgr.root.ShowDlg(Menu, BSModalDlgMgr.TYPE.OKCANCEL, KickOut, null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg(Menu, BSModalDlgMgr.TYPE.OKCANCEL, KickOut, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
     }
 
     private void KickOut()

@@ -93,7 +93,7 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
     {
         if (m_inputName.value == m_webData.GuildInfo.Name)
         {
-            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildName_ErrorSame, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildName_ErrorSame, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             return;
         }
 
@@ -101,7 +101,7 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
             (NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NameLength_Max < m_inputName.value.Length))
         {
             string msg = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.GuildName_Error, NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NameLength_Min.ToString(), NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NameLength_Max.ToString());
-            BSModalDlgMgr.root.ShowDlg(msg, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg(msg, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 
             return;
         }
@@ -118,7 +118,7 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
 
         if (!string.IsNullOrEmpty(ZENREROLanMgr.Instance.IsInRangeBanUnicode(m_inputName.value)))
         {
-            BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.NickName_Error_Other), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.NickName_Error_Other), BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             return;
         }
 
@@ -143,7 +143,7 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
     {
         if (NGCCharacterMgr.Instance.ChaInfo.Name != m_webData.GuildInfo.MasterName)
         {
-            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildMaster_Only, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildMaster_Only, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             return;
         }
 
@@ -154,7 +154,7 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
     {
         if (NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_NoticeLength_Max < m_inputNoty.value.Length)
         {
-            BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.GuildNotice_Error), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.GuildNotice_Error), BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             return;
         }
 
@@ -171,12 +171,12 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
         if ((NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Min > m_inputInvite.value.Length) ||
             (NGCDataMgr.Instance.DataVar.lobbyInfo.UserCharacterName_Max < m_inputInvite.value.Length))
         {
-            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.NickName_Error, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.NickName_Error, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             return;
         }
 
         string inivteMsg = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Invite_Request, m_inputInvite.value);
-        BSModalDlgMgr.root.ShowDlg(inivteMsg, BSModalDlgMgr.TYPE.OKCANCEL, Send_Invite, null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg(inivteMsg, BSModalDlgMgr.TYPE.OKCANCEL, Send_Invite, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
     }
 
     public void Send_Invite()
@@ -189,7 +189,7 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
         if ((NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_CommentLength_Min > m_inputGuildComment.value.Length) ||
             (NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_CommentLength_Max < m_inputGuildComment.value.Length))
         {
-            BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.GuildGreeting_Error), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.GuildGreeting_Error), BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             return;
         }
 
@@ -206,7 +206,7 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
         if ((NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_CommentLength_Min > m_inputSingleComment.value.Length) ||
             (NGCDataMgr.Instance.DataVar.lobbyInfo.Guild_CommentLength_Max < m_inputSingleComment.value.Length))
         {
-            BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.GuildPersonalGreeting_Error), BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.GuildPersonalGreeting_Error), BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             return;
         }
 
@@ -236,7 +236,7 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
     {
         if (NGCCharacterMgr.Instance.ChaInfo.Name != m_webData.GuildInfo.MasterName)
         {
-            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildMaster_Only, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildMaster_Only, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             return;
         }
 
@@ -254,7 +254,7 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
     {
         if (NGCCharacterMgr.Instance.ChaInfo.Name != m_webData.GuildInfo.MasterName)
         {
-            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildMaster_Only, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildMaster_Only, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             return;
         }
 
@@ -271,7 +271,7 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
     {
         if (NGCCharacterMgr.Instance.ChaInfo.Name != m_webData.GuildInfo.MasterName)
         {
-            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildMaster_Only, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildMaster_Only, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             return;
         }
 
@@ -292,24 +292,24 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
     {
         if (NGCCharacterMgr.Instance.ChaInfo.Name != m_webData.GuildInfo.MasterName)
         {
-            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildMaster_Only, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildMaster_Only, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             return;
         }
 
         if (m_webData.GuildInfo.Member > 1)
         {
-            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildDissolutionError_People, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildDissolutionError_People, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             return;
         }
 
-        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildDissolution_Request, BSModalDlgMgr.TYPE.OKCANCEL, BN_Disband, null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildDissolution_Request, BSModalDlgMgr.TYPE.OKCANCEL, BN_Disband, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
     }
 
     public void BN_ShowChangeComment()
     {
         if (NGCCharacterMgr.Instance.ChaInfo.Name != m_webData.GuildInfo.MasterName)
         {
-            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildMaster_Only, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildMaster_Only, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             return;
         }
 
@@ -326,11 +326,11 @@ public class UI_Guild_Menu : UI_ActionControl_Popup
     {
         if (NGCCharacterMgr.Instance.ChaInfo.Name == m_webData.GuildInfo.MasterName)
         {
-            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildQuit_ErrorGuildMaster, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildQuit_ErrorGuildMaster, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             return;
         }
 
-        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildQuit_Request, BSModalDlgMgr.TYPE.OKCANCEL, BN_Leave, null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.GuildQuit_Request, BSModalDlgMgr.TYPE.OKCANCEL, BN_Leave, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
     }
 
     public void BN_ShowChangeSingleComment()

@@ -21,7 +21,7 @@ public class UI_Guild_PopupNoty : UI_BaseEntity
     {
         m_bnMessageOk.functionName = string.Format("BN_Close");
         m_bnMessageCancel.gameObject.SetActive(false);
-        m_laOk.text = FLLocalizeMgr.Instance.Find(1005002);
+        m_laOk.text = FLLocalizeMgr.Instance.Find(DefineNGCGamePlay.TEXT_ID_OK);
         m_bnMessageOk.transform.localPosition = new UnityEngine.Vector3(5.0f, -108.5f);
         m_laExplain.text = FLLocalizeMgr.Instance.Find(2700087);    
     }
@@ -30,7 +30,7 @@ public class UI_Guild_PopupNoty : UI_BaseEntity
     {
         m_bnMessageOk.functionName = string.Format("BN_Close");
         m_bnMessageCancel.gameObject.SetActive(false);
-        m_laOk.text = FLLocalizeMgr.Instance.Find(1005002);
+        m_laOk.text = FLLocalizeMgr.Instance.Find(DefineNGCGamePlay.TEXT_ID_OK);
         m_bnMessageOk.transform.localPosition = new UnityEngine.Vector3(5.0f, -108.5f);
         m_laExplain.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Join_Success, NGCGameDocument.Instance.GuildAcceptGuildName);    
     }
@@ -70,7 +70,7 @@ public class UI_Guild_PopupNoty : UI_BaseEntity
     {
         m_bnMessageOk.functionName = string.Format("BN_Close");
         m_bnMessageCancel.gameObject.SetActive(false);
-        m_laOk.text = FLLocalizeMgr.Instance.Find(1005002);
+        m_laOk.text = FLLocalizeMgr.Instance.Find(DefineNGCGamePlay.TEXT_ID_OK);
         m_laExplain.text = FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Guild_Join_Success, m_listInvite[0].Name);
     }
 

@@ -574,7 +574,7 @@ public class UI_Inven : MonoBehaviour
     public void BN_SelectSellAll_Dlg()
     {
 		BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.TotalSell_Description, m_laSellCost.text), 
-		                           BSModalDlgMgr.TYPE.OKCANCEL, BN_SelectSellAll, null, 1005002, 1005001);
+		                           BSModalDlgMgr.TYPE.OKCANCEL, BN_SelectSellAll, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
     }
 
     // 판매하기

@@ -55,7 +55,7 @@ public class UI_Item_Compose : UI_ActionControl_Popup
 	{
 		if(((NGCItemEquip)m_Item).IsLock)
 		{
-			BSModalDlgMgr.root.ShowDlg("Lock",BSModalDlgMgr.TYPE.OK,BN_Close,null,1005002,1005001);
+			BSModalDlgMgr.root.ShowDlg("Lock",BSModalDlgMgr.TYPE.OK,BN_Close,null,DefineNGCGamePlay.TEXT_ID_OK,DefineNGCGamePlay.TEXT_ID_Cancel);
 			return false;
 		}
 		
@@ -63,7 +63,7 @@ public class UI_Item_Compose : UI_ActionControl_Popup
 		{
 			if(((NGCItemJinn)m_Item).Level != ((NGCItemJinn)m_Item).Max_up_level)
 			{
-				BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.EvolutionError_EnchantJinn,BSModalDlgMgr.TYPE.OK,BN_Close,null,1005002,1005001);
+				BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.EvolutionError_EnchantJinn,BSModalDlgMgr.TYPE.OK,BN_Close,null,DefineNGCGamePlay.TEXT_ID_OK,DefineNGCGamePlay.TEXT_ID_Cancel);
 				return false;
 			}
 		}
@@ -71,7 +71,7 @@ public class UI_Item_Compose : UI_ActionControl_Popup
 		{
 			if( ((NGCItemEquip)m_Item).Enchant != NGCDataMgr.Instance.DataVar.lobbyInfo.EnchantMax)
 			{
-				BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.EvolutionError_EnchantItem,BSModalDlgMgr.TYPE.OK,BN_Close,null,1005002,1005001);
+				BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.EvolutionError_EnchantItem,BSModalDlgMgr.TYPE.OK,BN_Close,null,DefineNGCGamePlay.TEXT_ID_OK,DefineNGCGamePlay.TEXT_ID_Cancel);
 				return false;
 			}
 		}
@@ -137,7 +137,7 @@ public class UI_Item_Compose : UI_ActionControl_Popup
 		{
 			if(selectItem.StarGrade >= NGCDataMgr.Instance.DataVar.lobbyInfo.JinnMaxStarGrade)
 			{
-				BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Evolve_Max_StarGrade,BSModalDlgMgr.TYPE.OK,null,null,1005002,1005001);
+				BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Evolve_Max_StarGrade,BSModalDlgMgr.TYPE.OK,null,null,DefineNGCGamePlay.TEXT_ID_OK,DefineNGCGamePlay.TEXT_ID_Cancel);
 				return;
 			}
 		}
@@ -145,7 +145,7 @@ public class UI_Item_Compose : UI_ActionControl_Popup
 		{
 			if(selectItem.StarGrade >= NGCDataMgr.Instance.DataVar.lobbyInfo.EquipmentItemMaxStarGrade)
 			{
-				BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Evolve_Max_StarGrade,BSModalDlgMgr.TYPE.OK,null,null,1005002,1005001);
+				BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Evolve_Max_StarGrade,BSModalDlgMgr.TYPE.OK,null,null,DefineNGCGamePlay.TEXT_ID_OK,DefineNGCGamePlay.TEXT_ID_Cancel);
 				return;
 			}
 		}
@@ -335,7 +335,7 @@ public class UI_Item_Compose : UI_ActionControl_Popup
 		
 		if(NGCCharacterMgr.Instance.ChaInfo.Fame < ((NGCItemEquip)resultItem).Equip_Fam)
 		{
-			BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Evolve_Honor_Restriction,BSModalDlgMgr.TYPE.OK,null,null,1005002,1005001);
+			BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Evolve_Honor_Restriction,BSModalDlgMgr.TYPE.OK,null,null,DefineNGCGamePlay.TEXT_ID_OK,DefineNGCGamePlay.TEXT_ID_Cancel);
 			return;
 		}
 		

@@ -57,7 +57,7 @@ public class UI_Item_Enchan : UI_ActionControl_Popup
     {
         if (itemEquip.Enchant >= NGCDataMgr.Instance.DataVar.lobbyInfo.EnchantMax)
         {
-            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.MaxhpEnchant_Item, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.MaxhpEnchant_Item, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
         }
         else
         {
@@ -209,13 +209,13 @@ public class UI_Item_Enchan : UI_ActionControl_Popup
 
         if (tryAddMax <= tryCnt)
         {
-            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Enchant_Equip_Limited_Try, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Enchant_Equip_Limited_Try, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
         }
         else
         {
             if (tryCnt >= tryMax)
             {
-                BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Enchant_Equip_Try_Count_Empty, BSModalDlgMgr.TYPE.OK, new BSModalDlgMgr.DelegateFunc(this.BN_Show_Limit_Add), null, 1005002, 1005001);
+                BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Enchant_Equip_Try_Count_Empty, BSModalDlgMgr.TYPE.OK, new BSModalDlgMgr.DelegateFunc(this.BN_Show_Limit_Add), null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             }
             else
             {
@@ -232,7 +232,7 @@ public class UI_Item_Enchan : UI_ActionControl_Popup
                 int ehchantItemCnt = this.m_dbEnchant.EhchantItemCnt;
                 if (ehchantItemCnt > takeCount)
                 {
-                    BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Equipment_EnchantStone_Insufficient, BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc(this.BuyStone), null, 1005002, 1005001);
+                    BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Equipment_EnchantStone_Insufficient, BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc(this.BuyStone), null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
                 }
                 else
                 {
@@ -272,7 +272,7 @@ public class UI_Item_Enchan : UI_ActionControl_Popup
 
         if (tryMax >= tryAddMax)
         {
-            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Equipment_EnchantAble_Full, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Equipment_EnchantAble_Full, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
         }
         else
         {

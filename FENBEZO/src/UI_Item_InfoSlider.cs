@@ -182,7 +182,7 @@ public class UI_Item_InfoSlider : MonoBehaviour
     {
         string txt = SolriRel.FLLocalizeMgr.Instance.Find(1266001);
         txt = string.Format(txt, m_SelectItemCount);
-        BSModalDlgMgr.root.ShowDlg(txt, BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc(confirmOpenFameMedal), null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg(txt, BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc(confirmOpenFameMedal), null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
     }
 
     private void BN_Close()

@@ -364,12 +364,12 @@ public class UI_Item_Info_Card : UI_ActionControl_Popup
 		if(nowEquipJinn.ItemUID == m_Item.ItemUID)
 		{
 			BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Inventory_NoTakeOff_OwnJinn_Title,
-				BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+				BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 		}
 		else if(NGCCharacterMgr.Instance.ChaInven.TakeSlotCount == NGCCharacterMgr.Instance.ChaInven.OpenSlotCount)
 		{
 			BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Inventory_NoTakeOff_Jinn_FullSlot,
-				BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+				BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 		}
 		else
 		{

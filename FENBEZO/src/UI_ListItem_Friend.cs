@@ -142,7 +142,7 @@ public class UI_ListItem_Friend : MonoBehaviour
     public void BN_Delete()
     {
         string text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Friend_DeleteAsk, m_Friend.f_nic);
-        BSModalDlgMgr.root.ShowDlg(text, BSModalDlgMgr.TYPE.OKCANCEL, Delete, null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg(text, BSModalDlgMgr.TYPE.OKCANCEL, Delete, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
     }
 
     public void BN_Request()
@@ -152,11 +152,11 @@ public class UI_ListItem_Friend : MonoBehaviour
 
         if (Data != null)
         {
-            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Friend_YourFriend, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Friend_YourFriend, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             return;
         }
         
-        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Friend_Request, BSModalDlgMgr.TYPE.OKCANCEL, Request, null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Friend_Request, BSModalDlgMgr.TYPE.OKCANCEL, Request, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
     }
 
     public void Request()
@@ -167,7 +167,7 @@ public class UI_ListItem_Friend : MonoBehaviour
     public void RequestEnd()
     {
         string text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Friend_RequestEnd, m_Friend.f_nic);
-        BSModalDlgMgr.root.ShowDlg(text, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg(text, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 
         if (LobbyMgr.root.UI_Friend.FindItem.Info != null && m_Friend.UID == LobbyMgr.root.UI_Friend.FindItem.Info.UID)
         {
@@ -183,7 +183,7 @@ public class UI_ListItem_Friend : MonoBehaviour
 
     public void BN_Accept()
     {
-        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Friend_Confirm, BSModalDlgMgr.TYPE.OKCANCEL, Accept, null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Friend_Confirm, BSModalDlgMgr.TYPE.OKCANCEL, Accept, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
     }
 
     public void Accept()
@@ -194,7 +194,7 @@ public class UI_ListItem_Friend : MonoBehaviour
     public void AcceptEnd()
     {
         string text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.Friend_RegisterEnd, m_Friend.f_nic);
-        BSModalDlgMgr.root.ShowDlg(text, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg(text, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 
         NGCCharacterMgr.Instance.ChaFriend.Accept(m_Friend.UID);
         LobbyMgr.root.UI_Friend.UpdateFriend(m_Friend.UID);
@@ -202,7 +202,7 @@ public class UI_ListItem_Friend : MonoBehaviour
 
     public void BN_Reject()
     {
-        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Friend_Refusal, BSModalDlgMgr.TYPE.OKCANCEL, Reject, null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Friend_Refusal, BSModalDlgMgr.TYPE.OKCANCEL, Reject, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
     }
 
     public void Reject()
@@ -212,7 +212,7 @@ public class UI_ListItem_Friend : MonoBehaviour
 
     public void RejectEnd()
     {
-        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Friend_DeleteEnd, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Friend_DeleteEnd, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
         NGCCharacterMgr.Instance.ChaFriend.Reject(m_Friend.UID);
         LobbyMgr.root.UI_Friend.UpdateFriend(m_Friend.UID);
     }

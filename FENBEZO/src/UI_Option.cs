@@ -195,7 +195,7 @@ public class UI_Option : UI_BaseEntity
     {
         BSModalDlgMgr.root.ShowDlg( SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Battle_Stop), BSModalDlgMgr.TYPE.OKCANCEL,
                 new BSModalDlgMgr.DelegateFunc(InGameExitProcess), null, 
-                1005002, 1005001
+                DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel
             );
     }
     
@@ -319,7 +319,7 @@ public class UI_Option : UI_BaseEntity
         if(IsToggleLeft(arg_)){
             BSModalDlgMgr.root.ShowDlg( 3300001, BSModalDlgMgr.TYPE.OKCANCEL,
             new BSModalDlgMgr.DelegateFunc(Texture_Quality_High), new BSModalDlgMgr.DelegateFunc(Texture_Quality_Low),
-            1005002, 1005001
+            DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel
             );
         }else{
             NGCGameDocument.Instance.Option.SetUnityQuality(DefineSystem.NGC_UNITY_QUALITY.LOW);
@@ -409,7 +409,7 @@ public class UI_Option : UI_BaseEntity
         
         BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Setting_ChangeLanguage_Ask_Popup, BSModalDlgMgr.TYPE.OKCANCEL,
             new BSModalDlgMgr.DelegateFunc(ChangeLanguageStart), null,
-            1005002, 1005001
+            DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel
             );
     }    
     

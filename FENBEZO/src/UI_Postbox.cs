@@ -452,7 +452,7 @@ public class UI_Postbox : UI_BaseSceneEntity {
 			if(mail.attachType == (int)DefineNGCGamePlay.EPostAttachType.AutoStart)
 			{
 				m_AutoStartItemIdx = index_;
-				BSModalDlgMgr.root.ShowDlg(SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.PostBox_Receive_Ask_AutoStartItem), BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc(confirmAutoStartMail), null, 1005002, 1005001);
+				BSModalDlgMgr.root.ShowDlg(SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.PostBox_Receive_Ask_AutoStartItem), BSModalDlgMgr.TYPE.OKCANCEL, new BSModalDlgMgr.DelegateFunc(confirmAutoStartMail), null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 				return;
 			}
 
@@ -496,7 +496,7 @@ public class UI_Postbox : UI_BaseSceneEntity {
 			if(getCount > maxTakeCount)
 			{
                 BSModalDlgMgr.root.ShowDlg( (int)DefineBuiltInTextID.Inventory_Slot_MaxCount_Single, BSModalDlgMgr.TYPE.OK,
-                        null, null, 1005002, 1005001 );
+                        null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 			}
 			else
 			{
@@ -699,7 +699,7 @@ public class UI_Postbox : UI_BaseSceneEntity {
 
 	void recvAllMails()
 	{    
-		BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.PostBox_Receive_Ask_AllItem, BSModalDlgMgr.TYPE.OKCANCEL, sendRecvAllMails, null, 1005002, 1005001);
+		BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.PostBox_Receive_Ask_AllItem, BSModalDlgMgr.TYPE.OKCANCEL, sendRecvAllMails, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 	}
 
 	void makePopup(PostVO post_vo_, NGCWCFWebResultPostReq data_, NGCItem item_ = null)
@@ -718,7 +718,7 @@ public class UI_Postbox : UI_BaseSceneEntity {
 			message = string.Format(post_vo_.message, post_vo_.amount);
 		
 		}
-		BSModalDlgMgr.root.ShowDlg(message, BSModalDlgMgr.TYPE.OK, UpdateLobbyInfo, null, 1005002, 1005001);
+		BSModalDlgMgr.root.ShowDlg(message, BSModalDlgMgr.TYPE.OK, UpdateLobbyInfo, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 
 
 		TutorialMgr.Instance.PushLocation(DefineTutorial.DATA_LOCATION.Lobby_Postbox_Receive_Popup, false);

@@ -165,19 +165,19 @@ public class UI_RulerInfo : MonoBehaviour
 		{
 			cashShop	= NGCDataMgr.Instance.DBNCashShopDic.Get( 3001 );
 			msg = FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.Ruler_bless_Request_Defence );
-			BSModalDlgMgr.root.ShowDlg( msg, BSModalDlgMgr.TYPE.OKCANCEL, BuyDefenseLeaderBuff, null, 1005002, 1005001 );
+			BSModalDlgMgr.root.ShowDlg( msg, BSModalDlgMgr.TYPE.OKCANCEL, BuyDefenseLeaderBuff, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 		}
 		else if( NGCGameDocument.Instance.LastSelectBatleMode == DefineNGCGamePlay.BATTLE_MODE_TYPE.PVP )
 		{
 			cashShop	= NGCDataMgr.Instance.DBNCashShopDic.Get( 2001 );
 			msg = FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.Ruler_bless_Request_Attack );
-			BSModalDlgMgr.root.ShowDlg( msg, BSModalDlgMgr.TYPE.OKCANCEL, BuyPVPLeaderBuff, null, 1005002, 1005001 );
+			BSModalDlgMgr.root.ShowDlg( msg, BSModalDlgMgr.TYPE.OKCANCEL, BuyPVPLeaderBuff, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 		}
 		else if( NGCGameDocument.Instance.LastSelectBatleMode == DefineNGCGamePlay.BATTLE_MODE_TYPE.CARD_BATTLE )
 		{
 			cashShop	= NGCDataMgr.Instance.DBNCashShopDic.Get( 4001 );
 			msg = FLLocalizeMgr.Instance.Find( DefineBuiltInTextID.Ruler_bless_Request_Gold );
-			BSModalDlgMgr.root.ShowDlg( msg, BSModalDlgMgr.TYPE.OKCANCEL, BuyTowerBattleLeaderBuff, null, 1005002, 1005001 );
+			BSModalDlgMgr.root.ShowDlg( msg, BSModalDlgMgr.TYPE.OKCANCEL, BuyTowerBattleLeaderBuff, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel );
 		}
 	}
 	

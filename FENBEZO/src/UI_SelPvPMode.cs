@@ -34,7 +34,7 @@ public class UI_SelPvPMode : MonoBehaviour {
         {
             if (UI_ChannelLobby.gameObject.activeInHierarchy)
             {
-                BSModalDlgMgr.root.ShowDlg("OnTransportClosed", BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+                BSModalDlgMgr.root.ShowDlg("OnTransportClosed", BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
                 UI_ChannelLobby.Off_Mode();
             }
         }

@@ -77,7 +77,7 @@ public class UI_SpecialMode : UI_ActionControl_Popup
     {
         string str = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.SpecialDungeon_In, selectedItem.MapData.UseKeyNumber);
 
-        BSModalDlgMgr.root.ShowDlg(str, BSModalDlgMgr.TYPE.OKCANCEL, funcOK, EnterCancel, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg(str, BSModalDlgMgr.TYPE.OKCANCEL, funcOK, EnterCancel, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 
         TutorialMgr.Instance.Location = DefineTutorial.DATA_LOCATION.Lobby_Challenge_Special_Popup;
     }
@@ -90,7 +90,7 @@ public class UI_SpecialMode : UI_ActionControl_Popup
     {
         string str = SolriRel.FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Shortage_SpecialKey);
 
-        BSModalDlgMgr.root.ShowDlg(str, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+        BSModalDlgMgr.root.ShowDlg(str, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
     }
 
     void SetCursor(UI_BNStageSpecial selectedItem)

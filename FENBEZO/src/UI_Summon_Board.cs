@@ -292,7 +292,7 @@ public class UI_Summon_Board : MonoBehaviour {
     public void BN_SelectSellAll_Dlg()
     {
         BSModalDlgMgr.root.ShowDlg(FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.TotalSell_Description, new object[] { m_laSellCost.text }), 
-            BSModalDlgMgr.TYPE.OKCANCEL, BN_SelectSellAll, null, 1005002, 1005001);
+            BSModalDlgMgr.TYPE.OKCANCEL, BN_SelectSellAll, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
     }
 
     public void BN_SelectSellAll()
@@ -313,7 +313,7 @@ public class UI_Summon_Board : MonoBehaviour {
 
         if (isExpired)
         {
-            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Summons_Popup_Sell_AlreadyTimeOver, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Summons_Popup_Sell_AlreadyTimeOver, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             return;
         }
 
@@ -326,7 +326,7 @@ public class UI_Summon_Board : MonoBehaviour {
 
         if (sellItems.Count < 1)
         {
-            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Summons_SellChoice_OneMore, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+            BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Summons_SellChoice_OneMore, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             return;
         }
 
@@ -391,7 +391,7 @@ public class UI_Summon_Board : MonoBehaviour {
         if (m_SelectTab == TAB_TYPE.REQUEST_SUMMON)
         {
             if (UI_Trust.gameObject.activeInHierarchy)
-                BSModalDlgMgr.root.ShowDlg_Summon((int)DefineBuiltInTextID.Summons_Popup_Friend_AlreadyTimeOver, BSModalDlgMgr.TYPE.OK, UI_Trust.BN_Close, null, 1005002, 1005001);
+                BSModalDlgMgr.root.ShowDlg_Summon((int)DefineBuiltInTextID.Summons_Popup_Friend_AlreadyTimeOver, BSModalDlgMgr.TYPE.OK, UI_Trust.BN_Close, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 
             BN_RequestSummon();
         }

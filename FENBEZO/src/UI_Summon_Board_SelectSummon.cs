@@ -136,7 +136,7 @@ public class UI_Summon_Board_SelectSummon : MonoBehaviour
             BSModalDlgMgr.root.ShowDlg((int)DefineBuiltInTextID.Summons_Popup_Sell_AlreadyTimeOver
                    , BSModalDlgMgr.TYPE.OK,
                    null
-                   , null, 1005002, 1005001);
+                   , null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
             return;
         }
         NGCWCFWebMgr.Instance.Process

@@ -358,7 +358,7 @@ public class UI_Summon_Board_Slot : MonoBehaviour {
 			#region 보상									
 			if(NGCCharacterMgr.Instance.ChaInven.EmptySlotCount < 1)
 			{
-				BSModalDlgMgr.root.ShowDlg(DefineLocal.STR_ID_212200057, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+				BSModalDlgMgr.root.ShowDlg(DefineLocal.STR_ID_212200057, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 				return;
 			}
 			//보상 제작 의뢰한 사람이 친구 일 경우
@@ -407,7 +407,7 @@ public class UI_Summon_Board_Slot : MonoBehaviour {
 			if(LobbyMgr.root.UI_Summon_Board.UI_SelectSummon.SelectItemCount >= NGCDataMgr.Instance.DataVar.lobbyInfo.Select_Summon_Max)
 			{
 				string text = SolriRel.FLLocalizeMgr.Instance.Find(DefineLocal.STR_ID_212210015, NGCDataMgr.Instance.DataVar.lobbyInfo.Select_Summon_Max.ToString());
-				BSModalDlgMgr.root.ShowDlg(text, BSModalDlgMgr.TYPE.OK, null, null, 1005002, 1005001);
+				BSModalDlgMgr.root.ShowDlg(text, BSModalDlgMgr.TYPE.OK, null, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 				return;
 			}
 
@@ -428,7 +428,7 @@ public class UI_Summon_Board_Slot : MonoBehaviour {
 
 			if(!LobbyMgr.root.UI_Summon_Board.UI_SelectSummon.CheckInvenCount())
 			{
-				BSModalDlgMgr.root.ShowDlg(DefineLocal.STR_ID_212210016, BSModalDlgMgr.TYPE.OK, BSModalDlgMgr.root.ShowDlg_InvenExp, null, 1005002, 1005001);
+				BSModalDlgMgr.root.ShowDlg(DefineLocal.STR_ID_212210016, BSModalDlgMgr.TYPE.OK, BSModalDlgMgr.root.ShowDlg_InvenExp, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 				return;
 			}
 

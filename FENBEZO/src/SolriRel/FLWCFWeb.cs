@@ -327,7 +327,7 @@ namespace SolriRel
                     NGCWCFWebResultMessage result = null;
                     NGCWCFWebResult<NGCWCFWebResultMessage>.GetData(text, ref result);
 
-                    BSModalDlgMgr.root.ShowDlg(result.Message, BSModalDlgMgr.TYPE.OK, ComNGCApp.root.Terminate, null, 1005002, 1005001);
+                    BSModalDlgMgr.root.ShowDlg(result.Message, BSModalDlgMgr.TYPE.OK, ComNGCApp.root.Terminate, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
                     if (isUseProcessFunc)
                     {
                         if (endProcessFunc != null)
@@ -357,9 +357,9 @@ namespace SolriRel
                 if(result1._msgtype == "_session_closed")
                 {
                     if(text.Contains("session time out"))
-                        SystemDialog.showDialog(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Session_Timeout),  FLLocalizeMgr.Instance.Find(1005002), null, GoToLoginScene, null);
+                        SystemDialog.showDialog(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Session_Timeout),  FLLocalizeMgr.Instance.Find(DefineNGCGamePlay.TEXT_ID_OK), null, GoToLoginScene, null);
                     else
-                        SystemDialog.showDialog(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Session_Closed),  FLLocalizeMgr.Instance.Find(1005002), null, GoToLoginScene, null);
+                        SystemDialog.showDialog(FLLocalizeMgr.Instance.Find(DefineBuiltInTextID.Session_Closed),  FLLocalizeMgr.Instance.Find(DefineNGCGamePlay.TEXT_ID_OK), null, GoToLoginScene, null);
                     NGCGameDocument.Instance.SID = string.Empty;
                     NGCGameDocument.Instance.IFUN_COOKIE = string.Empty;
 
