@@ -653,7 +653,7 @@ public class ComBSCharacter : ComBSUnit
 	void Awake()
 	{
 		if(OnAwake() == false){
-			NGCErrorCodeMgr.Instance.ProcessClientFatalError(82000001, gameObject);
+			NGCErrorCodeMgr.Instance.ProcessClientFatalError((int)DefineError.ERROR_NO.ON_AWAKE_CHARACTER, gameObject);
 		}
 	}
 

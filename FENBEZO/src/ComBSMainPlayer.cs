@@ -35,7 +35,7 @@ public class ComBSMainPlayer : MonoBehaviour
         bsCharacter = GetComponent<ComBSCharacter>();
         if (bsCharacter == null)
         {
-            NGCErrorCodeMgr.Instance.ProcessClientFatalError(82000003, base.gameObject); //ComBSCharacter가 null입니다.
+            NGCErrorCodeMgr.Instance.ProcessClientFatalError((int)DefineError.ERROR_NO.ON_AWAKE_MAIN_PLAYER, base.gameObject); //ComBSCharacter가 null입니다.
             return;
         }
         bsCharacter.IsMainPlayer = true;

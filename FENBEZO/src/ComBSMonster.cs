@@ -402,7 +402,7 @@ public class ComBSMonster : ComBSUnit
 	{
         if (!OnAwake())
         {
-            NGCErrorCodeMgr.Instance.ProcessClientFatalError( 82000002, this.gameObject );
+            NGCErrorCodeMgr.Instance.ProcessClientFatalError( (int)DefineError.ERROR_NO.ON_AWAKE_MONSTER, this.gameObject );
             return;
         }
 	}

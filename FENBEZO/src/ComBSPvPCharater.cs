@@ -151,7 +151,7 @@ public class ComBSPvPCharater : MonoBehaviour
         m_BSCharacter = GetComponent<ComBSCharacter>();
         if( m_BSCharacter == null )
         {
-            NGCErrorCodeMgr.Instance.ProcessClientFatalError( 82000101 , this.gameObject , true , null );   // キャラモデルに『ComBSCharacter』がアタッチされてない
+            NGCErrorCodeMgr.Instance.ProcessClientFatalError( (int)DefineError.ERROR_NO.ON_AWAKE_PVP_CHARACTER , this.gameObject , true , null );   // キャラモデルに『ComBSCharacter』がアタッチされてない
             return;
         }
 

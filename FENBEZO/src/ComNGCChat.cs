@@ -44,7 +44,7 @@ public class ComNGCChat : MonoBehaviour
         if (!m_ChatConn.Initialize(new NGCChatRecvProc(), new FENBEZO.Network.MyNetTCRecvProcGenImpl(), true, true)) {
             // On initialization failure the code goes to the error manager, and Start still goes
             // on to set the address.
-            NGCErrorCodeMgr.Instance.Process(70010001, null, null);
+            NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.SERVER_INIT_CHAT, null, null);
         }
 
         m_IP = "203.0.113.10";

@@ -404,13 +404,13 @@ public class ComNGCSceneCharacter : ComNGCScene {
 				}
 			}
 		} else {
-			NGCErrorCodeMgr.Instance.Process (80010001, null, null);
+			NGCErrorCodeMgr.Instance.Process ((int)DefineError.ERROR_NO.LOAD_RESOURCE_CHA_MESH, null, null);
 		}
 	}
 
 	public static void LoadResultScene( string err ) {
 		if( false == string.IsNullOrEmpty( err ) ) {
-			NGCErrorCodeMgr.Instance.Process( 80020006, null, null );
+			NGCErrorCodeMgr.Instance.Process( (int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_CHARACTER, null, null );
 		} else {
 			if( null != ComLobbySound.root ) {
 				ComLobbySound.root.PlayLobbySound(0);

@@ -84,7 +84,7 @@ public class ComNGCSceneInGame : ComNGCScene
 		// Process Complete
 		if(ProcessWhenComplete() == false)
 		{
-			NGCErrorCodeMgr.Instance.ProcessClientFatalError(81000001, this.gameObject, true, null);
+			NGCErrorCodeMgr.Instance.ProcessClientFatalError((int)DefineError.ERROR_NO.SET_DATA_FROM_DOWNLOAD_IN_GAME, this.gameObject, true, null);
 			return;
 		}
 

@@ -314,7 +314,7 @@ public class ComNGCSceneLobby : ComNGCScene
     {
         if (!string.IsNullOrEmpty(err))
         {
-            NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+            NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
         }
         else
         {
@@ -325,7 +325,7 @@ public class ComNGCSceneLobby : ComNGCScene
     {
         if (!string.IsNullOrEmpty(err))
         {
-            NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+            NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
         }
         else
         {

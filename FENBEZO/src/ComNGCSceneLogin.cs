@@ -43,7 +43,7 @@ public class ComNGCSceneLogin : ComNGCScene
 
         if (!string.IsNullOrEmpty(err))
         {
-            NGCErrorCodeMgr.Instance.Process(80020005, null, null);
+            NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOGIN, null, null);
         }
         else
         {

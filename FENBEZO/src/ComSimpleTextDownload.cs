@@ -44,7 +44,7 @@ public class ComSimpleTextDownload
 
 		if (string.IsNullOrEmpty(www.error) == false)
 		{
-			NGCErrorCodeMgr.Instance.ProcessClientFatalError(80020000, ComNGCApp.root.gameObject, true, null);
+			NGCErrorCodeMgr.Instance.ProcessClientFatalError((int)DefineError.ERROR_NO.PATCH_LIST_NOT_FOUND_ERROR, ComNGCApp.root.gameObject, true, null);
 			yield break;
 		}
 
@@ -102,7 +102,7 @@ public class ComSimpleTextDownload
 		if (string.IsNullOrEmpty(www.error) == false)
 		{
 			Error = www.error;
-			NGCErrorCodeMgr.Instance.ProcessClientFatalError(80020000, ComNGCApp.root.gameObject, true, null);
+			NGCErrorCodeMgr.Instance.ProcessClientFatalError((int)DefineError.ERROR_NO.PATCH_LIST_NOT_FOUND_ERROR, ComNGCApp.root.gameObject, true, null);
 			yield break;
 		}
 

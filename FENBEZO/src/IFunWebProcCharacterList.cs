@@ -76,7 +76,7 @@ public class IFunWebProcCharacterList : IWebProcess
         }
         else    // 전송한 메시지로부터 반환된 JSON 결과 데이터가 없다면?
         {
-            NGCErrorCodeMgr.Instance.Process(99000001, this.web);
+            NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this.web);
         }
     }
 

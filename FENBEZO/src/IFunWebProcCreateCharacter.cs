@@ -64,7 +64,7 @@ public class IFunWebProcCreateCharacter : IWebProcess {
             }
         }
         else {
-            NGCErrorCodeMgr.Instance.Process(99000001, _web);
+            NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, _web);
         }
     }
 

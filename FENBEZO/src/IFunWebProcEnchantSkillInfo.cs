@@ -58,7 +58,7 @@ public class IFunWebProcEnchantSkillInfo : IWebProcess {
             }
         }
         else {
-            NGCErrorCodeMgr.Instance.Process(99000001, _web);
+            NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, _web);
         }
 
         return bRes;

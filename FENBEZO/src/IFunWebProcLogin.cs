@@ -38,7 +38,7 @@ public class IFunWebProcLogin : IWebProcess {
             NGCWCFWebMgr.Instance.Process(new NGCWCFWebCheckSignature(wcfResult.RandCode), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.CHECK_SIGNATURE);
 		}
 		else {
-			NGCErrorCodeMgr.Instance.Process(99000001, _web);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, _web);
 		}
 	}
 

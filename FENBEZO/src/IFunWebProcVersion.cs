@@ -43,7 +43,7 @@ public class IFunWebProcVersion : IWebProcess {
 			}
 		}
 		else {
-			NGCErrorCodeMgr.Instance.Process(99000001, web);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, web);
 		}
 	}
 

@@ -814,7 +814,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -828,7 +828,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -842,7 +842,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -856,7 +856,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -870,7 +870,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -887,7 +887,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -904,7 +904,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -921,7 +921,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -938,7 +938,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -955,7 +955,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -972,7 +972,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -986,7 +986,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -1002,7 +1002,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -1017,7 +1017,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -1032,7 +1032,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -1046,7 +1046,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -1059,7 +1059,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -1072,7 +1072,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -1086,7 +1086,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -1100,7 +1100,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -1114,7 +1114,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -1128,7 +1128,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -1156,7 +1156,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -1184,7 +1184,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -1200,7 +1200,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -1215,7 +1215,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{
@@ -1230,7 +1230,7 @@ public class LobbyMgr : MonoBehaviour
 	{
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80020007, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_LOBBY, null, null);
 		}
 		else
 		{

@@ -116,7 +116,7 @@ public class NGCChaEquip
 		// errsring "" or null 에러 없음..
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80010001, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_CHA_MESH, null, null);
 		}
 		else
 		{
@@ -135,7 +135,7 @@ public class NGCChaEquip
 		// errsring "" or null 에러 없음..
 		if (!string.IsNullOrEmpty(err))
 		{
-			NGCErrorCodeMgr.Instance.Process(80010001, null, null);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_CHA_MESH, null, null);
 		}
 		else
 		{

@@ -59,7 +59,7 @@ public class NGCChaTutorial
 
 		if (false == NGCCharacterMgr.Instance.ChaSkillTree.MakeSkillLink())
         {
-            NGCErrorCodeMgr.Instance.Process(12100000, null, null);
+            NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.TUTORIAL_FAIL_SET_SKILL, null, null);
 			return ;
         }
 
@@ -86,7 +86,7 @@ public class NGCChaTutorial
 
         if (false == NGCCharacterMgr.Instance.ChaSkillTree.MakeSkillLink())
         {
-            NGCErrorCodeMgr.Instance.Process(12100000, null, null);
+            NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.TUTORIAL_FAIL_SET_SKILL, null, null);
 			return ;
         }
         NGCCharacterMgr.Instance.ChaSkillTree.EquipActiveSkill(m_SaveChaData.m_Active1, 0);

@@ -127,7 +127,7 @@ public class NGCInGameStoryMode
 		if( SetRewardItem( webData ) == false )
 		{
 			// 보상 처리에 실패했습니다.
-			NGCErrorCodeMgr.Instance.Process( 99000002 );
+			NGCErrorCodeMgr.Instance.Process( (int)DefineError.ERROR_NO.SERVER_DATA_APPLY_ERROR );
 			return false;
 		}
 		// 스테이지 클리어 보상 설정
@@ -294,7 +294,7 @@ public class NGCInGameStoryMode
 			if( SetItemToMonster( boss , monList ) == false )
 			{
 				// 보상 처리에 실패했습니다.
-				NGCErrorCodeMgr.Instance.Process( 99000002 );
+				NGCErrorCodeMgr.Instance.Process( (int)DefineError.ERROR_NO.SERVER_DATA_APPLY_ERROR );
 				return;
 			}
 				

@@ -76,7 +76,7 @@ public class NGCPvPMgr
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.ProcessClientFatalError(80020010, null, true, null);
+			NGCErrorCodeMgr.Instance.ProcessClientFatalError((int)DefineError.ERROR_NO.LOAD_DATA_FROM_SERVER_IN_PVP, null, true, null);
 		}
 
 

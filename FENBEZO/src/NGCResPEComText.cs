@@ -44,7 +44,7 @@ public class NGCResPEComText : NGCResProcElem
   {
       if (string.IsNullOrEmpty(err) == false)
       {
-          NGCErrorCodeMgr.Instance.Process(80020003, null, null);
+          NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_COMMON, null, null);
       }
       else
       {
@@ -56,7 +56,7 @@ public class NGCResPEComText : NGCResProcElem
   {
       if (string.IsNullOrEmpty(err) == false)
       {
-          NGCErrorCodeMgr.Instance.Process(80020004, null, null);
+          NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.LOAD_RESOURCE_SET_COMMON_BAN_TEXT, null, null);
       }
       else
       {

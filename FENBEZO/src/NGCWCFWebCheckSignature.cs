@@ -102,7 +102,7 @@ public class NGCWCFWebCheckSignature : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process(99000001, _web);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, _web);
 		}
 
 		return bRes;

@@ -80,7 +80,7 @@ public class NGCWCFWebEnchant : FLWCFWeb
 		else
 		{
 			LobbyMgr.root.UI_Enchan.m_bnStart.isEnabled = true;
-			NGCErrorCodeMgr.Instance.Process(99000001, this);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this);
 		}
 	}
 

@@ -44,7 +44,7 @@ public class NGCWCFWebGuild_JoinList : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process(99000001, this);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this);
 		}
 	}
 

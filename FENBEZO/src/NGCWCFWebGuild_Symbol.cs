@@ -45,7 +45,7 @@ public class NGCWCFWebGuild_SymbolChange : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process(99000001, this);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this);
 		}
 	}
 
@@ -101,7 +101,7 @@ public class NGCWCFWebGuild_SymbolList : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process(99000001, this);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this);
 		}
 	}
 

@@ -89,7 +89,7 @@ public class NGCWCFWebItemCardLvUp : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process(99000001, this);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this);
 		}
 	}
 
@@ -166,7 +166,7 @@ public class NGCWCFWebItemCompose : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process(99000001, this);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this);
 		}
 	}
 
@@ -259,7 +259,7 @@ public class NGCWCFWebItemEquip : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process(99000001, this);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this);
 		}
 	}
 
@@ -341,7 +341,7 @@ public class NGCWCFWebItemLock : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process(99000001, this);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this);
 		}
 	}
 
@@ -404,7 +404,7 @@ public class NGCWCFWebItemMedalUse : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process(99000001, this);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this);
 		}
 	}
 
@@ -472,7 +472,7 @@ public class NGCWCFWebItemReOption : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process(99000001, this);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this);
 		}
 	}
 
@@ -525,7 +525,7 @@ public class NGCWCFWebItemReOptionFix : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process(99000001, this);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this);
 		}
 	}
 
@@ -685,7 +685,7 @@ public class NGCWCFWebItemSell : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process(99000001, this);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this);
 		}
 	}
 
@@ -779,7 +779,7 @@ public class NGCWCFWebItemUpgrade : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process(99000001, this);
+			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this);
 		}
 	}
 

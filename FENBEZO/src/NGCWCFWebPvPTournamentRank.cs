@@ -33,7 +33,7 @@ public class NGCWCFWebPvPTournamentRank : FLWCFWeb
         }
         else
         {
-            NGCErrorCodeMgr.Instance.Process(99000001, this);
+            NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this);
         }
     }
 

@@ -87,7 +87,7 @@ public class NGCWCFWebReqBuyAutoStartScenarioMap : FLWCFWeb {
         }
         else
         {
-            NGCErrorCodeMgr.Instance.Process(99000001, web);
+            NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, web);
         }
     }
 

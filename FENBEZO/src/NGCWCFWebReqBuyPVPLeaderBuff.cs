@@ -72,7 +72,7 @@ public class NGCWCFWebReqBuyPVPLeaderBuff : FLWCFWeb
         }
         else
         {
-            NGCErrorCodeMgr.Instance.Process(99000001, this);
+            NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this);
         }
     }
 

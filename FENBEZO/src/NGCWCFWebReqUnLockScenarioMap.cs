@@ -62,7 +62,7 @@ public class NGCWCFWebReqUnLockScenarioMap : FLWCFWeb
         }
         else
         {
-            NGCErrorCodeMgr.Instance.Process(99000001, this);
+            NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this);
         }
 
         m_CallbackFunc = null;

@@ -46,7 +46,7 @@ public class NGCWCFWebSummonCooperation_Join : FLWCFWeb {
             }
         }
         else {
-            NGCErrorCodeMgr.Instance.Process(99000001, this);
+            NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this);
         }
     }
 

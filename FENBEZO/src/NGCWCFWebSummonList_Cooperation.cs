@@ -51,7 +51,7 @@ public class NGCWCFWebSummonList_Cooperation : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process( 99000001, this );
+			NGCErrorCodeMgr.Instance.Process( (int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this );
 		}
 	}
 	protected override void			OnFail					( string err )

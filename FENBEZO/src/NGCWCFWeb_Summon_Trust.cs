@@ -49,7 +49,7 @@ public class NGCWCFWebSummonList_Trust : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process( 99000001, this );
+			NGCErrorCodeMgr.Instance.Process( (int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this );
 		}
 	}
 	protected override void			OnFail					( string err )
@@ -131,7 +131,7 @@ public class NGCWCFWebSummonSingle : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process( 99000001, this );
+			NGCErrorCodeMgr.Instance.Process( (int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this );
 		}
 	}
 	protected override void			OnFail					( string err )
@@ -178,7 +178,7 @@ public class NGCWCFWebSummonTrust_Accept : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process( 99000001, this );
+			NGCErrorCodeMgr.Instance.Process( (int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this );
 		}
 	}
 	protected override void			OnFail					( string err )
@@ -219,7 +219,7 @@ public class NGCWCFWebSummonTrust_Reject : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process( 99000001, this );
+			NGCErrorCodeMgr.Instance.Process( (int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this );
 		}
 	}
 	protected override void			OnFail					( string err )
@@ -273,7 +273,7 @@ public class NGCWCFWebSummonTrust_Request : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process( 99000001, this );
+			NGCErrorCodeMgr.Instance.Process( (int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this );
 		}
 	}
 	protected override void			OnFail					( string err )
@@ -324,7 +324,7 @@ public class NGCWCFWebSummon_ReceiveFail : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process( 99000001, this );
+			NGCErrorCodeMgr.Instance.Process( (int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this );
 		}
 	}
 	protected override void			OnFail					( string err )
@@ -380,7 +380,7 @@ public class NGCWCFWebSummon_Reward : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process( 99000001, this );
+			NGCErrorCodeMgr.Instance.Process( (int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this );
 		}
 	}
 	protected override void			OnFail					( string err )
@@ -526,7 +526,7 @@ public class NGCWCFWebSummons_Reward : FLWCFWeb
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process( 99000001, this );
+			NGCErrorCodeMgr.Instance.Process( (int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, this );
 		}
 	}
 	protected override void			OnFail					( string err )

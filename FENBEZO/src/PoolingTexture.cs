@@ -327,7 +327,7 @@ public class TextureLoader
 		else
 		{
 			Error = err;
-			NGCErrorCodeMgr.Instance.Process( 80010002 );	
+			NGCErrorCodeMgr.Instance.Process( (int)DefineError.ERROR_NO.LOAD_RESOURCE_TEXTURE_JINN );	
 		}
 	}
 

@@ -232,7 +232,7 @@ public class UISkillPanel : MonoBehaviour
 		}
 		else
 		{
-			NGCErrorCodeMgr.Instance.Process( 2201, null, null );
+			NGCErrorCodeMgr.Instance.Process( (int)DefineError.ERROR_NO.BUY_SKILL_POINT_OVER, null, null );
 		}
 	}
 	
