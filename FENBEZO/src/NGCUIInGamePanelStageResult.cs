@@ -227,21 +227,21 @@ public class NGCUIInGamePanelStageResult : NGCUIInGamePanel
         //자동시작맵에서 왔으면 팝업.
         NGCInGameStoryModeMgr.Instance.checkAutoStartEnabled();
 
-        if (TutorialMgr.Instance.IsMatchPlayingTutorialID(21000700) == true)
+        if (TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE2_CLEAR_STORYMODE_MAP_1) == true)
         {
-            TutorialMgr.Instance.recvEvent( 21000700, 0 );
+            TutorialMgr.Instance.recvEvent( (int)DefineTutorial.TUTORIAL_ID.TYPE2_CLEAR_STORYMODE_MAP_1, 0 );
         }
-        else if (TutorialMgr.Instance.IsMatchPlayingTutorialID(22000700) == true)
+        else if (TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE2_CLEAR_STORYMODE_MAP_2) == true)
         {
-            TutorialMgr.Instance.recvEvent( 22000700, 0 );
+            TutorialMgr.Instance.recvEvent( (int)DefineTutorial.TUTORIAL_ID.TYPE2_CLEAR_STORYMODE_MAP_2, 0 );
         }
-        else if (TutorialMgr.Instance.IsMatchPlayingTutorialID(33000700) == true)
+        else if (TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE2_CLEAR_STORYMODE_MAP_3) == true)
         {
-            TutorialMgr.Instance.recvEvent( 33000700, 0 );
+            TutorialMgr.Instance.recvEvent( (int)DefineTutorial.TUTORIAL_ID.TYPE2_CLEAR_STORYMODE_MAP_3, 0 );
         }
-        else if (TutorialMgr.Instance.IsMatchPlayingTutorialID(31000200) == true)
+        else if (TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE2_CLEAR_STORYMODE_MAP_11) == true)
         {
-            TutorialMgr.Instance.recvEvent( 31000200, 0 );
+            TutorialMgr.Instance.recvEvent( (int)DefineTutorial.TUTORIAL_ID.TYPE2_CLEAR_STORYMODE_MAP_11, 0 );
         }
     }
     

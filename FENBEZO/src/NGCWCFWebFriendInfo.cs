@@ -49,9 +49,9 @@ public class NGCWCFWebFriendInfo : FLWCFWeb
 				//여기는 친구 정보를 서버에 요청해서 온 후 UI 쇼해주는 로직
 				LobbyMgr.root.UI_ChaInfo.ShowFriendInfo();
 
-                if (TutorialMgr.Instance.IsMatchPlayingTutorialID(32000600) == true)
+                if (TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE2_FIND_FRIEND_INFO) == true)
                 {                    
-                    TutorialMgr.Instance.recvEvent(32000600, 0);
+                    TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE2_FIND_FRIEND_INFO, 0);
                 }
 			}
 			else

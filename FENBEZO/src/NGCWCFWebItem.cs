@@ -249,8 +249,8 @@ public class NGCWCFWebItemEquip : FLWCFWeb
 
 				LobbyMgr.root.Inventory.Show();
 
-				if (TutorialMgr.Instance.IsMatchPlayingTutorialID(13000500))
-					TutorialMgr.Instance.recvEvent(13000500, 0);
+				if (TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE2_INVEN_EQUIP))
+					TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE2_INVEN_EQUIP, 0);
 			}
 			else
 			{

@@ -60,7 +60,7 @@ public class NGCWCFWebQuickSlotSet : FLWCFWeb
             }
             else
             {
-                if(TutorialMgr.Instance.IsMatchPlayingTutorialID(21000800))
+                if(TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE2_WEAR_SKILL))
                 {
                     TutorialMgr.Instance.recvEvent(DefineTutorialEvent.SKILL_QSLOT_STORE);
                 }

@@ -120,7 +120,7 @@ public class NGCWCFWebSummonSingle : FLWCFWeb
 					LobbyMgr.root.UI_Summon_Board.UI_Single.Show( m_Item );
 				}
 				
-				if( TutorialMgr.Instance.IsMatchPlayingTutorialID( 12000300 ) ) { TutorialMgr.Instance.recvEvent( 12000300, 0 ); }
+				if( TutorialMgr.Instance.IsMatchPlayingTutorialID( (int)DefineTutorial.TUTORIAL_ID.TYPE2_ACTIVE_SUMMON ) ) { TutorialMgr.Instance.recvEvent( (int)DefineTutorial.TUTORIAL_ID.TYPE2_ACTIVE_SUMMON, 0 ); }
 				// 튜토리얼 - 위치
 				TutorialMgr.Instance.Location	= DefineTutorial.DATA_LOCATION.Lobby_Summon_Single_Result;
 			}

@@ -258,9 +258,9 @@ public class UIEnterableBossElement : MonoBehaviour
 		if(m_MsgObject != null)
 		{
 			m_MsgObject.SendMessage("OnElementClick",charUID, SendMessageOptions.DontRequireReceiver);
-			if(TutorialMgr.Instance.IsMatchPlayingTutorialID(52000800))
+			if(TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_WORLDBOSS_LIST))
 			{
-				TutorialMgr.Instance.recvEvent(52000800, 0);
+				TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_WORLDBOSS_LIST, 0);
 			}
 		}
 	}
@@ -269,9 +269,9 @@ public class UIEnterableBossElement : MonoBehaviour
 	{
 		NGCWCFWebMgr.Instance.Process(new NGCWCFWebWorldBossJoinList(worldBossInfo.CharacterUID, worldBossInfo.WorldBossUID, worldBossInfo.MapID), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.WORLD_BOSS_JOIN_LIST);
 	
-		if(TutorialMgr.Instance.IsMatchPlayingTutorialID(52001200))
+		if(TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_WORLDBOSS_JOINLOG))
 		{
-			TutorialMgr.Instance.recvEvent(52001200, 0);
+			TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_WORLDBOSS_JOINLOG, 0);
 		}
 	}
 }

@@ -124,9 +124,9 @@ public class UIGenerableBossElement : MonoBehaviour
 		if(m_MsgObject != null)
 		{
 			m_MsgObject.SendMessage("OnElementClick",mapID,SendMessageOptions.DontRequireReceiver);
-			if(TutorialMgr.Instance.IsMatchPlayingTutorialID(52000300))
+			if(TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE3_BTN_MAKE_WORLDBOSS))
 			{
-				TutorialMgr.Instance.recvEvent(52000300, 0);
+				TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE3_BTN_MAKE_WORLDBOSS, 0);
 			}
 		}
 	}

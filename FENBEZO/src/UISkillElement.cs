@@ -242,9 +242,9 @@ public class UISkillElement : MonoBehaviour
 			m_LinkedTab.SendMessage ( "OnRegisterSkill", m_SkillIndex, SendMessageOptions.DontRequireReceiver );
 
 
-			if(TutorialMgr.Instance.IsMatchPlayingTutorialID(21000800))
+			if(TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE2_WEAR_SKILL))
 			{	
-			  TutorialMgr.Instance.recvEvent(21000800, 0);
+			  TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE2_WEAR_SKILL, 0);
 			}
 		}
 

@@ -101,9 +101,9 @@ public class UIWorldBossBattlePopup : UI_ActionControl_Popup
 		{
 			m_MsgObject.SendMessage("OnBattleReady",SendMessageOptions.DontRequireReceiver);
 			
-			if(TutorialMgr.Instance.IsMatchPlayingTutorialID(52000900))
+			if(TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_WORLDBOSS_READY))
 			{
-				TutorialMgr.Instance.recvEvent(52000900, 0);
+				TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_WORLDBOSS_READY, 0);
 			}
 		}
 	}

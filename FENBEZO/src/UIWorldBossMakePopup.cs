@@ -40,8 +40,8 @@ public class UIWorldBossMakePopup : UI_ActionControl_Popup
 			BSModalDlgMgr.root.ShowDlg(SolriRel.FLLocalizeMgr.Instance.Find((int)DefineBuiltInTextID.WorldBossOpen, new object[] {needKeyCnt}),
 				BSModalDlgMgr.TYPE.OKCANCEL, SendMakeRoom, null, DefineNGCGamePlay.TEXT_ID_OK, DefineNGCGamePlay.TEXT_ID_Cancel);
 
-			if(TutorialMgr.Instance.IsMatchPlayingTutorialID(52000500) == true)		// 소환하기 버튼
-				TutorialMgr.Instance.recvEvent(52000500, 0);
+			if(TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE3_MAKE_WORLDBOSS) == true)		// 소환하기 버튼
+				TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE3_MAKE_WORLDBOSS, 0);
 		}
 		else
 		{
@@ -57,8 +57,8 @@ public class UIWorldBossMakePopup : UI_ActionControl_Popup
 		{
 			m_MsgObject.SendMessage("OnMakeRoom", SendMessageOptions.DontRequireReceiver);
 
-			if(TutorialMgr.Instance.IsMatchPlayingTutorialID(52000600) == true)		// 네 버튼
-				TutorialMgr.Instance.recvEvent(52000600, 0);
+			if(TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE3_MAKE_WORLDBOSS_SUCCESS) == true)		// 네 버튼
+				TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE3_MAKE_WORLDBOSS_SUCCESS, 0);
 		}
 	}
 

@@ -38,8 +38,8 @@ public class UI_BNStageSpecial : UnityEngine.MonoBehaviour {
             specialLobby.EnterItem(this, CheckInventory);
 
             //	튜토리얼
-            if(TutorialMgr.Instance.IsMatchPlayingTutorialID( 82000400 )) {
-                TutorialMgr.Instance.recvEvent( 82000400, 0 );
+            if(TutorialMgr.Instance.IsMatchPlayingTutorialID( (int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_SPECIAL )) {
+                TutorialMgr.Instance.recvEvent( (int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_SPECIAL, 0 );
             }
         }
         else
@@ -121,9 +121,9 @@ public class UI_BNStageSpecial : UnityEngine.MonoBehaviour {
         int itemID_ = 1;    //    스페셜 상점 인덱스로 1번에 리스트 가져오기 위해 넣음
         NGCWCFWebMgr.Instance.Process(new NGCWCFWebMapSpecialEntry(itemID_), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.MAP_ENTRY_SPECIAL);
 
-        if (TutorialMgr.Instance.IsMatchPlayingTutorialID(82000500))
+        if (TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_SPECIAL_CONFIRM))
         {
-            TutorialMgr.Instance.recvEvent(82000500, 0);
+            TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_SPECIAL_CONFIRM, 0);
         }
     }
     void ProcessMapEntry()

@@ -238,8 +238,8 @@ public class UI_BattleMode : MonoBehaviour
         LobbyMgr.root.SetLocationLobby();
 
         // Tutorial Event
-        if (TutorialMgr.Instance.IsMatchPlayingTutorialID(21000900))        { TutorialMgr.Instance.recvEvent(21000900, 0); }
-        else if (TutorialMgr.Instance.IsMatchPlayingTutorialID(31000300))   { TutorialMgr.Instance.recvEvent(31000300, 0); }
+        if (TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE2_BACKTO_LOBBY_1))        { TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE2_BACKTO_LOBBY_1, 0); }
+        else if (TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE2_BACKTO_LOBBY_11))   { TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE2_BACKTO_LOBBY_11, 0); }
     }
 
 

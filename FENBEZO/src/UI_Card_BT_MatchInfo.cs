@@ -45,9 +45,9 @@ public class UI_Card_BT_MatchInfo : MonoBehaviour
         NGCCardBTMgr.Instance.SelEnemy = m_Info;
         LobbyMgr.root.UI_BattleMode.UI_Card_BT.UI_SetDeck.Show(NGCCardBTMgr.Instance.SelDeck);
 
-        if (TutorialMgr.Instance.IsMatchPlayingTutorialID(72000500))
+        if (TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_CARDBT_SELECT_BATTLE))
         {
-            TutorialMgr.Instance.recvEvent(72000500, 0);
+            TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_CARDBT_SELECT_BATTLE, 0);
         }
     }
 }

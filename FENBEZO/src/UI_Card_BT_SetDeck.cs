@@ -577,17 +577,17 @@ public class UI_Card_BT_SetDeck : MonoBehaviour
 		else
 		{
 			BN_Info_List_Card();
-			if (TutorialMgr.Instance.IsMatchPlayingTutorialID(72000700))
+			if (TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_CARDBT_FIRST_CARD))
 			{
-				TutorialMgr.Instance.recvEvent(72000700, 0);
+				TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_CARDBT_FIRST_CARD, 0);
 			}
-			else if (TutorialMgr.Instance.IsMatchPlayingTutorialID(72001000))
+			else if (TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_CARDBT_SECOND_CARD))
 			{
-				TutorialMgr.Instance.recvEvent(72001000, 0);
+				TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_CARDBT_SECOND_CARD, 0);
 			}
-			else if (TutorialMgr.Instance.IsMatchPlayingTutorialID(72001300))
+			else if (TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_CARDBT_THIRD_CARD))
 			{
-				TutorialMgr.Instance.recvEvent(72001300, 0);
+				TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_CARDBT_THIRD_CARD, 0);
 			}
 		}
 	}

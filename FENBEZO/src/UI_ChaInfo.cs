@@ -56,9 +56,9 @@ public class UI_ChaInfo : MonoBehaviour
 		ComNGCSceneLobby.root.chaRootWithUIGO.OnOff(true);
 		ComNGCSceneLobby.root.friendRootWithUIGO.OnOff(false);
 		
-		if(TutorialMgr.Instance.IsMatchPlayingTutorialID(32000800))
+		if(TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE2_CLOSE_FRIEND_INFO))
 		{
-			TutorialMgr.Instance.recvEvent(32000800);
+			TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE2_CLOSE_FRIEND_INFO);
 		}
 		
 		TutorialMgr.Instance.PopLocation();

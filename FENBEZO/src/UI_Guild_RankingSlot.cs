@@ -120,9 +120,9 @@ public class UI_Guild_RankingSlot : MonoBehaviour
     {
         LobbyMgr.root.UI_Guild.UI_Info.Show(m_FullInfo.GuildInfo, m_FullInfo.DetailGuildInfo);
 
-        if (TutorialMgr.Instance.IsMatchPlayingTutorialID(102000500))
+        if (TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_GUILD_INFO))
         {
-            TutorialMgr.Instance.recvEvent(102000500, 0);
+            TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_GUILD_INFO, 0);
         }
     }
 

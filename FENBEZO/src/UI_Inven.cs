@@ -248,12 +248,12 @@ public class UI_Inven : MonoBehaviour
     public void BN_Tap_Item()
     {
         m_bSortHigh = true;
-		if( TutorialMgr.Instance.IsMatchPlayingTutorialID(151000200) )
+		if( TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE3_TAB_ETC_INVEN_FIRST_ITEM_MEDAL) )
 		{
 			int defaultItemUID = 90000001;
 			Show(NGCChaInventory.Filter.ETC, defaultItemUID);
 		}
-		else if(TutorialMgr.Instance.IsMatchPlayingTutorialID(61000200))
+		else if(TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE3_TAB_ETC_INVEN_FIRST_ITEM_ENCHANT_STONE))
 		{
 			int defaultItemUID = 70001000;
 			Show(NGCChaInventory.Filter.ETC, defaultItemUID);
@@ -668,9 +668,9 @@ public class UI_Inven : MonoBehaviour
             else if (m_SelectItem.ItemType == DefineNGCGamePlay.ITEM_TYPE.FAME_MEDAL) // 영광훈장
             {
                 LobbyMgr.root.UI_Info_Medal.Show((NGCItemFamMedal)m_SelectItem);
-                if (TutorialMgr.Instance.IsMatchPlayingTutorialID(151000300))
+                if (TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_INVEN_MEDAL))
                 {
-                    TutorialMgr.Instance.recvEvent(151000300, 0);
+                    TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_INVEN_MEDAL, 0);
                 }
             }
             else

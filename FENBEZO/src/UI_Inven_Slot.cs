@@ -227,9 +227,9 @@ public class UI_Inven_Slot : MonoBehaviour
 	
 	public void BN_Icon(object arg)
 	{
-		if(TutorialMgr.Instance.IsMatchPlayingTutorialID(13000300))
+		if(TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE2_TOUCH_INVEN_JINN))
 		{
-			TutorialMgr.Instance.recvEvent(13000300, 0);
+			TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE2_TOUCH_INVEN_JINN, 0);
 		}
 		
 		if(m_objSell.activeInHierarchy ||

@@ -92,9 +92,9 @@ public class UI_Item_Enchan : UI_ActionControl_Popup
             }
             base.gameObject.SetActive(true);
             m_UIEffectGenerator.Generator(m_UIEffectGenerator.effectPivot.transform);
-            if (TutorialMgr.Instance.IsMatchPlayingTutorialID(31000600))
+            if (TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_INVEN_ENCHANT_WINDOW))
             {
-                TutorialMgr.Instance.recvEvent(31000600, 0);
+                TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_INVEN_ENCHANT_WINDOW, 0);
             }
         }
     }

@@ -295,9 +295,9 @@ public class UI_Item_Info_Card : UI_ActionControl_Popup
 	{
 		LobbyMgr.root.Inventory.UI_OptionChange.Show(m_Item, OptionChange);
 		
-		if(TutorialMgr.Instance.IsMatchPlayingTutorialID(41000600))	// 옵션변경 팝업
+		if(TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE2_OPEN_JINN_OPTION_CHANGE_WINDOW))	// 옵션변경 팝업
 		{
-			TutorialMgr.Instance.recvEvent(41000600);
+			TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE2_OPEN_JINN_OPTION_CHANGE_WINDOW);
 		}
 	}
 #endregion	
@@ -315,9 +315,9 @@ public class UI_Item_Info_Card : UI_ActionControl_Popup
 		NGCWCFWebMgr.Instance.Process(new NGCWCFWebItemReOption(m_Item),
 			DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.REOPTION);
 		
-		if(TutorialMgr.Instance.IsMatchPlayingTutorialID(41000700))	// 옵션변경 버튼
+		if(TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE2_BTN_JINN_OPTION_CHANGE))	// 옵션변경 버튼
 		{
-			TutorialMgr.Instance.recvEvent(41000700);
+			TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE2_BTN_JINN_OPTION_CHANGE);
 		}
 	}	
 	

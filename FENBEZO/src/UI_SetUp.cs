@@ -301,9 +301,9 @@ public class UI_SetUp : MonoBehaviour
 			}
 			else
 			{
-				if(TutorialMgr.Instance.IsMatchPlayingTutorialID(41000400))
+				if(TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE2_OPEN_INVEN_EQUIPPED_FIRST_JINN))
 				{
-					TutorialMgr.Instance.recvEvent(41000400);
+					TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE2_OPEN_INVEN_EQUIPPED_FIRST_JINN);
 				}
 				
 				Off_SelectIcon();
@@ -321,9 +321,9 @@ public class UI_SetUp : MonoBehaviour
 	public void Show_Info_Weapon()
 	{
 		LobbyMgr.root.UI_Info_Wearing.Show( NGCCharacterMgr.Instance.ChaEquip.Weapon );
-		if(TutorialMgr.Instance.IsMatchPlayingTutorialID(31000500))
+		if(TutorialMgr.Instance.IsMatchPlayingTutorialID((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_INVEN_EQUIPPED_WEAPON))
 		{
-			TutorialMgr.Instance.recvEvent(31000500);
+			TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_ID.TYPE3_OPEN_INVEN_EQUIPPED_WEAPON);
 		}
 	}
 	
