@@ -776,7 +776,7 @@ public class ComBSCharacter : ComBSUnit
 
 				// Tutorial
 				if(TutorialMgr.Instance.IsReadyMgr){
-					TutorialMgr.Instance.recvEvent(4006, 0);
+					TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_MSG.FINISH_SHAPE_CHANGE, 0);
 				}
 			}
 			else{

@@ -64,7 +64,7 @@ public class ComBSCutSceneMsgEvent : MonoBehaviour
 			// manager is ready.
 			if ( mgr.CurCutScene.idx == 3 ) {
 				if ( TutorialMgr.Instance.IsReadyMgr ) {
-				TutorialMgr.Instance.recvEvent(4007, 0);
+				TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_MSG.GAME_CUTSCENE_3, 0);
 				}
 			}
 			BSControlMgr.Instance.ControlActionBitMask.Clear();

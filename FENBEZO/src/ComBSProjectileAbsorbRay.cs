@@ -59,7 +59,7 @@ public class ComBSProjectileAbsorbRay : MonoBehaviour
 				
 				// 튜토리얼체크
 				if(TutorialMgr.Instance.IsReadyMgr == true)
-					TutorialMgr.Instance.recvEvent(4005, 0); // 피흡 사용(0은 피흡타입)
+					TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_MSG.ADD_BLOOD, 0); // 피흡 사용(0은 피흡타입)
 					
 			}
 			

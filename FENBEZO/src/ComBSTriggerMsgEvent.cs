@@ -24,7 +24,7 @@ public class ComBSTriggerMsgEvent : FLComTriggerMsgEvent
 	protected override void OnArriveAtEventCollider( FLTrigger tr ) {
 		if ( TutorialMgr.Instance.IsReadyMgr ) {
 			// Tutorial event 3003 is sent only once the tutorial manager is ready.
-			TutorialMgr.Instance.recvEvent(3003, 0);
+			TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_MSG.ON_ARRIVE, 0);
 		}
 	}
 

@@ -10,7 +10,7 @@ public class ComNGCSpawnMsgEvent : MonoBehaviour
 	{
 		if ( TutorialMgr.Instance.IsReadyMgr ) {
 			// The id is offset by 6000, so id 2 sends event 6002.
-			TutorialMgr.Instance.recvEvent(6000 + idForTutorial, 0);
+			TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_MSG.SPAWAN + idForTutorial, 0);
 		}
 	} 
 	
@@ -23,7 +23,7 @@ public class ComNGCSpawnMsgEvent : MonoBehaviour
 	{
 		if ( TutorialMgr.Instance.IsReadyMgr ) {
 			// Despawn group ids are offset by 7000, so group 5 sends event 7005.
-			TutorialMgr.Instance.recvEvent(7000 + groupID, 0);
+			TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_MSG.DESPAWN + groupID, 0);
 		}
 		
 		if ( NGCGameDocument.Instance.PlayMode == NGCGameDocument.PLAY_MODE.DEFENSE ) {

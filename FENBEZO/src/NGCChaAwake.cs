@@ -181,7 +181,7 @@ public class NGCChaAwake
 				//유닛이 꽉참 (각성)
 				if (TutorialMgr.Instance.IsReadyMgr)
 				{
-					TutorialMgr.Instance.recvEvent(4004, 0);
+					TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_MSG.SHAPE_CHANGE, 0);
 				}
 			}
 
@@ -238,7 +238,7 @@ public class NGCChaAwake
 				//유닛이 꽉참 (각성)
 				if (TutorialMgr.Instance.IsReadyMgr)
 				{
-					TutorialMgr.Instance.recvEvent(4004, 0);
+					TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_MSG.SHAPE_CHANGE, 0);
 				}
 				return true;
 			}

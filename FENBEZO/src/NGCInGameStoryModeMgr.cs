@@ -149,7 +149,7 @@ public class NGCInGameStoryModeMgr
 		ComBSMainPlayer.root.BSCharacter.ClearCondition(DefineGamePlay.UNIT_CONDITION_TYPE.INVINCIBLE);
 		if (TutorialMgr.Instance.IsReadyMgr)
 		{
-			TutorialMgr.Instance.recvEvent(4003, 0);
+			TutorialMgr.Instance.recvEvent((int)DefineTutorial.TUTORIAL_MSG.GAME_CUTSCENE, 0);
 		}
 		TutorialMgr.Instance.Location = DefineTutorial.DATA_LOCATION.InGame_Process;
 		if (BSModalDlgMgr.root != null)
