@@ -184,13 +184,13 @@ public class BSFSMActionMPAttack : BSFSMActionMP
 			{
 				if( BSControlMgr.Instance.CtrlLinkAttack.IsMoreThreeAttkInSameSkill() )
 				{
-					if( aniID == 18001 )
+					if( aniID == (int)DefineGamePlay.ANIMATION_PLAYER_ID.ATTACK_AWAKE_1 )
 					{
 						normalize		= comGeneral.Oneself.m_SkipFramOnAwke.m_StartSkipFrameInFirstGenAttk / comGeneral.Oneself.m_SkipFramOnAwke.TotalFrameInFirstGenAttk;
 
 						comGeneral.Oneself.SetAniCurve( comGeneral.Oneself.m_SkipFramOnAwke.m_StartSkipAniCurve );
 					}
-					else if( aniID == 18004 )
+					else if( aniID == (int)DefineGamePlay.ANIMATION_PLAYER_ID.ATTACK_AWAKE_4 )
 					{
 						isSkipAniOnLastGenAttk	= true;
 					}

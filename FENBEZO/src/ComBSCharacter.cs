@@ -33,13 +33,13 @@ public class BSChaSkipFameOnAwake
 
 	public void Initialize(ComBSAnimation bsAni)
 	{
-		if( bsAni.GetAniClipInfo(18001) != null){
-			this.m_TotalFrameInFirstGenAttk = bsAni.animationGameObject.animation[bsAni.GetAniClipInfo(18001).name].length *30.0f;
+		if( bsAni.GetAniClipInfo((int)DefineGamePlay.ANIMATION_PLAYER_ID.ATTACK_AWAKE_1) != null){
+			this.m_TotalFrameInFirstGenAttk = bsAni.animationGameObject.animation[bsAni.GetAniClipInfo((int)DefineGamePlay.ANIMATION_PLAYER_ID.ATTACK_AWAKE_1).name].length *30.0f;
 		}
 
 
-		if( bsAni.GetAniClipInfo(18004) != null){
-			this.m_TotalFrameInLastGenAttk = bsAni.animationGameObject.animation[bsAni.GetAniClipInfo(18004).name].length *30.0f;
+		if( bsAni.GetAniClipInfo((int)DefineGamePlay.ANIMATION_PLAYER_ID.ATTACK_AWAKE_4) != null){
+			this.m_TotalFrameInLastGenAttk = bsAni.animationGameObject.animation[bsAni.GetAniClipInfo((int)DefineGamePlay.ANIMATION_PLAYER_ID.ATTACK_AWAKE_4).name].length *30.0f;
 		}
 
 	}

@@ -1868,12 +1868,12 @@ public class DefineNGCGamePlay
 
 	public static bool IS_BUFF_SKILL(ComBSAnimation bsAni)
 	{
-		return bsAni.CurAniClip.idx == 20001;
+		return bsAni.CurAniClip.idx == (int)DefineGamePlay.ANIMATION_PLAYER_ID.BUFF;
 	}
 
 	public static bool IS_BUFF_SKILL(int aniID)
 	{
-		return aniID == 20001;
+		return aniID == (int)DefineGamePlay.ANIMATION_PLAYER_ID.BUFF;
 	}
 
 	// 현재 국가의 캐시샵 정보
