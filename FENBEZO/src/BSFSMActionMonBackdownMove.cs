@@ -29,7 +29,7 @@ public class BSFSMActionMonBackdownMove : MyFSMAction
         oneself.NaviAgent.Resume();
 
         oneself.NaviAgent.destination = oneself.MonAI.GetRunAwayPosFromPlayer();
-		oneself.BSAnimation.CrossFadeClip(1005);  // 걷기 플레이
+		oneself.BSAnimation.CrossFadeClip((int)DefineGamePlay.ANIMATION_MONSTER_GEN_ID.MOVE);  // 걷기 플레이
 
 		elapsedTime = 0f;
 	}

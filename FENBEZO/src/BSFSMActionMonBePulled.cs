@@ -54,7 +54,7 @@ public class BSFSMActionMonBePulled :
 		}
 
 		oneself.BSAnimation.StopClip();
-		oneself.BSAnimation.PlayClip(1004);
+		oneself.BSAnimation.PlayClip((int)DefineGamePlay.ANIMATION_MONSTER_GEN_ID.IDLE);
 
 		FLAniCurveData	curveData	= FLAniCurveMgr.Instance.Find(this.args.aniCurveID);
  

@@ -46,7 +46,7 @@ public class BSFSMActionMonBePushed :
 		BSUtilGamePlay.StopNavMeshAgent(oneself.NaviAgent, true, false);
 
 		oneself.BSAnimation.StopClip();
-		oneself.BSAnimation.PlayClip(2002);
+		oneself.BSAnimation.PlayClip((int)DefineGamePlay.ANIMATION_MONSTER_GEN_ID.HIT_LONG);
 
 		this.args = (BSStateBePushedArgs)args;
 
@@ -107,7 +107,7 @@ public class BSFSMActionMonBePushed :
 		{
 			oneself.MoveAny(args.dir.x * dist, oneself.GetGravityValue(), args.dir.z * dist, 0.0f, Space.World);
 		}
-		else if (oneself.BSAnimation.IsFullNormalize(2002) == false)
+		else if (oneself.BSAnimation.IsFullNormalize((int)DefineGamePlay.ANIMATION_MONSTER_GEN_ID.HIT_LONG) == false)
 		{
 			oneself.MoveAny(0.0f, oneself.GetGravityValue(), 0.0f, 0.0f, Space.World);
 		}

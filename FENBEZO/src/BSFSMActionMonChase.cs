@@ -57,7 +57,7 @@ public class BSFSMActionMonChase :
 
 			oneself.MonAI.IsFirstChase	= false;
 
-			oneself.BSAnimation.CrossFadeClip(1005);
+			oneself.BSAnimation.CrossFadeClip((int)DefineGamePlay.ANIMATION_MONSTER_GEN_ID.MOVE);
 
 			curElapsedTime			= 0.0f;
 		}

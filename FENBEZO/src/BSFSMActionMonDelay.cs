@@ -33,8 +33,8 @@ public class BSFSMActionMonDelay :
 	protected override void OnEnterToState(object args)
 	{
 		BSUtilGamePlay.StopNavMeshAgent(oneself.NaviAgent, true, false);
-		oneself.BSAnimation.CrossFadeClip(2006);
-		delayTime			= oneself.BSAnimation.GetAniTime(2006);
+		oneself.BSAnimation.CrossFadeClip((int)DefineGamePlay.ANIMATION_MONSTER_GEN_ID.DELAY);
+		delayTime			= oneself.BSAnimation.GetAniTime((int)DefineGamePlay.ANIMATION_MONSTER_GEN_ID.DELAY);
 		
 		if(args != null)
 		{

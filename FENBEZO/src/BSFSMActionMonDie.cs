@@ -69,7 +69,7 @@ public class BSFSMActionMonDie :
 			}
 		}
 		
-		oneself.BSAnimation.CrossFadeClip(1006);
+		oneself.BSAnimation.CrossFadeClip((int)DefineGamePlay.ANIMATION_MONSTER_GEN_ID.DIE);
 		
 		MonsterCounterMgr.Instance.DieCount();
 	}

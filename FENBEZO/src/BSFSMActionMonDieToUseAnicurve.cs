@@ -64,7 +64,7 @@ public class BSFSMActionMonDieToUseAnicurve :
 		BSUtilGamePlay.StopNavMeshAgent(oneself.NaviAgent, true, false);
 
 		oneself.BSAnimation.StopClip();
-		oneself.BSAnimation.PlayClip(1066);
+		oneself.BSAnimation.PlayClip((int)DefineGamePlay.ANIMATION_MONSTER_GEN_ID.DIE_ANICURVE);
 
 		this.args	= (BSStateDieToUseAnicurveArgs)args;
 		
@@ -89,7 +89,7 @@ public class BSFSMActionMonDieToUseAnicurve :
 
 		if(isColliderWall == true)
 		{
-			if (oneself.BSAnimation.IsFullNormalize(1066) == true)
+			if (oneself.BSAnimation.IsFullNormalize((int)DefineGamePlay.ANIMATION_MONSTER_GEN_ID.DIE_ANICURVE) == true)
 			{
 				state.Fsm.ChangeState(ComBSMonster.StateType.STATE_DISAPPEAR);
 				return MY_FSM_ACTION_RESULT.FINISH;
@@ -104,7 +104,7 @@ public class BSFSMActionMonDieToUseAnicurve :
 		{
 			oneself.MoveAny(args.dir.x * dist, oneself.GetGravityValue(), args.dir.z * dist, 0.0f, Space.World);
 		}
-		else if (oneself.BSAnimation.IsFullNormalize(1066) == false)
+		else if (oneself.BSAnimation.IsFullNormalize((int)DefineGamePlay.ANIMATION_MONSTER_GEN_ID.DIE_ANICURVE) == false)
 		{
 			oneself.MoveAny(0.0f, oneself.GetGravityValue(), 0.0f, 0.0f, Space.World);
 		}

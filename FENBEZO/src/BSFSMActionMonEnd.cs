@@ -36,7 +36,7 @@ public class BSFSMActionMonEnd :
 		}
 		else
 		{
-			oneself.BSAnimation.CrossFadeClip(1004);
+			oneself.BSAnimation.CrossFadeClip((int)DefineGamePlay.ANIMATION_MONSTER_GEN_ID.IDLE);
 		}
 	}
 

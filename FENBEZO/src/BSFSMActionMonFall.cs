@@ -28,7 +28,7 @@ public class BSFSMActionMonFall :
 	{
 		BSUtilGamePlay.StopNavMeshAgent(oneself.NaviAgent, true, false);
 		
-		oneself.BSAnimation.CrossFadeClip(1004);
+		oneself.BSAnimation.CrossFadeClip((int)DefineGamePlay.ANIMATION_MONSTER_GEN_ID.IDLE);
 	}
 
 	protected override void OnExitToState()

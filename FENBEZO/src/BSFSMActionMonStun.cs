@@ -23,7 +23,7 @@ public class BSFSMActionMonStun : FENBEZO.MyFSMAction {
 		curElapsedTime = 0f;
 
 		oneself.CreateStunEffect();
-		oneself.BSAnimation.CrossFadeClip(2003);
+		oneself.BSAnimation.CrossFadeClip((int)DefineGamePlay.ANIMATION_MONSTER_GEN_ID.STUN);
 	}
 	
 	protected override void OnExitToState() {
