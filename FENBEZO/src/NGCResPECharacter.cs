@@ -58,7 +58,7 @@ public class NGCResPECharacter : NGCResProcElem
     m_CharacterCustomization = NGCGameDocument.Instance.ChaCustomization;
     m_CharacterCustomization.IsInGame = true;
     m_CharacterCustomization.SetPoolSize(2, 2, 2);
-    if (NGCUIInGameLoadingMgr.root != null) NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find(2201010);
+    if (NGCUIInGameLoadingMgr.root != null) NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.CHRACTER);
 
     if (NGCCharacterMgr.Instance.ChaTutorial.IsApply) // 인게임 튜토리얼 캐릭터일 경우
     {

@@ -23,7 +23,7 @@ public class NGCResPEComSystemData : NGCResProcElem
 
     if (string.IsNullOrEmpty(systemDataName) == false)
     {
-      if (NGCUIInGameLoadingMgr.root != null) NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find(2201017);
+      if (NGCUIInGameLoadingMgr.root != null) NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.SYSTEM_DATA);
       string path = NGCResMgr.GetPath(NGCResMgr.NGC_RESOURCE_TYPE.DATA_SYSTEM);
       yield return NGCResMgr.Instance.Mono.StartCoroutine(FLResourceMgr.Instance.Load(FL_ASSET_TYPE.PREFAB, path, systemDataName));
       if (string.IsNullOrEmpty(NGCResMgr.Instance.error) == false)

@@ -74,7 +74,7 @@ public class NGCResPEComText : NGCResProcElem
     {
       SetProgress(0);
 
-      if (NGCUIInGameLoadingMgr.root != null) NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find(2201017);
+      if (NGCUIInGameLoadingMgr.root != null) NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.SYSTEM_DATA);
       string path = NGCResMgr.GetPath(NGCResMgr.NGC_RESOURCE_TYPE.TEXT);
       yield return NGCResMgr.Instance.Mono.StartCoroutine(FLResourceMgr.Instance.Load(FL_ASSET_TYPE.PREFAB, path, textDataName));
       if (string.IsNullOrEmpty(NGCResMgr.Instance.error) == false)
@@ -121,7 +121,7 @@ public class NGCResPEComText : NGCResProcElem
     {
       SetProgress(0);
 
-      if (NGCUIInGameLoadingMgr.root != null) NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find(2201017);
+      if (NGCUIInGameLoadingMgr.root != null) NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.SYSTEM_DATA);
       string path = NGCResMgr.GetPath(NGCResMgr.NGC_RESOURCE_TYPE.TEXT);
       yield return NGCResMgr.Instance.Mono.StartCoroutine(FLResourceMgr.Instance.Load(FL_ASSET_TYPE.PREFAB, path, textDataName));
       if (string.IsNullOrEmpty(NGCResMgr.Instance.error) == false)

@@ -39,7 +39,7 @@ public class NGCResPEComUI : NGCResProcElem
         // ui prefab data
         if( NGCUIInGameLoadingMgr.root != null)
         {     
-            NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find(2201012); //    "글로벌 공통 UI 정보를 다운로드하고 있습니다. ";
+            NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.UI); //    "글로벌 공통 UI 정보를 다운로드하고 있습니다. ";
         }
 
 		string path = NGCResMgr.GetPath( NGCResMgr.NGC_RESOURCE_TYPE.UI_PREFAB);

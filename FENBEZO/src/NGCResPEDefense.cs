@@ -81,7 +81,7 @@ public class NGCResPEDefenseSound : NGCResProcElem
 		if( NGCUIInGameLoadingMgr.root != null )
 		{
 			NGCUIInGameLoadingMgr.root.loadingTextLab.text =
-				SolriRel.FLLocalizeMgr.Instance.Find(2201014);
+				SolriRel.FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.SOUND);
 		}
 
 		// The hard cast needs a NGCResPSDefense proc set. The effect element must already hold its
@@ -351,7 +351,7 @@ public class NGCResPEDefenseUI : NGCResProcElem
 		if( NGCUIInGameLoadingMgr.root != null )
 		{
 			NGCUIInGameLoadingMgr.root.loadingTextLab.text =
-				SolriRel.FLLocalizeMgr.Instance.Find(2201012);
+				SolriRel.FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.UI);
 		}
 
 		// The result is read from LastDownlaodAsset right after this yield, with no other load in
@@ -399,7 +399,7 @@ public class NGCResPEInGameData : NGCResProcElem
 			if( NGCUIInGameLoadingMgr.root != null )
 			{
 				NGCUIInGameLoadingMgr.root.loadingTextLab.text =
-					SolriRel.FLLocalizeMgr.Instance.Find(2201017);
+					SolriRel.FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.SYSTEM_DATA);
 			}
 
 			yield return NGCResMgr.Instance.Mono.StartCoroutine( NGCResMgr.Instance.LoadMapDataAsset( psInGame.MapID, FL_ASSET_TYPE.PREFAB ) );
@@ -611,7 +611,7 @@ public class NGCResPEInGameEffect : NGCResProcElem
 		if( NGCUIInGameLoadingMgr.root != null )
 		{
 			NGCUIInGameLoadingMgr.root.loadingTextLab.text =
-				SolriRel.FLLocalizeMgr.Instance.Find(2201015);
+				SolriRel.FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.FX);
 		}
 
         SetProgress(1.0f);	
@@ -752,7 +752,7 @@ public class NGCResPEInGameMap : NGCResProcElem
 		if( NGCUIInGameLoadingMgr.root != null )
 		{
 			NGCUIInGameLoadingMgr.root.loadingTextLab.text =
-				SolriRel.FLLocalizeMgr.Instance.Find(2201011);
+				SolriRel.FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.MAP);
 		}
 
 		NGCResPSInGame psInGame		= (NGCResPSInGame)m_ProcSet;

@@ -25,7 +25,7 @@ public class NGCResPEDefenseData : NGCResProcElem
 		
         if( NGCUIInGameLoadingMgr.root != null)
 		{     
-            NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find(2201017); //    "Map 구성요소를 다운로드하고 있습니다.";
+            NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.SYSTEM_DATA); //    "Map 구성요소를 다운로드하고 있습니다.";
 		}
 	
 		// The cast throws if this element is placed in any other kind of process set.

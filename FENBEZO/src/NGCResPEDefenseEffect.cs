@@ -67,7 +67,7 @@ public class NGCResPEDefenseEffect : NGCResProcElem
 
 		if( NGCUIInGameLoadingMgr.root != null)
 		{     
-            NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find(2201015); //    "InGame 관련 Effect를 다운로드하고 있습니다.";
+            NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.FX); //    "InGame 관련 Effect를 다운로드하고 있습니다.";
 		}
 
         SetProgress(1.0f);

@@ -37,7 +37,7 @@ public class NGCResPEDefenseMap : NGCResProcElem
 
         if(NGCUIInGameLoadingMgr.root != null)
         {     
-            NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find(2201011); //    "Kook Map을 다운로드하고 있습니다.";
+            NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.MAP); //    "Kook Map을 다운로드하고 있습니다.";
         }
 
         string mapName = GetMapName();

@@ -66,7 +66,7 @@ public class NGCResPEDefenseMonster : NGCResProcElem
 
 		if( NGCUIInGameLoadingMgr.root != null)
 		{     
-            NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find(2201013); //    "수호 몬스터 정보를 다운로드하고 있습니다.";
+            NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.MONSETER); //    "수호 몬스터 정보를 다운로드하고 있습니다.";
 		}
 
         SetProgress(1.0f);

@@ -61,7 +61,7 @@ public class NGCResPEInGameMonster : NGCResProcElem
 		
 		if (NGCUIInGameLoadingMgr.root != null)
 		{
-			NGCUIInGameLoadingMgr.root.loadingTextLab.text = SolriRel.FLLocalizeMgr.Instance.Find(2201013);
+			NGCUIInGameLoadingMgr.root.loadingTextLab.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.MONSETER);
 		}
 		// in game
 		NGCResPSInGame psInGame = (NGCResPSInGame)m_ProcSet;

@@ -56,7 +56,7 @@ public class NGCResPEInGameSound : NGCResProcElem
 		
 		if (NGCUIInGameLoadingMgr.root != null)
 		{
-			NGCUIInGameLoadingMgr.root.loadingTextLab.text = SolriRel.FLLocalizeMgr.Instance.Find(2201014);
+			NGCUIInGameLoadingMgr.root.loadingTextLab.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.SOUND);
 		}
 		
 		// in game

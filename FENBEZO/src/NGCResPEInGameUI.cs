@@ -44,7 +44,7 @@ public class NGCResPEInGameUI : NGCResProcElem
 		
 		if (NGCUIInGameLoadingMgr.root != null)
 		{
-			NGCUIInGameLoadingMgr.root.loadingTextLab.text = SolriRel.FLLocalizeMgr.Instance.Find(2201012);
+			NGCUIInGameLoadingMgr.root.loadingTextLab.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.UI);
 		}
 		// UI
 		yield return NGCResMgr.Instance.Mono.StartCoroutine(NGCResMgr.Instance.LoadUIPrefab(DefineSystem.NGC_SCENE_ID.IN_GAME));

@@ -59,7 +59,7 @@ public class NGCResPEJinnPvPEffect : NGCResProcElem
 
 		if (NGCUIInGameLoadingMgr.root != null)
 		{
-			NGCUIInGameLoadingMgr.root.loadingTextLab.text = SolriRel.FLLocalizeMgr.Instance.Find(2201015);
+			NGCUIInGameLoadingMgr.root.loadingTextLab.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.FX);
 		}
 
 		int curCnt = 0;

@@ -55,7 +55,7 @@ public class NGCResPEJinnPvPSound : NGCResProcElem
 
 		if (NGCUIInGameLoadingMgr.root != null)
 		{
-			NGCUIInGameLoadingMgr.root.loadingTextLab.text = SolriRel.FLLocalizeMgr.Instance.Find(2201014);
+			NGCUIInGameLoadingMgr.root.loadingTextLab.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.SOUND);
 		}
 
 		//PVP 사운드만 로드

@@ -52,7 +52,7 @@ public class NGCResPEJinnPvPTexture : NGCResProcElem
 
 		if (NGCUIInGameLoadingMgr.root != null)
 		{
-			NGCUIInGameLoadingMgr.root.loadingTextLab.text = SolriRel.FLLocalizeMgr.Instance.Find(2201012);
+			NGCUIInGameLoadingMgr.root.loadingTextLab.text = SolriRel.FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.TEXTURE);
 		}
 
 		// Holds unique icon names in first-seen order: own deck first, then enemy.

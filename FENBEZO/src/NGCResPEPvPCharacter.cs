@@ -101,7 +101,7 @@ public class NGCResPEPvPCharacter : NGCResProcElem
 		
 		if( NGCUIInGameLoadingMgr.root != null )
 		{
-			NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find(2201010);
+			NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.CHRACTER);
 		}
 		
 		m_ChaResourceInfo = new NGCCharacterResourceInfo();

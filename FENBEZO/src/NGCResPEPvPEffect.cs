@@ -66,7 +66,7 @@ public class NGCResPEPvPEffect : NGCResProcElem
 		
 		if( NGCUIInGameLoadingMgr.root != null )
 		{
-			NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find(2201015);
+			NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.FX);
 		}
 		
 		// Particle Prefab들은 FLResourceMgr을 통해서 로드해야 한다.

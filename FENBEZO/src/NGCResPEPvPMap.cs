@@ -45,7 +45,7 @@ public class NGCResPEPvPMap : NGCResProcElem
 		
 		if( NGCUIInGameLoadingMgr.root != null )
 		{
-			NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find(2201011);
+			NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.MAP);
 		}
 		
 		// 맵 다운로드

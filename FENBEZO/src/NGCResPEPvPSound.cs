@@ -66,7 +66,7 @@ public class NGCResPEPvPSound : NGCResProcElem
 
 		if( NGCUIInGameLoadingMgr.root != null )
 		{
-			NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find(2201014);
+			NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.SOUND);
 		}
 		
 		NGCResPSPvP psInGame = (NGCResPSPvP)m_ProcSet;

@@ -25,7 +25,7 @@ public class NGCResPEWorldBossData : NGCResProcElem
 
 		if( NGCUIInGameLoadingMgr.root != null )
 		{
-			NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find(2201017);
+			NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.SYSTEM_DATA);
 		}
 		
 		

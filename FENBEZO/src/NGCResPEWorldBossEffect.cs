@@ -72,7 +72,7 @@ public class NGCResPEWorldBossEffect : NGCResProcElem
 
         if (null != NGCUIInGameLoadingMgr.root)
         {
-            NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find(2201015);
+            NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.FX);
         }
 
         // Holds distinct effect names across all boss prefabs, so an effect shared by two bosses

@@ -39,7 +39,7 @@ public class NGCResPEWorldBossMap : NGCResProcElem
 
         if (null != NGCUIInGameLoadingMgr.root)
         {
-            NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find(2201011);
+            NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.MAP);
         }
 
         string mapName = GetMapName();

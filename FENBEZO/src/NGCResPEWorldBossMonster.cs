@@ -61,7 +61,7 @@ public class NGCResPEWorldBossMonster : NGCResProcElem
 
         if (null != NGCUIInGameLoadingMgr.root)
         {
-            NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find(2201013);
+            NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.MONSETER);
         }
 
         NGCResPSWorldBoss psWorldBoss = (NGCResPSWorldBoss)m_ProcSet;

@@ -62,7 +62,7 @@ public class NGCResPEWorldBossSound : NGCResProcElem
 
         if (null != NGCUIInGameLoadingMgr.root)
         {
-            NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find(2201014);
+            NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.SOUND);
         }
 
         NGCResPSWorldBoss psWorldBoss = (NGCResPSWorldBoss)m_ProcSet;

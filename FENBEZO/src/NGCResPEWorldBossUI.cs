@@ -34,7 +34,7 @@ public class NGCResPEWorldBossUI : NGCResProcElem
 
         if (null != NGCUIInGameLoadingMgr.root)
         {
-            NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find(2201012);
+            NGCUIInGameLoadingMgr.root.loadingTextLab.text = FLLocalizeMgr.Instance.Find((int)DefineLanguageID.NGC_IN_LOADING_TEXT_UI.UI);
         }
 
         // Load
