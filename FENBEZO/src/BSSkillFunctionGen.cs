@@ -675,11 +675,11 @@ public class BSSkillFunctionGen
 			int layerMask = 0;
 			if (src.BSOBType == DefineGamePlay.BS_OBJECT_TYPE.CHARCTER)
 			{
-				 layerMask = 2048;
+				 layerMask = (int)DefineSystem.LAYER_MASK_TYPE.MONSTER;
 			}
 			else
 			{
-				 layerMask = 1024;
+				 layerMask = (int)DefineSystem.LAYER_MASK_TYPE.PLAYER;
 			}
 			Collider[] aroundCols = Physics.OverlapSphere(src.gameObject.transform.position, para1, layerMask);
 			foreach (Collider c in aroundCols)

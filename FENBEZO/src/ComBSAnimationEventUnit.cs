@@ -125,7 +125,7 @@ public class ComBSAnimationEventUnit : MonoBehaviour {
 		}
 
 		// 范围战斗UNIT
-		Collider[] enemies =  Physics.OverlapSphere(parent.transform.position, distance, 2048);
+		Collider[] enemies =  Physics.OverlapSphere(parent.transform.position, distance, (int)DefineSystem.LAYER_MASK_TYPE.MONSTER);
 		                                            
 		if (enemies != null)
 		{
