@@ -107,17 +107,17 @@ public class DefineLanguageID
 	{
 		if (mode == DefineNGCNetPvP.PVP_MODE.FRIENDSHIP)
 		{
-			return 100001;
+			return (int)NGC_PVP_MODE.FRIENDSHIP;
 		}
 		if (mode == DefineNGCNetPvP.PVP_MODE.GUILD)
 		{
-			return 100003;
+			return (int)NGC_PVP_MODE.GUILD;
 		}
 		if (mode == DefineNGCNetPvP.PVP_MODE.GUILD_TOURNARMENT)
 		{
-			return 100004;
+			return (int)NGC_PVP_MODE.GUILD_TOURNARMENT;
 		}
 		// Every other mode falls through to 100002, the same value as NGC_PVP_MODE.INDIVIDUAL.
-		return 100002;
+		return (int)NGC_PVP_MODE.INDIVIDUAL;
 	}
 }
