@@ -117,7 +117,7 @@ public class DefineLanguageID
 		{
 			return (int)NGC_PVP_MODE.GUILD_TOURNARMENT;
 		}
-		// Every other mode falls through to 100002, the same value as NGC_PVP_MODE.INDIVIDUAL.
+		// Every other mode shows the individual mode's text.
 		return (int)NGC_PVP_MODE.INDIVIDUAL;
 	}
 }
