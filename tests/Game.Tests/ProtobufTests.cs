@@ -88,5 +88,11 @@ public class ProtobufTests
         var res = new elletra.AccessRes { ACCESS_RESULT_TYPE = elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_AUTHENTICATION_FAIL, pid = 3 };
         Assert.Equal(new byte[] { 0x08, 5, 0x10, 3 }, Bytes(res));
         Assert.Equal(elletra.ACCESS_RESULT_TYPE.ACCESS_RESULT_TYPE_TRY_AGAIN, FromBytes<elletra.AccessRes>(0x08, 6, 0x10, 3).ACCESS_RESULT_TYPE);
+
+        // A channel change answered "wormhole already existed" goes out as 3, the number Read takes for it.
+        var wormhole = elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_WORMHOLE_ALREADY_EXISTED;
+        Assert.Equal(new byte[] { 0x08, 3 }, Bytes(new elletra.ChatChannelChangeRes { CHAT_RESULT_TYPE = wormhole }));
+        Assert.Equal(new byte[] { 0x08, 3 }, Bytes(wormhole));
+        Assert.Equal(wormhole, FromBytes<elletra.ChatChannelChangeRes>(0x08, 3).CHAT_RESULT_TYPE);
     }
 }

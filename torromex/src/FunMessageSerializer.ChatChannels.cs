@@ -753,6 +753,11 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
 			}
+			case global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_WORMHOLE_ALREADY_EXISTED:
+			{
+				ProtoBuf.ProtoWriter.WriteInt32(3, writer);
+				break;
+			}
 			default:
 			{
 				ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
@@ -980,6 +985,11 @@ public sealed partial class FunMessageSerializer : ProtoBuf.Meta.TypeModel {
 			case global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_FAIL:
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
+				break;
+			}
+			case global::elletra.CHAT_RESULT_TYPE.CHAT_RESULT_TYPE_WORMHOLE_ALREADY_EXISTED:
+			{
+				ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 				break;
 			}
 			default:
