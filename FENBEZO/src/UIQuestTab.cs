@@ -198,13 +198,13 @@ public class UIQuestTab : MonoBehaviour
         UIQuestElement element = FindQuestElement(m_CurSelectIndex);
         if (element != null)
         {
-            element.SelectElement();
+            element.UnselectElement();
         }
         
         element = FindQuestElement(selectIndex);
         if (element != null)
         {
-            element.UnselectElement();
+            element.SelectElement();
         }
 
         ApplyInfo(selectIndex);
