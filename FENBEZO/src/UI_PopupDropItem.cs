@@ -270,8 +270,7 @@ public class UI_PopupDropItem : MonoBehaviour {
 					
 				LinkItemIDToDBData.GetIconString(items_[i].ItemID, out TempImgType, out TempImgName);
 				
-				// Unlike the drop list, an item type outside these four and SUMMON_SCROLL gets no
-				// new atlas here, so the slot keeps the atlas it already had.
+				// As in the drop list, every item type outside these four uses the ETC atlas.
 				if( TempImgType == DefineNGCGamePlay.ITEM_TYPE.GEM ||
 					TempImgType == DefineNGCGamePlay.ITEM_TYPE.ENCHAN_STONE ||
 					TempImgType == DefineNGCGamePlay.ITEM_TYPE.STONE_PIECE ||
@@ -280,7 +279,7 @@ public class UI_PopupDropItem : MonoBehaviour {
 					m_ClearItemIcons[nCnt].atlas = NGCUIInGameMgr.root.GetItemIconAtlas(TempImgType);
 
 				}
-				else if(TempImgType == DefineNGCGamePlay.ITEM_TYPE.SUMMON_SCROLL)
+				else
 				{				
 					m_ClearItemIcons[nCnt].atlas = NGCUIInGameMgr.root.GetItemIconAtlas( DefineNGCGamePlay.ITEM_TYPE.ETC );
 				}

@@ -299,6 +299,57 @@ public class BattleJobsTests
 		}
 	}
 
+	// The battle-ready screen's reward popup for a map whose clear reward is a weapon: its slot gets the ETC atlas,
+	// as a weapon in the drop list does, not the atlas the slot held before.
+	[Fact]
+	public void DropItemPopup_WeaponClearReward_UsesTheEtcAtlas()
+	{
+		GameWeb.Start();
+		Lobby();
+		DBEquipment weapon = new DBEquipment();
+		weapon.ItemID = 30000001;
+		weapon.Icon_Name = "sword";
+		GameObject equipGo = new GameObject("Equipment");
+		equipGo.AddComponent<ComDBEquipment>().dataInfoList.Add(weapon);
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._12110_Equipment, equipGo);
+		DBRewardSet rewards = new DBRewardSet { ID = 9001 };
+		rewards.Items.Add(new DBRewardSetItem { Type = (int)DefineNGCGamePlay.E_REWARD_TYPE.ITEM, ItemID = 30000001, Min = 1 });
+		GameObject rewardGo = new GameObject("RewardSet");
+		rewardGo.AddComponent<ComDBRewardSet>().dataInfoList.Add(rewards);
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._13000_RewardSet, rewardGo);
+		NGCMap map = NGCMapMgr.Instance.GetMap(100010101);
+		map.DBMap.ClearRewardSetID = 9001;
+		GameObject inGameGo = new GameObject("InGameUI");
+		inGameGo.SetActive(false);
+		NGCUIInGameMgr.root = inGameGo.AddComponent<NGCUIInGameMgr>();
+		// The popup's icon slots and page buttons as its prefab holds them, each slot with the prefab's atlas.
+		UI_PopupDropItem popup = new GameObject("DropItemPopup").AddComponent<UI_PopupDropItem>();
+		UIAtlas prefabAtlas = new GameObject("PrefabAtlas").AddComponent<UIAtlas>();
+		popup.m_DropItemIcons = new UISprite[10];
+		popup.m_ClearItemIcons = new UISprite[5];
+		foreach (UISprite[] slots in new[] { popup.m_DropItemIcons, popup.m_ClearItemIcons })
+			for (int i = 0; i < slots.Length; i++)
+			{
+				slots[i] = new GameObject("slot").AddComponent<UISprite>();
+				slots[i].atlas = prefabAtlas;
+			}
+		popup.m_DropPageBtn = new[] { new GameObject("dropPrev"), new GameObject("dropNext") };
+		popup.m_ClearPageBtn = new[] { new GameObject("clearPrev"), new GameObject("clearNext") };
+		try
+		{
+			popup.setData(map);
+
+			UISprite slot = popup.m_ClearItemIcons[0];
+			Assert.True(slot.gameObject.activeSelf);
+			Assert.Equal("sword_S", slot.spriteName);
+			Assert.Same(NGCUIInGameMgr.root.GetItemIconAtlas(DefineNGCGamePlay.ITEM_TYPE.ETC), slot.atlas);
+		}
+		finally
+		{
+			NGCUIInGameMgr.root = null;
+		}
+	}
+
 	[Fact]
 	public void DebugItemMaker_MakeItem_SendsTypedIdAndPutsWeaponInInventory()
 	{
