@@ -111,8 +111,8 @@ public void release()
         }
 
         PVP_Production_KeyFrame child = obj.GetComponent<PVP_Production_KeyFrame>();
-        child.init(keyFrame_);
         child.sourceTarget = data.mainGroup.mainObjectType;
+        child.init(keyFrame_);
         
         keyFrameList.Add(child);
     }

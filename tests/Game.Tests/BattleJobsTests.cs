@@ -808,4 +808,37 @@ public class BattleJobsTests
 		Assert.False(rows[1].gameObject.activeSelf);
 		Assert.False(rows[2].gameObject.activeSelf);
 	}
+
+	// A card-battle production key whose main object is the enemy card, with an animation and a die keyframe: each
+	// keyframe lasts as long as the enemy card's clip (a device ends it then), not the player card's.
+	[Fact]
+	public void CardBattle_ProductionKeyOnEnemyCard_KeyFramesLastTheEnemyCardsClips()
+	{
+		PVP_Production_Mgr mgr = new GameObject("production").AddComponent<PVP_Production_Mgr>();
+		mgr.playerRoot = new GameObject("player");
+		mgr.enemyRoot = new GameObject("enemy");
+		Animation playerAni = mgr.playerRoot.AddComponent<Animation>();
+		playerAni.AddClip(new AnimationClip { length = 1f }, "Attack");
+		playerAni.AddClip(new AnimationClip { length = 1f }, "Die");
+		Animation enemyAni = mgr.enemyRoot.AddComponent<Animation>();
+		enemyAni.AddClip(new AnimationClip { length = 2f }, "Attack");
+		enemyAni.AddClip(new AnimationClip { length = 3f }, "Die");
+		PVP_Production_Data_TimeKey timeKey = new PVP_Production_Data_TimeKey();
+		timeKey.mainGroup.mainObjectType = PVP_Production_Object_Type.ENEMY;
+		timeKey.mainGroup.keyFrame = new[] {
+			new PVP_Production_Data_KeyFrame { keyFrameType = PVP_Production_Data_KeyFrame_Type.ANIMATION, resourceFileName = "Attack" },
+			new PVP_Production_Data_KeyFrame { keyFrameType = PVP_Production_Data_KeyFrame_Type.DIE, resourceFileName = "Die" } };
+		try
+		{
+			PVP_Production_Key key = new GameObject("key").AddComponent<PVP_Production_Key>();
+			key.init(null, timeKey);
+
+			Assert.Equal(2f, key.GetComponentInChildren<PVP_Production_KeyFrame_Animation>().activeTime);
+			Assert.Equal(3f, key.GetComponentInChildren<PVP_Production_KeyFrame_Die>().activeTime);
+		}
+		finally
+		{
+			PVP_Production_Mgr.Instance = null;
+		}
+	}
 }
