@@ -49,7 +49,9 @@ public class FLComSpawnElementGroup : MonoBehaviour
 		
 		foreach(FLComSpawnElement elem in liveElemList)
 		{
-			float elemDist = Vector3.Distance(tr.transform.position, elem.transform.position);
+			if(elem.SpawnGO == null)
+				continue;
+			float elemDist = Vector3.Distance(tr.transform.position, elem.SpawnGO.transform.position);
 			if(dist > elemDist)
 			{
 				dist = elemDist;

@@ -122,7 +122,11 @@ public class FLComSpawnMgr : MonoBehaviour
 	{
 		if (curSpawnGroup != null)
 		{
-			return curSpawnGroup.GetNearestLiveElem(tr);
+			GameObject nearestObj = curSpawnGroup.GetNearestLiveElem(tr);
+			if (nearestObj != null)
+			{
+				return nearestObj.GetComponent<FLComSpawnElement>().SpawnGO;
+			}
 		}
 		
 		return null;

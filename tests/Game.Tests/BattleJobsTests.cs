@@ -740,6 +740,38 @@ public class BattleJobsTests
 		Assert.True(enter.IsComplete);
 	}
 
+	// The current spawn group's nearest live monster once the monsters have left their spawn points: the spawn
+	// manager gives the spawned instance nearest the player (not the spawn point nearest it), and the nearest
+	// element is that instance's spawn point.
+	[Fact]
+	public void SpawnGroup_MonstersMovedFromSpawnPoints_NearestIsTheNearestSpawnedInstance()
+	{
+		FLComSpawnElementGroup group = new GameObject("group").AddComponent<FLComSpawnElementGroup>();
+		GameObject[] monsters = new GameObject[2];
+		for (int i = 0; i < 2; i++)
+		{
+			GameObject point = new GameObject("point" + i);
+			point.transform.parent = group.transform;
+			point.transform.position = new Vector3(i == 0 ? 1f : 5f, 0f, 0f);
+			monsters[i] = new GameObject("monster" + i);
+			monsters[i].transform.position = new Vector3(i == 0 ? 10f : 2f, 0f, 0f);
+			point.AddComponent<FLComSpawnElement>().SetSpawnGO(monsters[i]);
+		}
+		group.Initialize();
+		FLComSpawnMgr mgr = new GameObject("spawnMgr").AddComponent<FLComSpawnMgr>();
+		mgr.CurSpawnGroup = group;
+		Transform player = new GameObject("player").transform;
+		try
+		{
+			Assert.Same(monsters[1], mgr.GetNearLiveSpawnObject(player));
+			Assert.Same(monsters[1], mgr.GetNearestElemInCurGroup(player).SpawnGO);
+		}
+		finally
+		{
+			FLComSpawnMgr.root = null;
+		}
+	}
+
 	// The world-boss room list made anew while its screen stays open (making a room clears it and gathers it
 	// again): clicking a room of the new list opens its popup, though the room clicked before is gone.
 	[Fact]
