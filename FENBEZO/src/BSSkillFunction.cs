@@ -105,7 +105,9 @@ public class BSSkillFunction{
   {
     if (bsSkill.DBSkillFunctionInfoList != null && bsSkill.DBSkillFunctionInfoList != null) {
       foreach (BSDBSkillFunctionInfo info in bsSkill.DBSkillFunctionInfoList) {
-        skillForPassiveFuncList[info.Effect_ID](src, bsSkill, info.Efffect_Para1, info.Efffect_Para2, info.Efffect_Para3, info.Efffect_Para4, info.Efffect_Para5);
+        if (skillForPassiveFuncList[info.Effect_ID] != null) {
+          skillForPassiveFuncList[info.Effect_ID](src, bsSkill, info.Efffect_Para1, info.Efffect_Para2, info.Efffect_Para3, info.Efffect_Para4, info.Efffect_Para5);
+        }
       }
     }
   }

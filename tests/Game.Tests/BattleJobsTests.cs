@@ -772,6 +772,19 @@ public class BattleJobsTests
 		}
 	}
 
+	// A passive skill with a function entry (the first passive function type, of which none is written) applied
+	// once the skill functions are registered: nothing is applied and nothing fails.
+	[Fact]
+	public void PassiveSkill_FunctionNotWritten_AppliesWithoutFailing()
+	{
+		LoadMapData();
+		BSSkillFunction.Initialize();
+		BSDBSkillFunctionInfo floor = new BSDBSkillFunctionInfo { Effect_ID = (int)DefineGamePlay.SKILL_FUNCTION_FOR_PASSIVE_TYPE.FLOOR_COVERED_WITH_SOMETHING };
+		BSSkill passive = new BSSkill(1, new BSDBSkill(), null, null, null, new System.Collections.Generic.List<BSDBSkillFunctionInfo> { floor }, null);
+
+		BSSkillFunction.ApplyFunctionForPassive(null, passive);
+	}
+
 	// The world-boss room list made anew while its screen stays open (making a room clears it and gathers it
 	// again): clicking a room of the new list opens its popup, though the room clicked before is gone.
 	[Fact]
