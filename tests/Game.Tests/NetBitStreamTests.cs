@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using FENBEZO.Network;
 using Xunit;
 
@@ -108,5 +109,23 @@ public class NetBitStreamTests
 
         conn.Disconnect();
         listener.Stop();
+    }
+
+    // A chat packet sent while the chat server is not connected (before Connect or after a drop):
+    // SendData reports the failure instead of waiting on the caller's thread for a connection.
+    [Fact]
+    public async Task SendData_WithoutConnection_ReturnsFalseAtOnce()
+    {
+        Conn conn = new Conn();
+        Assert.True(conn.Initialize(new Dist(), new MyNetTCRecvProcGenImpl(), true, true));
+        byte[] send = new byte[1024];
+        MyNetBitStream bs = new MyNetBitStream();
+        MyPacketFH.MakeStart(bs, send, (int)DefineNGCNetPkt.CHAT_PKT_ID.REQ_GEN_CHAT);
+        MyPacketFH.MakeEnd(bs, 0);
+
+        Task<bool> sent = Task.Run(() => conn.SendData(send, bs.Index));
+
+        Assert.Same(sent, await Task.WhenAny(sent, Task.Delay(2000)));
+        Assert.False(await sent);
     }
 }

@@ -344,8 +344,8 @@ namespace FENBEZO.Network
         }
 
         /// <summary>
-        /// Writes the first count bytes of buf and flushes them. On failure it disconnects with a
-        /// reason and returns false.
+        /// Writes the first count bytes of buf and flushes them. Without a connection it returns
+        /// false at once; on a write failure it disconnects with a reason and returns false.
         /// </summary>
         public bool SendData(byte[] buf, int count)
         {
@@ -353,7 +353,7 @@ namespace FENBEZO.Network
             {
                 if (isConnection == false)
                 {
-                    continue;
+                    return false;
                 }
 
                 try
