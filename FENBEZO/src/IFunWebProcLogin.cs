@@ -35,7 +35,12 @@ public class IFunWebProcLogin : IWebProcess {
 
 		NGCWCFWebResultLogin wcfResult = null;
 		if (NGCWCFWebResult<NGCWCFWebResultLogin>.GetData(resultText, ref wcfResult)) {
-            NGCWCFWebMgr.Instance.Process(new NGCWCFWebCheckSignature(wcfResult.RandCode), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.CHECK_SIGNATURE);
+			if (wcfResult.ErrorCode == 0) {
+				NGCWCFWebMgr.Instance.Process(new NGCWCFWebCheckSignature(wcfResult.RandCode), DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.CHECK_SIGNATURE);
+			}
+			else {
+				NGCErrorCodeMgr.Instance.Process(wcfResult.ErrorCode, _web);
+			}
 		}
 		else {
 			NGCErrorCodeMgr.Instance.Process((int)DefineError.ERROR_NO.WEB_JSON_PARSING_ERROR, _web);

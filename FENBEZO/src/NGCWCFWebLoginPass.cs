@@ -18,6 +18,7 @@ public class NGCWCFWebResultLogin
     /// 암호화에 사용되는 Salt, 인증유저에 대한 인증을 위해 수신한다.
     /// </summary>
     public string RandCode { get; set; }
+    public int ErrorCode { get; set; }
 
 }
 
@@ -67,8 +68,15 @@ public class NGCWCFWebLoginPassWELVIVIK : FLWCFWeb
         NGCWCFWebResultLogin webData = null;
         if (NGCWCFWebResult<NGCWCFWebResultLogin>.GetData(resultText, ref webData))
         {
-            NGCWCFWebMgr.Instance.Process(new NGCWCFWebCheckSignature(webData.RandCode),
-                DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.CHECK_SIGNATURE);
+            if (webData.ErrorCode == 0)
+            {
+                NGCWCFWebMgr.Instance.Process(new NGCWCFWebCheckSignature(webData.RandCode),
+                    DefineNGCGamePlay.WCFWEB_PROTOCOL_ID.CHECK_SIGNATURE);
+            }
+            else
+            {
+                NGCErrorCodeMgr.Instance.Process(webData.ErrorCode, this);
+            }
         }
         else
         {

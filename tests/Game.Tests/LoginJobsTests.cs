@@ -227,6 +227,26 @@ public class LoginJobsTests
 		GameWeb.RunUntil(() => !NGCResMgr.Instance.IsDownloading);
 	}
 
+	// A login the server refuses (an error code in the Login reply, e.g. failed authentication) goes to
+	// the game's error manager, which shows the code; no signature is sent.
+	[Fact]
+	public void Login_Refused_ShowsErrorAndSendsNoSignature()
+	{
+		GameWeb.Start();
+		GameWeb.Replies["Login"] = req => "{\"_msgtype\":\"Login\",\"_sid\":\"s0\",\"ErrorCode\":424242}";
+		App();
+		BSModalDlgPanel dialog = JobScreens.Dialogs();
+		BSLoginMgr login = new GameObject("login").AddComponent<BSLoginMgr>();
+		login.StartTitle();
+
+		login.BN_Start();
+
+		Assert.True(GameWeb.RunUntil(() => dialog.gameObject.activeSelf));
+		Assert.Equal("424242", dialog.labelContent.text);
+		GameWeb.RunUntil(() => false, 30);
+		Assert.Null(GameWeb.LastRequest("ClientSignature"));
+	}
+
 	// The Login scene comes up (its EnableCamera, run once its font has loaded).
 	static void LoginSceneShown()
 	{
