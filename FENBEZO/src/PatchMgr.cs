@@ -392,9 +392,9 @@ public class PatchMgr
 	// open, close.
 	public void OpenPatchState( PatchStateEntity newEntity_ )
 	{
-		if( closePatchStateEntity != null )
+		if( openPatchStateEntity != null )
 		{
-			closePatchStateEntity.Exit( this );
+			openPatchStateEntity.Exit( this );
 			closePatchStateEntity = openPatchStateEntity;
 		} // end if
 		
