@@ -264,18 +264,18 @@ public class GameScenarioMgr
             for (int i = 0; i < copyText.Length; i++)
             {
                 char copyChar = copyText[i];                
-                // Tracks the colour in force. A tag starting with [- resets it; any other tag
-                // takes the eight characters from the [ onward, such as an NGUI colour tag like
-                // [ff0000].
+                // Tracks the colour in force. A tag starting with [- resets it; a tag of six characters
+                // between the brackets, an NGUI colour tag like [ff0000], sets it; other tags such as
+                // [b] leave it.
                 if (copyChar == '[')
                 {
                     symbol  = true;
 
-                    if(copyText[i+1] == '-')
+                    if(i + 1 < copyText.Length && copyText[i+1] == '-')
                     {
                         colorCode = string.Empty;
                     }
-                    else
+                    else if(copyText.IndexOf(']', i) == i + 7)
                     {
                         colorCode = copyText.Substring(i, 8);
                     }
@@ -457,11 +457,11 @@ public class GameScenarioMgr
             {
                 symbol = true;
 
-                if(copyText[i+1] == '-')
+                if(i + 1 < copyText.Length && copyText[i+1] == '-')
                 {
                     colorCode = string.Empty;
                 }
-                else
+                else if(copyText.IndexOf(']', i) == i + 7)
                 {
                     colorCode = copyText.Substring(i, 8);
                 }

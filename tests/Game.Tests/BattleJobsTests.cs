@@ -886,4 +886,67 @@ public class BattleJobsTests
 			PVP_Production_Mgr.Instance = null;
 		}
 	}
+
+	// The in-game scene, which calls UpdateScenario every frame.
+	class ScenarioScene : MonoBehaviour
+	{
+		void Update() { GameScenarioMgr.Instance.UpdateScenario(); }
+	}
+
+	// The dialogue of the first story map (in scenario mode), open to the warrior who plays it, with its panel of
+	// two balloons: script 1001 (1000 for the warrior) shows one main window per line, each typing 10 characters a
+	// second and waiting 0.5 s; a null line is a window whose text has no entry.
+	static NGCUIInGamePanelDialogue Scenario(params string[] lines)
+	{
+		GameWeb.Start();
+		JobScreens.StatisticsData();
+		NGCMapMgr.Instance.GetSelMap().DBMap.ScenarioMode = true;
+		NGCDataDialogueInfo dialogue = NGCDataMgr.Instance.DataVar.dialogueInfo;
+		dialogue.appearTime = dialogue.disappearTime = 0.1f;
+		dialogue.maxLineCount = 3;
+		dialogue.openClassList.Add(DefineNGCGamePlay.CHARACTER_CLASS.WARRIOR);
+		typeof(NGCCharacterMgr).GetField("m_SelCharacter", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NGCCharacterMgr.Instance, new NGCWCFWebAPICharacterVo { Job = 1 });
+		NGCGameDocument.Instance.Option.IsOnTextPlay = true;
+
+		GameObject tables = new GameObject("Scenario");
+		NGCDBScenarioScript script = new NGCDBScenarioScript { m_ScriptID = 1001 };
+		tables.AddComponent<ComNGCDBScenarioScript>().dataInfoList.Add(script);
+		ComNGCDBScenarioWindow windows = tables.AddComponent<ComNGCDBScenarioWindow>();
+		ComNGCDBScenarioText texts = tables.AddComponent<ComNGCDBScenarioText>();
+		System.Collections.Generic.List<SolriRel.FLDBLocalTextInfo> local = new System.Collections.Generic.List<SolriRel.FLDBLocalTextInfo>();
+		for (int i = 1; i <= lines.Length; i++)
+		{
+			script.m_WindowIDList.Add(i);
+			windows.dataInfoList.Add(new NGCDBScenarioWindow { m_WindowID = i, m_TextID = i });
+			if (lines[i - 1] == null) continue;
+			texts.dataInfoList.Add(new NGCDBScenarioText { m_TextID = i, m_TextResourceID = 99980000 + i, m_TypingPerSec = 10f, m_NextWindowDelaySec = 0.5f });
+			local.Add(new SolriRel.FLDBLocalTextInfo { ID = 99980000 + i, Text = lines[i - 1] });
+		}
+		JobScreens.LoadTable(NGCDataMgr.DATA_TYPE._19_Scenario, tables);
+		SolriRel.FLLocalizeMgr.Instance.Remove(9998);
+		SolriRel.FLLocalizeMgr.Instance.Set(9998, local);
+
+		NGCUIInGamePanelDialogue panel = new GameObject("Dialogue").AddComponent<NGCUIInGamePanelDialogue>();
+		panel.m_MainBalloon = new GameObject("MainBalloon");
+		panel.m_SubBalloon = new GameObject("SubBalloon");
+		panel.m_MainLabel = new GameObject("MainLabel").AddComponent<UILabel>();
+		panel.m_SubLabel = new GameObject("SubLabel").AddComponent<UILabel>();
+		Assert.True(panel.Initialize());
+		new GameObject("InGame").AddComponent<ScenarioScene>();
+		return panel;
+	}
+
+	// Lines with NGUI tags: a bold tag is no colour, so it is not repeated after the line break, and neither it
+	// nor a bracket ending a line stops the typing or the script.
+	[Fact]
+	public void Scenario_TaggedLines_TypeAndFillInByTheirLetters()
+	{
+		NGCUIInGamePanelDialogue panel = Scenario("[ff0000]Hello[-] world", "[b]Bold\nline[/b]", "Wait [");
+		int called = 0;
+		GameScenarioMgr.Instance.PlayScenario(1000, p => called++, null);
+
+		Assert.True(GameWeb.RunUntil(() => panel.mainText == "[b]Bold\nline[/b]"));
+		Assert.True(GameWeb.RunUntil(() => panel.mainText == "Wait ["));
+		Assert.True(GameWeb.RunUntil(() => called == 1));
+	}
 }

@@ -15,7 +15,7 @@ public static class GameState
 	static readonly Type[] s_Singletons =
 	{
 		typeof(NGCDataMgr), typeof(NGCCharacterMgr), typeof(NGCGameDocument), typeof(QuestMgr), typeof(NGCMapMgr),
-		typeof(NGCCardBTMgr), typeof(NGCPvPMgr), typeof(NGCErrorCodeMgr), typeof(NGCChatMgr), typeof(NGCFriendMgr), typeof(TutorialMgr), typeof(NPAccountMgr),
+		typeof(NGCCardBTMgr), typeof(NGCPvPMgr), typeof(NGCErrorCodeMgr), typeof(NGCChatMgr), typeof(NGCFriendMgr), typeof(TutorialMgr), typeof(NPAccountMgr), typeof(GameScenarioMgr),
 		typeof(NGCDataMgr).Assembly.GetType("NGCBackBtnMgr"),
 	};
 
