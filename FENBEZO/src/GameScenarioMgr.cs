@@ -336,9 +336,9 @@ public class GameScenarioMgr
             }
         }  
 
-        // Completion is measured against the raw string length, tag characters included. The text
+        // Completion is measured against the visible length, tag characters left out. The text
         // then stays shown while SKIP waits m_NextWindowDelaySec.
-        if (textLength >= copyText.Length)
+        if (textLength >= TextLengthWithoutSymbol(copyText))
         {
             m_SkipTime = GetTime();
             m_State = State.SKIP;
@@ -496,9 +496,8 @@ public class GameScenarioMgr
             }  
         }
 
-        // curLength is the raw length of what the balloon shows, tags included, and it is compared
-        // with the visible length of the full text. Once the full text is shown, its raw length is
-        // at least its visible length, so the next call advances.
+        // curLength is the visible length of what the balloon shows, tags left out, and it is
+        // compared with the visible length of the full text, so only a fully shown text advances.
         int curLength                                   = 0;
 
         switch (m_CurScenarioWindow.m_WindowType)
@@ -506,13 +505,13 @@ public class GameScenarioMgr
         case DefineNGCGamePlay.ScenarioWindowType.MAIN:
             if (NGCUIInGamePanelDialogue.root != null)
             {
-                curLength = NGCUIInGamePanelDialogue.root.mainText.Length;
+                curLength = TextLengthWithoutSymbol(NGCUIInGamePanelDialogue.root.mainText);
             }
             break;
         case DefineNGCGamePlay.ScenarioWindowType.SUB:
             if (NGCUIInGamePanelDialogue.root != null)
             {
-                curLength = NGCUIInGamePanelDialogue.root.subText.Length;
+                curLength = TextLengthWithoutSymbol(NGCUIInGamePanelDialogue.root.subText);
             }
             break;
         }

@@ -936,14 +936,20 @@ public class BattleJobsTests
 		return panel;
 	}
 
-	// Lines with NGUI tags: a bold tag is no colour, so it is not repeated after the line break, and neither it
-	// nor a bracket ending a line stops the typing or the script.
+	// Lines with NGUI tags: Next on a coloured line still typing fills it in, as only its letters count as shown;
+	// a bold tag is no colour, so it is not repeated after the line break, and neither it nor a bracket ending a
+	// line stops the typing or the script.
 	[Fact]
 	public void Scenario_TaggedLines_TypeAndFillInByTheirLetters()
 	{
 		NGCUIInGamePanelDialogue panel = Scenario("[ff0000]Hello[-] world", "[b]Bold\nline[/b]", "Wait [");
 		int called = 0;
 		GameScenarioMgr.Instance.PlayScenario(1000, p => called++, null);
+
+		FrameLoop.Run(20);
+		Assert.Equal("[ff0000]Hello[-] ", panel.mainText);
+		GameScenarioMgr.Instance.Next();
+		Assert.Equal("[ff0000]Hello[-] world", panel.mainText);
 
 		Assert.True(GameWeb.RunUntil(() => panel.mainText == "[b]Bold\nline[/b]"));
 		Assert.True(GameWeb.RunUntil(() => panel.mainText == "Wait ["));
