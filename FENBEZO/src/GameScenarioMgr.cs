@@ -194,11 +194,12 @@ public class GameScenarioMgr
             NGCUIInGamePanelDialogue.root.Active();
         }
 
-        // NextWindow accepts READY, so the first window is set up before the state becomes PLAY.
-        // With no previous window, it appears at once.
+        // The state becomes PLAY before the first window is set up, so NextWindow can turn it to SKIP
+        // when that window has no text. With no previous window, it appears at once.
+        m_State         = State.PLAY        ;
+
         NextWindow();
 
-        m_State         = State.PLAY        ;
         completeFunc    = p_completeFunc    ;
         m_ParamObject   = p_object          ;
     }
@@ -348,7 +349,7 @@ public class GameScenarioMgr
     /// <summary>
     /// Runs after NextWindow has faded out a different previous balloon. Once disappearTime has
     /// passed, it looks up the new window's text, clears both balloon texts, makes the new balloon
-    /// appear and starts typing.
+    /// appear and starts typing. A window without text goes to SKIP, which moves on at once.
     /// </summary>
     void UpdateChangeTime()
     {
@@ -373,12 +374,16 @@ public class GameScenarioMgr
                 m_PlayTime = GetTime();
                 m_State = State.PLAY;
             }
+            else
+            {
+                m_State = State.SKIP;
+            }
         }
     }
 
     /// <summary>
     /// When the text's next-window delay has passed, Next is called. The full text is already shown
-    /// by then, so Next moves to the next window.
+    /// by then, so Next moves to the next window. A window without text calls Next at once.
     /// </summary>
     void UpdateSkipTime()
     {
@@ -428,8 +433,9 @@ public class GameScenarioMgr
 
     /// <summary>
     /// Advances in two steps. While the shown text is shorter than the full text, a call fills it
-    /// in at once and starts the SKIP delay. A call on complete text moves to the next window or
-    /// ends the script. Ignored in CHANGE and DESTROY, so fades are not cut short.
+    /// in at once and starts the SKIP delay. A call on complete text, or in SKIP on a window without
+    /// text, moves to the next window or ends the script. Ignored in CHANGE and DESTROY, so fades are
+    /// not cut short.
     /// </summary>
     public void Next()
     {
@@ -437,11 +443,12 @@ public class GameScenarioMgr
             m_State  != State.PLAY  &&
             m_State  != State.SKIP) return;
 
-        if(m_CurScenarioText == null) return;
+        if(m_CurScenarioText == null && m_State != State.SKIP) return;
         
         // Builds the same full, clipped text that UpdateCopyText would reach, with the colour
-        // repeated after newlines and only the last maxLineCount lines kept.
-        string copyText                                 = SolriRel.FLLocalizeMgr.Instance.Find(m_CurScenarioText.m_TextResourceID);         
+        // repeated after newlines and only the last maxLineCount lines kept. A window without text
+        // counts as empty text.
+        string copyText                                 = m_CurScenarioText == null ? string.Empty : SolriRel.FLLocalizeMgr.Instance.Find(m_CurScenarioText.m_TextResourceID);         
         string colorCode                                = string.Empty;   
         int lineCount                                   = 1;  
 
@@ -564,7 +571,8 @@ public class GameScenarioMgr
     /// <summary>
     /// Loads the window at m_CurWindowCount. If its ID differs from the previous window's, the old
     /// balloon fades and the new one waits for CHANGE. The same ID keeps the balloon up and only
-    /// restarts typing. The first window appears at once.
+    /// restarts typing. The first window appears at once. A window without text goes to SKIP, which
+    /// moves on at once.
     /// </summary>
     void NextWindow()
     {
@@ -617,6 +625,10 @@ public class GameScenarioMgr
 
             m_PlayTime = GetTime();
             m_State = State.PLAY;
+        }
+        else
+        {
+            m_State = State.SKIP;
         }
         
     }

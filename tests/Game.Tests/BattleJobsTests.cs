@@ -936,6 +936,21 @@ public class BattleJobsTests
 		return panel;
 	}
 
+	// A script whose first and last windows have no text: they are passed over, the coloured line between them
+	// waits its delay from when its last letter shows, and the script ends, calling back and hiding the panel.
+	[Fact]
+	public void Scenario_WindowsWithoutText_ArePassedOver_AndTheScriptEnds()
+	{
+		NGCUIInGamePanelDialogue panel = Scenario(null, "[ff0000]Hello[-]", null);
+		int called = 0;
+		GameScenarioMgr.Instance.PlayScenario(1000, p => called++, "param");
+
+		Assert.True(GameWeb.RunUntil(() => panel.mainText == "[ff0000]Hello[-]", 60));
+		// 0.5 s delay, then the last balloon's 0.1 s fade: well within a second.
+		Assert.True(GameWeb.RunUntil(() => called == 1, 30));
+		Assert.True(GameWeb.RunUntil(() => !panel.gameObject.activeSelf, 30));
+	}
+
 	// Lines with NGUI tags: Next on a coloured line still typing fills it in, as only its letters count as shown;
 	// a bold tag is no colour, so it is not repeated after the line break, and neither it nor a bracket ending a
 	// line stops the typing or the script.
