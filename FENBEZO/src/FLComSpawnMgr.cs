@@ -120,13 +120,10 @@ public class FLComSpawnMgr : MonoBehaviour
 	/// </param>
 	public GameObject GetNearLiveSpawnObject(Transform tr)
 	{
-		if (curSpawnGroup != null)
+		FLComSpawnElement nearestElem = GetNearestElemInCurGroup(tr);
+		if (nearestElem != null)
 		{
-			GameObject nearestObj = curSpawnGroup.GetNearestLiveElem(tr);
-			if (nearestObj != null)
-			{
-				return nearestObj.GetComponent<FLComSpawnElement>().SpawnGO;
-			}
+			return nearestElem.SpawnGO;
 		}
 		
 		return null;
